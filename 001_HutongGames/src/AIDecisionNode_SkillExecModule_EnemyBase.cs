@@ -1,0 +1,23 @@
+using UnityEngine;
+using GamePlay;
+
+public abstract class AIDecisionNode_SkillExecModule_EnemyBase : AIDecisionNode_SkillExecModule_Base
+{
+    protected AIDecisionNode_SkillExecModule_EnemyBase() { }
+
+    public override bool IsEnemySkill { get { return true; } }
+    public override bool ExecAIDispositionProcess
+    {
+        get
+        {
+            // Enemy nodes report disposition processing only when the config sets
+            // Skip_AIDisposition.
+            if (true == Host.Config.Skip_AIDisposition)
+            {
+                return true;
+            }
+
+            return false;
+        }
+    }
+}

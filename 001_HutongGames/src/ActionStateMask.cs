@@ -1,0 +1,34 @@
+using System;
+
+[Serializable]
+public enum ActionStateMask
+{
+	DIS_CAST_NOMAL_SPELL = 1,
+	/// <summary>
+	/// Takes 2 implicitly after 1, which keeps every member down to DIS_MOVESPELL a single bit.
+	/// </summary>
+	DIS_CAST_SKILL_SPELL,
+	DIS_MOVESPELL = 4,
+	DIS_MOVE = 8,
+	DIS_HITKNOCK = 16,
+	DIS_MANUALCOMMAND = 32,
+	DIS_ACTIVEDCOMMAND = 64,
+	/// <summary>
+	/// Shares 16384 with STATE_BUFF_FULLCONTROL, so a mask holding either bit reads as both.
+	/// </summary>
+	DIS_AI_HITRUNACTION = 16384,
+	STATE_BLIND = 128,
+	STATE_SPELLIMMUNE = 256,
+	STATE_INVINCIBLE = 512,
+	STATE_FEAR = 1024,
+	STATE_CHARM = 2048,
+	STATE_MISS_NORMAL_SPELL = 4096,
+	STATE_MISS_SKILL_SPELL = 8192,
+	STATE_BUFF_FULLCONTROL = 16384,
+	STATE_RANDOM_CHAOS = 32768,
+	STATE_INVERSE_CHAOS = 65536,
+	STATE_MUTINY = 131072,
+	DIS_TRANAVATAR = 268435456,
+	DIS_DEBUFF_TRANAVATAR = 536870912,
+	DIS_BUFF_TRANAVATAR = 1073741824
+}

@@ -1,0 +1,4 @@
+public partial class AssetPathMapTable {
+    public AssetPathMapTable() {
+    }
+}

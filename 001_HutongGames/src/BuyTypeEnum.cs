@@ -1,0 +1,11 @@
+using System;
+
+[Serializable]
+public enum BuyTypeEnum
+{
+	/// <summary>
+	/// BuyTiLi is 0 and is therefore what an unset value reads as.
+	/// </summary>
+	BuyTiLi,
+	BuyChallengeNum
+}

@@ -1,0 +1,11 @@
+using System;
+
+[Serializable]
+public enum ChatCDStatus
+{
+	/// <summary>
+	/// None is 0, the default; ProcessIng is 1.
+	/// </summary>
+	None,
+	ProcessIng
+}

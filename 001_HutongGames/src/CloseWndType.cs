@@ -1,0 +1,14 @@
+public enum CloseWndType
+{
+	None,
+	WaitControlList,
+	WaitVipLevel,
+	WaitResValueList,
+	WaitMissionList,
+	WaitItemList,
+	WaitTrumpItemList,
+	/// <summary>
+	/// Max is 7, one past WaitTrumpItemList, and the count includes None.
+	/// </summary>
+	Max
+}

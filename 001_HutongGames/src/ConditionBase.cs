@@ -1,0 +1,12 @@
+using UnityEngine;
+
+/// <summary>
+/// Empty base type.
+/// </summary>
+public class ConditionBase{
+
+    public ConditionBase()
+	{
+                                                    
+	}
+}

@@ -1,0 +1,11 @@
+using System;
+
+[Serializable]
+public enum DamageUIEffectDisplayMode
+{
+	/// <summary>
+	/// LocalResult is 0, so an unset mode reads as LocalResult.
+	/// </summary>
+	LocalResult,
+	ServerResult
+}

@@ -1,0 +1,26 @@
+using System;
+
+[Serializable]
+public enum DoubleRewardType
+{
+	/// <summary>
+	/// TYPE_NULL is the default 0; TYPE_JINSHI_SHOP is last at 16.
+	/// </summary>
+	TYPE_NULL,
+	TYPE_NORMAL,
+	TYPE_ELITE,
+	TYPE_EMENG,
+	TYPE_DALUO,
+	TYPE_LEIYU,
+	TYPE_LINGSHOU,
+	TYPE_BAILONG,
+	TYPE_SKY_MONSTER,
+	TYPE_TOWER,
+	TYPE_ARENA,
+	TYPE_JINBI_SHOP,
+	TYPE_ZUANSHI_SHOP,
+	TYPE_DAQIAN_SHOP,
+	TYPE_TOWER_SHOP,
+	TYPE_LINGLU_SHOP,
+	TYPE_JINSHI_SHOP
+}

@@ -1,0 +1,32 @@
+namespace HutongGames.PlayMaker.Actions
+{
+	/// <summary>
+	/// Lets the entity be a target for the enemy camp again; an unknown ID does nothing.
+	/// </summary>
+	[Tooltip("")]
+	[ActionCategory("@ARPG_Action_Aux")]
+	public class EnableBattleEntityAvailableToEnemyCampByIDInt : FsmStateAction
+	{
+		#region Feilds
+
+    #region Inputs
+		[Tooltip("")]
+        [RequiredField]
+		public FsmInt EntityID;
+		#endregion
+		#endregion
+
+        #region Methods
+        public override void OnEnter()
+        {
+            iCharacterControllerBaseInterface cc = cCharacterManager.GetCharacterInAllGroup((ulong)EntityID.Value);
+            if (cc != null)
+            {
+                cc.AvailableTargetToEnemyCamp = true;
+            }
+
+            Finish();
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,35 @@
+namespace HutongGames.PlayMaker.Actions
+{
+	/// <summary>
+	/// Writes how many summons the numeric master ID has.
+	/// </summary>
+	[Tooltip("")]
+	[ActionCategory("@ARPG_Action_Aux")]
+	public class QueryMasterSummonEntityCountByIDInt : FsmStateAction
+	{
+		#region Feilds
+
+    #region Inputs
+		[Tooltip("")]
+        [RequiredField]
+		public FsmInt MasterID;
+		#endregion
+
+    #region Results
+		[ActionSection("返回值")]
+		[Tooltip("")]
+        [RequiredField]
+        public FsmInt Count;
+	    #endregion
+		#endregion
+
+        #region Methods
+        public override void OnEnter()
+        {
+            Count.Value = cLocalSummonBattleEntityManager.QueryMasterSummonCount((ulong)MasterID.Value);
+
+           Finish();
+        }
+        #endregion
+    }
+}

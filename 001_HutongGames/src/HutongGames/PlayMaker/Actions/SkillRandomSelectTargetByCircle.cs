@@ -1,0 +1,116 @@
+using UnityEngine;
+
+namespace HutongGames.PlayMaker.Actions
+{
+	/// <summary>
+	/// 随机选择一个敌人
+	/// </summary>
+	[ActionCategory("@ARPG_Action_Skill")]
+	[Tooltip("")]
+    public class SkillRandomSelectTargetByCircle : SkillActionInterface
+    {
+        /// <summary>
+        /// 中心点
+        /// </summary>
+        [RequiredField]
+        [Tooltip("检测中心坐标")]
+        public FsmVector3 Center;
+
+        /// <summary>
+        /// 半径
+        /// </summary>
+        [RequiredField]
+        [Tooltip("半径")]
+        public FsmFloat Radius;
+
+        /// <summary>
+        /// 不区分阵营
+        /// </summary>
+        [Tooltip("是否对所有人")]
+        public bool All;
+
+        /// <summary>
+        /// 是否为当前角色的阵营
+        /// </summary>
+        [Tooltip("选择目标阵营(勾选为本方阵营.反之敌方阵营)")]
+        public bool OwnCamp;
+
+        /// <summary>
+        /// 包含自身
+        /// </summary>
+        [Tooltip("是否包含自身")]
+        public bool IncludeSelf;
+
+        /// <summary>
+        /// 返回值找到一个合法目标
+        /// </summary>
+        [ActionSection("返回值")]
+        [Tooltip("是否选择到有效目标")]
+        public FsmBool HasValidTarget;
+
+        /// <summary>
+        /// 选中的目标ID
+        /// </summary>
+        [Tooltip("有效目标ID")]
+        public FsmString TargetID;
+
+        /// <summary>
+        /// 返回值，选中目标的坐标
+        /// </summary>
+        [Tooltip("有效目标坐标")]
+        public FsmVector3 TargetPosition;
+
+		/// <summary>
+		/// Picks one random character inside a horizontal circle.
+		/// </summary>
+		public override void OnEnter()
+        {
+            // Reset first, so every early exit reports no target. TargetID and TargetPosition keep
+            // their old values on those exits.
+            HasValidTarget.Value = false;
+
+            if (Center.IsNone)
+            {
+                Finish();
+
+                return;
+            }
+            if (Radius.IsNone)
+            {
+                Finish();
+
+                return;
+            }
+            // A radius of zero or below is treated as "no area" and selects nothing.
+            if (Radius.Value <= 0f)
+            {
+                Finish();
+
+                return;
+            }
+
+            // The circle is tested on the ground plane: world x and z become 2D x and y. For
+            // example, (3, 5, 7) becomes (3, 7) and height is ignored.
+            Vector2 tempInputCenter = Vector2.zero;
+            tempInputCenter.x = Center.Value.x;
+            tempInputCenter.y = Center.Value.z;
+
+            SkillControllerContext tempContext = GetSkillControllerContext();
+            if (null != tempContext)
+            {
+                bool tempHasValidTarget = false;
+                string tempTargetID = string.Empty;
+                Vector3 tempTargetMinPosition = Vector3.zero;
+                // !OwnCamp is passed because the context parameter is the opposite flag: unchecked
+                // means the enemy camp.
+                tempContext.RandomSelectTargetByCircle(tempInputCenter, Radius.Value, All, !OwnCamp, IncludeSelf, out tempHasValidTarget, out tempTargetID, out tempTargetMinPosition);
+
+                HasValidTarget.Value = tempHasValidTarget;
+                TargetID.Value = tempTargetID;
+                TargetPosition.Value = tempTargetMinPosition;
+            }
+
+            Finish();
+        }
+    }
+}

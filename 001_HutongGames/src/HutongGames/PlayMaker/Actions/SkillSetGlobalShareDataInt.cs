@@ -1,0 +1,63 @@
+using UnityEngine;
+
+namespace HutongGames.PlayMaker.Actions
+{
+    /// <summary>
+    /// Writes a global shared int under Key, passing KeepAlive on every write.
+    /// </summary>
+    [Tooltip("")]
+    [ActionCategory("@ARPG_Action_Skill")]
+    public class SkillSetGlobalShareDataInt : SkillActionInterface
+    {
+		[RequiredField]
+        [Tooltip("")]
+        public FsmString Key;               // 共享数据的Key
+
+        [Tooltip("")]
+        [RequiredField]
+        public FsmInt Value;                // 值
+
+        // 自动释放
+        public bool KeepAlive;
+
+        // 持续修改
+        public bool everyFrame;
+
+        // 缓存
+        private SkillControllerContext _context;
+
+		public SkillSetGlobalShareDataInt()
+		{
+		}
+
+		public override void OnEnter()
+		{
+			// Cleared first, so an empty key finishes without any write from OnUpdate.
+			_context = null;
+			if (string.IsNullOrEmpty(Key.Value))
+			{
+				Finish();
+				return;
+			}
+
+			_context = GetSkillControllerContext();
+			if (_context != null)
+			{
+				_context.SetGlobalShareDataInt(Key.Value, Value.Value, KeepAlive);
+			}
+			// With everyFrame, OnUpdate rewrites the value each frame.
+			if (!everyFrame)
+			{
+				Finish();
+			}
+		}
+
+		public override void OnUpdate()
+		{
+			if (_context != null)
+			{
+				_context.SetGlobalShareDataInt(Key.Value, Value.Value, KeepAlive);
+			}
+		}
+	}
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// Icon data that adds characterID, used as the rank and colour key.
+/// </summary>
+public class RoleIconDataBase : EntityIconDataBase {
+	public int characterID;
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// Table row with no fields beyond the base data.
+/// </summary>
+public class SkillLocalStruct : ViSealedData
+{
+}

@@ -1,0 +1,4 @@
+// UI文字，表格
+public class UIDamageTextStruct : ViSealedData
+{
+}

@@ -1,0 +1,59 @@
+using UnityEngine;
+
+public class UIScaleItemN2 : MonoBehaviour {
+		
+	public UIDelegate.Dele OnScaleEnd;
+	public UIDelegate.Dele<float> OnScaleIng;
+	
+	
+	
+	protected float _lastTime;
+	protected Vector3 _startValue = Vector3.zero;
+	protected Vector3 _endValue = Vector3.one;
+	
+	public static UIScaleItemN2 Get(GameObject go)
+	{
+		UIScaleItemN2 item = go.transform.GetComponent<UIScaleItemN2>();
+		if(item == null)
+		{
+			item = go.AddComponent<UIScaleItemN2>();						
+		}
+		return item;
+	}
+	
+	public virtual void StartScale(Vector3 startValue, Vector3 endValue, float lastTime, float delayTime)
+	{
+		_startValue = startValue;
+		_endValue = endValue;
+		_lastTime = lastTime;
+
+		iTween.Stop(gameObject);
+		
+		iTween.ValueTo (gameObject, iTween.Hash ("from", 0f, "to", 1f, "time", _lastTime, "delay", delayTime, "easetype", iTween.EaseType.easeInCirc,
+				"onupdatetarget", gameObject, "onupdate", "_ScaleIng",
+				"oncompletetarget", gameObject, "oncomplete", "EndScale",
+			"ignoretimescale", false));			
+	}
+	
+	protected virtual void _ScaleIng (float value)
+	{
+		if(OnScaleIng != null)
+		{
+			OnScaleIng(value);
+		}
+	}
+	
+	public virtual void EndScale()
+	{
+		_ScaleIng(1f);
+		if(OnScaleEnd != null)
+		{
+			OnScaleEnd();
+		}
+		
+		// Callbacks are cleared after the end, so each StartScale needs fresh handlers.
+		OnScaleIng = null;
+		OnScaleEnd = null;
+	}
+	
+}

@@ -1,0 +1,132 @@
+#if !XLUA_GENERAL && (!UNITY_WSA || UNITY_EDITOR)
+using System;
+using System.Collections.Generic;
+
+using UnityEngine;
+using XLua;
+namespace XLua.CSObjectWrap
+{
+    public class XLua_Gen_Initer_Register__ {
+        static XLua_Gen_Initer_Register__() {
+            LuaEnv.AddIniter(cbi);
+        }
+        
+        static Action<LuaEnv, ObjectTranslator> cbi = (LuaEnv luaenv, ObjectTranslator translator) => {
+            translator.DelayWrapLoader(typeof(Player), PlayerWrap.__Register);
+            translator.DelayWrapLoader(typeof(SpaceBattleProgress), SpaceBattleProgressWrap.__Register);
+            translator.DelayWrapLoader(typeof(BuffControllerContext), BuffControllerContextWrap.__Register);
+            translator.DelayWrapLoader(typeof(SkillControllerContext), SkillControllerContextWrap.__Register);
+            translator.DelayWrapLoader(typeof(AllWndInstance), AllWndInstanceWrap.__Register);
+            translator.DelayWrapLoader(typeof(UICommon), UICommonWrap.__Register);
+            translator.DelayWrapLoader(typeof(UIDataMgr), UIDataMgrWrap.__Register);
+            translator.DelayWrapLoader(typeof(UIMainComponent), UIMainComponentWrap.__Register);
+            translator.DelayWrapLoader(typeof(UIMainWnd), UIMainWndWrap.__Register);
+            translator.DelayWrapLoader(typeof(SkyMonsterModel), SkyMonsterModelWrap.__Register);
+            translator.DelayWrapLoader(typeof(UIMonsterInfoComp), UIMonsterInfoCompWrap.__Register);
+            translator.DelayWrapLoader(typeof(HutongGames.PlayMaker.Actions.ActionParamPair), HutongGamesPlayMakerActionsActionParamPairWrap.__Register);
+            translator.DelayWrapLoader(typeof(HutongGames.PlayMaker.Actions.ActionEventPair), HutongGamesPlayMakerActionsActionEventPairWrap.__Register);
+            translator.DelayWrapLoader(typeof(HutongGames.PlayMaker.Actions.LuaAction), HutongGamesPlayMakerActionsLuaActionWrap.__Register);
+            translator.DelayWrapLoader(typeof(LuaActionAgent), LuaActionAgentWrap.__Register);
+            translator.DelayWrapLoader(typeof(LuaBaseSubPanelComp), LuaBaseSubPanelCompWrap.__Register);
+            translator.DelayWrapLoader(typeof(LuaBaseWinPanel), LuaBaseWinPanelWrap.__Register);
+            translator.DelayWrapLoader(typeof(LuaBaseWindow), LuaBaseWindowWrap.__Register);
+            translator.DelayWrapLoader(typeof(LuaComponent), LuaComponentWrap.__Register);
+            translator.DelayWrapLoader(typeof(LuaCoroutineRunner), LuaCoroutineRunnerWrap.__Register);
+            translator.DelayWrapLoader(typeof(LuaReceiveDataArray), LuaReceiveDataArrayWrap.__Register);
+            translator.DelayWrapLoader(typeof(LuaReceiveDataDictionary), LuaReceiveDataDictionaryWrap.__Register);
+            translator.DelayWrapLoader(typeof(LuaReceiveDataNode), LuaReceiveDataNodeWrap.__Register);
+            translator.DelayWrapLoader(typeof(LuaReceiveDataSet), LuaReceiveDataSetWrap.__Register);
+            translator.DelayWrapLoader(typeof(LuaSpaceBattleProgress), LuaSpaceBattleProgressWrap.__Register);
+            translator.DelayWrapLoader(typeof(LuaViewController), LuaViewControllerWrap.__Register);
+            translator.DelayWrapLoader(typeof(System.Object), SystemObjectWrap.__Register);
+            translator.DelayWrapLoader(typeof(UnityEngine.Object), UnityEngineObjectWrap.__Register);
+            translator.DelayWrapLoader(typeof(UnityEngine.Vector2), UnityEngineVector2Wrap.__Register);
+            translator.DelayWrapLoader(typeof(UnityEngine.Vector3), UnityEngineVector3Wrap.__Register);
+            translator.DelayWrapLoader(typeof(UnityEngine.Vector4), UnityEngineVector4Wrap.__Register);
+            translator.DelayWrapLoader(typeof(UnityEngine.Quaternion), UnityEngineQuaternionWrap.__Register);
+            translator.DelayWrapLoader(typeof(UnityEngine.Color), UnityEngineColorWrap.__Register);
+            translator.DelayWrapLoader(typeof(UnityEngine.Ray), UnityEngineRayWrap.__Register);
+            translator.DelayWrapLoader(typeof(UnityEngine.Bounds), UnityEngineBoundsWrap.__Register);
+            translator.DelayWrapLoader(typeof(UnityEngine.Ray2D), UnityEngineRay2DWrap.__Register);
+            translator.DelayWrapLoader(typeof(UnityEngine.Time), UnityEngineTimeWrap.__Register);
+            translator.DelayWrapLoader(typeof(UnityEngine.GameObject), UnityEngineGameObjectWrap.__Register);
+            translator.DelayWrapLoader(typeof(UnityEngine.Component), UnityEngineComponentWrap.__Register);
+            translator.DelayWrapLoader(typeof(UnityEngine.Behaviour), UnityEngineBehaviourWrap.__Register);
+            translator.DelayWrapLoader(typeof(UnityEngine.Transform), UnityEngineTransformWrap.__Register);
+            translator.DelayWrapLoader(typeof(UnityEngine.Resources), UnityEngineResourcesWrap.__Register);
+            translator.DelayWrapLoader(typeof(UnityEngine.TextAsset), UnityEngineTextAssetWrap.__Register);
+            translator.DelayWrapLoader(typeof(UnityEngine.Keyframe), UnityEngineKeyframeWrap.__Register);
+            translator.DelayWrapLoader(typeof(UnityEngine.AnimationCurve), UnityEngineAnimationCurveWrap.__Register);
+            translator.DelayWrapLoader(typeof(UnityEngine.AnimationClip), UnityEngineAnimationClipWrap.__Register);
+            translator.DelayWrapLoader(typeof(UnityEngine.MonoBehaviour), UnityEngineMonoBehaviourWrap.__Register);
+            translator.DelayWrapLoader(typeof(UnityEngine.ParticleSystem), UnityEngineParticleSystemWrap.__Register);
+            translator.DelayWrapLoader(typeof(UnityEngine.SkinnedMeshRenderer), UnityEngineSkinnedMeshRendererWrap.__Register);
+            translator.DelayWrapLoader(typeof(UnityEngine.Renderer), UnityEngineRendererWrap.__Register);
+            translator.DelayWrapLoader(typeof(UnityEngine.WWW), UnityEngineWWWWrap.__Register);
+            translator.DelayWrapLoader(typeof(System.Collections.Generic.List<int>), SystemCollectionsGenericList_1_SystemInt32_Wrap.__Register);
+            translator.DelayWrapLoader(typeof(UnityEngine.Debug), UnityEngineDebugWrap.__Register);
+            translator.DelayWrapLoader(typeof(UnityEngine.WaitForSeconds), UnityEngineWaitForSecondsWrap.__Register);
+            translator.DelayWrapLoader(typeof(UnityEngine.WaitForEndOfFrame), UnityEngineWaitForEndOfFrameWrap.__Register);
+            translator.DelayWrapLoader(typeof(UnityEngine.WaitForFixedUpdate), UnityEngineWaitForFixedUpdateWrap.__Register);
+            translator.DelayWrapLoader(typeof(UnityAssisstant), UnityAssisstantWrap.__Register);
+            translator.DelayWrapLoader(typeof(PlayerReceiveProperty), PlayerReceivePropertyWrap.__Register);
+            translator.DelayWrapLoader(typeof(ViReceiveProperty), ViReceivePropertyWrap.__Register);
+            translator.DelayWrapLoader(typeof(ViReceiveDataNode), ViReceiveDataNodeWrap.__Register);
+            translator.DelayWrapLoader(typeof(ViVector3), ViVector3Wrap.__Register);
+            translator.DelayWrapLoader(typeof(ViStreamInt8), ViStreamInt8Wrap.__Register);
+            translator.DelayWrapLoader(typeof(ViStreamUInt8), ViStreamUInt8Wrap.__Register);
+            translator.DelayWrapLoader(typeof(ViStreamInt16), ViStreamInt16Wrap.__Register);
+            translator.DelayWrapLoader(typeof(ViStreamUInt16), ViStreamUInt16Wrap.__Register);
+            translator.DelayWrapLoader(typeof(ViStreamInt32), ViStreamInt32Wrap.__Register);
+            translator.DelayWrapLoader(typeof(ViStreamUInt32), ViStreamUInt32Wrap.__Register);
+            translator.DelayWrapLoader(typeof(ViStreamInt64), ViStreamInt64Wrap.__Register);
+            translator.DelayWrapLoader(typeof(ViStreamUInt64), ViStreamUInt64Wrap.__Register);
+            translator.DelayWrapLoader(typeof(ViStreamFloat), ViStreamFloatWrap.__Register);
+            translator.DelayWrapLoader(typeof(ViStreamDouble), ViStreamDoubleWrap.__Register);
+            translator.DelayWrapLoader(typeof(ViStreamString), ViStreamStringWrap.__Register);
+            translator.DelayWrapLoader(typeof(ViSystemSerialize), ViSystemSerializeWrap.__Register);
+            translator.DelayWrapLoader(typeof(ViStringSerialize), ViStringSerializeWrap.__Register);
+            translator.DelayWrapLoader(typeof(Int8Serializer), Int8SerializerWrap.__Register);
+            translator.DelayWrapLoader(typeof(UInt8Serializer), UInt8SerializerWrap.__Register);
+            translator.DelayWrapLoader(typeof(Int16Serializer), Int16SerializerWrap.__Register);
+            translator.DelayWrapLoader(typeof(UInt16Serializer), UInt16SerializerWrap.__Register);
+            translator.DelayWrapLoader(typeof(Int32Serializer), Int32SerializerWrap.__Register);
+            translator.DelayWrapLoader(typeof(UInt32Serializer), UInt32SerializerWrap.__Register);
+            translator.DelayWrapLoader(typeof(Int64Serializer), Int64SerializerWrap.__Register);
+            translator.DelayWrapLoader(typeof(UInt64Serializer), UInt64SerializerWrap.__Register);
+            translator.DelayWrapLoader(typeof(FloatSerializer), FloatSerializerWrap.__Register);
+            translator.DelayWrapLoader(typeof(DoubleSerializer), DoubleSerializerWrap.__Register);
+            translator.DelayWrapLoader(typeof(StringSerializer), StringSerializerWrap.__Register);
+            translator.DelayWrapLoader(typeof(ViVector3Serializer), ViVector3SerializerWrap.__Register);
+            translator.DelayWrapLoader(typeof(ViReceiveDataInt8), ViReceiveDataInt8Wrap.__Register);
+            translator.DelayWrapLoader(typeof(ViReceiveDataUInt8), ViReceiveDataUInt8Wrap.__Register);
+            translator.DelayWrapLoader(typeof(ViReceiveDataInt16), ViReceiveDataInt16Wrap.__Register);
+            translator.DelayWrapLoader(typeof(ViReceiveDataUInt16), ViReceiveDataUInt16Wrap.__Register);
+            translator.DelayWrapLoader(typeof(ViReceiveDataInt32), ViReceiveDataInt32Wrap.__Register);
+            translator.DelayWrapLoader(typeof(ViReceiveDataUInt32), ViReceiveDataUInt32Wrap.__Register);
+            translator.DelayWrapLoader(typeof(ViReceiveDataInt64), ViReceiveDataInt64Wrap.__Register);
+            translator.DelayWrapLoader(typeof(ViReceiveDataUInt64), ViReceiveDataUInt64Wrap.__Register);
+            translator.DelayWrapLoader(typeof(ViReceiveDataFloat), ViReceiveDataFloatWrap.__Register);
+            translator.DelayWrapLoader(typeof(ViReceiveDataDouble), ViReceiveDataDoubleWrap.__Register);
+            translator.DelayWrapLoader(typeof(ViReceiveDataString), ViReceiveDataStringWrap.__Register);
+            translator.DelayWrapLoader(typeof(ViReceiveDataVector3), ViReceiveDataVector3Wrap.__Register);
+            translator.DelayWrapLoader(typeof(ProjectAChannel), ProjectAChannelWrap.__Register);
+            translator.DelayWrapLoader(typeof(ViDataArrayOperator), ViDataArrayOperatorWrap.__Register);
+            translator.DelayWrapLoader(typeof(NetMessageType), NetMessageTypeWrap.__Register);
+            translator.DelayWrapLoader(typeof(ControlType), ControlTypeWrap.__Register);
+            translator.DelayWrapLoader(typeof(SpaceType), SpaceTypeWrap.__Register);
+            translator.DelayWrapLoader(typeof(ResType), ResTypeWrap.__Register);
+            translator.DelayWrapLoader(typeof(ETopType), ETopTypeWrap.__Register);
+            translator.DelayWrapLoader(typeof(WndModuleDefine.WNDMODULE), WndModuleDefineWNDMODULEWrap.__Register);
+            translator.DelayWrapLoader(typeof(ECornerMark), ECornerMarkWrap.__Register);
+            translator.DelayWrapLoader(typeof(UIEventListener), UIEventListenerWrap.__Register);
+            translator.DelayWrapLoader(typeof(ViLua), ViLuaWrap.__Register);
+            translator.DelayWrapLoader(typeof(ViLuaExtensionMethods), ViLuaExtensionMethodsWrap.__Register);
+            translator.DelayWrapLoader(typeof(LuaInterfaceExtension), LuaInterfaceExtensionWrap.__Register);
+            translator.DelayWrapLoader(typeof(ViCallbackWrapper), ViCallbackWrapperWrap.__Register);
+            translator.DelayWrapLoader(typeof(ViEnumWrapper), ViEnumWrapperWrap.__Register);
+            translator.DelayWrapLoader(typeof(ViForeignKeyWrapper), ViForeignKeyWrapperWrap.__Register);
+        };
+    }
+}
+#endif

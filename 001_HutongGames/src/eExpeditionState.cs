@@ -1,0 +1,27 @@
+/// <summary>
+/// 战将试炼领奖状态
+/// </summary>
+public enum eExpeditionState
+{
+	/// <summary>
+	/// 无，服务器同步用
+	/// </summary>
+	eNone,
+	/// <summary>
+	/// 未通关
+	/// </summary>
+	eNoPass,
+	/// <summary>
+	/// 已通关，可领取
+	/// </summary>
+	eCanGetReward,
+	/// <summary>
+	/// 已领取
+	/// </summary>
+	eObtained,
+
+	/// <summary>
+	/// eMax is 4, the count of states before it.
+	/// </summary>
+	eMax
+}

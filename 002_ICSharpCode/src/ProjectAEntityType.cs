@@ -1,0 +1,65 @@
+/// <summary>
+/// TOTAL is the channel count, 3.
+/// </summary>
+public enum ProjectAChannel
+{
+     DB = 0
+    ,OWN_CLIENT = 1
+    ,ALL_CLIENT = 2
+    ,TOTAL = 3
+}
+
+/// <summary>
+/// Starts at 10, so ACCOUNT is 11, PLAYER 12 and CENTERRECORD 16.
+/// </summary>
+public enum ProjectAEntityType
+{
+     INF = 10
+    ,ACCOUNT
+    ,PLAYER
+    ,GAMERECORD
+    ,GHOSTPLAYER
+    ,CENTERPLAYER
+    ,CENTERRECORD
+}
+
+public enum ViGameLogicChannel
+{
+     DB = 0
+    ,OWN_CLIENT = 1
+    ,ALL_CLIENT = 2
+    ,TOTAL = 3
+}
+
+public enum ViGameLogicEntityType
+{
+     INF = 1
+    ,VIGAMEUNIT = 2
+}
+
+public enum NetMessageType
+{
+     NoACK = 0
+    ,OnlyACK = 1
+    ,NeedRetry = 2
+}
+
+/// <summary>
+/// STRAT and END bound the login types; LOGIN_MI is 6 and END is 7.
+/// </summary>
+public enum ViRPCLoginType
+{
+     STRAT = 0
+    ,LOGIN_REGISTER
+    ,LOGIN_IN
+    ,LOGIN_TOURISTS
+    ,LOGIN_ENGERGAME
+    ,LOGIN_RECONNECT
+    ,LOGIN_MI
+    ,END
+}
+
+public interface ViRPCEntity : ViEntity
+{
+    ViRPCInvoker RPC { get; }
+}

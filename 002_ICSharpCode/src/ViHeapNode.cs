@@ -1,0 +1,7 @@
+public class ViHeapNode
+{
+	public float Key;
+	public ViHeapNode()
+	{
+	}
+}
