@@ -1,0 +1,81 @@
+#!/usr/bin/env python3
+"""Rewrites build/left-out.txt: builds Game.csproj and leaves out each file that has an error, until the
+rest compiles. Lines whose reason does not start with 'does not compile' are kept as they are.
+  python3 build/left-out.py            rewrite the list
+  python3 build/left-out.py --errors   only build every file and write build/errors.txt (a summary of
+                                       the missing types and members, most used first)"""
+import collections, os, re, subprocess, sys, tempfile
+
+ROOT = os.path.dirname(os.path.dirname(os.path.abspath(__file__)))
+LIST = os.path.join(ROOT, 'build', 'left-out.txt')
+ERR = re.compile(r'^(/[^(]+)\((\d+),\d+\): error (CS\d+): (.*?) \[', re.M)
+
+def build(left_out_file=None, all_files=False):
+    cmd = ['dotnet', 'build', os.path.join(ROOT, 'Game', 'Game.csproj'), '-nologo', '-v:q', '-clp:NoSummary',
+           '-p:WarningLevel=0']
+    if all_files:
+        cmd.append('-p:ALL_FILES=1')
+    if left_out_file:
+        cmd.append('-p:LeftOutFile=' + left_out_file)
+    out = subprocess.run(cmd, capture_output=True, text=True).stdout
+    errors = collections.defaultdict(list)
+    for path, line, code, msg in ERR.findall(out):
+        errors[os.path.relpath(path, ROOT)].append((int(line), code, msg))
+    if not errors and ' error ' in out:
+        sys.exit('build failed outside the game files:\n' + out[-3000:])
+    return errors
+
+def summary(errors):
+    types, members = collections.Counter(), collections.Counter()
+    for errs in errors.values():
+        for _, code, msg in errs:
+            m = re.search(r"name '([^']+)' could not be found|'([^']+)' does not exist in the namespace '([^']+)'", msg)
+            if code in ('CS0246', 'CS0103') and m and m.group(1):
+                types[m.group(1)] += 1
+            elif code == 'CS0234' and m and m.group(2):
+                types[m.group(3) + '.' + m.group(2)] += 1
+            m = re.search(r"'([^']+)' does not contain a definition for '([^']+)'", msg)
+            if m:
+                members[m.group(1) + '.' + m.group(2)] += 1
+    with open(os.path.join(ROOT, 'build', 'errors.txt'), 'w') as f:
+        f.write('# missing names (CS0246/CS0103/CS0234), uses\n')
+        f.writelines(f'{n}\t{k}\n' for k, n in types.most_common())
+        f.write('\n# missing members (CS0117/CS1061), uses\n')
+        f.writelines(f'{n}\t{k}\n' for k, n in members.most_common())
+        f.write('\n# every error\n')
+        for path in sorted(errors):
+            f.writelines(f'{path}({l}): {c}: {m}\n' for l, c, m in errors[path])
+
+def main():
+    if '--errors' in sys.argv:
+        summary(build(all_files=True))
+        return
+    kept = {}
+    for line in open(LIST):
+        path, _, reason = line.partition('#')
+        if path.strip() and not reason.strip().startswith('does not compile'):
+            kept[path.strip()] = reason.strip()
+    files = sorted(os.path.relpath(os.path.join(d, f), ROOT) for part in ('001_HutongGames/src', '002_ICSharpCode/src')
+                   for d, _, fs in os.walk(os.path.join(ROOT, part)) for f in fs if f.endswith('.cs'))
+    out = dict((p, '# ' + r) for p, r in kept.items())
+    with tempfile.NamedTemporaryFile('w', suffix='.txt', delete=False) as tmp:
+        name = tmp.name
+    while True:
+        with open(name, 'w') as f:
+            f.writelines(p + '\n' for p in out)
+        errors = build(name)
+        if not errors:
+            break
+        for path, errs in errors.items():
+            if path in out or not path.startswith(('001_', '002_')):
+                if not path.startswith(('001_', '002_')):
+                    sys.exit(f'errors in a stand-in or other file: {path}: {errs[:3]}')
+                continue
+            l, c, m = errs[0]
+            out[path] = f'# does not compile: {c} {m}'[:220]
+        print(f'{len(out)} left out', file=sys.stderr)
+    with open(LIST, 'w') as f:
+        f.writelines(f'{p}  {out[p]}\n' for p in files if p in out)
+    print(f'compiled {len(files) - len(out)} of {len(files)} first-commit files')
+
+main()
