@@ -1,6 +1,6 @@
 #!/usr/bin/env python3
 """Rewrites build/left-out.txt: builds Game.csproj and leaves out each file that has an error, until the
-rest compiles. Lines whose reason does not start with 'does not compile' are kept as they are.
+rest compiles (only first-commit files are left out; an error elsewhere stops it). Lines whose reason does not start with 'does not compile' are kept as they are.
   python3 build/left-out.py            rewrite the list
   python3 build/left-out.py --errors   only build every file and write build/errors.txt (a summary of
                                        the missing types and members, most used first)"""
@@ -55,8 +55,9 @@ def main():
         path, _, reason = line.partition('#')
         if path.strip() and not reason.strip().startswith('does not compile'):
             kept[path.strip()] = reason.strip()
-    files = sorted(os.path.relpath(os.path.join(d, f), ROOT) for part in ('001_HutongGames/src', '002_ICSharpCode/src')
-                   for d, _, fs in os.walk(os.path.join(ROOT, part)) for f in fs if f.endswith('.cs'))
+    git = lambda *a: subprocess.run(['git', '-C', ROOT, *a], capture_output=True, text=True).stdout
+    first = git('rev-list', '--max-parents=0', 'HEAD').split()[-1]
+    files = sorted(p for p in git('ls-tree', '-r', '--name-only', first).splitlines() if p.endswith('.cs'))
     out = dict((p, '# ' + r) for p, r in kept.items())
     with tempfile.NamedTemporaryFile('w', suffix='.txt', delete=False) as tmp:
         name = tmp.name
@@ -67,10 +68,10 @@ def main():
         if not errors:
             break
         for path, errs in errors.items():
-            if path in out or not path.startswith(('001_', '002_')):
-                if not path.startswith(('001_', '002_')):
-                    sys.exit(f'errors in a stand-in or other file: {path}: {errs[:3]}')
+            if path in out:
                 continue
+            if path not in files:
+                sys.exit(f'errors in a file that is not the first commit\'s: {path}: {errs[:3]}')
             l, c, m = errs[0]
             out[path] = f'# does not compile: {c} {m}'[:220]
         print(f'{len(out)} left out', file=sys.stderr)
