@@ -1,0 +1,58 @@
+// Stand-in for the Unity engine: Application (paths under the data root EngineHost.Init sets, platform, log events).
+using System;
+using System.IO;
+
+namespace UnityEngine
+{
+    public static class Application
+    {
+        internal static string s_persistentDataPath = "", s_streamingAssetsPath = "", s_dataPath = "", s_temporaryCachePath = "";
+
+        public static string persistentDataPath => s_persistentDataPath;
+        public static string streamingAssetsPath => s_streamingAssetsPath;
+        public static string dataPath => s_dataPath;
+        public static string temporaryCachePath => s_temporaryCachePath;
+
+        // The stand-in reports a Linux player: not the editor, and no Android or iOS device behind the SDK bridges.
+        public static RuntimePlatform platform => RuntimePlatform.LinuxPlayer;
+        public static bool isEditor => false;
+        public static bool isMobilePlatform => false;
+        public static bool isPlaying => true;
+        public static string version => "1.0";
+        public static string unityVersion => "5.6.0f3";
+        public static int targetFrameRate { get; set; } = -1;
+        public static bool runInBackground { get; set; }
+        public static bool isQuitting { get; private set; }
+
+        public static event LogCallback logMessageReceived;
+
+        public delegate void LogCallback(string condition, string stackTrace, LogType type);
+
+        internal static void RaiseLog(string condition, string stackTrace, LogType type)
+        {
+            TextWriter w = type == LogType.Log || type == LogType.Warning ? Console.Out : Console.Error;
+            w.WriteLine(type == LogType.Log ? condition : type + ": " + condition);
+            logMessageReceived?.Invoke(condition, stackTrace, type);
+        }
+
+        public static void Quit()
+        {
+            isQuitting = true;
+            EngineHost.s_quitRequested = true;
+        }
+
+        public static void OpenURL(string url) { }
+    }
+
+    public enum RuntimePlatform
+    {
+        OSXEditor = 0,
+        OSXPlayer = 1,
+        WindowsPlayer = 2,
+        WindowsEditor = 7,
+        IPhonePlayer = 8,
+        Android = 11,
+        LinuxPlayer = 13,
+        LinuxEditor = 16,
+    }
+}
