@@ -4,7 +4,7 @@ using System.IO;
 
 namespace UnityEngine
 {
-    public static class Application
+    public static partial class Application
     {
         internal static string s_persistentDataPath = "", s_streamingAssetsPath = "", s_dataPath = "", s_temporaryCachePath = "";
 

@@ -69,6 +69,7 @@ namespace UnityEngine
             foreach (MonoBehaviour mb in Running()) Messages.Call(mb, "LateUpdate");
             ResumeCoroutines(2);
             RunDestroys();
+            SceneManagement.SceneManager.FinishPendingLoad();
             Input.EndFrame();
         }
 
@@ -99,6 +100,7 @@ namespace UnityEngine
             Time.s_frameCount = 0;
             Time.timeScale = 1f;
             Input.Clear();
+            SceneManagement.SceneManager.Reset();
         }
 
         internal static void Register(GameObject go) => s_objects.Add(go);
