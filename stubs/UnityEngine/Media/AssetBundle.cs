@@ -61,7 +61,6 @@ namespace UnityEngine
             string shortName = Path.GetFileNameWithoutExtension(name);
             Object asset = type == typeof(GameObject) || type == typeof(Object)
                 ? Placeholders.NewPrefab(shortName)
-                : type == typeof(Texture2D) ? new Texture2D(0, 0)
                 : (Object)Activator.CreateInstance(type, true);
             asset.name = shortName;
             return asset;

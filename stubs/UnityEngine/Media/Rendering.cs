@@ -159,6 +159,9 @@ namespace UnityEngine
 
     public class Texture2D : Texture
     {
+        // A blank texture, for an asset the repo doesn't hold.
+        private Texture2D() { }
+
         public Texture2D(int width, int height)
         {
             this.width = width;
@@ -252,14 +255,6 @@ namespace UnityEngine
     }
 
     public class Projector : Behaviour { }
-
-    // Editor gizmos: the colour is kept; nothing is drawn.
-    public static class Gizmos
-    {
-        public static Color color { get; set; } = new Color(1f, 1f, 1f, 1f);
-        public static void DrawSphere(Vector3 center, float radius) { }
-        public static void DrawWireSphere(Vector3 center, float radius) { }
-    }
 
     public static class QualitySettings
     {
