@@ -13,8 +13,10 @@ namespace UnityEngine
         public static string dataPath => s_dataPath;
         public static string temporaryCachePath => s_temporaryCachePath;
 
-        // The stand-in reports a Linux player: not the editor, and no Android or iOS device behind the SDK bridges.
-        public static RuntimePlatform platform => RuntimePlatform.LinuxPlayer;
+        // The stand-in reports a Windows player: not the editor, no Android or iOS device behind the SDK
+        // bridges, and the game's desktop branches read their files from dataPath/StreamingAssets (as
+        // streamingAssetsPath is on that player).
+        public static RuntimePlatform platform => RuntimePlatform.WindowsPlayer;
         public static bool isEditor => false;
         public static bool isMobilePlatform => false;
         public static bool isPlaying => true;
@@ -47,12 +49,10 @@ namespace UnityEngine
     public enum RuntimePlatform
     {
         OSXEditor = 0,
-        OSXPlayer = 1,
         WindowsPlayer = 2,
+        WindowsWebPlayer = 5,
         WindowsEditor = 7,
         IPhonePlayer = 8,
         Android = 11,
-        LinuxPlayer = 13,
-        LinuxEditor = 16,
     }
 }

@@ -31,13 +31,15 @@ namespace UnityEngine
 
         public static bool QuitRequested => s_quitRequested;
 
-        // Sets Application's paths to folders under dataRoot and creates them.
+        // Sets Application's paths to folders under dataRoot and creates them: persistentDataPath
+        // dataRoot/persistent, dataPath dataRoot/Data, streamingAssetsPath dataRoot/Data/StreamingAssets,
+        // temporaryCachePath dataRoot/cache. PlayerPrefs are kept in dataRoot/PlayerPrefs.txt.
         public static void Init(string dataRoot)
         {
             DataRoot = Path.GetFullPath(dataRoot);
             Application.s_persistentDataPath = Path.Combine(DataRoot, "persistent");
-            Application.s_streamingAssetsPath = Path.Combine(DataRoot, "StreamingAssets");
             Application.s_dataPath = Path.Combine(DataRoot, "Data");
+            Application.s_streamingAssetsPath = Path.Combine(Application.s_dataPath, "StreamingAssets");
             Application.s_temporaryCachePath = Path.Combine(DataRoot, "cache");
             foreach (string p in new[] { Application.s_persistentDataPath, Application.s_streamingAssetsPath,
                                          Application.s_dataPath, Application.s_temporaryCachePath })
