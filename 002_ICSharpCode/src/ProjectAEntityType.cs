@@ -44,21 +44,6 @@ public enum NetMessageType
     ,NeedRetry = 2
 }
 
-/// <summary>
-/// STRAT and END bound the login types; LOGIN_MI is 6 and END is 7.
-/// </summary>
-public enum ViRPCLoginType
-{
-     STRAT = 0
-    ,LOGIN_REGISTER
-    ,LOGIN_IN
-    ,LOGIN_TOURISTS
-    ,LOGIN_ENGERGAME
-    ,LOGIN_RECONNECT
-    ,LOGIN_MI
-    ,END
-}
-
 public interface ViRPCEntity : ViEntity
 {
     ViRPCInvoker RPC { get; }

@@ -1,0 +1,55 @@
+/// <summary>
+/// One synced field or a record of fields. A record starts its children in order, and when it is
+/// an array or dictionary element (StartByArray) its children register into the record itself, so
+/// an update can address them by slot.
+/// </summary>
+public abstract class ViReceiveDataNode : ViReceiveProperty
+{
+	public ViReceiveDataNode Parent;
+	public ushort PropertyIndex;
+	protected ushort _channelMask;
+
+	public ushort ChannelMask { get { return _channelMask; } }
+
+	protected bool _Has(ushort channelMask) { return (_channelMask & channelMask) != 0; }
+	protected bool _Has(byte channel) { return (_channelMask & (1 << channel)) != 0; }
+
+	public virtual void Start(byte channel, ViIStream IS, ViEntity entity) { }
+	public virtual void Start(ushort channelMask, ViIStream IS, ViEntity entity) { }
+	public virtual void End(ViEntity entity) { }
+
+	/// <summary>
+	/// A record's update names the child slot first, then the child reads its part.
+	/// </summary>
+	public virtual bool OnUpdate(byte channel, ViIStream IS, ViEntity entity)
+	{
+		ushort idx;
+		IS.Read(out idx);
+		return OnUpdate(idx, channel, IS, entity);
+	}
+
+	public virtual void RegisterTo(ushort channelMask, ViReceiveProperty property)
+	{
+		_channelMask = channelMask;
+		if (property != null)
+			property.AddProperty(this);
+	}
+
+	public virtual void StartByArray()
+	{
+		RegisterTo(ViReceiveDataNode.MAX_CHANNEL_MASK, this);
+	}
+
+	public const ushort MAX_CHANNEL_MASK = ushort.MaxValue;
+
+	/// <summary>
+	/// Tells this node's listeners and then each enclosing record's that the value changed.
+	/// </summary>
+	protected void _OnUpdated(object oldValue)
+	{
+		for (ViReceiveDataNode node = this; node != null; node = node.Parent)
+			node.OnUpdateInvoke(node == this ? oldValue : null);
+	}
+
+	protected virtual void OnUpdateInvoke(object oldValue) { }
+}

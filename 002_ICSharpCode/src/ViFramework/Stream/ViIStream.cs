@@ -1,0 +1,68 @@
+using System;
+using System.Text;
+
+/// <summary>
+/// Reads what ViOStream wrote from a window of a byte buffer. Reading past the window yields the
+/// type's default value and leaves the stream at its end (RemainLength 0), so a short packet
+/// cannot read another packet's bytes.
+/// </summary>
+public class ViIStream
+{
+	byte[] _buffer = new byte[0];
+	int _pos;
+	int _end;
+
+	public ViIStream() { }
+	public ViIStream(byte[] buffer, int offset, int len) { Init(buffer, offset, len); }
+
+	public void Init(byte[] buffer, int offset, int len)
+	{
+		_buffer = buffer;
+		_pos = offset;
+		_end = offset + len;
+	}
+
+	public int RemainLength { get { return _end - _pos; } }
+	public int CurrentPos { get { return _pos; } }
+
+	public bool Read(out sbyte value) { value = (sbyte)_Read(1); return true; }
+	public bool Read(out byte value) { value = (byte)_Read(1); return true; }
+	public bool Read(out bool value) { value = _Read(1) != 0; return true; }
+	public bool Read(out short value) { value = (short)_Read(2); return true; }
+	public bool Read(out ushort value) { value = (ushort)_Read(2); return true; }
+	public bool Read(out int value) { value = (int)_Read(4); return true; }
+	public bool Read(out uint value) { value = (uint)_Read(4); return true; }
+	public bool Read(out long value) { value = (long)_Read(8); return true; }
+	public bool Read(out ulong value) { value = _Read(8); return true; }
+	public bool Read(out float value) { value = BitConverter.Int32BitsToSingle((int)_Read(4)); return true; }
+	public bool Read(out double value) { value = BitConverter.Int64BitsToDouble((long)_Read(8)); return true; }
+	public bool Read(out string value)
+	{
+		int len;
+		Read(out len);
+		if (len < 0 || len > RemainLength)
+		{
+			_pos = _end;
+			value = string.Empty;
+			return false;
+		}
+		value = Encoding.UTF8.GetString(_buffer, _pos, len);
+		_pos += len;
+		return true;
+	}
+
+
+	ulong _Read(int size)
+	{
+		if (_pos + size > _end)
+		{
+			_pos = _end;
+			return 0;
+		}
+		ulong value = 0;
+		for (int i = 0; i < size; ++i)
+			value |= (ulong)_buffer[_pos + i] << (8 * i);
+		_pos += size;
+		return value;
+	}
+}
