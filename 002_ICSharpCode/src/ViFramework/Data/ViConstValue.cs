@@ -1,0 +1,29 @@
+
+/// <summary>
+/// 带名字的常量
+/// </summary>
+public class ViConstValue<T>
+{
+    public ViConstValue(string name, T value)
+    {
+        _name = name;
+        Value = value;
+    }
+
+    public T Value;
+
+    private string _name;
+}
+
+/// <summary>
+/// 框架常量
+/// </summary>
+public static class ViConstValueDefine
+{
+    public const ushort MAX_UINT16 = ushort.MaxValue;
+    //本地保存的键
+    public const string AccountSaveKey = "Account";
+    public const string PasswordSaveKey = "Password";
+    public const string ServerSaveKey = "Server";
+    public const string ServerSaveName = "ServerName";
+}

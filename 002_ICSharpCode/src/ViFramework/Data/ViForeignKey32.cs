@@ -1,0 +1,41 @@
+/// <summary>
+/// 指向另一张数据表的一行的外键
+/// </summary>
+public class ViForeignKey32<T> where T : ViSealedData, new()
+{
+    public int Value;
+
+    //指向的行，找不到时为表的默认行
+    public T Data { get { return ViSealedDB<T>.Data(Value); } }
+    //指向的行是否存在
+    public bool Verify { get { return ViSealedDB<T>.HasData(Value); } }
+
+    public override string ToString() { return Value.ToString(); }
+}
+
+/// <summary>
+/// 32位枚举值
+/// </summary>
+public class ViEnum32<T> where T : struct
+{
+    public int Value;
+}
+
+/// <summary>
+/// 32位掩码值
+/// </summary>
+public class ViMask32<T> where T : struct
+{
+    public uint Value;
+}
+
+public static class ViMask32
+{
+    //第idx位的掩码
+    public static uint Mask(int idx) { return 1u << idx; }
+}
+
+public static class ViMask64
+{
+    public static ulong Mask(int idx) { return 1ul << idx; }
+}
