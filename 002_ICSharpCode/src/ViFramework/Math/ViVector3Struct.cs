@@ -1,0 +1,18 @@
+/// <summary>
+/// 数据表里的坐标，单位为厘米
+/// </summary>
+public struct ViVector3Struct
+{
+    public int X;
+    public int Y;
+    public int Z;
+}
+
+/// <summary>
+/// 数据表里的数值范围
+/// </summary>
+public struct ViValueRange
+{
+    public int Inf;
+    public int Sup;
+}
