@@ -38,8 +38,7 @@ public class ViIStream
 	public bool Read(out double value) { value = BitConverter.Int64BitsToDouble((long)_Read(8)); return true; }
 	public bool Read(out string value)
 	{
-		int len;
-		Read(out len);
+		int len = RemainLength < 4 ? -1 : (int)_Read(4);
 		if (len < 0 || len > RemainLength)
 		{
 			_pos = _end;

@@ -1,0 +1,191 @@
+using System.Collections.Generic;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using Xunit;
+
+public class ViNetTests
+{
+	// A remote entity whose property table holds two fields: Level on the own-client channel
+	// (bit 1) and Secret on the DB channel only (bit 0), which a client never receives.
+	public class TestProperty : ViReceiveProperty
+	{
+		public ViReceiveDataInt32 Level = new ViReceiveDataInt32();
+		public ViReceiveDataString Secret = new ViReceiveDataString();
+		public TestProperty()
+		{
+			ReservePropertySize(2);
+			Level.RegisterTo(2, this);
+			Secret.RegisterTo(1, this);
+		}
+		public override void StartProperty(ushort channelMask, ViIStream IS, ViEntity entity)
+		{
+			Level.Start(channelMask, IS, entity);
+			Secret.Start(channelMask, IS, entity);
+		}
+	}
+
+	public class TestEntity : ViSimpleEntity<TestProperty> { }
+
+	public class TestExecer : ViRPCExecer
+	{
+		public TestEntity Self;
+		public List<string> Calls = new List<string>();
+		public override ulong ID() { return Self.ID; }
+		public override ViRPCEntity Entity { get { return Self; } }
+		public override void Start(ulong ID, ViEntityManager entityManager, ushort channelMask, ViIStream IS)
+		{
+			Self = new TestEntity();
+			Self.Enable(ID);
+			Self.StartProperty(channelMask, IS);
+			entityManager.AddEntity(ID, Self);
+		}
+		public override void OnPropertyUpdateStart(byte channel) { Self.OnPropertyUpdateStart(channel); }
+		public override void OnPropertyUpdate(byte channel, ViIStream IS) { Self.OnPropertyUpdate(channel, IS); }
+		public override void OnPropertyUpdateEnd(byte channel) { Self.OnPropertyUpdateEnd(channel); }
+		public override void End(ViEntityManager entityManager) { Self.EndProperty(); entityManager.DelEntity(Self); }
+		public override void OnMessage(ushort funcIdx, ViIStream IS)
+		{
+			string name;
+			long time;
+			IS.Read(out name);
+			IS.Read(out time);
+			Calls.Add(funcIdx + ":" + name + ":" + time);
+		}
+	}
+
+	// The client's ViNet connected to a loopback listener; the server end speaks through a
+	// ViTcpClient wrapped around the accepted socket.
+	static void Connect(out ViNet net, out ViTcpClient server, out TcpListener listener)
+	{
+		listener = new TcpListener(IPAddress.Loopback, 0);
+		listener.Start();
+		net = new ViNet();
+		net.Connect("127.0.0.1", ((IPEndPoint)listener.LocalEndpoint).Port);
+		server = new ViTcpClient(listener.AcceptTcpClient());
+	}
+
+	static bool Receive(System.Action update, System.Func<bool> done)
+	{
+		for (int i = 0; i < 200; ++i)
+		{
+			update();
+			if (done())
+				return true;
+			Thread.Sleep(10);
+		}
+		return false;
+	}
+
+	[Fact]
+	public void EntityCallSentThroughViNetIsDecodedByTheServersExecer()
+	{
+		ViNet net; ViTcpClient server; TcpListener listener;
+		Connect(out net, out server, out listener);
+		try
+		{
+			ViRPCInvoker invoker = new ViRPCInvoker();
+			invoker.Start(net);
+			invoker.ResetSendStream();
+			invoker.OS.Append((ushort)7);
+			invoker.OS.Append((ulong)42);
+			invoker.OS.Append("Hero");
+			invoker.OS.Append(123456789L);
+			invoker.SendMessage();
+			// The function index sits at byte 15, where GameEntityACK looks for it.
+			Assert.Equal(7, net.OS.Cache[15] | (net.OS.Cache[16] << 8));
+
+			ViRPCExecerManager serverSide = new ViRPCExecerManager(false);
+			ViEntityType.Register(200, () => new TestExecer());
+			ViOStream create = new ViOStream();
+			create.Append((ushort)200);
+			create.Append((ulong)42);
+			create.Append(5);
+			serverSide.OnMessage((ushort)ViRPCMessage.ENTITY_ENTER, new ViIStream(create.Cache, 0, create.Length));
+			TestExecer execer = (TestExecer)serverSide.GetExecer(42);
+
+			ushort flag = 0;
+			ViIStream IS = null;
+			Assert.True(Receive(server.Update, () => server.GetIStream(out flag, out IS)));
+			serverSide.OnMessage(flag, IS);
+			Assert.Equal(new[] { "7:Hero:123456789" }, execer.Calls);
+		}
+		finally { net.Close(); server.Close(); listener.Stop(); }
+	}
+
+	[Fact]
+	public void ServerCreatesSelfEntityAndUpdatesItsPropertyOverTheSocket()
+	{
+		ViNet net; ViTcpClient server; TcpListener listener;
+		Connect(out net, out server, out listener);
+		try
+		{
+			ViRPCExecerManager client = new ViRPCExecerManager(true);
+			client.SELF_PROPERTY_MASK = 6;
+			ViRPCExecer created = null;
+			client.OnSelfCreatedExecer = e => created = e;
+			client.Start(net);
+			ViEntityType.Register(201, () => new TestExecer());
+
+			server.ResetSendStream((ushort)ViRPCMessage.SELF_CREATE);
+			server.OS.Append((ushort)201);
+			server.OS.Append((ulong)9);
+			server.OS.Append(10);	// Level only: Secret is on the DB channel
+			server.Send();
+			server.ResetSendStream((ushort)ViRPCMessage.PROPERTY_UPDATE);
+			server.OS.Append((ulong)9);
+			server.OS.Append((byte)1);
+			server.OS.Append((ushort)0);	// slot of Level
+			server.OS.Append(11);
+			server.Send();
+
+			Assert.True(Receive(client.Update, () => created != null && ((TestEntity)created.Entity).Property.Level.Value == 11));
+			Assert.Same(created.Entity, client.EntityManager.GetEntity(9));
+			Assert.Equal(string.Empty, ((TestEntity)created.Entity).Property.Secret.Value);
+		}
+		finally { net.Close(); server.Close(); listener.Stop(); }
+	}
+
+	[Fact]
+	public void PacketWithBadChecksumIsDropped()
+	{
+		ViNet net; ViTcpClient server; TcpListener listener;
+		Connect(out net, out server, out listener);
+		try
+		{
+			server.ResetSendStream((ushort)ViRPCMessage.LOGIN_RESULT);
+			server.OS.Append((byte)3);
+			server.Send();
+			server.OS.Cache[15] ^= 0xFF;	// corrupt the body after the checksum was taken
+			server.TCP.GetStream().Write(server.OS.Cache, 0, server.OS.Length);
+			server.ResetSendStream((ushort)ViRPCMessage.LOGIN_RESULT);
+			server.OS.Append((byte)4);
+			server.Send();
+
+			List<byte> results = new List<byte>();
+			ViRPCExecerManager client = new ViRPCExecerManager(true);
+			client.OnLoginResult = r => results.Add(r);
+			client.Start(net);
+			Assert.True(Receive(client.Update, () => results.Count >= 2));
+			Thread.Sleep(50);
+			client.Update();
+			Assert.Equal(new byte[] { 3, 4 }, results);
+		}
+		finally { net.Close(); server.Close(); listener.Stop(); }
+	}
+
+	[Fact]
+	public void ShortPacketReadsDefaultsInsteadOfOverrunning()
+	{
+		ViOStream OS = new ViOStream();
+		OS.Append((ushort)5);
+		ViIStream IS = new ViIStream(OS.Cache, 0, 3);
+		ushort a; int b; string s;
+		IS.Read(out a);
+		IS.Read(out b);
+		Assert.False(IS.Read(out s));
+		Assert.Equal(5, a);
+		Assert.Equal(0, b);
+		Assert.Equal(0, IS.RemainLength);
+	}
+}
