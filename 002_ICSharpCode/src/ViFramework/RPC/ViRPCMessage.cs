@@ -17,4 +17,5 @@ public enum ViRPCMessage : ushort
 	SELF_MESSAGE,			// ushort msgID, ulong types, arguments
 	EXEC_ACK,				// ulong entityID, ushort funcID
 	EXEC_BUSY,				// ulong entityID, ushort funcID
+	RPC_CALLBACK,			// ulong entityID, uint callback ID, value (client to server)
 }
