@@ -4,13 +4,6 @@ using MiniJSON;
 using Network;
 using HayUtil;
 
-public enum ViRPCLoginType
-{
-    Unknown = 0,
-    Unity = 1,
-    Sdk = 2,        
-};
-
 public class SdkMgrBase : MonoBehaviour
 {
 	/// <summary>

@@ -42,6 +42,14 @@ public enum NetMessageType
      NoACK = 0
     ,OnlyACK = 1
     ,NeedRetry = 2
+    // The names the senders use: a message that is not tracked for acknowledgement, and one that is
+    // tracked and sent again after a reconnect.
+    ,None = NoACK, MSG_NULL = NoACK, ViNMT_NONE = NoACK, Unreliable = NoACK, Channel_UDP = NoACK
+    ,Reliable = NeedRetry, RELIABLE = NeedRetry, ReliableOrdered = NeedRetry, CellReliableMessage = NeedRetry
+    ,SDKMessage = NeedRetry, C2S = NeedRetry, C2C = NeedRetry, Channel_TCP = NeedRetry, ACK = NeedRetry
+    ,Cell = NeedRetry, Game = NeedRetry, GM = NeedRetry, GameMessage = NeedRetry, OriginalMessage = NeedRetry
+    ,kSelf = NeedRetry, SDATA_UTC_RPC = NeedRetry, MESSAGE_TYPE_CELL_TCP = NeedRetry
+    ,MESSAGE_TYPE_CELL_TCP_LV2YTYPE = NeedRetry, MT_TO_ENTITYCELL = NeedRetry
 }
 
 /// <summary>
@@ -57,6 +65,11 @@ public enum ViRPCLoginType
     ,LOGIN_RECONNECT
     ,LOGIN_MI
     ,END
+    // Where the login comes from (SdkMgrBase, SDKManager): the engine's own login or an SDK's.
+    ,Unknown = STRAT
+    ,Default = Unknown
+    ,Unity = 1
+    ,Sdk = 2
 }
 
 public interface ViRPCEntity : ViEntity

@@ -3,7 +3,7 @@ using UnityEngine;
 /// <summary>
 /// 4096 is 2^12, which shifts round bits twelve places above self bits.
 /// </summary>
-internal static class ConstValue
+internal static partial class ConstValue
 {
     public const int SELF_SCALE = 1;
     public const int ROUND_SCALE = 4096;
