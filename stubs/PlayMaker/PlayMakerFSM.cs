@@ -1,0 +1,41 @@
+// Stand-in for the PlayMaker state-machine runtime: the component that holds an FSM and drives it each frame.
+using UnityEngine;
+using HutongGames.PlayMaker;
+
+public class PlayMakerFSM : MonoBehaviour
+{
+    public Fsm Fsm { get; set; } = new Fsm();
+    public string FsmName { get { return Fsm.Name; } set { Fsm.Name = value; } }
+    public FsmVariables FsmVariables { get { return Fsm.Variables; } }
+    public string ActiveStateName { get { return Fsm.ActiveStateName; } }
+
+    void Start()
+    {
+        Fsm.Init(this);
+        Fsm.Start();
+    }
+
+    void Update()
+    {
+        if (Fsm.Started)
+            Fsm.Update();
+    }
+
+    void LateUpdate()
+    {
+        if (Fsm.Started)
+            Fsm.LateUpdate();
+    }
+
+    void FixedUpdate()
+    {
+        if (Fsm.Started)
+            Fsm.FixedUpdate();
+    }
+
+    /// <summary>Sends the named event to this FSM.</summary>
+    public void SendEvent(string eventName)
+    {
+        Fsm.Event(eventName);
+    }
+}
