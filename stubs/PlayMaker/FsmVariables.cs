@@ -4,7 +4,7 @@ using System.Reflection;
 
 namespace HutongGames.PlayMaker
 {
-    public partial class FsmVariables
+    public class FsmVariables
     {
         public FsmFloat[] FloatVariables { get; set; } = new FsmFloat[0];
         public FsmInt[] IntVariables { get; set; } = new FsmInt[0];
@@ -16,6 +16,9 @@ namespace HutongGames.PlayMaker
         public FsmQuaternion[] QuaternionVariables { get; set; } = new FsmQuaternion[0];
         public FsmGameObject[] GameObjectVariables { get; set; } = new FsmGameObject[0];
         public FsmObject[] ObjectVariables { get; set; } = new FsmObject[0];
+        public FsmRect[] RectVariables { get; set; } = new FsmRect[0];
+        public FsmMaterial[] MaterialVariables { get; set; } = new FsmMaterial[0];
+        public FsmTexture[] TextureVariables { get; set; } = new FsmTexture[0];
         public FsmArray[] ArrayVariables { get; set; } = new FsmArray[0];
 
         static T Find<T>(T[] variables, string name) where T : NamedVariable
@@ -38,6 +41,9 @@ namespace HutongGames.PlayMaker
         public FsmQuaternion FindFsmQuaternion(string name) { return Find(QuaternionVariables, name); }
         public FsmGameObject FindFsmGameObject(string name) { return Find(GameObjectVariables, name); }
         public FsmObject FindFsmObject(string name) { return Find(ObjectVariables, name); }
+        public FsmRect FindFsmRect(string name) { return Find(RectVariables, name); }
+        public FsmMaterial FindFsmMaterial(string name) { return Find(MaterialVariables, name); }
+        public FsmTexture FindFsmTexture(string name) { return Find(TextureVariables, name); }
         public FsmArray FindFsmArray(string name) { return Find(ArrayVariables, name); }
 
         /// <summary>The variable of the given type and name, or null: looked up in the array of that type.</summary>

@@ -128,6 +128,32 @@ namespace HutongGames.PlayMaker
         public FsmObject(string name) : base(name) { }
     }
 
+    public class FsmRect : NamedVariable
+    {
+        public Rect Value { get; set; }
+        public FsmRect() { }
+        public FsmRect(string name) : base(name) { }
+    }
+
+    public class FsmMaterial : NamedVariable
+    {
+        public Material Value { get; set; }
+        public FsmMaterial() { }
+        public FsmMaterial(string name) : base(name) { }
+    }
+
+    public class FsmTexture : NamedVariable
+    {
+        public Texture Value { get; set; }
+        public FsmTexture() { }
+        public FsmTexture(string name) : base(name) { }
+    }
+
+    public class FsmAnimationCurve
+    {
+        public AnimationCurve curve;
+    }
+
     /// <summary>An array variable of one element type; the values sit in the array of that type.</summary>
     public class FsmArray : NamedVariable
     {
