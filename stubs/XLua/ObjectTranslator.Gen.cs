@@ -1,0 +1,27 @@
+// Stand-in for the XLua bridge: the ObjectTranslator Push/Update methods that the generated
+// wrappers and DelegateBridge call for the game's enums and the engine's structs.
+using System;
+
+namespace XLua
+{
+    public partial class ObjectTranslator
+    {
+        public void PushECornerMark(IntPtr L, ECornerMark val) { PushEnum(L, val); }
+        public void PushControlType(IntPtr L, ControlType val) { PushEnum(L, val); }
+        public void PushResType(IntPtr L, ResType val) { PushEnum(L, val); }
+        public void PushSpaceType(IntPtr L, SpaceType val) { PushEnum(L, val); }
+        public void PushETopType(IntPtr L, ETopType val) { PushEnum(L, val); }
+        public void PushWndModuleDefineWNDMODULE(IntPtr L, WndModuleDefine.WNDMODULE val) { PushEnum(L, val); }
+
+        internal void PushEnumValue(IntPtr L, Enum val) { PushEnum(L, val); }
+    }
+
+    // The enums ViDataArrayOperator, ProjectAChannel and NetMessageType are not in the build yet;
+    // these take any enum so that their wrappers compile as soon as the types do.
+    public static class ObjectTranslatorEnumPushes
+    {
+        public static void PushViDataArrayOperator<T>(this ObjectTranslator translator, IntPtr L, T val) where T : struct, Enum { translator.Push(L, val); }
+        public static void PushProjectAChannel<T>(this ObjectTranslator translator, IntPtr L, T val) where T : struct, Enum { translator.Push(L, val); }
+        public static void PushNetMessageType<T>(this ObjectTranslator translator, IntPtr L, T val) where T : struct, Enum { translator.Push(L, val); }
+    }
+}
