@@ -13,6 +13,11 @@ namespace XLua
         public void PushETopType(IntPtr L, ETopType val) { PushEnum(L, val); }
         public void PushWndModuleDefineWNDMODULE(IntPtr L, WndModuleDefine.WNDMODULE val) { PushEnum(L, val); }
 
+        public void PushUnityEngineVector2(IntPtr L, UnityEngine.Vector2 val) { PushObject(L, val); }
+        public void PushUnityEngineVector3(IntPtr L, UnityEngine.Vector3 val) { PushObject(L, val); }
+        public void PushUnityEngineColor(IntPtr L, UnityEngine.Color val) { PushObject(L, val); }
+        public void UpdateUnityEngineVector3(IntPtr L, int index, UnityEngine.Vector3 val) { Update(L, index, val); }
+
         internal void PushEnumValue(IntPtr L, Enum val) { PushEnum(L, val); }
     }
 
