@@ -324,8 +324,8 @@ return B
                 if (disposed)
                     return;
                 disposed = true;
-                ObjectTranslatorPool.Instance.Remove(rawL);
                 state.Dispose();
+                ObjectTranslatorPool.Instance.Remove(rawL);
             }
         }
     }

@@ -179,7 +179,12 @@ namespace XLua
             int reference;
             if (!typeMetaRefs.TryGetValue(type, out reference))
             {
-                LoadType(L, type);
+                LoadWrapper(L, type);
+                if (!typeMetaRefs.ContainsKey(type))
+                {
+                    Utils.BeginObjectRegister(type, L, this, 0, 0, 0, 0);
+                    Utils.EndObjectRegister(type, L, this, null, null, null, null, null);
+                }
                 reference = typeMetaRefs[type];
             }
             LuaDLL.Lua.lua_getref(L, reference);
@@ -191,15 +196,21 @@ namespace XLua
             int reference;
             if (!classRefs.TryGetValue(type, out reference))
             {
-                LoadType(L, type);
+                LoadWrapper(L, type);
+                if (!classRefs.ContainsKey(type))
+                {
+                    Utils.BeginClassRegister(type, L, null, 1, 0, 0);
+                    Utils.RegisterObject(L, this, Utils.CLS_IDX, "UnderlyingSystemType", type);
+                    Utils.EndClassRegister(type, L, this);
+                }
                 reference = classRefs[type];
             }
             LuaDLL.Lua.lua_getref(L, reference);
         }
 
-        // Registers the type through its generated wrapper (handed over by DelayWrapLoader or found
-        // by its generated name), else with no members of its own.
-        void LoadType(IntPtr L, Type type)
+        // Registers the type through its generated wrapper, handed over by DelayWrapLoader or
+        // found by its generated name; a type without one gets no members of its own.
+        void LoadWrapper(IntPtr L, Type type)
         {
             if (!loading.Add(type))
                 return;
@@ -213,19 +224,9 @@ namespace XLua
                     if (register != null)
                         loader = (Action<IntPtr>)Delegate.CreateDelegate(typeof(Action<IntPtr>), register);
                 }
+                delayWrap[type] = null;
                 if (loader != null)
                     loader(L);
-                if (!typeMetaRefs.ContainsKey(type))
-                {
-                    Utils.BeginObjectRegister(type, L, this, 0, 0, 0, 0);
-                    Utils.EndObjectRegister(type, L, this, null, null, null, null, null);
-                }
-                if (!classRefs.ContainsKey(type))
-                {
-                    Utils.BeginClassRegister(type, L, null, 1, 0, 0);
-                    Utils.RegisterObject(L, this, Utils.CLS_IDX, "UnderlyingSystemType", type);
-                    Utils.EndClassRegister(type, L, this);
-                }
             }
             finally
             {
