@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using HayUtility;
 
 public class AIDecisionRuntimeContext : iSimpleManagedObjectInterface
 {

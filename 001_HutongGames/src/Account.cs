@@ -1,7 +1,6 @@
 using HayUtil;
 using System;
 using UnityEngine;
-using ClientServerCommon;
 using System.IO.Compression;
 
 /// <summary>

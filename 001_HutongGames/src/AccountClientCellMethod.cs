@@ -1,4 +1,3 @@
-using ClassLibrary;
 
 /// <summary>
 /// INF, METHOD_0_RandomName and SUP all equal 0, so a switch cannot tell them apart; the later

@@ -1,8 +1,5 @@
 using UnityEngine;
 using System.Text.RegularExpressions;
-using Hamlet;
-using Happy01;
-using Newnet;
 using System.Collections.Generic;
 
 /// <summary>

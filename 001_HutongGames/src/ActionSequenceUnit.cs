@@ -1,4 +1,3 @@
-using GameFramework;
 
 public class ActionSequenceUnit
 {

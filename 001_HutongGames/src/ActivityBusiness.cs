@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Phantom;
 using System.Collections.Generic;
 
 /// <summary>

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using enums;
 /// <summary>
 /// 活动列表
 /// </summary>

@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using HayUtil;
-using GameCmd;
 
 /// <summary>
 /// Forwards animation events from this object to its Owner. Each event is dropped when there is no

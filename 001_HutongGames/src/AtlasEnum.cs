@@ -1,4 +1,3 @@
-using ClassLibrary;
 
 public enum AtlasEnum
 {

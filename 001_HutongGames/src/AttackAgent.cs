@@ -1,4 +1,3 @@
-using GameFramework;
 using HayUtil;
 using System;
 using UnityEngine;

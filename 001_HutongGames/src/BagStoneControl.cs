@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using ViCommClass;
 
 /// <summary>
 /// Bottom bag panel: lists stones, runs one-click socketing or filling, and opens the gem shop.

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using Utability;
 
 public class BattleTalkDialogGuideComp : BaseSubPanelComp {
     public TextPrintEffct WCtext;

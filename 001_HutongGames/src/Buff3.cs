@@ -1,8 +1,6 @@
 using System;
 using UnityEngine;
-using TalsaroHelper;
 using HayUtilDebug;
-using Pathfinding;
 
 public abstract class Buff3 : iSimpleManagedObjectInterface
 {

@@ -2,7 +2,6 @@ using UnityEngine;
 
 using UnityStandardAssets.ImageEffects;
 
-using ControllerComponent;
 
 using System;
 

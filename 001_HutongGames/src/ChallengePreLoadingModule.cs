@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
-using HeroFantasy.Table;
 
 /// <summary>
 /// Singleton module that gathers the challenge-battle preload lists into the shared

@@ -1,11 +1,8 @@
 using UnityEngine;
 using System;
 using System.Collections.Generic;
-using Apollo.LocalData;
 using Apollo;
 using Apollo.MonsterConstUtil;
-using Apollo.ConstValue;
-using Apollo.ResourceConfigConst;
 
 
 /// <summary>

@@ -1,6 +1,4 @@
 using UnityEngine;
-using HeroFantasy.Table;
-using HeroFantasy.Table.Calc;
 
 /// <summary>
 /// Holds the table of character resource dependencies; it stays null until something assigns it.

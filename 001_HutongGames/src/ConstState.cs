@@ -1,7 +1,5 @@
 using UnityEngine;
-using TalsaroHelper;
 using HayUtilDebug;
-using Pathfinding;
 
 /// <summary>
 /// 護盾buff

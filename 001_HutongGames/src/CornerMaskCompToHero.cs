@@ -1,4 +1,3 @@
-using ALVENEX;
 using UnityEngine;
 
 public class CornerMaskCompToHero : CornerMaskComp

@@ -1,4 +1,3 @@
-using summer;
 using System.Collections.Generic;
 using UnityEngine;
 

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Assets.Scripts.Global;
 using System.Xml.Serialization;
 using HutongGames.PlayMaker;
 

@@ -1,6 +1,5 @@
 using UnityEngine;
 using HayUtil;
-using GameCmd;
 
 public class DummyEntityAnimationEventReciverInterface : MonoBehaviour
 {

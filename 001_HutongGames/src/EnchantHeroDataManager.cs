@@ -1,4 +1,3 @@
-using Attr;
 using System.Collections.Generic;
 using System.Xml.Serialization;
 

@@ -1,12 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using System;
-using HeroFantasy.Table;
-using HeroFantasy.Table.Calc;
-using HeroFantasy.Challenge;
-using HeroFantasy.System;
-using HeroFantasy.Ability;
-using HeroFantasy.Net;
 
 
 /// <summary>

@@ -1,8 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using ViGame;
-using cWndLib;
-using SGame;
 using HayUtil;
 
 /// <summary>

@@ -1,15 +1,10 @@
 using Games.GlobeDefine;
-using GameUI;
-using HandsomeRecordTool;
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using Games.LogicObj;
 using System;
 using LitJson;
-using Engine;
 using HayUtil;
-using Games.Rank;
 
 public class GameChiefDispatcherHelper : MonoBehaviour
 {

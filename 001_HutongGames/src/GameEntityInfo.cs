@@ -1,4 +1,3 @@
-using Behavior;
 using System.Collections.Generic;
 using UnityEngine;
 

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using HayUtil;
 using UnityEngine;
-using FlyWayProto;
 
 /// <summary>
 /// 

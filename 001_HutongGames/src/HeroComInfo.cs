@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using RenriTix.NetProtocol;
 
 /// <summary>
 /// Wraps one hero's static template with either the local player's own hero data or another

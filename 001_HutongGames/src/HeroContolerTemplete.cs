@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using LeagueGame;
 
 /// <summary>
 /// 剧情展示中的英雄组件

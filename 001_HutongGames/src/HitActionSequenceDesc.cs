@@ -1,7 +1,5 @@
 using UnityEngine;
-using GameDefine;
 using HayUtil;
-using GameCore;
 
 /// <summary>
 /// Names the hit reactions and death sequences that a character can play.

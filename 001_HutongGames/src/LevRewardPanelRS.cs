@@ -1,6 +1,4 @@
 using System.Collections.Generic;
-using HLBJ;
-using HLBJ.Config;
 using UnityEngine;
 
 /// <summary>

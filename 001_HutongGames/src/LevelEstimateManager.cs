@@ -1,8 +1,6 @@
 using System.Collections;
-using Dest.Math;
 using UnityEngine;
 using System.Collections.Generic;
-using HayUtility;
 
 /// <summary>
 /// 更新评估

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using HaySystemTools.Coroutine.EventMemory;
 using HutongGames.PlayMaker;
 using UnityEngine;
 

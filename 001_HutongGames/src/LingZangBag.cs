@@ -2,9 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
-using SGame;
-using cWndLib;
-using SGame.UI;
 
 /// <summary>
 /// Map tab. It holds a virtualised list of the player's treasure maps on the left, and the selected

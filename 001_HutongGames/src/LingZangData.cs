@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using HayUtil;
-using ProtobufProtocol;
 using UnityEngine;
 
 /// <summary>

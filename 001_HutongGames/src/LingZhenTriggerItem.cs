@@ -1,5 +1,4 @@
 using System.Runtime.CompilerServices;
-using HappyFramework.Datas;
 using UnityEngine;
 
 public class LingZhenTriggerItem : BaseTriggerItem

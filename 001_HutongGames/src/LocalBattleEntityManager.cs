@@ -1,10 +1,7 @@
 using System;
 using System.Collections.Generic;
-using PlayerState;
 using UnityEngine;
 using ProtoBuf;
-using SG;
-using HLODSystem;
 using UnityEngine.Profiling;
 
 #if UNITY_EDITOR

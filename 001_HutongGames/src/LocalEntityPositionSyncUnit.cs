@@ -1,4 +1,3 @@
-using SG;
 using UnityEngine;
 
 /// <summary>

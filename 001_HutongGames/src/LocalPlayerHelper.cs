@@ -1,6 +1,4 @@
 using System.Collections.Generic;
-using Vi.Core;
-using Property;
 
     public class LocalPlayerHelper
     {

@@ -1,6 +1,5 @@
 using UnityEngine;
 
-using GameDefine;
 
 /// <summary>
 /// Records the login camera's pose and FOV into statics for other code to read, then hides the

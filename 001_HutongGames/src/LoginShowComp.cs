@@ -1,7 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using Newnet;
-using Happy01;
 /// <summary>
 /// Login slideshow. Each close click moves to the next picture, and the window closes after the
 /// last one.

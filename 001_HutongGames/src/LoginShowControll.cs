@@ -1,5 +1,4 @@
 using UnityEngine;
-using Hamlet;
 public class LoginShowControll : ViewController
 {
     public LoginShowControll(WndModuleDefine.WNDMODULE model, string wndName, string prefabName)

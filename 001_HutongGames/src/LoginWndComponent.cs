@@ -5,7 +5,6 @@ using UnityEngine;
 using LitJson;
 
 using Com.Game.Module;
-using Com.Game.Message;
 
 /// <summary>
 /// Main login sub-panel. It shows the selected server, a welcome line for the account or guest, and

@@ -1,8 +1,6 @@
 using UnityEngine;
 using ProtoBuf;
 using XLua;
-using DG.Tweening;
-using NSHotfix;
 
 /// <summary>
 /// Lua-facing sub-panel component; the script attached by name is exposed to Lua through the

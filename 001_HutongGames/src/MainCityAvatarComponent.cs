@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using Hamlet;
 
 /// <summary>
 /// Shows the hero model for avatarId in the main city and plays its entry animation once the main

@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using HeroFantasy.Table;
 
 /// <summary>
 /// Singleton preload module for the main city; it uses only the base class's preload calculation.

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Cyderio;
 
 /// <summary>
 /// UI数据管理器

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using ViCommClass;
 
 /// <summary>
 /// Gem socketing window: links the bag, the equipment/beast selector and the detail popup, and

@@ -1,5 +1,4 @@
 using UnityEngine;
-using ScriptData;
 
 /// <summary>
 /// Drives a radial fill from full to empty over a fixed duration and hides the parent when done.

@@ -1,8 +1,6 @@
 using UnityEngine;
-using Vi.SpawnModule;
 using LitJson;
 using HayUtil;
-using Vi.Core;
 /// <summary>
 /// Mount gift window. Its look and its ride action depend on the character's creation day and on
 /// whether a mount is already owned.

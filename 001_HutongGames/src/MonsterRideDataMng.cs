@@ -1,4 +1,3 @@
-using Vi.Core;
 using HayUtil;
 /// <summary>
 /// Red-dot and entry-button rules for the mount gift.

@@ -1,6 +1,4 @@
 using System;
-using HLBJ;
-using HLBJ.Config;
 using UnityEngine;
 
 /// <summary>

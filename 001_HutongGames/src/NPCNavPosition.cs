@@ -1,4 +1,3 @@
-using HappyFramework.Datas;
 using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;

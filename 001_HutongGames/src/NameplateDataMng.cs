@@ -3,12 +3,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 
-using MogoUtils;
-using MogoEngine.RPC;
-using MogoEngine.Events;
-using PlayerPrivateProperty;
-using SocialPlayerProp;
-using GameData;
 
 public class NameplateDataMng
 {

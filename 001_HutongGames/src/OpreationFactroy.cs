@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using System;
-using DataTable;
 using HayUtil;
 using Debug = HayUtil.Debug;
 

@@ -1,7 +1,6 @@
 using System;
 using System.Xml.Serialization;
 using UnityEngine;
-using Assets.Scripts.Global;
 using System.Security.Policy;
 using HutongGames.PlayMaker;
 

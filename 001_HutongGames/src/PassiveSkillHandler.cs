@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using HayUtil;
-using HayUtil.Utility;
 using System;
 
 /// <summary>

@@ -6,10 +6,6 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using XLua;
-using ViGame;
-using ViBase;
-using ViUtil;
-using XLuaAdapter;
 
 
 [LuaCallCSharp(GenFlag.No)]

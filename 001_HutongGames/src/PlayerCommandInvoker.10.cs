@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using AniNetwork;
 using HS;
 using HS.DataType;
 

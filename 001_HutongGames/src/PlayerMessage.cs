@@ -1,5 +1,4 @@
 using UnityEngine;
-using ViGraph;
 using System.Collections.Generic;
 using System.Text.RegularExpressions;
 

@@ -1,5 +1,4 @@
 using HutongGames.PlayMaker;
-using iUtility;
 using System.IO;
 using UnityEngine;
 

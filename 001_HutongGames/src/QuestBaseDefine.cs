@@ -1,4 +1,3 @@
-using StorySystem;
 
 //任务定义
 public class QuestBaseDefine

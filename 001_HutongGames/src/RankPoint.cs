@@ -1,6 +1,4 @@
 using UnityEngine;
-using QUAVITRA.LocalData.Language;
-using QUAVITRA.LocalData;
 
 public class RankPoint : MonoBehaviour
 {

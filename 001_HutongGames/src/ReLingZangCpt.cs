@@ -1,8 +1,5 @@
 using System;
 using UnityEngine;
-using SGame;
-using cWndLib;
-using SGame.UI;
 using HayUtil;
 
 /// <summary>

@@ -1,6 +1,4 @@
 using UnityEngine;
-using cWndLib;
-using SGame.UI;
 
 public class ReLingZangWnd : ViewController
 {

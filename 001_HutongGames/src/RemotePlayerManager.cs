@@ -1,6 +1,3 @@
-using NetworkSyncImplement;
-using ArkEventHandle;
-using ME;
 
 /// <summary>
 /// Lazily created singleton; not thread safe, so only touch it from the main thread.

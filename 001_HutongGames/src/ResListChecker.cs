@@ -3,7 +3,6 @@ using System.Collections;
 using System.Xml;
 using System.Collections.Generic;
 using System.IO;
-using Genius.Common;
 using System;
 
 public class ResListChecker : MonoBehaviour

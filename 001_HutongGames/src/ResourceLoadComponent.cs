@@ -1,8 +1,3 @@
-using App.Client.GameModules.Recharge;
-using App.Client.GameModules.Ui;
-using App.Shared;
-using Client.Utilization.Event;
-using MoleMole;
 using System;
 using System.Collections.Generic;
 using UnityEngine;

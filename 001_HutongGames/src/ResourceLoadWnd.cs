@@ -1,7 +1,4 @@
 using UnityEngine;
-using MoleMole;
-using IngameDebugConsole;
-using Client.Utilization.Event;
 
 public class ResourceLoadWnd : ViewController {
 

@@ -2,7 +2,6 @@ using System.Xml.Serialization;
 
 using UnityEngine;
 
-using Hotfix_LT;
 
 public class ResourcesInfo : iMemoryEventInterface
 {

@@ -1,11 +1,8 @@
 using UnityEngine;
 using HayUtil;
-using Happy.Crypto;
 using System.Text;
 using LitJson;
-using HayGameCellClient;
 using System;
-using HayGameCell;
 using Debug = UnityEngine.Debug;
 
 /// <summary>

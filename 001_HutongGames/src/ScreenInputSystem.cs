@@ -1,8 +1,5 @@
 using UnityEngine;
 using HutongGames.PlayMaker;
-using busyflow;
-using LT.Tools;
-using Newbie;
 
 public class ScreenInputSystem : MonoBehaviour
 {

@@ -1,11 +1,8 @@
 using System;
 using UnityEngine;
-using vnxlua;
 using LitJson;
-using Network;
 using Mono.Xml2;
 using HayUtil;
-using HayMsgPackLib;
 using Debug = UnityEngine.Debug;
 
 /// <summary>

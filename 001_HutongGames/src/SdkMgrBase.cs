@@ -1,7 +1,5 @@
 using UnityEngine;
 using LitJson;
-using MiniJSON;
-using Network;
 using HayUtil;
 
 public enum ViRPCLoginType

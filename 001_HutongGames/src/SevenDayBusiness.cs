@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using HLBJ;
-using HLBJ.Config;
 using UnityEngine;
 
 /// <summary>

@@ -5,8 +5,6 @@ using UnityEngine;
 using HutongGames.PlayMaker;
 using HutongGames.PlayMaker.Actions;
 using HayUtil;
-using HayUtil.Base.Procedure;
-using SysUtils;
 using XLua;
 
 public partial class SkillControllerContext : iManagedObjectInterface

@@ -6,26 +6,9 @@ using XLua;
 using ProtoBuf;
 using ProtoBuf.Serializers;
 using System.Xml.Serialization;
-using Engine.Helper;
-using Engine.Utility;
-using Engine;
 using Effect;
 using System.Runtime.CompilerServices;
-using DataCenter;
-using GameLogic;
 using Games.GlobeDefine;
-using Games.Team;
-using Games.Item;
-using GameMain;
-using MobileDevice;
-using Mihua.Asset;
-using GCGame;
-using GCGame.Table;
-using ModuleManager;
-using Protocol;
-using Protocol.Data;
-using Protocol.Message;
-using Globals;
 
 public partial class SkillControllerContext : iManagedObjectInterface
 {

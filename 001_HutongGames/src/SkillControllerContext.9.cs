@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using ZalrolixUtility;
 using System.Collections.Generic;
 using XLua;
 

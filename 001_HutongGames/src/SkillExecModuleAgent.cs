@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using HayUtil;
-using PathologicalGames;
 
 public class SkillExecModuleAgent
     : iAgentBaseInterface

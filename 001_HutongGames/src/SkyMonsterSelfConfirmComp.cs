@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using velverio.user;
 
 /// <summary>
 /// Match-found confirmation panel: stays visible only while the local member's room state is 0, and

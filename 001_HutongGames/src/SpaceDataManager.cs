@@ -1,4 +1,3 @@
-using Attr;
 using System.Xml.Serialization;
 using UnityEngine;
 

@@ -1,6 +1,4 @@
 using UnityEngine;
-using ViEntityProps;
-using ViGraph;
 
 /// <summary>
 /// A scene entity whose position and facing are held by its PhysicsInterface.

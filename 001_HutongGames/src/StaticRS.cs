@@ -1,15 +1,9 @@
 using System;
 using System.Collections.Generic;
 using CommonResourceName;
-using HayUtility;
-using HayUtility.Types;
-using HaySealedXMLDB;
-using HaySealedXMLDB.Xml.DBDataExtern;
-using HaySealedXMLDB.Xml.DBDataPacker;
 using HayUtilDebug;
 using UnityEngine;
 using UnityEngine.UI;
-using vnxlua;
 
 public class StaticRS : ActivityBase
 {

@@ -1,9 +1,6 @@
 using System;
 using System.Collections.Generic;
-using ViGame;
-using dornebex;
 using UnityEngine;
-using ClientDataPool;
 
 /// <summary>
 /// Drives the gem screen for equipment and companion beasts: the item strip, the selected item's

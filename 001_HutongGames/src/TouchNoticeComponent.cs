@@ -1,6 +1,5 @@
 using UnityEngine;
 using ProtoBuf;
-using AppServices;
 
 
 /// <summary>

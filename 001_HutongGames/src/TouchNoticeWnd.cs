@@ -4,7 +4,6 @@ using System;
 
 using UnityEngine;
 using ProtoBuf;
-using AppServices;
 
 
 /// <summary>

@@ -1,7 +1,5 @@
-using ViGame;
 using System;
 using System.Collections.Generic;
-using ViGame.Code;
 /// <summary>
 /// Reads per-activity trial progress from the local player's properties and the static tables;
 /// caches reward step lists by table index for the life of the instance.

@@ -1,6 +1,5 @@
 using UnityEngine;
 using ProtoBuf;
-using AppServices;
 
 //在战斗界面上血条那里，显示一个锁定小三角形，用来提示当前武器可以锁到哪个物体
 public class UIAimComponent: BaseSubPanelComp

@@ -1,6 +1,5 @@
 using UnityEngine;
 using ProtoBuf;
-using AppServices;
 /// <summary>
 /// Window wrapper for the lock-on marker. It forwards to the component only once the component
 /// exists.

@@ -2,7 +2,6 @@ using Client;
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using ViGame.FiniteStateMachine;
 using WndModuleDefine;
 using WND = WndModuleDefine.WNDMODULE;
 

@@ -1,4 +1,3 @@
-using Module.Log;
 using UnityEngine;
 
 /// <summary>

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using Module.Log;
 
 /// <summary>
 /// One hero portrait slot in the battle screen: health bar, death or offline mark, control state,

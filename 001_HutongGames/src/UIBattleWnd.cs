@@ -1,5 +1,4 @@
 using UnityEngine;
-using Module.Log;
 
 /// <summary>
 /// Battle screen window; caches name, max HP and HP so values set before the component exists are

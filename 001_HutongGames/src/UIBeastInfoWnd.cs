@@ -1,5 +1,4 @@
 using UnityEngine;
-using HLib.Net;
 
 public class UIBeastInfoCpt : BaseSubPanelComp
 {

@@ -1,9 +1,7 @@
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using ViUtility;
 using System;
-using ViUtilityHotfix;
 
 public class UIBeastMainComp : BaseSubPanelComp
 {

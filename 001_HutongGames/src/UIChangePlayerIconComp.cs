@@ -1,7 +1,6 @@
 using UnityEngine;
 using System;
 using System.Collections.Generic;
-using IndividualEvents;
 
 /// <summary>
 /// Avatar picker: lists every hero from HeroDataMgr, owned ones first, in one 9-wide strip with a

@@ -1,5 +1,4 @@
 using UnityEngine;
-using IndividualEvents;
 
 /// <summary>
 /// Window shell for the avatar picker; the real work lives in the component under "Container".

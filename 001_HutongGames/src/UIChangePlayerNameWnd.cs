@@ -1,5 +1,4 @@
 using UnityEngine;
-using Phantom;
 
 /*改名*/
 

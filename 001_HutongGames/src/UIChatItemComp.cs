@@ -1,8 +1,6 @@
 using UnityEngine;
-using ChatCmd;
 using System;
 using WndModuleDefine;
-using WMDDataModule;
 
 public class UIChatItemComp : MonoBehaviour
 {

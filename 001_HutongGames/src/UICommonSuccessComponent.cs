@@ -1,8 +1,6 @@
-using Assets.ViCommInterface;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using UdpDataHead;
 
 public class UICommonSuccessComponent : BaseSubPanelComp
 {

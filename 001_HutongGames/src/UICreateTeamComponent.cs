@@ -1,4 +1,3 @@
-using HeroAdventure.Module.Kaleidoscope.Common;
 using System;
 using UnityEngine;
 

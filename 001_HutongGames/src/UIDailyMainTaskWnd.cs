@@ -1,5 +1,4 @@
 using UnityEngine;
-using dailyMainTask;
 
 public class UIDailyMainTaskWnd : ViewController
 {

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System;
-using HayUtility;
 using XLua;
 
 //为了兼容旧代码 增加 LuaCallCSharp属性

@@ -1,9 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
 using HutongGames.PlayMaker;
-using DataAccess;
-using HayUtility;
-using HODFramework;
 /// <summary>
 /// Guide dialog that shows a chain of talk lines from the talk table. It places the dialog box next
 /// to a target position, with an arrow pointing at it, and calls backMethod once the last line has

@@ -1,4 +1,3 @@
-using ViViLib.UI;
 using UnityEngine;
 using HutongGames.PlayMaker;
 

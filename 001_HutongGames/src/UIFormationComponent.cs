@@ -1,8 +1,6 @@
 using UnityEngine;
 using System;
 using System.Collections.Generic;
-using DesignDefine;
-using RingMenuDefine2;
 public class UIFormationComponent : BaseWinPanel
 {
     public GameObject goBtn;

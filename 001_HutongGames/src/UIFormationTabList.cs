@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using YZCommonDefined;
 
 /// <summary>
 /// Hero type tabs for filtering the candidate list.

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using FormationCommands;
 
 /// <summary>
 /// Game mode of the formation screen; its int value also serves as the battle queue id, so existing

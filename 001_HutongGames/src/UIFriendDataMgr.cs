@@ -1,8 +1,5 @@
 using System.Collections.Generic;
-using SocialCommands;
 using UnityEngine;
-using YZCommonDefined;
-using WindowTip;
 
 /// <summary>
 /// Friend checks that drive the red-dot hints.

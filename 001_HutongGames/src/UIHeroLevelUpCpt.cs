@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using Node2CSharpProtocol;
 
 /// <summary>
 /// Sub-panel that raises the current hero's level with experience items, compares current and

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using HayUtil;
-using ProtoMessageForClient;
 
 /// <summary>
 /// Hero showcase panel: optional card reveal, name, class, element, stars, talent bars, skills and

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using Node2CSharpProtocol;
 
 /// <summary>
 /// Sub-panel that raises the current hero's stars with shards, compares current and next-star stats

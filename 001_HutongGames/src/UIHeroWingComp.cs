@@ -1,5 +1,4 @@
 using System;
-using Brinelin;
 using UnityEngine;
 
 /// <summary>

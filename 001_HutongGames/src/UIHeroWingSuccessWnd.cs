@@ -1,6 +1,5 @@
 using UnityEngine;
 using WndModuleDefine;
-using WndDataStructDefine;
 
 
 /// <summary>

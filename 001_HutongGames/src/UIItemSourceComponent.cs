@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using HayUtil;
-using HayUtil.Internal;
 
 
 public class UIItemSourceComponent : BaseSubPanelComp

@@ -1,7 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using Snake.Core;
-using Games.LogicObj;
 
 public class UILadderComponent : BaseSubPanelComp {
     public UIDragPanelOptimise mapPanel;

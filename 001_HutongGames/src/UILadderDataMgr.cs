@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using Hamlet;
 
 /// <summary>
 /// Caches tower-ladder config tables from the first row of the tower basic data, built lazily on

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Hamlet;
 /// <summary>
 /// Window controller for the ladder screen, wrapping the UILadderComponent found on its "Anchors"
 /// child.

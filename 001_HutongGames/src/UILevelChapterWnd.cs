@@ -1,4 +1,3 @@
-using Hamlet;
 /// <summary>
 /// Controller for the level chapter list. It keeps where the player came from and the last level
 /// played and its star count for other screens to read.

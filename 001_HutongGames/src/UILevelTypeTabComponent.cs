@@ -1,5 +1,4 @@
 using UnityEngine;
-using Hamlet;
 /// <summary>
 /// One tab button. It reports its id on click, and SetData updates its selected look.
 /// </summary>

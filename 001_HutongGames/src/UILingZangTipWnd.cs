@@ -1,4 +1,3 @@
-using Vi.Core;
 using UnityEngine;
 using HayUtil;
 

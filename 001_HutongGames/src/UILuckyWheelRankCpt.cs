@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using CommonResourceName;
-using CommonResourceName.CSV;
 using UnityEngine;
 
 /// <summary>

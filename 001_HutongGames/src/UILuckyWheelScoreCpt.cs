@@ -1,7 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
 using CommonResourceName;
-using CommonResourceName.CSV;
 using UnityEngine;
 
 /// <summary>

@@ -1,5 +1,4 @@
 using UnityEngine;
-using GameDefine;
 
 /// <summary>
 /// Window controller that binds a UIMasterElementComponent found on the "Anchors" child of the

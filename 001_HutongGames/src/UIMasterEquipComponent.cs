@@ -1,10 +1,5 @@
 using System.Collections.Generic;
-using Data.DB;
-using DataConversion;
-using Device;
 using UnityEngine;
-using ViDB;
-using Utils;
 /// <summary>
 /// Screen for improving eight equipment slots in three modes (quality, strength, star), with one
 /// set-bonus level per mode. Slot ids in the data tables are 1-based, so every lookup adds 1 to the

@@ -1,5 +1,4 @@
 using UnityEngine;
-using GameDefine;
 
 /// <summary>
 /// Champion showcase panel: plays a scene camera movie, hides world characters while shown and

@@ -1,11 +1,6 @@
 using System;
 using System.Collections.Generic;
-using Framework.DBSystem;
 using UnityEngine;
-using UserData;
-using ViGameDefine;
-using ViGameLogic;
-using ViWnd_NetMsgHandler;
 
 public class UIMasterSupremacyComponent : BaseSubPanelComp
 {

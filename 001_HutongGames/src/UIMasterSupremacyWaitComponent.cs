@@ -1,4 +1,3 @@
-using HOTest;
 using UnityEngine;
 
 /// <summary>

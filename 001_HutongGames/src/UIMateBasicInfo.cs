@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using QUAVITRA.LocalData;
 
 public class UIMateBasicInfo : MonoBehaviour
 {

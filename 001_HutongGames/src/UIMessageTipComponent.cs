@@ -1,5 +1,4 @@
 using UnityEngine;
-using XMLModule;
 
 public class UIMessageTipComponent : BaseWinPanel
 {

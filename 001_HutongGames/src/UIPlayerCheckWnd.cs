@@ -1,9 +1,6 @@
 using System;
 using UnityEngine;
 using System.Collections.Generic;
-using Logic;
-using Utils;
-using MessageId;
 using WndModuleDefine;
 
 public class UIPlayerCheckComponent : BaseSubPanelComp

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using CSharpCallXmlDB;
 
 /// <summary>
 /// 玩家等级提升界面

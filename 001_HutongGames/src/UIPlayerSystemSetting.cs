@@ -1,6 +1,4 @@
 using UnityEngine;
-using ViComm;
-using CSharpCallXmlDB;
 
 /// <summary>
 /// 玩家系统设置

@@ -1,5 +1,4 @@
 using UnityEngine;
-using WordDataDefine;
 
 /// <summary>
 /// Area-name banner that appears after InvokeTime and fades through TweenAlpha, plus a top tip

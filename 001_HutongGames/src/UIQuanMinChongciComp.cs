@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using ProtoBuf;
 using System.Collections;
-using Vikings.Protocol;
 using UnityEngine;
 
 /// <summary>

@@ -1,8 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using QUAVITRA.LocalData;
-using com.game.module.test;
-using QUAVITRA.LocalData.Language;
 
 //重购界面UI
 public class UIRebuyItemCpt : BaseSubPanelComp

@@ -1,8 +1,4 @@
 using UnityEngine;
-using MoleMole;
-using App.Shared;
-using IngameDebugConsole;
-using Client.Utilization.Event;
 
 public class UIReconnectConfirmCpt : BaseWinPanel {
 	public UILabel LblTitle;

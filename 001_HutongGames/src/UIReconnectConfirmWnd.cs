@@ -1,7 +1,3 @@
-using App.Client.GameModules.Backpack;
-using App.Client.GameModules.Ui;
-using App.Shared;
-using Client.Utilization.Event;
 using UnityEngine;
 
 public class UIReconnectConfirmWnd : ViewController {

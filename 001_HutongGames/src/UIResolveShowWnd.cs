@@ -1,9 +1,4 @@
 using UnityEngine;
-using QUAVITRA.LocalData;
-using com.game;
-using QUAVITRA.LocalData.Language;
-using GSF.LanverexMessageClient.Commands.Player;
-using QUAVITRA.LocalData.Common;
 
 public class UIResolveShowWnd : ViewController
 {

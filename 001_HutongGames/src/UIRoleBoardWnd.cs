@@ -1,8 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using GD;
-using GameDefine;
-using U3D_Render;
 
 /// <summary>
 /// Window that hosts the role board component and forwards data and equipment replies to it.

@@ -1,5 +1,4 @@
 using UnityEngine;
-using GD;
 
 /// <summary>
 /// Role icon that draws its portrait, name and rank colour from bound data, which must be a

@@ -1,4 +1,3 @@
-using HUDAniSys;
 using System;
 using System.Collections.Generic;
 using UnityEngine;

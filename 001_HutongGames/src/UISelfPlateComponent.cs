@@ -1,11 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
-using QUAVITRA.LocalData;
-using GSF.LanverexMessageClient.Commands.Player;
-using ScriptCommon;
-using QUAVITRA.LocalData.Common;
 using UnityEngine.UI;
-using QUAVITRA.LocalData.Item;
 
 public class UISelfPlateComponent : BaseSubPanelComp
 {

@@ -1,9 +1,4 @@
 using UnityEngine;
-using QUAVITRA.LocalData;
-using com.game;
-using QUAVITRA.LocalData.Language;
-using GSF.LanverexMessageClient.Commands.Player;
-using QUAVITRA.LocalData.Common;
 
 //自定义铭牌属性界面
 public class UISelfPlateWnd : ViewController

@@ -1,5 +1,4 @@
 using Games.GlobeDefine;
-using Games.LogicObj;
 using UnityEngine;
 
 /// <summary>

@@ -1,4 +1,3 @@
-using Games.SkyMonster;
 using System;
 using System.Collections.Generic;
 using UnityEngine;

@@ -1,4 +1,3 @@
-using Games.SkyMonster;
 
 /// <summary>
 /// Window controller for the team lobby; the panel lives on the "Anchors" child.

@@ -1,4 +1,3 @@
-using Games.SkyMonster;
 
 /// <summary>
 /// Window controller for the main screen of this mode; matching calls go to its panel.

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using ProtoBuf;
 using ProtoBuf.Meta;
-using Wnd_ID;
 using UnityEngine;
 
 /// <summary>

@@ -1,7 +1,6 @@
 using System.Runtime;
 using System;
 using ProtoBuf;
-using Wnd_ID;
 using Random = UnityEngine.Random;
 using UnityEngine;
 

@@ -1,5 +1,4 @@
 using System;
-using HighlightingSystem;
 using UnityEngine;
 
 /// <summary>

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Xml;
 using System.Text;
 using System.IO;
-using Genius.Common;
 using System;
 
 public class VersionChecker : MonoBehaviour

@@ -1,8 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using dominoCommon;
-using dominoAction;
-using Att;
 using System;
 
 /// <summary>

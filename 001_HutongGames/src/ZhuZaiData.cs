@@ -4,9 +4,6 @@ using System.Xml;
 using System.Xml.Serialization;
 using System;
 using Client;
-using ClientNet;
-using PureMVC.Patterns;
-using PureMVC.Interfaces;
 
 [XmlType ("InscriptionIntensifyData")]
 public class IntensifyData

@@ -1,4 +1,3 @@
-using Attr;
 
 using System;
 using System.Collections.Generic;

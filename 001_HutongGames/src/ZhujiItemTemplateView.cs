@@ -1,9 +1,3 @@
-using App.Client.GameModules.Backpack;
-using App.Client.GameModules.Ui;
-using App.Shared;
-using Client.Utilization.Event;
-using FlatBuffers;
-using MoleMole;
 using UnityEngine;
 
 /// <summary>

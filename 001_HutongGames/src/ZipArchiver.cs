@@ -8,7 +8,7 @@ using System.Collections;
 using HayUtil;
 
 using ICSharpCode.SharpZipLib.Zip;
-using ICSharpCode.SharpZipLib.Checksums;
+using ICSharpCode.SharpZipLib.Checksum;
 
 using System.Diagnostics;
 using Debug = UnityEngine.Debug;

@@ -1,6 +1,4 @@
 using System;
-using DataCenter;
-using GameMessage;
 using HayUtil;
 using LitJson;
 using UnityEngine;

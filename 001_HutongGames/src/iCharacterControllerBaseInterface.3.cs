@@ -1,13 +1,5 @@
 using System;
 using UnityEngine;
-using VelbeNix.BuffSystem;
-using VelbeNix.BuffSystem.BuffProcessor;
-using VelbeNix.BuffSystem.BuffBoxProcessor;
-using VelbeNix.Utils;
-using SNetwork;
-using SG;
-using VelbeNix.GameAudio;
-using VelbeNix.TargetSearchSystem;
 
 
 public abstract partial class iCharacterControllerBaseInterface : iManagedObjectInterface

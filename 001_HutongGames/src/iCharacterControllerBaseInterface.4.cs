@@ -1,4 +1,3 @@
-using BehaviorPipeline;
 using UnityEngine;
 
 public abstract partial class iCharacterControllerBaseInterface : iManagedObjectInterface

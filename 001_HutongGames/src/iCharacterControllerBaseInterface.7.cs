@@ -2,7 +2,6 @@ using UnityEngine;
 using System;
 using System.Collections.Generic;
 using HayUtil;
-using AppAudio;
 
 public abstract partial class iCharacterControllerBaseInterface : iManagedObjectInterface
 {

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Transaction;
 
 /// <summary>
 /// The nested player info is written first through its own serializer, so changing that layout also

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Transaction;
 
 /// <summary>
 /// The title string sits between EndTime and BuyCount, so every reader must read the title before

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Transaction;
 
 /// <summary>
 /// OwnerID and FinishTime are 64-bit and Rank is 8-bit. PlayerList is written as one string at the

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Transaction;
 
 /// <summary>
 /// A player ID followed by a rank. The binary form has no length prefix, so both sides must agree

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Transaction;
 
 /// <summary>
 /// Writes and reads one record field by field in a fixed order. The binary and text readers must

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Transaction;
 
 /// <summary>
 /// A round ID and a 64-bit next time, written in that order.

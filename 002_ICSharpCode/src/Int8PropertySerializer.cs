@@ -1,4 +1,3 @@
-using ViStructSerializer;
 
 /// <summary>
 /// Reads and writes Int8Property values by delegating to Int8Serializer on the single Value field.

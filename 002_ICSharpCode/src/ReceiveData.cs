@@ -1,4 +1,3 @@
-using SocketMsg.Protobuff;
 /// <summary>
 /// Parses one chip record. Each child field is started on the same stream in the order declared
 /// below, so the order here must match the order the fields arrive in. Reordering lines silently

@@ -1,6 +1,4 @@
 using System.Collections.Generic;
-using Hay.Serializer;
-using Hay;
 
 /// <summary>
 /// Binary and text records share one field order: the player base property, then the battle hero

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Transaction;
 
 /// <summary>
 /// ShopType, Slot and IsSold are each written as one 8-bit value. Values wider than that cannot be

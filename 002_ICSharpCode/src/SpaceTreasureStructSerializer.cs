@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Transaction;
 
 /// <summary>
 /// A 32-bit treasure ID and a 64-bit finish time. In TreasureProperty the TreasureID field is

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Transaction;
 
 /// <summary>
 /// PlayerList is a single string field, not a nested list. It is written last, after the 8-bit

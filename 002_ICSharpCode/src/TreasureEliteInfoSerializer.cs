@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Transaction;
 
 /// <summary>
 /// Seven fields in fixed order, with Level 16-bit and OwnerID and FinishTime 64-bit. This is the

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Transaction;
 
 /// <summary>
 /// Holds more than TreasureEliteInfo: OwnerName comes after OwnerID, and RewardVal comes before

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Transaction;
 
 /// <summary>
 /// The owner name string comes second, ahead of the fixed-width fields. A reader must handle this

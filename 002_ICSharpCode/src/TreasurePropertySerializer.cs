@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Transaction;
 
 /// <summary>
 /// TreasureID and TemplateID are 16-bit and Rank is 8-bit, so their values must fit those widths.

@@ -1,4 +1,3 @@
-using DalvoLia;
 using System;
 
 /// <summary>

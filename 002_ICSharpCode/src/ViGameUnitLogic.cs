@@ -1,4 +1,3 @@
-using DalvoLia;
 
 /// <summary>
 /// NONE is 0; the rest count up by one to SUP.

@@ -1,7 +1,6 @@
 namespace Client
 {
     using HayUtil;
-    using Newbie;
     using System;
     using UnityEngine;
 

@@ -1,4 +1,3 @@
-using HayUtility;
 using System;
 
 namespace TLProtocol.Data

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using USpeedUI;
 using HutongGames.PlayMaker;
 
 namespace HutongGames.PlayMaker.Actions

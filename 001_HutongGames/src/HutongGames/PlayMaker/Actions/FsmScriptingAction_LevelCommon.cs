@@ -8,7 +8,6 @@ using UnityEngine.Serialization;
 
 using Object = UnityEngine.Object;
 using HutongGames.PlayMaker;
-using GCGame;
 
 
 namespace HutongGames.PlayMaker.Actions

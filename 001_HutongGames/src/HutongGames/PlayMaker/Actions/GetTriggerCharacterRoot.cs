@@ -1,4 +1,3 @@
-using FSMDefine;
 using HutongGames.PlayMaker;
 using UnityEngine;
 

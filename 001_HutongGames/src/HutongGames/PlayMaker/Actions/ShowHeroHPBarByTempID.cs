@@ -1,6 +1,4 @@
 using System.Collections.Generic;
-using FSMDefine;
-using HSUnityEngine;
 using UnityEngine;
 
 namespace HutongGames.PlayMaker.Actions
