@@ -70,7 +70,6 @@ public static class NGUITools
 public static class NGUIMath
 {
 	/// <summary>The bounds of the widgets under content (active ones only unless considerInactive), in relativeTo's space.</summary>
-#if ENGINE2 // needs the engine stand-in's branch engine2
 	public static Bounds CalculateRelativeWidgetBounds(Transform relativeTo, Transform content, bool considerInactive = false)
 	{
 		if (content == null || relativeTo == null) return new Bounds(Vector3.zero, Vector3.zero);
@@ -97,7 +96,6 @@ public static class NGUIMath
 	public static Bounds CalculateRelativeWidgetBounds(Transform trans) { return CalculateRelativeWidgetBounds(trans, trans, false); }
 
 	public static Bounds CalculateRelativeWidgetBounds(Transform trans, bool considerInactive) { return CalculateRelativeWidgetBounds(trans, trans, considerInactive); }
-#endif
 
 	/// <summary>Offset of a pivot in 0..1 from the bottom-left corner.</summary>
 	public static Vector2 GetPivotOffset(UIWidget.Pivot pv)

@@ -6,9 +6,7 @@ public class UIAnchor : MonoBehaviour
 {
 	public enum Side { BottomLeft, Left, TopLeft, Top, TopRight, Right, BottomRight, Bottom, Center }
 
-#if ENGINE2 // needs the engine stand-in's branch engine2
 	public Camera uiCamera;
-#endif
 	public GameObject container;
 	public Side side = Side.Center;
 	public bool runOnlyOnce = true;
@@ -25,11 +23,7 @@ public class UIAnchor : MonoBehaviour
 		else
 		{
 			UIPanel p = NGUITools.FindInParents<UIPanel>(gameObject);
-#if ENGINE2 // needs the engine stand-in's branch engine2
 			Vector2 size = p != null ? p.GetViewSize() : new Vector2(Screen.width, Screen.height);
-#else
-			Vector2 size = p != null ? p.GetViewSize() : Vector2.zero;
-#endif
 			Transform origin = p != null ? p.transform : transform.parent;
 			c = new Vector3[] { new Vector3(-size.x / 2, -size.y / 2), new Vector3(-size.x / 2, size.y / 2), new Vector3(size.x / 2, size.y / 2), new Vector3(size.x / 2, -size.y / 2) };
 			if (origin != null) for (int i = 0; i < 4; ++i) c[i] = origin.TransformPoint(c[i]);
@@ -50,9 +44,7 @@ public class UIStretch : MonoBehaviour
 {
 	public enum Style { None, Horizontal, Vertical, Both, BasedOnHeight, FillKeepingRatio, FitInternalKeepingRatio }
 
-#if ENGINE2 // needs the engine stand-in's branch engine2
 	public Camera uiCamera;
-#endif
 	public GameObject container;
 	public Style style = Style.None;
 	public bool runOnlyOnce = true;

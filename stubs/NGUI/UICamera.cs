@@ -33,15 +33,11 @@ public class UICamera : MonoBehaviour
 	}
 
 	public static UICamera current;
-#if ENGINE2 // needs the engine stand-in's branch engine2
 	public static Camera currentCamera;
-#endif
 	public static MouseOrTouch currentTouch;
 	public static int currentTouchID = -100;
 	public static GameObject hoveredObject;
-#if ENGINE2 // needs the engine stand-in's branch engine2
 	public static RaycastHit lastHit;
-#endif
 	public static Vector3 lastWorldPosition = Vector3.zero;
 
 	static GameObject mSelected;
@@ -50,9 +46,7 @@ public class UICamera : MonoBehaviour
 	void Awake()
 	{
 		if (current == null) current = this;
-#if ENGINE2 // needs the engine stand-in's branch engine2
 		if (currentCamera == null) currentCamera = GetComponent<Camera>();
-#endif
 	}
 
 	void OnDestroy()
@@ -83,9 +77,7 @@ public class UICamera : MonoBehaviour
 		if (go != null)
 		{
 			lastWorldPosition = go.transform.position;
-#if ENGINE2 // needs the engine stand-in's branch engine2
 			if (currentCamera != null) mTouch.pos = currentCamera.WorldToScreenPoint(lastWorldPosition);
-#endif
 		}
 	}
 

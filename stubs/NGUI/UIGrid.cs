@@ -103,9 +103,7 @@ public class UIGrid : UIWidgetContainer
 			}
 		}
 
-#if ENGINE2 // needs the engine stand-in's branch engine2
 		if (keepWithinPanel && mPanel != null) mPanel.ConstrainTargetToBounds(transform, true);
-#endif
 		if (onReposition != null) onReposition();
 	}
 }
@@ -169,7 +167,6 @@ public class UITable : UIWidgetContainer
 		int cols = columns > 0 ? Mathf.Max(1, columns) : children.Count;
 		int rows = columns > 0 ? (children.Count + columns - 1) / columns : 1;
 		if (children.Count == 0) return;
-#if ENGINE2 // needs the engine stand-in's branch engine2
 		Bounds[] b = new Bounds[children.Count];
 		float[] colWidth = new float[cols];
 		float[] rowHeight = new float[rows];
@@ -220,7 +217,6 @@ public class UITable : UIWidgetContainer
 				t.localPosition = pos;
 			}
 		}
-#endif
 	}
 
 	public virtual void Reposition()
@@ -228,9 +224,7 @@ public class UITable : UIWidgetContainer
 		if (!mInitDone && NGUITools.GetActive(this)) Init();
 		mReposition = false;
 		RepositionVariableSize(GetChildList());
-#if ENGINE2 // needs the engine stand-in's branch engine2
 		if (keepWithinPanel && mPanel != null) mPanel.ConstrainTargetToBounds(transform, true);
-#endif
 		if (onReposition != null) onReposition();
 	}
 }

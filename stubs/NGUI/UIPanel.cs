@@ -84,12 +84,8 @@ public class UIPanel : UIRect
 	{
 		if (mClipping != UIDrawCall.Clipping.None) return new Vector2(mClipRange.z, mClipRange.w);
 		UIRoot root = NGUITools.FindInParents<UIRoot>(gameObject);
-#if ENGINE2 // needs the engine stand-in's branch engine2
 		if (root != null) return new Vector2(root.activeHeight * Screen.width / (float)Mathf.Max(1, Screen.height), root.activeHeight);
 		return new Vector2(Screen.width, Screen.height);
-#else
-		return root != null ? new Vector2(root.activeHeight, root.activeHeight) : Vector2.zero;
-#endif
 	}
 
 	/// <summary>The offset that moves bounds (in the panel's space) inside the clip region less its softness.</summary>
@@ -111,7 +107,6 @@ public class UIPanel : UIRect
 		return 0f;
 	}
 
-#if ENGINE2 // needs the engine stand-in's branch engine2
 	public bool ConstrainTargetToBounds(Transform target, ref Bounds targetBounds, bool immediate)
 	{
 		Vector3 offset = CalculateConstrainOffset(targetBounds.min, targetBounds.max);
@@ -135,7 +130,6 @@ public class UIPanel : UIRect
 		Bounds bounds = NGUIMath.CalculateRelativeWidgetBounds(transform, target);
 		return ConstrainTargetToBounds(target, ref bounds, immediate);
 	}
-#endif
 
 	/// <summary>The nearest panel at or above trans; a new one on the top object when createIfMissing.</summary>
 	public static UIPanel Find(Transform trans, bool createIfMissing)
@@ -170,9 +164,7 @@ public class UIRoot : MonoBehaviour
 	{
 		get
 		{
-#if ENGINE2 // needs the engine stand-in's branch engine2
 			if (scalingStyle == Scaling.Flexible) return Mathf.Clamp(Screen.height, minimumHeight, maximumHeight);
-#endif
 			return manualHeight;
 		}
 	}

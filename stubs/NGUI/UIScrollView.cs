@@ -20,9 +20,7 @@ public class UIScrollView : MonoBehaviour
 	public UIPanel panel { get { if (mPanel == null) mPanel = GetComponent<UIPanel>(); return mPanel; } }
 
 	/// <summary>The content's widget bounds in the panel's space.</summary>
-#if ENGINE2 // needs the engine stand-in's branch engine2
 	public Bounds bounds { get { return NGUIMath.CalculateRelativeWidgetBounds(transform, transform); } }
-#endif
 
 	public bool canMoveHorizontally { get { return movement == Movement.Horizontal || movement == Movement.Unrestricted; } }
 	public bool canMoveVertically { get { return movement == Movement.Vertical || movement == Movement.Unrestricted; } }
@@ -47,7 +45,6 @@ public class UIScrollView : MonoBehaviour
 	{
 		UIPanel p = panel;
 		if (p == null) return;
-#if ENGINE2 // needs the engine stand-in's branch engine2
 		Bounds b = bounds;
 		if (b.size.x == 0f && b.size.y == 0f) return;
 		Vector4 cr = p.finalClipRegion;
@@ -65,7 +62,6 @@ public class UIScrollView : MonoBehaviour
 		co.y -= rel.y;
 		p.clipOffset = co;
 		if (updateScrollbars) UpdateScrollbars(false);
-#endif
 	}
 
 	/// <summary>Back to the start: the top-left of the content.</summary>
@@ -80,14 +76,12 @@ public class UIScrollView : MonoBehaviour
 	{
 		UIPanel p = panel;
 		if (p == null) return;
-#if ENGINE2 // needs the engine stand-in's branch engine2
 		Bounds b = bounds;
 		Vector4 cr = p.finalClipRegion;
 		if (horizontalScrollBar != null)
 			UpdateBar(horizontalScrollBar, b.min.x, b.max.x, cr.x - cr.z * 0.5f, cr.x + cr.z * 0.5f, false);
 		if (verticalScrollBar != null)
 			UpdateBar(verticalScrollBar, b.min.y, b.max.y, cr.y - cr.w * 0.5f, cr.y + cr.w * 0.5f, true);
-#endif
 	}
 
 	static void UpdateBar(UIProgressBar bar, float cMin, float cMax, float vMin, float vMax, bool inverted)
@@ -105,9 +99,7 @@ public class UIScrollView : MonoBehaviour
 	{
 		if (first && onDragStarted != null) onDragStarted();
 		MoveRelative(new Vector3(canMoveHorizontally ? delta.x : 0f, canMoveVertically ? delta.y : 0f, 0f));
-#if ENGINE2 // needs the engine stand-in's branch engine2
 		if (restrictWithinPanel && panel != null) panel.ConstrainTargetToBounds(transform, true);
-#endif
 	}
 
 	public void DragFinished()

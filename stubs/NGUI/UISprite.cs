@@ -36,14 +36,10 @@ public class UISpriteData
 
 public class UIAtlas : MonoBehaviour
 {
-#if ENGINE2 // needs the engine stand-in's branch engine2
 	[SerializeField] Material material;
-#endif
 	[SerializeField] List<UISpriteData> mSprites = new List<UISpriteData>();
 
-#if ENGINE2 // needs the engine stand-in's branch engine2
 	public Material spriteMaterial { get { return material; } set { material = value; } }
-#endif
 
 	public List<UISpriteData> spriteList { get { return mSprites; } set { mSprites = value; } }
 
@@ -58,14 +54,10 @@ public class UIAtlas : MonoBehaviour
 
 public class UIFont : MonoBehaviour
 {
-#if ENGINE2 // needs the engine stand-in's branch engine2
 	[SerializeField] Material mMat;
-#endif
 	[SerializeField] int mSize = 16;
 
-#if ENGINE2 // needs the engine stand-in's branch engine2
 	public Material material { get { return mMat; } set { mMat = value; } }
-#endif
 	public int defaultSize { get { return mSize; } set { mSize = value; } }
 }
 
@@ -103,17 +95,14 @@ public class UISprite : UIBasicSprite
 
 public class UITexture : UIBasicSprite
 {
-#if ENGINE2 // needs the engine stand-in's branch engine2
 	[SerializeField] Texture mTexture;
 	[SerializeField] Material mMat;
 	[SerializeField] Shader mShader;
 	[SerializeField] Rect mRect = new Rect(0f, 0f, 1f, 1f);
-#endif
 
 	/// <summary>The game's own addition: when set, the texture is unloaded when the widget is destroyed.</summary>
 	public bool mbReleaseResWhenDestroyManualFlag;
 
-#if ENGINE2 // needs the engine stand-in's branch engine2
 	public Texture mainTexture
 	{
 		get { return mTexture != null ? mTexture : (mMat != null ? mMat.mainTexture : null); }
@@ -147,5 +136,4 @@ public class UITexture : UIBasicSprite
 			mTexture = null;
 		}
 	}
-#endif
 }

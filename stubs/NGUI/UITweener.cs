@@ -14,9 +14,7 @@ public abstract class UITweener : MonoBehaviour
 
 	public Method method = Method.Linear;
 	public Style style = Style.Once;
-#if ENGINE2 // needs the engine stand-in's branch engine2
 	public AnimationCurve animationCurve = new AnimationCurve(new Keyframe(0f, 0f, 0f, 1f), new Keyframe(1f, 1f, 1f, 0f));
-#endif
 	public bool ignoreTimeScale = true;
 	public float delay = 0f;
 	public float duration = 1f;
@@ -113,11 +111,7 @@ public abstract class UITweener : MonoBehaviour
 			case Method.BounceIn: val = Bounce(val); break;
 			case Method.BounceOut: val = 1f - Bounce(1f - val); break;
 		}
-#if ENGINE2 // needs the engine stand-in's branch engine2
 		OnUpdate(animationCurve != null ? animationCurve.Evaluate(val) : val, isFinished);
-#else
-		OnUpdate(val, isFinished);
-#endif
 	}
 
 	static float Bounce(float val)
@@ -168,9 +162,7 @@ public abstract class UITweener : MonoBehaviour
 		comp.mFactor = 0f;
 		comp.mAmountPerDelta = Mathf.Abs(comp.amountPerDelta);
 		comp.style = Style.Once;
-#if ENGINE2 // needs the engine stand-in's branch engine2
 		comp.animationCurve = new AnimationCurve(new Keyframe(0f, 0f, 0f, 1f), new Keyframe(1f, 1f, 1f, 0f));
-#endif
 		comp.onFinished.Clear();
 		comp.enabled = true;
 		return comp;
