@@ -7,7 +7,8 @@ namespace UnityEngine
     [Serializable]
     public struct Keyframe
     {
-        float m_Time, m_Value, m_InTangent, m_OutTangent;
+        float m_Time, m_Value;
+        internal float m_InTangent, m_OutTangent;
 
         public Keyframe(float time, float value) { m_Time = time; m_Value = value; m_InTangent = 0f; m_OutTangent = 0f; }
         public Keyframe(float time, float value, float inTangent, float outTangent)
@@ -17,8 +18,6 @@ namespace UnityEngine
 
         public float time { get => m_Time; set => m_Time = value; }
         public float value { get => m_Value; set => m_Value = value; }
-        public float inTangent { get => m_InTangent; set => m_InTangent = value; }
-        public float outTangent { get => m_OutTangent; set => m_OutTangent = value; }
     }
 
     [Serializable]
@@ -68,13 +67,7 @@ namespace UnityEngine
             float t = (time - a.time) / dt;
             float t2 = t * t, t3 = t2 * t;
             float h00 = 2f * t3 - 3f * t2 + 1f, h10 = t3 - 2f * t2 + t, h01 = -2f * t3 + 3f * t2, h11 = t3 - t2;
-            return h00 * a.value + h10 * dt * a.outTangent + h01 * b.value + h11 * dt * b.inTangent;
-        }
-
-        public static AnimationCurve Linear(float timeStart, float valueStart, float timeEnd, float valueEnd)
-        {
-            float tangent = (valueEnd - valueStart) / (timeEnd - timeStart);
-            return new AnimationCurve(new Keyframe(timeStart, valueStart, 0f, tangent), new Keyframe(timeEnd, valueEnd, tangent, 0f));
+            return h00 * a.value + h10 * dt * a.m_OutTangent + h01 * b.value + h11 * dt * b.m_InTangent;
         }
 
         public static AnimationCurve EaseInOut(float timeStart, float valueStart, float timeEnd, float valueEnd)

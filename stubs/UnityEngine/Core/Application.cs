@@ -18,28 +18,17 @@ namespace UnityEngine
         // streamingAssetsPath is on that player).
         public static RuntimePlatform platform => RuntimePlatform.WindowsPlayer;
         public static bool isEditor => false;
-        public static bool isMobilePlatform => false;
         public static bool isPlaying => true;
-        public static string version => "1.0";
-        public static string unityVersion => "5.6.0f3";
+        public static string bundleIdentifier => "com.game.client";
         public static int targetFrameRate { get; set; } = -1;
-        public static bool runInBackground { get; set; }
-        public static bool isQuitting { get; private set; }
-
-        public static event LogCallback logMessageReceived;
-
-        public delegate void LogCallback(string condition, string stackTrace, LogType type);
-
         internal static void RaiseLog(string condition, string stackTrace, LogType type)
         {
             TextWriter w = type == LogType.Log || type == LogType.Warning ? Console.Out : Console.Error;
             w.WriteLine(type == LogType.Log ? condition : type + ": " + condition);
-            logMessageReceived?.Invoke(condition, stackTrace, type);
         }
 
         public static void Quit()
         {
-            isQuitting = true;
             EngineHost.s_quitRequested = true;
         }
 

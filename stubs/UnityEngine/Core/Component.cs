@@ -27,38 +27,19 @@ namespace UnityEngine
 
         public Component GetComponent(Type type) => m_gameObject.GetComponent(type);
         public T GetComponent<T>() => m_gameObject.GetComponent<T>();
-        public Component GetComponent(string type) => m_gameObject.GetComponent(type);
-        public bool TryGetComponent<T>(out T component) => m_gameObject.TryGetComponent(out component);
         public Component[] GetComponents(Type type) => m_gameObject.GetComponents(type);
         public T[] GetComponents<T>() => m_gameObject.GetComponents<T>();
         public void GetComponents<T>(List<T> results) => m_gameObject.GetComponents(results);
-        public Component GetComponentInChildren(Type t) => m_gameObject.GetComponentInChildren(t);
-        public Component GetComponentInChildren(Type t, bool includeInactive) => m_gameObject.GetComponentInChildren(t, includeInactive);
         public T GetComponentInChildren<T>() => m_gameObject.GetComponentInChildren<T>();
         public T GetComponentInChildren<T>(bool includeInactive) => m_gameObject.GetComponentInChildren<T>(includeInactive);
-        public Component GetComponentInParent(Type t) => m_gameObject.GetComponentInParent(t);
-        public T GetComponentInParent<T>() => m_gameObject.GetComponentInParent<T>();
         public T[] GetComponentsInChildren<T>() => m_gameObject.GetComponentsInChildren<T>();
         public T[] GetComponentsInChildren<T>(bool includeInactive) => m_gameObject.GetComponentsInChildren<T>(includeInactive);
         public void GetComponentsInChildren<T>(bool includeInactive, List<T> result) => m_gameObject.GetComponentsInChildren(includeInactive, result);
         public void GetComponentsInChildren<T>(List<T> result) => m_gameObject.GetComponentsInChildren(result);
-        public Component[] GetComponentsInChildren(Type t) => m_gameObject.GetComponentsInChildren(t);
-        public Component[] GetComponentsInChildren(Type t, bool includeInactive) => m_gameObject.GetComponentsInChildren(t, includeInactive);
-        public T[] GetComponentsInParent<T>() => m_gameObject.GetComponentsInParent<T>();
-        public T[] GetComponentsInParent<T>(bool includeInactive) => m_gameObject.GetComponentsInParent<T>(includeInactive);
-
         public void SendMessage(string methodName) => m_gameObject.SendMessage(methodName);
         public void SendMessage(string methodName, object value) => m_gameObject.SendMessage(methodName, value);
         public void SendMessage(string methodName, SendMessageOptions options) => m_gameObject.SendMessage(methodName, options);
         public void SendMessage(string methodName, object value, SendMessageOptions options) => m_gameObject.SendMessage(methodName, value, options);
-        public void SendMessageUpwards(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
-            => m_gameObject.SendMessageUpwards(methodName, value, options);
-        public void BroadcastMessage(string methodName) => m_gameObject.BroadcastMessage(methodName);
-        public void BroadcastMessage(string methodName, object parameter) => m_gameObject.BroadcastMessage(methodName, parameter);
-        public void BroadcastMessage(string methodName, SendMessageOptions options) => m_gameObject.BroadcastMessage(methodName, options);
-        public void BroadcastMessage(string methodName, object parameter, SendMessageOptions options)
-            => m_gameObject.BroadcastMessage(methodName, parameter, options);
-
         internal override void DestroyNow()
         {
             if (this is Transform)

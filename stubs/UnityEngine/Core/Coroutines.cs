@@ -29,41 +29,9 @@ namespace UnityEngine
         public WaitForSeconds(float seconds) { m_Seconds = seconds; }
     }
 
-    public class WaitForSecondsRealtime : CustomYieldInstruction
-    {
-        float m_waitUntil = -1f;
-        public float waitTime { get; set; }
-        public WaitForSecondsRealtime(float time) { waitTime = time; }
-
-        public override bool keepWaiting
-        {
-            get
-            {
-                if (m_waitUntil < 0f) m_waitUntil = Time.realtimeSinceStartup + waitTime;
-                if (Time.realtimeSinceStartup < m_waitUntil) return true;
-                m_waitUntil = -1f;
-                return false;
-            }
-        }
-    }
-
     public sealed class WaitForEndOfFrame : YieldInstruction { }
 
     public sealed class WaitForFixedUpdate : YieldInstruction { }
-
-    public sealed class WaitUntil : CustomYieldInstruction
-    {
-        readonly Func<bool> m_predicate;
-        public WaitUntil(Func<bool> predicate) { m_predicate = predicate; }
-        public override bool keepWaiting => !m_predicate();
-    }
-
-    public sealed class WaitWhile : CustomYieldInstruction
-    {
-        readonly Func<bool> m_predicate;
-        public WaitWhile(Func<bool> predicate) { m_predicate = predicate; }
-        public override bool keepWaiting => m_predicate();
-    }
 
     // Yielding it waits (checked once a frame) while keepWaiting is true.
     public abstract class CustomYieldInstruction : IEnumerator
@@ -84,17 +52,6 @@ namespace UnityEngine
         public bool isDone => m_isDone;
         public float progress => m_isDone ? 1f : m_progress;
         public int priority { get; set; }
-        public bool allowSceneActivation { get; set; } = true;
-
-        public event Action<AsyncOperation> completed
-        {
-            add
-            {
-                if (m_isDone) value(this); else m_completed += value;
-            }
-            remove => m_completed -= value;
-        }
-
         // Marks the operation done and tells the listeners.
         internal void Complete()
         {

@@ -14,13 +14,11 @@ namespace UnityEngine
         public static bool autorotateToLandscapeLeft { get; set; } = true;
         public static bool autorotateToLandscapeRight { get; set; } = true;
         public static int sleepTimeout { get; set; } = SleepTimeout.SystemSetting;
-        public static bool fullScreen { get; set; }
 
         public static void SetResolution(int w, int h, bool fullscreen)
         {
             width = w;
             height = h;
-            fullScreen = fullscreen;
         }
     }
 

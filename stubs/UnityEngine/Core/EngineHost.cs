@@ -115,18 +115,6 @@ namespace UnityEngine
                 if (!go.m_destroyed && !go.transform.root.gameObject.m_isAsset) yield return go;
         }
 
-        internal static int RootIndex(GameObject go)
-        {
-            int i = 0;
-            foreach (GameObject o in SceneGameObjects())
-            {
-                if (o.transform.parent != null) continue;
-                if (o == go) return i;
-                i++;
-            }
-            return 0;
-        }
-
         // Active objects, or the components of active objects, of the type.
         internal static IEnumerable<Object> SceneObjectsOfType(Type type)
         {

@@ -10,20 +10,12 @@ namespace UnityEngine
         static readonly List<Touch> s_touches = new List<Touch>();
 
         public static Vector3 mousePosition { get; set; }
-        public static bool multiTouchEnabled { get; set; } = true;
-        public static int touchCount => s_touches.Count;
         public static Touch[] touches => s_touches.ToArray();
-        public static bool anyKey => s_held.Count > 0;
-        public static bool anyKeyDown => s_down.Count > 0;
 
         public static bool GetKey(KeyCode key) => s_held.Contains(key);
-        public static bool GetKeyDown(KeyCode key) => s_down.Contains(key);
         public static bool GetKeyUp(KeyCode key) => s_up.Contains(key);
-        public static bool GetMouseButton(int button) => s_held.Contains(KeyCode.Mouse0 + button);
         public static bool GetMouseButtonDown(int button) => s_down.Contains(KeyCode.Mouse0 + button);
         public static bool GetMouseButtonUp(int button) => s_up.Contains(KeyCode.Mouse0 + button);
-        public static float GetAxis(string axisName) => 0f;
-        public static float GetAxisRaw(string axisName) => 0f;
         public static Touch GetTouch(int index) => s_touches[index];
 
         // The host's side: press or release a key or mouse button (KeyCode.Mouse0 + n), add a touch for this frame.
@@ -52,11 +44,7 @@ namespace UnityEngine
 
     public struct Touch
     {
-        public int fingerId { get; set; }
         public Vector2 position { get; set; }
-        public Vector2 deltaPosition { get; set; }
-        public float deltaTime { get; set; }
-        public int tapCount { get; set; }
         public TouchPhase phase { get; set; }
     }
 
@@ -72,33 +60,25 @@ namespace UnityEngine
     public enum KeyCode
     {
         None = 0,
-        Backspace = 8,
-        Tab = 9,
-        Return = 13,
         Escape = 27,
-        Space = 32,
-        Alpha0 = 48,
-        Alpha1 = 49,
-        Alpha2 = 50,
-        Alpha3 = 51,
-        Alpha4 = 52,
-        Alpha5 = 53,
-        Alpha6 = 54,
-        Alpha7 = 55,
-        Alpha8 = 56,
-        Alpha9 = 57,
         A = 97,
-        D = 100,
-        S = 115,
-        W = 119,
-        Delete = 127,
-        UpArrow = 273,
-        DownArrow = 274,
-        RightArrow = 275,
-        LeftArrow = 276,
-        F1 = 282,
+        E = 101,
+        H = 104,
+        I = 105,
+        J = 106,
+        K = 107,
+        M = 109,
+        N = 110,
+        Q = 113,
+        U = 117,
+        Keypad1 = 257,
+        Keypad2 = 258,
+        Keypad3 = 259,
+        Keypad4 = 260,
+        Keypad5 = 261,
+        Keypad6 = 262,
+        Keypad7 = 263,
+        Keypad8 = 264,
         Mouse0 = 323,
-        Mouse1 = 324,
-        Mouse2 = 325,
     }
 }

@@ -11,8 +11,6 @@ namespace UnityEngine
         internal bool m_enableCalled;
         internal bool m_started;
 
-        public bool useGUILayout { get; set; } = true;
-
         // The object became active in the hierarchy, or this script was enabled: Awake once, then OnEnable.
         internal void Activated()
         {

@@ -18,10 +18,6 @@ namespace UnityEngine
             set => m_name = value ?? "";
         }
 
-        public HideFlags hideFlags { get; set; }
-
-        public int GetInstanceID() => m_instanceId;
-
         // Unity's "fake null": a destroyed object compares equal to null and is false.
         static bool Alive(Object o) => !ReferenceEquals(o, null) && !o.m_destroyed;
 
@@ -95,28 +91,5 @@ namespace UnityEngine
         }
 
         public static T FindObjectOfType<T>() where T : Object => (T)FindObjectOfType(typeof(T));
-
-        public static Object[] FindObjectsOfType(Type type) => new List<Object>(EngineHost.SceneObjectsOfType(type)).ToArray();
-
-        public static T[] FindObjectsOfType<T>() where T : Object
-        {
-            List<T> list = new List<T>();
-            foreach (Object o in EngineHost.SceneObjectsOfType(typeof(T))) list.Add((T)o);
-            return list.ToArray();
-        }
-    }
-
-    [Flags]
-    public enum HideFlags
-    {
-        None = 0,
-        HideInHierarchy = 1,
-        HideInInspector = 2,
-        DontSaveInEditor = 4,
-        NotEditable = 8,
-        DontSaveInBuild = 16,
-        DontUnloadUnusedAsset = 32,
-        DontSave = 52,
-        HideAndDontSave = 61,
     }
 }

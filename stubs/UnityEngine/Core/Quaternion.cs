@@ -86,13 +86,8 @@ namespace UnityEngine
             return new Quaternion(n.x * s, n.y * s, n.z * s, (float)Math.Cos(half));
         }
 
-        public void ToAngleAxis(out float angle, out Vector3 axis)
-        {
-            Quaternion q = Normalize(this);
-            angle = 2f * (float)Math.Acos(Mathf.Clamp(q.w, -1f, 1f)) * Mathf.Rad2Deg;
-            float s = (float)Math.Sqrt(Math.Max(0f, 1f - q.w * q.w));
-            axis = s < 1E-6f ? Vector3.right : new Vector3(q.x / s, q.y / s, q.z / s);
-        }
+        // The old form: the angle in radians.
+        public static Quaternion FromAxisAngle(Vector3 axis, float angle) => AngleAxis(angle * Mathf.Rad2Deg, axis);
 
         public static Quaternion LookRotation(Vector3 forward) => LookRotation(forward, Vector3.up);
         public static Quaternion LookRotation(Vector3 forward, Vector3 upwards)
@@ -151,8 +146,6 @@ namespace UnityEngine
         }
 
         public void SetFromToRotation(Vector3 fromDirection, Vector3 toDirection) { this = FromToRotation(fromDirection, toDirection); }
-        public void SetLookRotation(Vector3 view) { this = LookRotation(view); }
-
         public static float Dot(Quaternion a, Quaternion b) => a.x * b.x + a.y * b.y + a.z * b.z + a.w * b.w;
 
         public static float Angle(Quaternion a, Quaternion b)

@@ -12,8 +12,6 @@ namespace UnityEngine
             set { s_seed = value; s_random = new System.Random(value); }
         }
 
-        public static float value => (float)s_random.NextDouble();
-
         // The float form includes max; the int form excludes it (and gives min when max <= min).
         public static float Range(float min, float max) => min + (float)s_random.NextDouble() * (max - min);
         public static int Range(int min, int max) => max <= min ? min : s_random.Next(min, max);

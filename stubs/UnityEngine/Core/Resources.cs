@@ -24,7 +24,6 @@ namespace UnityEngine
             return asset;
         }
 
-        public static ResourceRequest LoadAsync(string path) => LoadAsync(path, typeof(Object));
         public static ResourceRequest LoadAsync<T>(string path) where T : Object => LoadAsync(path, typeof(T));
 
         public static ResourceRequest LoadAsync(string path, Type type)
@@ -119,18 +118,6 @@ namespace UnityEngine
             return s_layers.Count - 1;
         }
 
-        public static string LayerToName(int layer) => layer >= 0 && layer < s_layers.Count ? s_layers[layer] : "";
-
-        public static int GetMask(params string[] layerNames)
-        {
-            int mask = 0;
-            foreach (string n in layerNames)
-            {
-                int l = NameToLayer(n);
-                if (l >= 0) mask |= 1 << l;
-            }
-            return mask;
-        }
     }
 
     public static class Gizmos

@@ -10,9 +10,6 @@ namespace UnityEngine.SceneManagement
         internal int m_handle;
 
         public string name => m_name;
-        public bool isLoaded => m_handle != 0;
-        public int buildIndex => -1;
-
         public GameObject[] GetRootGameObjects()
         {
             List<GameObject> roots = new List<GameObject>();
@@ -22,33 +19,16 @@ namespace UnityEngine.SceneManagement
         }
     }
 
-    public enum LoadSceneMode
-    {
-        Single,
-        Additive,
-    }
-
     public static class SceneManager
     {
         static Scene s_active = new Scene { m_name = "", m_handle = 1 };
         static string s_pending;
-        static AsyncOperation s_pendingOp;
 
         public static Scene GetActiveScene() => s_active;
 
-        public static void LoadScene(string sceneName) => LoadScene(sceneName, LoadSceneMode.Single);
-
-        public static void LoadScene(string sceneName, LoadSceneMode mode)
+        public static void LoadScene(string sceneName)
         {
             s_pending = sceneName;
-            s_pendingOp = null;
-        }
-
-        public static AsyncOperation LoadSceneAsync(string sceneName)
-        {
-            s_pending = sceneName;
-            s_pendingOp = new AsyncOperation();
-            return s_pendingOp;
         }
 
         // Called by the frame loop after the frame's destroys.
@@ -56,20 +36,16 @@ namespace UnityEngine.SceneManagement
         {
             if (s_pending == null) return;
             string name = s_pending;
-            AsyncOperation op = s_pendingOp;
             s_pending = null;
-            s_pendingOp = null;
             foreach (GameObject root in s_active.GetRootGameObjects()) root.DestroyNow();
             s_active = new Scene { m_name = name, m_handle = s_active.m_handle + 1 };
             Time.s_levelLoadTime = Time.s_time;
-            op?.Complete();
         }
 
         internal static void Reset()
         {
             s_active = new Scene { m_name = "", m_handle = 1 };
             s_pending = null;
-            s_pendingOp = null;
         }
     }
 }

@@ -14,11 +14,8 @@ namespace UnityEngine
         public static float smoothDeltaTime => s_deltaTime;
         public static float realtimeSinceStartup => s_realtime;
         public static float timeSinceLevelLoad => s_time - s_levelLoadTime;
-        public static float fixedTime => s_fixedTime;
         public static int frameCount => s_frameCount;
         public static float fixedDeltaTime { get; set; } = 0.02f;
-        public static float maximumDeltaTime { get; set; } = 0.3333333f;
-
         public static float timeScale
         {
             get => s_timeScale;
