@@ -54,6 +54,21 @@ namespace UnityEngine
 
         public void Render() { }
 
+        // World to camera space with the engine's convention of -z forward.
+        public Matrix4x4 worldToCameraMatrix
+        {
+            get
+            {
+                Matrix4x4 flip = Matrix4x4.identity;
+                flip.m22 = -1f;
+                return flip * Matrix4x4.TRS(transform.position, transform.rotation, Vector3.one).inverse;
+            }
+        }
+
+        // A projection the game sets (an off-centre frustum) is kept; the point conversions use
+        // the field of view.
+        public Matrix4x4 projectionMatrix { get; set; }
+
         // World to camera space (x right, y up, z forward).
         private Vector3 ToCamera(Vector3 world)
         {

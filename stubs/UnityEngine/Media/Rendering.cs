@@ -69,6 +69,18 @@ namespace UnityEngine
     {
         public SkinQuality quality { get; set; }
         public Mesh sharedMesh { get; set; }
+
+        // Copies the mesh as it stands now (no bones move here, so the pose is the rest pose).
+        public void BakeMesh(Mesh mesh)
+        {
+            mesh.Clear();
+            if (sharedMesh == null) return;
+            mesh.vertices = (Vector3[])sharedMesh.vertices.Clone();
+            mesh.normals = sharedMesh.normals;
+            mesh.colors = sharedMesh.colors;
+            mesh.uv = sharedMesh.uv;
+            mesh.triangles = sharedMesh.triangles;
+        }
     }
 
     public class Shader : Object
@@ -109,6 +121,8 @@ namespace UnityEngine
         private readonly Dictionary<string, float> mFloats = new Dictionary<string, float>();
         private readonly Dictionary<string, Color> mColors = new Dictionary<string, Color>();
         private readonly Dictionary<string, Texture> mTextures = new Dictionary<string, Texture>();
+        private readonly Dictionary<string, Vector4> mVectors = new Dictionary<string, Vector4>();
+        private readonly Dictionary<string, Matrix4x4> mMatrices = new Dictionary<string, Matrix4x4>();
         private int mRenderQueue = -1;
 
         public Shader shader { get; set; }
@@ -136,9 +150,13 @@ namespace UnityEngine
         public void SetTexture(string name, Texture value) { mTextures[name] = value; }
         public Texture GetTexture(string name) { Texture v; return mTextures.TryGetValue(name, out v) ? v : null; }
 
+        public void SetVector(string name, Vector4 value) { mVectors[name] = value; }
+        public void SetMatrix(string name, Matrix4x4 value) { mMatrices[name] = value; }
+
         public bool HasProperty(string name)
         {
-            return mFloats.ContainsKey(name) || mColors.ContainsKey(name) || mTextures.ContainsKey(name);
+            return mFloats.ContainsKey(name) || mColors.ContainsKey(name) || mTextures.ContainsKey(name)
+                || mVectors.ContainsKey(name) || mMatrices.ContainsKey(name);
         }
 
         public void CopyPropertiesFromMaterial(Material source)
@@ -148,6 +166,8 @@ namespace UnityEngine
             foreach (var p in source.mFloats) mFloats[p.Key] = p.Value;
             foreach (var p in source.mColors) mColors[p.Key] = p.Value;
             foreach (var p in source.mTextures) mTextures[p.Key] = p.Value;
+            foreach (var p in source.mVectors) mVectors[p.Key] = p.Value;
+            foreach (var p in source.mMatrices) mMatrices[p.Key] = p.Value;
         }
     }
 
@@ -202,6 +222,7 @@ namespace UnityEngine
     {
         private Vector3[] mVertices = new Vector3[0];
         public Vector3[] vertices { get { return mVertices; } set { mVertices = value ?? new Vector3[0]; } }
+        public Vector3[] normals { get; set; }
         public Color[] colors { get; set; }
         public Vector2[] uv { get; set; }
         public int[] triangles { get; set; }
@@ -209,6 +230,7 @@ namespace UnityEngine
         public void Clear()
         {
             mVertices = new Vector3[0];
+            normals = null;
             colors = null;
             uv = null;
             triangles = null;
