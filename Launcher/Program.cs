@@ -1,5 +1,17 @@
-// The Launcher: the host's part of the Unity player (see README.md).
+// The Launcher: the host's part of the Unity player, and no more. It sets the data root, builds the
+// start scene (a GameObject holding Client.GameStart), runs the engine stand-in's frame loop at the
+// pace of real time, and feeds it a person's input from a script file or standard input:
+//   click PATH | type PATH TEXT | wait SECONDS | frames N | dump | quit
+// Usage: dotnet run --project Launcher -- [--data DIR] [--script FILE] [--map-host FROM=TO ...]
+// The hosts the game names are pointed at this machine by the map-host lines of launcher.conf
+// beside this file (or --map-host).
 using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Text;
+using System.Threading;
+using UnityEngine;
 
 namespace Launcher
 {
@@ -7,8 +19,121 @@ namespace Launcher
     {
         public static int Main(string[] args)
         {
-            Console.WriteLine("Launcher: the start scene is not built yet.");
+            string dataRoot = "data", script = null;
+            var hostMaps = new List<string>();
+            string conf = Path.Combine(AppContext.BaseDirectory, "launcher.conf");
+            if (File.Exists(conf))
+            {
+                foreach (string line in File.ReadAllLines(conf))
+                {
+                    string[] kv = line.Trim().Split(' ', 2, StringSplitOptions.RemoveEmptyEntries);
+                    if (kv.Length == 2 && kv[0] == "map-host") hostMaps.Add(kv[1]);
+                }
+            }
+            for (int i = 0; i + 1 < args.Length; i += 2)
+            {
+                switch (args[i])
+                {
+                    case "--data": dataRoot = args[i + 1]; break;
+                    case "--script": script = args[i + 1]; break;
+                    case "--map-host": hostMaps.Add(args[i + 1]); break;
+                    default: Console.Error.WriteLine("unknown option " + args[i]); return 2;
+                }
+            }
+            foreach (string map in hostMaps)
+            {
+                string[] kv = map.Split('=');
+                WWW.HostMap[kv[0]] = kv[1];
+            }
+
+            EngineHost.Init(dataRoot);
+            Type start = typeof(UICamera).Assembly.GetType("Client.GameStart");
+            if (start == null)
+            {
+                Console.Error.WriteLine("Client.GameStart is not in the build (see build/left-out.txt)");
+                return 1;
+            }
+            new GameObject("GameStart").AddComponent(start);
+            RunFrames(1);
+
+            TextReader input = script != null ? new StreamReader(script) : Console.In;
+            string command;
+            while ((command = input.ReadLine()) != null && !EngineHost.QuitRequested)
+            {
+                command = command.Trim();
+                if (command.Length == 0 || command.StartsWith("#")) continue;
+                string[] words = command.Split(' ', 3, StringSplitOptions.RemoveEmptyEntries);
+                try
+                {
+                    if (!Run(words)) break;
+                }
+                catch (Exception e)
+                {
+                    Console.WriteLine("> " + command + ": " + e.Message);
+                }
+            }
             return 0;
+        }
+
+        static bool Run(string[] words)
+        {
+            switch (words[0])
+            {
+                case "quit":
+                    return false;
+                case "wait":
+                    RunFrames((int)Math.Ceiling(float.Parse(words[1]) / EngineHost.FrameStep));
+                    break;
+                case "frames":
+                    RunFrames(int.Parse(words[1]));
+                    break;
+                case "click":
+                    UICamera.Click(Find(words[1]));
+                    RunFrames(1);
+                    break;
+                case "type":
+                    Find(words[1]).GetComponent<UIInput>().value = words.Length > 2 ? words[2] : string.Empty;
+                    RunFrames(1);
+                    break;
+                case "dump":
+                    GameObject root = GameObject.Find("UI Root");
+                    if (root == null) Console.WriteLine("(no UI Root)");
+                    else Dump(root.transform, 0);
+                    break;
+                default:
+                    Console.WriteLine("unknown command " + words[0]);
+                    break;
+            }
+            return true;
+        }
+
+        static GameObject Find(string path)
+        {
+            GameObject go = GameObject.Find(path);
+            if (go == null) throw new ArgumentException("no active object at " + path);
+            return go;
+        }
+
+        // One frame every step of real time, so that sockets and HTTP answers arrive as they would.
+        static void RunFrames(int n)
+        {
+            var clock = Stopwatch.StartNew();
+            for (int i = 0; i < n && !EngineHost.QuitRequested; i++)
+            {
+                EngineHost.RunFrame();
+                int ahead = (int)((i + 1) * EngineHost.FrameStep * 1000 - clock.ElapsedMilliseconds);
+                if (ahead > 0) Thread.Sleep(ahead);
+            }
+        }
+
+        static void Dump(Transform t, int depth)
+        {
+            if (!t.gameObject.activeSelf) return;
+            var line = new StringBuilder(new string(' ', depth * 2)).Append(t.name);
+            UILabel label = t.GetComponent<UILabel>();
+            if (label != null) line.Append(" \"").Append(label.text).Append('"');
+            Console.WriteLine(line);
+            for (int i = 0; i < t.childCount; i++) Dump(t.GetChild(i), depth + 1);
         }
     }
 }

@@ -46,6 +46,10 @@ namespace UnityEngine
 
         public string url { get; private set; }
 
+        // Stand-in only: host -> host. The Launcher and the tests point the fixed hosts the game names
+        // at this machine; a request to any host listed here goes to its mapped host instead.
+        public static readonly Dictionary<string, string> HostMap = new Dictionary<string, string>();
+
         public WWW(string url) : this(url, (byte[])null) { }
 
         public WWW(string url, WWWForm form) : this(url, form.data) { }
@@ -59,6 +63,11 @@ namespace UnityEngine
             {
                 Finish(null, "Malformed URL: " + url);
                 return;
+            }
+            string mapped;
+            if (!uri.IsFile && HostMap.TryGetValue(uri.Host, out mapped))
+            {
+                uri = new UriBuilder(uri) { Host = mapped }.Uri;
             }
             if (uri.IsFile)
             {
