@@ -122,5 +122,24 @@ namespace Game.Tests
             Assert.NotNull(third.transform.Find("Label"));
             Assert.Empty(grid.controlList);
         }
+    
+
+        [Fact]
+        public void AMissingPrefabLoadsAsAPlaceholderThatAnswersFindAndFillsReferences()
+        {
+            GameObject wnd = UnityEngine.Object.Instantiate(Resources.Load<GameObject>("UI/LoginWnd"));
+            Transform btn = wnd.transform.Find("Panel/LoginBtn");
+            Assert.Equal("LoginBtn", btn.name);
+            Assert.Same(btn, wnd.transform.Find("Panel/LoginBtn"));
+
+            // A script added to it gets a blank child for its null serialized GameObject field, and runs with it.
+            UIGridContainer grid = btn.gameObject.AddComponent<UIGridContainer>();
+            Assert.Equal("mTemplate", grid.mTemplate.name);
+            Assert.Same(btn, grid.mTemplate.transform.parent);
+            Assert.False(grid.mTemplate.activeSelf);
+
+            // An object built in code has no such children.
+            Assert.Null(new GameObject("plain").transform.Find("Panel"));
+        }
     }
 }
