@@ -259,7 +259,7 @@ public class ZipArchiver : MonoBehaviour
                     }
                     else
                     {
-                        directoryName = string.Empty;
+                        directoryName = dstFolderPath;
                     }
 
                     if (fileName != string.Empty)
