@@ -70,8 +70,7 @@ namespace HutongGames.PlayMaker
 
     public class FsmString : NamedVariable
     {
-        string value = string.Empty;
-        public string Value { get { return value; } set { this.value = value ?? string.Empty; } }
+        public string Value { get; set; } = string.Empty;
         public FsmString() { }
         public FsmString(string name) : base(name) { }
         public FsmString(FsmString source) : base(source) { Value = source.Value; }
