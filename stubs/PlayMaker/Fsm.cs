@@ -88,6 +88,27 @@ namespace HutongGames.PlayMaker
             Run(null);
         }
 
+        /// <summary>Leaves the active state (its actions get OnExit) and stops until started again.</summary>
+        public void Stop()
+        {
+            if (!Started)
+                return;
+            pendingState = null;
+            ExitActiveState();
+            ActiveState = null;
+            Started = false;
+        }
+
+        // Events sent from OnExit are dropped.
+        void ExitActiveState()
+        {
+            if (ActiveState == null || !ActiveState.Active)
+                return;
+            exiting = true;
+            try { ActiveState.Exit(); }
+            finally { exiting = false; }
+        }
+
         public void Update() { Run(s => s.Update()); }
         public void LateUpdate() { Run(s => s.LateUpdate()); }
         public void FixedUpdate() { Run(s => s.FixedUpdate()); }
@@ -118,12 +139,7 @@ namespace HutongGames.PlayMaker
                         break;
                     FsmState next = pendingState;
                     pendingState = null;
-                    if (ActiveState != null && ActiveState.Active)
-                    {
-                        exiting = true;
-                        try { ActiveState.Exit(); }
-                        finally { exiting = false; }
-                    }
+                    ExitActiveState();
                     ActiveState = next;
                     next.Enter();
                 }
@@ -166,7 +182,6 @@ namespace HutongGames.PlayMaker
         /// <summary>
         /// Sends an event to this FSM. Sent from an action, it takes effect after that action returns and
         /// the state's remaining actions are not run; sent from outside, the transition happens now.
-        /// Events sent while a state exits are dropped.
         /// </summary>
         public void Event(FsmEvent fsmEvent)
         {

@@ -20,7 +20,7 @@ namespace HutongGames.PlayMaker
             return null;
         }
 
-        /// <summary>Runs OnEnter on each enabled action in order, stopping once an event has been sent.</summary>
+        /// <summary>Runs OnEnter on each enabled action in order, stopping once an event has been sent or the FSM stopped.</summary>
         internal void Enter()
         {
             Active = true;
@@ -36,7 +36,7 @@ namespace HutongGames.PlayMaker
                     continue;
                 action.Entered = true;
                 action.OnEnter();
-                if (Fsm.HasPendingTransition)
+                if (Fsm.HasPendingTransition || !Active)
                     return;
             }
         }
@@ -48,7 +48,7 @@ namespace HutongGames.PlayMaker
                 if (!action.Enabled || !action.Entered || action.Finished)
                     continue;
                 action.OnUpdate();
-                if (Fsm.HasPendingTransition)
+                if (Fsm.HasPendingTransition || !Active)
                     return;
             }
         }
@@ -60,7 +60,7 @@ namespace HutongGames.PlayMaker
                 if (!action.Enabled || !action.Entered || action.Finished)
                     continue;
                 action.OnLateUpdate();
-                if (Fsm.HasPendingTransition)
+                if (Fsm.HasPendingTransition || !Active)
                     return;
             }
         }
@@ -72,7 +72,7 @@ namespace HutongGames.PlayMaker
                 if (!action.Enabled || !action.Entered || action.Finished)
                     continue;
                 action.OnFixedUpdate();
-                if (Fsm.HasPendingTransition)
+                if (Fsm.HasPendingTransition || !Active)
                     return;
             }
         }

@@ -9,10 +9,25 @@ public class PlayMakerFSM : MonoBehaviour
     public FsmVariables FsmVariables { get { return Fsm.Variables; } }
     public string ActiveStateName { get { return Fsm.ActiveStateName; } }
 
+    bool started;
+
     void Start()
     {
+        started = true;
         Fsm.Init(this);
         Fsm.Start();
+    }
+
+    // Disabling the component stops the FSM; enabling it again starts it over from its start state.
+    void OnEnable()
+    {
+        if (started)
+            Fsm.Start();
+    }
+
+    void OnDisable()
+    {
+        Fsm.Stop();
     }
 
     void Update()

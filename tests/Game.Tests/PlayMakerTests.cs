@@ -116,5 +116,33 @@ namespace Game.Tests
             EngineHost.RunFrame();
             Assert.Equal("After", component.ActiveStateName);
         }
+
+        [Fact]
+        public void DisablingTheComponentStopsTheFsmAndEnablingItStartsOver()
+        {
+            GameObject mover = new GameObject("mover");
+            ExitProbe probe = new ExitProbe();
+            Fsm fsm = new Fsm
+            {
+                States = new[]
+                {
+                    new FsmState { Name = "Wait", Actions = new FsmStateAction[] { new WaitFrame { frame = 1 } },
+                                   Transitions = new[] { On("FINISHED", "Move") } },
+                    new FsmState { Name = "Move", Actions = new FsmStateAction[] { new ManualMoveForward { MoveObject = mover, MoveSpeed = 2f }, probe } },
+                },
+            };
+            PlayMakerFSM component = Run(fsm);
+            EngineHost.RunFrames(3);
+            Assert.Equal("Move", component.ActiveStateName);
+
+            component.enabled = false;
+            Assert.Equal("Move", probe.ActiveStateOnExit);
+            float stopped = mover.transform.position.z;
+            EngineHost.RunFrames(2);
+            Assert.Equal(stopped, mover.transform.position.z);
+
+            component.enabled = true;
+            Assert.Equal("Wait", component.ActiveStateName);
+        }
     }
 }
