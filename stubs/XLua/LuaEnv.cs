@@ -177,11 +177,12 @@ return B
             return reference;
         }
 
-        internal void PushBridge(string name)
+        internal void PushBridge(IntPtr L, string name)
         {
-            state.RawGetInteger(LuaRegistry.Index, bridgeRef);
-            state.GetField(-1, name);
-            state.Remove(-2);
+            KeraLua.Lua s = LuaDLL.Lua.S(L);
+            s.RawGetInteger(LuaRegistry.Index, bridgeRef);
+            s.GetField(-1, name);
+            s.Remove(-2);
         }
 
         public LuaTable Global

@@ -43,9 +43,7 @@ namespace XLua
         internal void PushCSFunction(IntPtr L, lua_CSFunction f)
         {
             KeraLua.Lua s = LuaDLL.Lua.S(L);
-            s.RawGetInteger(LuaRegistry.Index, luaEnv.bridgeRef);
-            s.GetField(-1, "wrap");
-            s.Remove(-2);
+            luaEnv.PushBridge(L, "wrap");
             s.PushCFunction(LuaDLL.Lua.Native(f));
             s.Call(1, 1);
         }
@@ -241,14 +239,14 @@ namespace XLua
             int meta = s.GetTop() - 3;
             bool hasBase = type.BaseType != null && type.BaseType != typeof(object) && type.BaseType != typeof(ValueType) && type.BaseType != typeof(Enum);
 
-            luaEnv.PushBridge("obj_index");
+            luaEnv.PushBridge(L, "obj_index");
             s.PushCopy(meta + 1);
             s.PushCopy(meta + 2);
             PushBaseMetaField(L, type, hasBase, "__index");
             s.Call(3, 1);
             s.SetField(meta, "__index");
 
-            luaEnv.PushBridge("obj_newindex");
+            luaEnv.PushBridge(L, "obj_newindex");
             s.PushCopy(meta + 3);
             PushBaseMetaField(L, type, hasBase, "__newindex");
             s.Call(2, 1);
@@ -289,11 +287,11 @@ namespace XLua
         {
             KeraLua.Lua s = LuaDLL.Lua.S(L);
             int cls = s.GetTop() - 3;
-            luaEnv.PushBridge("cls_index");
+            luaEnv.PushBridge(L, "cls_index");
             s.PushCopy(cls + 2);
             s.Call(1, 1);
             s.SetField(cls + 1, "__index");
-            luaEnv.PushBridge("cls_newindex");
+            luaEnv.PushBridge(L, "cls_newindex");
             s.PushCopy(cls + 3);
             s.Call(1, 1);
             s.SetField(cls + 1, "__newindex");
@@ -551,7 +549,7 @@ namespace XLua
                     return translator;
                 KeraLua.Lua s = LuaDLL.Lua.S(L);
                 s.RawGetInteger(LuaRegistry.Index, (long)LuaRegistryIndex.MainThread);
-                IntPtr main = s.ToThread(-1).Handle;
+                IntPtr main = s.ToPointer(-1);
                 s.Pop(1);
                 translators.TryGetValue(main, out translator);
                 return translator;

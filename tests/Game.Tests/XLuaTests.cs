@@ -99,6 +99,21 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void AWrapperCalledInsideACoroutineFindsItsTranslator()
+        {
+            object[] results = luaEnv.DoString(@"
+                local co = coroutine.wrap(function()
+                    local first = CS.ECornerMark.__CastFrom('eTask')
+                    coroutine.yield(first)
+                    return CS.ECornerMark.__CastFrom(2)
+                end)
+                return co(), co()
+            ");
+            Assert.Equal(ECornerMark.eTask, results[0]);
+            Assert.Equal((ECornerMark)2, results[1]);
+        }
+
+        [Fact]
         public void TheSameCSharpObjectIsTheSameLuaValue()
         {
             object o = new object();
