@@ -1,0 +1,137 @@
+// Tests of the NGUI stand-in, driven through the game's own UI classes in the engine's frame loop.
+using System;
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+    [Collection("Engine")]
+    public class NguiTests : IDisposable
+    {
+        public NguiTests()
+        {
+            EngineHost.Reset();
+            EngineHost.Init(Path.Combine(Path.GetTempPath(), "ngui-tests-" + Guid.NewGuid().ToString("N")));
+        }
+
+        public void Dispose() => EngineHost.Reset();
+
+        // The game's popup on a blank prefab placeholder: Start finds its buttons and label by path
+        // (blank children), wires the buttons through UIEventListener; a click on "Ok" hides it.
+        static UIBuySkillPointComponent OpenBuySkillPoint()
+        {
+            GameObject wnd = UnityEngine.Object.Instantiate(Resources.Load<GameObject>("UI/BuySkillPoint"));
+            // The prefab's label widget, which a placeholder doesn't hold.
+            wnd.transform.Find("BuySkillPoint/Label").gameObject.AddComponent<UILabel>();
+            UIBuySkillPointComponent comp = wnd.AddComponent<UIBuySkillPointComponent>();
+            EngineHost.RunFrame();
+            return comp;
+        }
+
+        [Fact]
+        public void ClickOnGameWindowReachesItsHandler()
+        {
+            UIBuySkillPointComponent comp = OpenBuySkillPoint();
+            GameObject wnd = comp.gameObject;
+
+            comp.setDate("Buy 10 skill points?");
+            Assert.Equal("Buy 10 skill points?", wnd.transform.Find("BuySkillPoint/Label").GetComponent<UILabel>().text);
+
+            UICamera.Click(wnd.transform.Find("BuySkillPoint/Ok").gameObject);
+            Assert.False(wnd.activeSelf);
+        }
+
+        [Fact]
+        public void ClickOnHiddenWindowIsNotDelivered()
+        {
+            UIBuySkillPointComponent comp = OpenBuySkillPoint();
+            GameObject cancel = comp.transform.Find("BuySkillPoint/Cancel").gameObject;
+            int clicks = 0;
+            UIEventListener.Get(cancel).onClick += go => clicks++;
+
+            UICamera.Click(cancel);
+            Assert.False(comp.gameObject.activeSelf);
+            Assert.Equal(1, clicks);
+
+            // An inactive object gets no notifications, as NGUI's raycast never hits it.
+            UICamera.Click(cancel);
+            Assert.Equal(1, clicks);
+        }
+
+        [Fact]
+        public void GameTableLaysOutChildrenByTheirWidgetWidths()
+        {
+            GameObject root = new GameObject("Table");
+            UITableHorizontal table = root.AddComponent<UITableHorizontal>();
+            table.padding = new Vector2(5f, 0f);
+            int[] widths = { 100, 40, 60 };
+            GameObject[] cells = new GameObject[widths.Length];
+            for (int i = 0; i < widths.Length; i++)
+            {
+                cells[i] = new GameObject("cell" + i);
+                cells[i].transform.parent = root.transform;
+                cells[i].AddComponent<UISprite>().width = widths[i];   // centred on the cell's origin
+            }
+            GameObject hidden = new GameObject("hidden");
+            hidden.transform.parent = root.transform;
+            hidden.AddComponent<UISprite>();
+            hidden.SetActive(false);
+
+            table.Reposition();
+
+            // Each cell starts where the one before ended, plus padding on both sides of every cell.
+            Assert.Equal(55f, cells[0].transform.localPosition.x, 3);
+            Assert.Equal(100f + 10f + 20f + 5f, cells[1].transform.localPosition.x, 3);
+            Assert.Equal(100f + 40f + 20f + 30f + 5f, cells[2].transform.localPosition.x, 3);
+            Assert.Equal(0f, hidden.transform.localPosition.x);
+        }
+
+        [Fact]
+        public void GridRepositionsActiveChildrenInRows()
+        {
+            GameObject root = new GameObject("Grid");
+            UIGrid grid = root.AddComponent<UIGrid>();
+            grid.cellWidth = 100;
+            grid.cellHeight = 50;
+            grid.maxPerLine = 2;
+            GameObject[] c = new GameObject[4];
+            for (int i = 0; i < 4; i++)
+            {
+                c[i] = new GameObject("c" + i);
+                c[i].transform.parent = root.transform;
+            }
+            c[1].SetActive(false);
+
+            grid.Reposition();
+
+            Assert.Equal(new Vector3(0, 0, 0), c[0].transform.localPosition);
+            Assert.Equal(new Vector3(100, 0, 0), c[2].transform.localPosition);
+            Assert.Equal(new Vector3(0, -50, 0), c[3].transform.localPosition);
+        }
+
+        [Fact]
+        public void GameAlphaTweenFadesAndFiresOnFinishedOnce()
+        {
+            GameObject go = new GameObject("SenceEffect");
+            UISprite sprite = go.AddComponent<UISprite>();
+            HayBattleSenceEffect effect = go.AddComponent<HayBattleSenceEffect>();
+            effect.SetEnable(false);
+            effect.from = 1f;
+            effect.to = 0f;
+            effect.duration = 0.5f;
+            int finished = 0;
+            effect.AddOnFinished(() => finished++);
+
+            effect.SetEnable(true);
+            EngineHost.RunFor(0.25f);
+            Assert.InRange(sprite.alpha, 0.3f, 0.7f);
+            Assert.Equal(0, finished);
+
+            EngineHost.RunFor(0.5f);
+            Assert.Equal(1, finished);
+            Assert.Equal(0f, sprite.alpha);
+            Assert.False(effect.enabled);
+        }
+    }
+}
