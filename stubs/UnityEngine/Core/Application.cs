@@ -21,10 +21,15 @@ namespace UnityEngine
         public static bool isPlaying => true;
         public static string bundleIdentifier => "com.game.client";
         public static int targetFrameRate { get; set; } = -1;
+        public delegate void LogCallback(string condition, string stackTrace, LogType type);
+
+        public static event LogCallback logMessageReceived;
+
         internal static void RaiseLog(string condition, string stackTrace, LogType type)
         {
             TextWriter w = type == LogType.Log || type == LogType.Warning ? Console.Out : Console.Error;
             w.WriteLine(type == LogType.Log ? condition : type + ": " + condition);
+            logMessageReceived?.Invoke(condition, stackTrace, type);
         }
 
         public static void Quit()
