@@ -8,7 +8,7 @@ using System.Collections.Generic;
 /// returns its method number when the request is sent, and 0 when it is refused. No method number
 /// here is 0, so a caller can tell the two results apart.
 /// </summary>
-public class PlayerClientCellInvoker
+public partial class PlayerClientCellInvoker
 {
     public static ushort BadgeActive(Player entity, sbyte ActiveID)
     {

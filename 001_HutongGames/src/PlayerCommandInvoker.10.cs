@@ -28,7 +28,7 @@ public partial class PlayerCommandInvoker : ViEntityCommandInvoker<Player>
 
 		// The note is written only when the log level equals ViLogLevel_None. Any other level
 		// skips it.
-		if (HS.DataType.ViLogLevel.ViLogLevel_None == ViDebuger.LogLevel)
+		if (ViLogLevel.ViLogLevel_None == ViDebuger.LogLevel)
 		{
 			ViDebuger.Note(@"GM >> Test(" + entity + @", " + para_0 + @")");
 		}
@@ -75,7 +75,7 @@ public partial class PlayerCommandInvoker : ViEntityCommandInvoker<Player>
 			return false;
 		}
 
-		if (HS.DataType.ViLogLevel.ViLogLevel_None == ViDebuger.LogLevel)
+		if (ViLogLevel.ViLogLevel_None == ViDebuger.LogLevel)
 		{
 			ViDebuger.Note(@"GM >> HeroAttribute(" + entity + @", " + para_0 + @")");
 		}
@@ -113,7 +113,7 @@ public partial class PlayerCommandInvoker : ViEntityCommandInvoker<Player>
 			return false;
 		}
 
-		if (HS.DataType.ViLogLevel.ViLogLevel_None == ViDebuger.LogLevel)
+		if (ViLogLevel.ViLogLevel_None == ViDebuger.LogLevel)
 		{
 			ViDebuger.Note(@"GM >> SetVip(" + entity + @", " + para_0 + @")");
 		}
@@ -145,7 +145,7 @@ public partial class PlayerCommandInvoker : ViEntityCommandInvoker<Player>
 			return false;
 		}
 
-		if (HS.DataType.ViLogLevel.ViLogLevel_None == ViDebuger.LogLevel)
+		if (ViLogLevel.ViLogLevel_None == ViDebuger.LogLevel)
 		{
 			ViDebuger.Note(@"GM >> ClearPackage(" + entity + @")");
 		}
@@ -182,7 +182,7 @@ public partial class PlayerCommandInvoker : ViEntityCommandInvoker<Player>
 			return false;
 		}
 
-		if (HS.DataType.ViLogLevel.ViLogLevel_None == ViDebuger.LogLevel)
+		if (ViLogLevel.ViLogLevel_None == ViDebuger.LogLevel)
 		{
 			ViDebuger.Note(@"GM >> LenendaryHero(" + entity + @", " + para_0 + @")");
 		}
@@ -219,7 +219,7 @@ public partial class PlayerCommandInvoker : ViEntityCommandInvoker<Player>
 			return false;
 		}
 
-		if (HS.DataType.ViLogLevel.ViLogLevel_None == ViDebuger.LogLevel)
+		if (ViLogLevel.ViLogLevel_None == ViDebuger.LogLevel)
 		{
 			ViDebuger.Note(@"GM >> ReloadData(" + entity + @", " + para_0 + @")");
 		}
@@ -256,7 +256,7 @@ public partial class PlayerCommandInvoker : ViEntityCommandInvoker<Player>
 			return false;
 		}
 
-		if (HS.DataType.ViLogLevel.ViLogLevel_None == ViDebuger.LogLevel)
+		if (ViLogLevel.ViLogLevel_None == ViDebuger.LogLevel)
 		{
 			ViDebuger.Note(@"GM >> SkipGuide(" + entity + @", " + para_0 + @")");
 		}
@@ -293,7 +293,7 @@ public partial class PlayerCommandInvoker : ViEntityCommandInvoker<Player>
 			return false;
 		}
 
-		if (HS.DataType.ViLogLevel.ViLogLevel_None == ViDebuger.LogLevel)
+		if (ViLogLevel.ViLogLevel_None == ViDebuger.LogLevel)
 		{
 			ViDebuger.Note(@"GM >> AddTreasure(" + entity + @", " + para_0 + @")");
 		}
@@ -325,7 +325,7 @@ public partial class PlayerCommandInvoker : ViEntityCommandInvoker<Player>
 			return false;
 		}
 
-		if (HS.DataType.ViLogLevel.ViLogLevel_None == ViDebuger.LogLevel)
+		if (ViLogLevel.ViLogLevel_None == ViDebuger.LogLevel)
 		{
 			ViDebuger.Note(@"GM >> IAmGod(" + entity + @")");
 		}
@@ -361,7 +361,7 @@ public partial class PlayerCommandInvoker : ViEntityCommandInvoker<Player>
 			return false;
 		}
 
-		if (HS.DataType.ViLogLevel.ViLogLevel_None == ViDebuger.LogLevel)
+		if (ViLogLevel.ViLogLevel_None == ViDebuger.LogLevel)
 		{
 			ViDebuger.Note(@"GM >> BuildTestAccount(" + entity + @", " + para_0 + @")");
 		}
@@ -398,7 +398,7 @@ public partial class PlayerCommandInvoker : ViEntityCommandInvoker<Player>
 			return false;
 		}
 
-		if (HS.DataType.ViLogLevel.ViLogLevel_None == ViDebuger.LogLevel)
+		if (ViLogLevel.ViLogLevel_None == ViDebuger.LogLevel)
 		{
 			ViDebuger.Note(@"GM >> SetAllHeroLevel(" + entity + @", " + para_0 + @")");
 		}
@@ -435,7 +435,7 @@ public partial class PlayerCommandInvoker : ViEntityCommandInvoker<Player>
 			return false;
 		}
 
-		if (HS.DataType.ViLogLevel.ViLogLevel_None == ViDebuger.LogLevel)
+		if (ViLogLevel.ViLogLevel_None == ViDebuger.LogLevel)
 		{
 			ViDebuger.Note(@"GM >> SetAllHeroBreakLevel(" + entity + @", " + para_0 + @")");
 		}
@@ -483,7 +483,7 @@ public partial class PlayerCommandInvoker : ViEntityCommandInvoker<Player>
 			return false;
 		}
 
-		if (HS.DataType.ViLogLevel.ViLogLevel_None == ViDebuger.LogLevel)
+		if (ViLogLevel.ViLogLevel_None == ViDebuger.LogLevel)
 		{
 			ViDebuger.Note(@"GM >> DominateAddStone(" + entity + @", " + para_0 + @", " + para_1 + @", " + para_2 + @")");
 		}
@@ -517,7 +517,7 @@ public partial class PlayerCommandInvoker : ViEntityCommandInvoker<Player>
 			return false;
 		}
 
-		if (HS.DataType.ViLogLevel.ViLogLevel_None == ViDebuger.LogLevel)
+		if (ViLogLevel.ViLogLevel_None == ViDebuger.LogLevel)
 		{
 			ViDebuger.Note(@"GM >> OpenAllMission(" + entity + @")");
 		}
@@ -553,7 +553,7 @@ public partial class PlayerCommandInvoker : ViEntityCommandInvoker<Player>
 			return false;
 		}
 
-		if (HS.DataType.ViLogLevel.ViLogLevel_None == ViDebuger.LogLevel)
+		if (ViLogLevel.ViLogLevel_None == ViDebuger.LogLevel)
 		{
 			ViDebuger.Note(@"GM >> OpenMission(" + entity + @", " + para_0 + @")");
 		}
@@ -600,7 +600,7 @@ public partial class PlayerCommandInvoker : ViEntityCommandInvoker<Player>
 			return false;
 		}
 
-		if (HS.DataType.ViLogLevel.ViLogLevel_None == ViDebuger.LogLevel)
+		if (ViLogLevel.ViLogLevel_None == ViDebuger.LogLevel)
 		{
 			ViDebuger.Note(@"GM >> TestPlayer(" + entity + @", " + para_0 + @", " + para_1 + @", " + para_2 + @")");
 		}
@@ -634,7 +634,7 @@ public partial class PlayerCommandInvoker : ViEntityCommandInvoker<Player>
 			return false;
 		}
 
-		if (HS.DataType.ViLogLevel.ViLogLevel_None == ViDebuger.LogLevel)
+		if (ViLogLevel.ViLogLevel_None == ViDebuger.LogLevel)
 		{
 			ViDebuger.Note(@"GM >> TestSendArenaMail(" + entity + @")");
 		}
@@ -670,7 +670,7 @@ public partial class PlayerCommandInvoker : ViEntityCommandInvoker<Player>
 			return false;
 		}
 
-		if (HS.DataType.ViLogLevel.ViLogLevel_None == ViDebuger.LogLevel)
+		if (ViLogLevel.ViLogLevel_None == ViDebuger.LogLevel)
 		{
 			ViDebuger.Note(@"GM >> ChangeRegistTime(" + entity + @", " + para_0 + @")");
 		}
@@ -707,7 +707,7 @@ public partial class PlayerCommandInvoker : ViEntityCommandInvoker<Player>
 			return false;
 		}
 
-		if (HS.DataType.ViLogLevel.ViLogLevel_None == ViDebuger.LogLevel)
+		if (ViLogLevel.ViLogLevel_None == ViDebuger.LogLevel)
 		{
 			ViDebuger.Note(@"GM >> Recharge(" + entity + @", " + para_0 + @")");
 		}
@@ -744,7 +744,7 @@ public partial class PlayerCommandInvoker : ViEntityCommandInvoker<Player>
 			return false;
 		}
 
-		if (HS.DataType.ViLogLevel.ViLogLevel_None == ViDebuger.LogLevel)
+		if (ViLogLevel.ViLogLevel_None == ViDebuger.LogLevel)
 		{
 			ViDebuger.Note(@"GM >> FoundationBuyNum(" + entity + @", " + para_0 + @")");
 		}
@@ -786,7 +786,7 @@ public partial class PlayerCommandInvoker : ViEntityCommandInvoker<Player>
 			return false;
 		}
 
-		if (HS.DataType.ViLogLevel.ViLogLevel_None == ViDebuger.LogLevel)
+		if (ViLogLevel.ViLogLevel_None == ViDebuger.LogLevel)
 		{
 			ViDebuger.Note(@"GM >> DominateAddIns(" + entity + @", " + para_0 + @", " + para_1 + @")");
 		}
@@ -824,7 +824,7 @@ public partial class PlayerCommandInvoker : ViEntityCommandInvoker<Player>
 			return false;
 		}
 
-		if (HS.DataType.ViLogLevel.ViLogLevel_None == ViDebuger.LogLevel)
+		if (ViLogLevel.ViLogLevel_None == ViDebuger.LogLevel)
 		{
 			ViDebuger.Note(@"GM >> SkyMonsterHero(" + entity + @", " + para_0 + @")");
 		}
@@ -856,7 +856,7 @@ public partial class PlayerCommandInvoker : ViEntityCommandInvoker<Player>
 			return false;
 		}
 
-		if (HS.DataType.ViLogLevel.ViLogLevel_None == ViDebuger.LogLevel)
+		if (ViLogLevel.ViLogLevel_None == ViDebuger.LogLevel)
 		{
 			ViDebuger.Note(@"GM >> GetServerOpenTime(" + entity + @")");
 		}
@@ -888,7 +888,7 @@ public partial class PlayerCommandInvoker : ViEntityCommandInvoker<Player>
 			return false;
 		}
 
-		if (HS.DataType.ViLogLevel.ViLogLevel_None == ViDebuger.LogLevel)
+		if (ViLogLevel.ViLogLevel_None == ViDebuger.LogLevel)
 		{
 			ViDebuger.Note(@"GM >> SetServerOpenTime(" + entity + @")");
 		}
@@ -924,7 +924,7 @@ public partial class PlayerCommandInvoker : ViEntityCommandInvoker<Player>
 			return false;
 		}
 
-		if (HS.DataType.ViLogLevel.ViLogLevel_None == ViDebuger.LogLevel)
+		if (ViLogLevel.ViLogLevel_None == ViDebuger.LogLevel)
 		{
 			ViDebuger.Note(@"GM >> TestGTPush(" + entity + @", " + para_0 + @")");
 		}
@@ -961,7 +961,7 @@ public partial class PlayerCommandInvoker : ViEntityCommandInvoker<Player>
 			return false;
 		}
 
-		if (HS.DataType.ViLogLevel.ViLogLevel_None == ViDebuger.LogLevel)
+		if (ViLogLevel.ViLogLevel_None == ViDebuger.LogLevel)
 		{
 			ViDebuger.Note(@"GM >> SetMaxPlayer(" + entity + @", " + para_0 + @")");
 		}
@@ -1003,7 +1003,7 @@ public partial class PlayerCommandInvoker : ViEntityCommandInvoker<Player>
 			return false;
 		}
 
-		if (HS.DataType.ViLogLevel.ViLogLevel_None == ViDebuger.LogLevel)
+		if (ViLogLevel.ViLogLevel_None == ViDebuger.LogLevel)
 		{
 			ViDebuger.Note(@"GM >> AddTrump(" + entity + @", " + para_0 + @", " + para_1 + @")");
 		}
@@ -1041,7 +1041,7 @@ public partial class PlayerCommandInvoker : ViEntityCommandInvoker<Player>
 			return false;
 		}
 
-		if (HS.DataType.ViLogLevel.ViLogLevel_None == ViDebuger.LogLevel)
+		if (ViLogLevel.ViLogLevel_None == ViDebuger.LogLevel)
 		{
 			ViDebuger.Note(@"GM >> SetPlayerToX(" + entity + @", " + para_0 + @")");
 		}

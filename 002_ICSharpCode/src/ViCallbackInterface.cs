@@ -65,6 +65,11 @@ public enum ViLogLevel
     ,WARNING
     ,ERROR
     ,TOTAL
+    // 最低等级：RPC日志(Note)只在此等级写出；以下名字都是这一等级
+    ,LOG_LOWEST = -1
+    ,Note = LOG_LOWEST, Debug = LOG_LOWEST, debug = LOG_LOWEST, Net = LOG_LOWEST, Info = LOG_LOWEST, Low = LOG_LOWEST
+    ,MSG = LOG_LOWEST, HIGH = LOG_LOWEST, TEST = LOG_LOWEST, MIN = LOG_LOWEST, kFourth = LOG_LOWEST, LOG_LEVEL_OPERATE = LOG_LOWEST
+    ,ViLogLevel_None = LOG_LOWEST, Full = LOG_LOWEST, Normal = LOG_LOWEST, FLW = LOG_LOWEST, ViDebugLevel = LOG_LOWEST
 }
 
 /// <summary>

@@ -435,7 +435,7 @@ public static class ViSystemSerialize
         OS.Append(listSize);
 
         for (int i = 0; i < listSize; ++i)
-            OS.Append((int)(list[i]));
+            OS.Append((uint)(list[i]));
     }
 
     public static void Read(

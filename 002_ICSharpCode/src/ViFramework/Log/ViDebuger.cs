@@ -1,7 +1,7 @@
 using System;
 
 /// <summary>
-/// 日志输出。LogLevel为零(ViLogLevel.OK)时，调用者会写出全部的RPC日志
+/// 日志输出。LogLevel为最低等级(ViLogLevel.Note)时，调用者才写出RPC日志；默认OK，不写
 /// </summary>
 public static class ViDebuger
 {

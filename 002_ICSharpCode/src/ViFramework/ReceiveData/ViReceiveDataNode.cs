@@ -11,6 +11,11 @@ public abstract class ViReceiveDataNode : ViReceiveProperty
 
 	public ushort ChannelMask { get { return _channelMask; } }
 
+	/// <summary>
+	/// Fired with this node and the old value (null for a record or container) when it changes.
+	/// </summary>
+	public ViEventList<ViReceiveDataNode, object> CallbackList = new ViEventList<ViReceiveDataNode, object>();
+
 	protected bool _Has(ushort channelMask) { return (_channelMask & channelMask) != 0; }
 	protected bool _Has(byte channel) { return (_channelMask & (1 << channel)) != 0; }
 
@@ -51,5 +56,8 @@ public abstract class ViReceiveDataNode : ViReceiveProperty
 			node.OnUpdateInvoke(node == this ? oldValue : null);
 	}
 
-	protected virtual void OnUpdateInvoke(object oldValue) { }
+	protected virtual void OnUpdateInvoke(object oldValue)
+	{
+		CallbackList.Invoke((uint)ViReceiveDataNodeEventID.UPDATE, this, oldValue);
+	}
 }

@@ -114,3 +114,9 @@ public class ViReceiveDataString : ViReceiveDataValue<string>
 	public override void Clear() { base.Clear(); _value = string.Empty; }
 	public static implicit operator string(ViReceiveDataString data) { return data.Value; }
 }
+
+public class ViReceiveDataVector3 : ViReceiveDataValue<ViVector3>
+{
+	protected override void _Read(ViIStream IS, out ViVector3 value) { value = new ViVector3(); IS.Read(out value.x); IS.Read(out value.y); IS.Read(out value.z); }
+	public static implicit operator ViVector3(ViReceiveDataVector3 data) { return data.Value; }
+}

@@ -50,6 +50,17 @@ public class ViIStream
 		return true;
 	}
 
+	// The Enc* forms the protocol structs hold: the same bytes as the plain type.
+	public bool Read(out EncInt8 value) { sbyte v; bool rt = Read(out v); value = v; return rt; }
+	public bool Read(out EncUInt8 value) { byte v; bool rt = Read(out v); value = v; return rt; }
+	public bool Read(out EncInt16 value) { short v; bool rt = Read(out v); value = v; return rt; }
+	public bool Read(out EncUInt16 value) { ushort v; bool rt = Read(out v); value = v; return rt; }
+	public bool Read(out EncInt32 value) { int v; bool rt = Read(out v); value = v; return rt; }
+	public bool Read(out EncUInt32 value) { uint v; bool rt = Read(out v); value = v; return rt; }
+	public bool Read(out EncInt64 value) { long v; bool rt = Read(out v); value = v; return rt; }
+	public bool Read(out EncUInt64 value) { ulong v; bool rt = Read(out v); value = v; return rt; }
+	public bool Read(out EncFloat value) { float v; bool rt = Read(out v); value = v; return rt; }
+	public bool Read(out EncDouble value) { double v; bool rt = Read(out v); value = v; return rt; }
 
 	ulong _Read(int size)
 	{
