@@ -587,7 +587,7 @@ public static class ViSystemSerialize
         OS.Append(listSize);
 
         for (int i = 0; i < listSize; ++i)
-            OS.Append((long)(list[i]));
+            OS.Append((ulong)(list[i]));
     }
 
     public static void Read(
