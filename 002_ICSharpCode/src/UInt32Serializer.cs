@@ -27,7 +27,7 @@ public static class UInt32Serializer
     /// </summary>
     public static void Append(ViOStream OS, EncUInt32 value)
     {
-        OS.Append((int)value);
+        OS.Append((int)(uint)value);
     }
 
 	/// <summary>

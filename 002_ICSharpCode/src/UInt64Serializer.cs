@@ -27,7 +27,7 @@ public static class UInt64Serializer
     /// </summary>
     public static void Append(ViOStream OS, EncUInt64 value)
     {
-        OS.Append((long)value);
+        OS.Append((long)(ulong)value);
     }
 
 	/// <summary>

@@ -435,7 +435,7 @@ public static class ViSystemSerialize
         OS.Append(listSize);
 
         for (int i = 0; i < listSize; ++i)
-            OS.Append((uint)(list[i]));
+            OS.Append((int)(uint)(list[i]));
     }
 
     public static void Read(
@@ -587,7 +587,7 @@ public static class ViSystemSerialize
         OS.Append(listSize);
 
         for (int i = 0; i < listSize; ++i)
-            OS.Append((ulong)(list[i]));
+            OS.Append((long)(ulong)(list[i]));
     }
 
     public static void Read(

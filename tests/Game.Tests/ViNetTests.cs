@@ -1,3 +1,4 @@
+using TLProtocol.Data;
 using System.Collections.Generic;
 using System.Net;
 using System.Net.Sockets;
@@ -187,5 +188,127 @@ public class ViNetTests
 		Assert.Equal(5, a);
 		Assert.Equal(0, b);
 		Assert.Equal(0, IS.RemainLength);
+	}
+
+	static HeroProperty Hero(long id, ushort spell, sbyte wingStar)
+	{
+		HeroProperty hero = new HeroProperty();
+		hero.ID = id;
+		hero.TemplateId = 1001;
+		hero.Level = 42;
+		hero.Star = 3;
+		hero.SpellList.Element0 = spell;
+		hero.SpellList.Element7 = (ushort)(spell + 7);
+		hero.Wing.WingStar = wingStar;
+		hero.BasePower = 98765;
+		return hero;
+	}
+
+	[Fact]
+	public void BattleHeroInfoWrittenByItsSerializerReadsBackEqual()
+	{
+		BattleAttrList attrs = new BattleAttrList();
+		attrs.List = new List<BattleAttr> { new BattleAttr { Type = 2, Value = -300 } };
+		BattleHeroInfo info = new BattleHeroInfo();
+		info.HeroList = new List<HeroProperty> { Hero(7000000001L, 11, 2), Hero(-5, 65535, -1) };
+		info.HeroAttr = new List<BattleAttrList> { attrs };
+		info.BuffPercent = new List<short> { -7, 120 };
+		info.DominateAttr = attrs;
+		info.BeastSkill = new List<BattleBeast> { new BattleBeast { Index = ulong.MaxValue, BeastID = 9, Star = 5 } };
+		info.PlayerLevel = 60;
+		info.TrumpTemplateID = 77;
+		info.TrumpIndex = 1234567890123UL;
+		info.TrumpSkillList = new List<TrumpSkill>();
+
+		ViOStream OS = new ViOStream();
+		BattleHeroInfoSerializer.Append(OS, info);
+		BattleHeroInfo back;
+		ViIStream IS = new ViIStream(OS.Cache, 0, OS.Length);
+		BattleHeroInfoSerializer.Read(IS, out back);
+
+		Assert.Equal(0, IS.RemainLength);
+		Assert.Equal(info.HeroList, back.HeroList);
+		Assert.Equal(attrs.List, back.HeroAttr[0].List);
+		Assert.Equal(info.BuffPercent, back.BuffPercent);
+		Assert.Equal(attrs.List, back.DominateAttr.List);
+		Assert.Equal(info.BeastSkill, back.BeastSkill);
+		Assert.Equal(60, back.PlayerLevel);
+		Assert.Equal(77, back.TrumpTemplateID);
+		Assert.Equal(1234567890123UL, back.TrumpIndex);
+		Assert.Empty(back.TrumpSkillList);
+	}
+
+	// The player's resource list as PlayerReceiveProperty declares it: ushort key to the game's
+	// ReceiveDataInt64Property record, on the own-client channel.
+	public class ResProperty : ViReceiveProperty
+	{
+		public ViReceiveDataDictionary<ViStreamUInt16, ushort, ReceiveDataInt64Property, Int64Property> ResValueList = new ViReceiveDataDictionary<ViStreamUInt16, ushort, ReceiveDataInt64Property, Int64Property>();
+		public ResProperty() { ResValueList.RegisterTo(2, this); }
+		public override void StartProperty(ushort channelMask, ViIStream IS, ViEntity entity)
+		{
+			base.StartProperty(channelMask, IS, entity);
+			ResValueList.Start(channelMask, IS, entity);
+		}
+	}
+
+	[Fact]
+	public void ResourceDictionaryUpdatedFromStreamFiresItsCallbacks()
+	{
+		ViOStream OS = new ViOStream();
+		OS.Append(1);				// one entry
+		OS.Append((ushort)3);		// key
+		OS.Append(100L);			// ReceiveDataInt64Property.Value
+		ResProperty property = new ResProperty();
+		property.StartProperty(2, new ViIStream(OS.Cache, 0, OS.Length), null);
+		ReceiveDataInt64Property res;
+		Assert.True(property.ResValueList.TryGetValue(new ViStreamUInt16(3), out res));
+		Assert.Equal(100L, ((Int64Property)res).Value);
+
+		List<string> fired = new List<string>();
+		ViAsynCallback<ViReceiveDataNode, object> listCallback = new ViAsynCallback<ViReceiveDataNode, object>();
+		property.ResValueList.CallbackList.Attach(listCallback, (id, node, old) => fired.Add("list"));
+		ViAsynCallback<ViStreamUInt16, ReceiveDataInt64Property> entryCallback = new ViAsynCallback<ViStreamUInt16, ReceiveDataInt64Property>();
+		property.ResValueList.UpdateArrayCallbackList.Attach(entryCallback, (id, key, value) => fired.Add((ViDataArrayOperator)id + ":" + key.Value + "=" + value.Value.Value));
+		ViAsynCallback<ViReceiveDataNode, object> valueCallback = new ViAsynCallback<ViReceiveDataNode, object>();
+		res.Value.CallbackList.Attach(valueCallback, (id, node, old) => fired.Add("value was " + old));
+
+		OS.Reset();
+		OS.Append((ushort)0);		// slot of ResValueList
+		OS.Append((byte)ViDataArrayOperator.MOD);
+		OS.Append((ushort)3);
+		OS.Append((ushort)0);		// slot of Value in the record
+		OS.Append(250L);
+		OS.Append((ushort)0);
+		OS.Append((byte)ViDataArrayOperator.ADD_BACK);
+		OS.Append((ushort)9);
+		OS.Append(5L);
+		ViIStream IS = new ViIStream(OS.Cache, 0, OS.Length);
+		property.OnPropertyUpdate(1, IS, null);
+		property.OnPropertyUpdate(1, IS, null);
+
+		Assert.Equal(new[] { "value was 100", "list", "MOD:3=250", "list", "ADD_BACK:9=5" }, fired);
+		Assert.Equal(2, property.ResValueList.Count());
+		Assert.Equal(250L, property.ResValueList.Array[new ViStreamUInt16(3)].Property.Value.Value);
+	}
+
+	[Fact]
+	public void DictionaryUpdateOfAnUnknownKeyChangesNothing()
+	{
+		ResProperty property = new ResProperty();
+		ViOStream OS = new ViOStream();
+		OS.Append(0);
+		property.StartProperty(2, new ViIStream(OS.Cache, 0, OS.Length), null);
+		List<string> fired = new List<string>();
+		ViAsynCallback<ViReceiveDataNode, object> listCallback = new ViAsynCallback<ViReceiveDataNode, object>();
+		property.ResValueList.CallbackList.Attach(listCallback, (id, node, old) => fired.Add("list"));
+
+		OS.Reset();
+		OS.Append((ushort)0);
+		OS.Append((byte)ViDataArrayOperator.DEL);
+		OS.Append((ushort)4);
+		property.OnPropertyUpdate(1, new ViIStream(OS.Cache, 0, OS.Length), null);
+
+		Assert.Empty(fired);
+		Assert.Equal(0, property.ResValueList.Count());
 	}
 }

@@ -229,8 +229,8 @@ public class ViReceiveDataDictionary<TKeyStream, TKey, TReceive, TProto> : ViRec
 		default:
 			return false;
 		}
-		UpdateArrayCallbackList.Invoke(op, key, property);
 		_OnUpdated(null);
+		UpdateArrayCallbackList.Invoke(op, key, property);
 		return true;
 	}
 
