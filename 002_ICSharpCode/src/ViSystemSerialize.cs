@@ -435,7 +435,7 @@ public static class ViSystemSerialize
         OS.Append(listSize);
 
         for (int i = 0; i < listSize; ++i)
-            OS.Append((int)(list[i]));
+            OS.Append((int)(uint)(list[i]));
     }
 
     public static void Read(
@@ -587,7 +587,7 @@ public static class ViSystemSerialize
         OS.Append(listSize);
 
         for (int i = 0; i < listSize; ++i)
-            OS.Append((long)(list[i]));
+            OS.Append((long)(ulong)(list[i]));
     }
 
     public static void Read(
