@@ -879,7 +879,7 @@ public abstract partial class iCharacterControllerBaseInterface : iManagedObject
     /// <summary>
     /// 执行锁定技能的尝试失败，通知上层逻辑
     /// </summary>
-    public void ExecLockedSkillFailed(int _skillTemplate, SkillControllerContextConfigData.SkillExecFailType _failType = SkillControllerContextConfigData.SkillExecFailType.FAILED_NONE)
+    public void ExecLockedSkillFailed(int _skillTemplate, SkillControllerContextConfigData.SkillExecFailType _failType = SkillControllerContextConfigData.SkillExecFailType.UNKNOWN)
     {
         // With nothing locked, a failure report is ignored: no SkillFail call and no HUD message.
         if (mLockSkillTemplate != SkillControllerContextManager.ErrorSkillTemplateID)
