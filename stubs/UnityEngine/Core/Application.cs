@@ -18,17 +18,12 @@ namespace UnityEngine
         // streamingAssetsPath is on that player).
         public static RuntimePlatform platform => RuntimePlatform.WindowsPlayer;
         public static bool isEditor => false;
-        public static bool isMobilePlatform => false;
         public static bool isPlaying => true;
-        public static string version => "1.0";
-        public static string unityVersion => "5.6.0f3";
+        public static string bundleIdentifier => "com.game.client";
         public static int targetFrameRate { get; set; } = -1;
-        public static bool runInBackground { get; set; }
-        public static bool isQuitting { get; private set; }
+        public delegate void LogCallback(string condition, string stackTrace, LogType type);
 
         public static event LogCallback logMessageReceived;
-
-        public delegate void LogCallback(string condition, string stackTrace, LogType type);
 
         internal static void RaiseLog(string condition, string stackTrace, LogType type)
         {
@@ -39,7 +34,6 @@ namespace UnityEngine
 
         public static void Quit()
         {
-            isQuitting = true;
             EngineHost.s_quitRequested = true;
         }
 
