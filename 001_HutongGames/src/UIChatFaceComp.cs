@@ -12,13 +12,13 @@ public class UIChatFaceComp : MonoBehaviour
 
     public GameObject closeBtn;
 
-    public UIDGridContainer titleGc;
+    public UIGridContainer titleGc;
 
     public UIDragPanelDOptimiseContent dragContent;
 
     public List<UIDragPanelDOptimise> svs;
 
-    public UIDGridContainer pagePointGc;
+    public UIGridContainer pagePointGc;
 
     public TweenPosition mainTp;
 
@@ -185,7 +185,7 @@ public class UIChatFaceComp : MonoBehaviour
     {
         // Each data element is one page; every entry on it fills one cell of the page's grid.
         List<FaceData> data = dataElement as List<FaceData>;
-        UIDGridContainer dgc = go.GetComponentInChildren<UIDGridContainer>();
+        UIGridContainer dgc = go.GetComponentInChildren<UIGridContainer>();
         // MaxCount is set before controlList is read so the grid has a cell for every entry.
         dgc.MaxCount = data.Count;
         List<GameObject> gos = dgc.controlList;
@@ -215,7 +215,7 @@ public class UIChatFaceComp : MonoBehaviour
     private void OnEquipRefresh(UIDragPanelDOptimise dragPanel, int index, GameObject go, object dataElement)
     {
         List<EquipData> data = dataElement as List<EquipData>;
-        UIDGridContainer dgc = go.GetComponentInChildren<UIDGridContainer>();
+        UIGridContainer dgc = go.GetComponentInChildren<UIGridContainer>();
         dgc.MaxCount = data.Count;
         List<GameObject> gos = dgc.controlList;
         for (int i = 0, size = data.Count; i < size; i++)

@@ -14,7 +14,7 @@ public class UIChatMainComp : BaseSubPanelComp
     public UIInput faceInput;
     public GameObject faceBtn;
     public GameObject sendBtn;
-    public UIDGridContainer tabGc;
+    public UIGridContainer tabGc;
 
     public GameObject lockObj;
     public UILabel lockLabel;

@@ -7,7 +7,7 @@ using UnityEngine;
 /// </summary>
 public class UIDailyMainTaskComp : BaseSubPanelComp
 {
-    public UIDGridContainer titleGc;
+    public UIGridContainer titleGc;
     public UIDragPanelOptimise dailySv;
     public UIDragPanelOptimise mainSv;
     public UISlider achieveSlider;

@@ -198,8 +198,8 @@ public class UIDragPanelDOptimise :IgnoreTimeScale
     public float endPosXorY;
 
     // GridContainer
-    [SerializeField, HideInInspector] UIDGridContainer gc;
-    public UIDGridContainer Gc
+    [SerializeField, HideInInspector] UIGridContainer gc;
+    public UIGridContainer Gc
     {
         get { return gc; }
         set { gc = value; }
@@ -224,7 +224,7 @@ public class UIDragPanelDOptimise :IgnoreTimeScale
             {
                 if (mDir == Arrangement.Vertical)
                 {
-                    gc.Dir = UIDGridContainer.Arrangement.Horizontal;
+                    gc.Dir = UIGridContainer.Arrangement.Horizontal;
 
                     // A margin of zero would cause division by zero in the index and line math, so
                     // a minimum of 1 is enforced.
@@ -233,7 +233,7 @@ public class UIDragPanelDOptimise :IgnoreTimeScale
                 }
                 else
                 {
-                    gc.Dir = UIDGridContainer.Arrangement.Vertical;
+                    gc.Dir = UIGridContainer.Arrangement.Vertical;
 
                     if (gc.HorMargin == 0)
                         gc.HorMargin = 1;
@@ -363,7 +363,7 @@ public class UIDragPanelDOptimise :IgnoreTimeScale
         }
 
         if (target != null)
-            gc = target.GetComponent<UIDGridContainer>();
+            gc = target.GetComponent<UIGridContainer>();
 
         if (gc == null)
         {
@@ -372,7 +372,7 @@ public class UIDragPanelDOptimise :IgnoreTimeScale
             gcGO.transform.localPosition = Vector3.zero;
             gcGO.transform.localRotation = Quaternion.identity;
             gcGO.transform.localScale = Vector3.one;
-            gc = Util_Component.AddComponent<UIDGridContainer>(gcGO);
+            gc = Util_Component.AddComponent<UIGridContainer>(gcGO);
             target = gcGO.transform;
 
             GameObject tempGO = new GameObject("Template");
@@ -500,7 +500,7 @@ public class UIDragPanelDOptimise :IgnoreTimeScale
     /// <summary>
     /// 开始
     /// </summary>
-    public void Begin<T>(List<T> dataList, OnRefresh onRefreshCallBack, int showLiines, int id, float scrollValue = 0, UIDGridContainer gcTarget = null,OnPosIndexChange onPosIndexChangeCallBack = null,OnPosChangeChange posChangeChange = null,bool mIsResetPosInEffectGC = true,bool isInitConstrainTargetToBounds = false,OnDragCallBack dragCallBack = null,OnITweenFinish itweenFinishCallBack = null,bool isforceInitRefresh = false)
+    public void Begin<T>(List<T> dataList, OnRefresh onRefreshCallBack, int showLiines, int id, float scrollValue = 0, UIGridContainer gcTarget = null,OnPosIndexChange onPosIndexChangeCallBack = null,OnPosChangeChange posChangeChange = null,bool mIsResetPosInEffectGC = true,bool isInitConstrainTargetToBounds = false,OnDragCallBack dragCallBack = null,OnITweenFinish itweenFinishCallBack = null,bool isforceInitRefresh = false)
     {
         // The int id is turned into a string key. A different key from the previous Begin forces a
         // full refresh on the next Init.
@@ -512,7 +512,7 @@ public class UIDragPanelDOptimise :IgnoreTimeScale
     /// <summary>
     /// 开始
     /// </summary>
-    public void Begin<T>(List<T> dataList, OnRefresh onRefreshCallBack, int showLiines, string id, float scrollValue = 0, UIDGridContainer gcTarget = null,OnPosIndexChange onPosIndexChangeCallBack = null,OnPosChangeChange posChangeChange = null,bool isResetPosInEffectGC = true,bool isInitConstrainTargetToBounds = false,OnDragCallBack dragCallBack = null,OnITweenFinish itweenFinishCallBack = null,bool isforceInitRefresh = false)
+    public void Begin<T>(List<T> dataList, OnRefresh onRefreshCallBack, int showLiines, string id, float scrollValue = 0, UIGridContainer gcTarget = null,OnPosIndexChange onPosIndexChangeCallBack = null,OnPosChangeChange posChangeChange = null,bool isResetPosInEffectGC = true,bool isInitConstrainTargetToBounds = false,OnDragCallBack dragCallBack = null,OnITweenFinish itweenFinishCallBack = null,bool isforceInitRefresh = false)
     {
         if (gcTarget != null)
         {
@@ -1532,7 +1532,7 @@ public class UIDragPanelDOptimise :IgnoreTimeScale
     /// 设定当前拖动物体，如果是多个的替换
     /// </summary>
     /// <param name="gcTarget"></param>
-    public void SetTarget(UIDGridContainer gcTarget)
+    public void SetTarget(UIGridContainer gcTarget)
     {
         if (gc == null)
             return;

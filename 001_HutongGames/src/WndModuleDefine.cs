@@ -4,7 +4,7 @@ using UnityEngine;
 /// Lists every window id the game can open. Each member's number is its position in the enum, not a
 /// stored constant.
 /// </summary>
-public class WndModuleDefine
+namespace WndModuleDefine
 {
     /// <summary>
     /// Only WND_None has an explicit value, so each later member counts up by one: WND_LOGO is 1,

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using WndModuleDefine;
 using UnityEngine;
-using PlayMaker;
 
 // UI 窗口 管理器
 public class cWndManager : iMemoryEventInterface
