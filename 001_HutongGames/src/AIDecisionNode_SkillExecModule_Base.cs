@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using GamePlay;
 
 //invoke skill flow block.
 public abstract class AIDecisionNode_SkillExecModule_Base : AIDecisionNodeBaseInterface

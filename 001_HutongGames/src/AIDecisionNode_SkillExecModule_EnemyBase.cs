@@ -1,5 +1,4 @@
 using UnityEngine;
-using GamePlay;
 
 public abstract class AIDecisionNode_SkillExecModule_EnemyBase : AIDecisionNode_SkillExecModule_Base
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using GamePlay;
 
 //filter target.
 public abstract class AIDecisionNode_TargetFilter_Base : AIDecisionNode_SkillExecConditionBranch_Base

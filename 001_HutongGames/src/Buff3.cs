@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using HayUtilDebug;
 
 public abstract class Buff3 : iSimpleManagedObjectInterface
 {

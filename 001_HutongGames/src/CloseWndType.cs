@@ -10,5 +10,9 @@ public enum CloseWndType
 	/// <summary>
 	/// Max is 7, one past WaitTrumpItemList, and the count includes None.
 	/// </summary>
-	Max
+	Max,
+	/// <summary>
+	/// The tip closes itself as soon as OK is clicked, without waiting for a server update.
+	/// </summary>
+	Critical
 }

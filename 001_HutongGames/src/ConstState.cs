@@ -1,5 +1,4 @@
 using UnityEngine;
-using HayUtilDebug;
 
 /// <summary>
 /// 護盾buff

@@ -1,4 +1,3 @@
-using Games.GlobeDefine;
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;

@@ -6,9 +6,7 @@ using XLua;
 using ProtoBuf;
 using ProtoBuf.Serializers;
 using System.Xml.Serialization;
-using Effect;
 using System.Runtime.CompilerServices;
-using Games.GlobeDefine;
 
 public partial class SkillControllerContext : iManagedObjectInterface
 {
@@ -728,7 +726,7 @@ public partial class SkillControllerContext : iManagedObjectInterface
         // other event.
         switch (_event)
         {
-            case Effect.DynamicObjectEvent.DynamicObjectEvent_BeizerPathIsEnd:
+            case global::DynamicObjectEvent.BeizerPathIsEnd:
                 SendSkillFsmEvent(FSM_DynamicObjectEvent_Event_Name.DynamicObjectEvent_BeizerPathIsEnd);
                 break;
             default:

@@ -1707,7 +1707,7 @@ public class UICommon
     public static void ShowMessageBox(string content, UIDelegate.Dele OnEnter, UIDelegate.Dele Cancel = null,
         bool autoClose = false, int btnNum = 2,
         bool checkBox = false, UIDelegate.Dele OnCheck = null, UIDelegate.Dele OnClose = null,
-        string title = null, bool showClose = true, CloseWndType closeWndType = CloseWndType.CloseSelf,
+        string title = null, bool showClose = true, CloseWndType closeWndType = CloseWndType.Critical,
         UIDelegate.Dele waitForCloseCallback = null)
     {
 

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using Games.GlobeDefine;
 
 /// <summary>
 /// Left-board panel for a companion hero. It has two attribute pages, and the page is switched by a
@@ -251,7 +250,7 @@ public class UIRoleMateBaseInfo : UIRoleBoardLeftBase
 
         HeroProperty la = LocalPlayerControler.Instance.GetLocalHeroCampBattleHeroProperty(_id);
         List<AttrbuiteData> list = new List<AttrbuiteData>();
-        List<Games.GlobeDefine.PropertyIndex> pList = new List<PropertyIndex>()
+        List<PropertyIndex> pList = new List<PropertyIndex>()
         {
             PropertyIndex.MaxHP,
             PropertyIndex.PhyAttack,
@@ -260,7 +259,7 @@ public class UIRoleMateBaseInfo : UIRoleBoardLeftBase
             PropertyIndex.MagDefence
         };
         AttributeList attr = AttributeList.HeroBaseAttr(la);
-        foreach (Games.GlobeDefine.PropertyIndex p in pList)
+        foreach (PropertyIndex p in pList)
         {
             int lf = attr.Get(p);
             AttributePlusData d = new AttributePlusData();

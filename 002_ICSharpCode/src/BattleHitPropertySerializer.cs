@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using ProtoEnum;
 
 /// <summary>
 /// SrcID and TarID are both UInt64, written back to back. Swapping them breaks nothing in the

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using ProtoEnum;
 
 /// <summary>
 /// The field widths are part of the wire format: UseCount and BuyCount are UInt16, so values over

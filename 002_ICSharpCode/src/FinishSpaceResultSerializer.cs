@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using ProtoEnum;
 
 /// <summary>
 /// Each record is fixed width: one UInt64 and three UInt32 fields.

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using ProtoEnum;
 
 /// <summary>
 /// A fixed-width record: UInt8 Type, UInt32 ID, Int32 Value. Value is signed and may be negative on

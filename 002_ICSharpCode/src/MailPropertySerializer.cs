@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Xml;
-using ProtoEnum;
 
 /// <summary>
 /// Each Append and Read pair must write and read the same fields in the same order, because the

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using ProtoEnum;
 
 /// <summary>
 /// Field order here is the wire layout, and both ends must agree on it. A new field belongs at the

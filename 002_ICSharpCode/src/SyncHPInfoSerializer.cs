@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using ProtoEnum;
 
 /// <summary>
 /// The fields stay in this order on both ends. DeltaHP and LeftHP are signed Int32, so negative

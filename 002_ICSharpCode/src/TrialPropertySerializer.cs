@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using ProtoEnum;
 
 /// <summary>
 /// AllIndexID is the only variable-length field, placed between fixed UInt32 fields. The byte
