@@ -4,7 +4,8 @@
 //   click PATH | type PATH TEXT | wait SECONDS | frames N | dump | quit
 // Usage: dotnet run --project Launcher -- [--data DIR] [--script FILE] [--map-host FROM=TO ...]
 // The hosts the game names are pointed at this machine by the map-host lines of launcher.conf
-// beside this file (or --map-host).
+// beside this file (or --map-host). The game's StreamingAssets (data tables, settings) are copied
+// from Launcher/StreamingAssets into the data root.
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -47,6 +48,8 @@ namespace Launcher
             }
 
             EngineHost.Init(dataRoot);
+            // The data tables and settings the game ships in its StreamingAssets (Launcher/StreamingAssets).
+            CopyFolder(Path.Combine(AppContext.BaseDirectory, "StreamingAssets"), Application.streamingAssetsPath);
             Type start = typeof(UICamera).Assembly.GetType("Client.GameStart");
             if (start == null)
             {
@@ -105,6 +108,17 @@ namespace Launcher
                     break;
             }
             return true;
+        }
+
+        static void CopyFolder(string from, string to)
+        {
+            if (!Directory.Exists(from)) return;
+            foreach (string file in Directory.GetFiles(from, "*", SearchOption.AllDirectories))
+            {
+                string target = Path.Combine(to, Path.GetRelativePath(from, file));
+                Directory.CreateDirectory(Path.GetDirectoryName(target));
+                File.Copy(file, target, true);
+            }
         }
 
         static GameObject Find(string path)

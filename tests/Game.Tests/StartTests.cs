@@ -1,0 +1,112 @@
+using System;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Threading;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+    // The start path's jobs against the game-server stand-in's HTTP part, started in-process on a free
+    // port (its files copied with the code's port 8093 replaced by that port; the code's fixed host is
+    // mapped to 127.0.0.1).
+    [Collection("Engine")]
+    public class StartTests : IDisposable
+    {
+        readonly GameServer.HttpPart mHttp;
+        readonly string mWww;
+        readonly int mPort;
+
+        public StartTests()
+        {
+            EngineHost.Reset();
+            string root = Path.Combine(Path.GetTempPath(), "start-tests-" + Guid.NewGuid().ToString("N"));
+            EngineHost.Init(root);
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            mPort = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            mWww = Path.Combine(root, "www");
+            string served = Path.Combine(AppContext.BaseDirectory, "www");
+            foreach (string file in Directory.GetFiles(served, "*", SearchOption.AllDirectories))
+            {
+                string target = Path.Combine(mWww, Path.GetRelativePath(served, file));
+                Directory.CreateDirectory(Path.GetDirectoryName(target));
+                File.WriteAllText(target, File.ReadAllText(file).Replace(":8093/", ":" + mPort + "/"));
+            }
+            mHttp = new GameServer.HttpPart(mWww, mPort);
+            mHttp.Start();
+            WWW.HostMap["203.0.113.10"] = "127.0.0.1";
+        }
+
+        public void Dispose()
+        {
+            mHttp.Stop();
+            WWW.HostMap.Remove("203.0.113.10");
+            EngineHost.Reset();
+        }
+
+        static void RunUntil(Func<bool> done)
+        {
+            for (int i = 0; i < 500 && !done(); i++)
+            {
+                EngineHost.RunFrame();
+                Thread.Sleep(10);
+            }
+            Assert.True(done());
+        }
+
+        [Fact]
+        public void GroupCheckFetchesTheVersionCheckAddress()
+        {
+            bool finished = false;
+            DynUrlParser.instance.httpGroupIniAddress = "http://203.0.113.10:" + mPort + "/v6/group.xml";
+            DynUrlParser.instance.FetchGroup(go => finished = true);
+            RunUntil(() => finished);
+            Assert.Null(DynUrlParser.instance.ErrorMsg);
+            Assert.Equal("http://203.0.113.10:" + mPort + "/v6/version.xml", DynUrlParser.instance.httpVersionCheckAddress);
+            Assert.True(DynUrlParser.instance.IsVersionFileOutdated());
+            DynUrlParser.instance.HandleVersionFileUpdated();
+            Assert.False(DynUrlParser.instance.IsVersionFileOutdated());
+        }
+
+        [Fact]
+        public void GroupCheckReportsAMissingGroupFile()
+        {
+            bool finished = false;
+            DynUrlParser.instance.httpGroupIniAddress = "http://203.0.113.10:" + mPort + "/v6/missing.xml";
+            DynUrlParser.instance.FetchGroup(go => finished = true);
+            RunUntil(() => finished);
+            Assert.StartsWith("404", DynUrlParser.instance.ErrorMsg);
+        }
+
+        [Fact]
+        public void DataLoadReadsTheConstTableAndMarksSkillConfigReady()
+        {
+            string data = Path.Combine(Application.streamingAssetsPath, "Data");
+            Directory.CreateDirectory(data);
+            File.Copy(Path.Combine(AppContext.BaseDirectory, "StreamingAssets", "Data", "ConstValue.xml"), Path.Combine(data, "ConstValue.xml"));
+            var manager = new GameDataManager();
+            int completed = 0;
+            manager.DataCompletedCallback = () => completed++;
+            manager.Load0();
+            manager.Load1();
+            Assert.Equal(2, completed);
+            Assert.True(DataInitFlag.SkillConfigDataIsInitalization);
+            Type constValue = typeof(GameDataManager).Assembly.GetType("ConstValue");
+            object timeScale = constValue.GetField("VALUE_TimeScale").GetValue(null);
+            Assert.Equal(1, (int)timeScale.GetType().GetField("Value").GetValue(timeScale));
+        }
+
+        [Fact]
+        public void VersionPairComparesMainThenMinor()
+        {
+            VersionPair app = VersionPair.ConvertFromString(PublishVersion.VersionMessage);
+            Assert.False(VersionPair.ConvertFromString("3.0").IsNewerThan(app));
+            Assert.True(VersionPair.ConvertFromString("3.1").IsNewerThan(app));
+            Assert.False(VersionPair.ConvertFromString("2.9").IsNewerThan(app));
+        }
+    }
+}
