@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using LitJson;
-using Mono.Xml2;
 using HayUtil;
 using Debug = UnityEngine.Debug;
 
