@@ -19,6 +19,8 @@ namespace GameServer
             }
             var http = new HttpPart(Path.Combine(AppContext.BaseDirectory, "www"), httpPort);
             http.Start();
+            var tcp = new TcpPart(Path.Combine(AppContext.BaseDirectory, "player.txt"), tcpPort);
+            tcp.Start();
             Console.WriteLine("game-server stand-in: http on 127.0.0.1:" + httpPort + ", tcp on 127.0.0.1:" + tcpPort);
             Thread.Sleep(Timeout.Infinite);
             return 0;
