@@ -264,12 +264,14 @@ public class ViNetTests
 		Assert.True(property.ResValueList.TryGetValue(new ViStreamUInt16(3), out res));
 		Assert.Equal(100L, ((Int64Property)res).Value);
 
+		// The list and value callbacks are synchronous; the per-entry one runs at the next
+		// ViAsynDelegateInterface.Update, as the game's windows attach it.
 		List<string> fired = new List<string>();
-		ViAsynCallback<ViReceiveDataNode, object> listCallback = new ViAsynCallback<ViReceiveDataNode, object>();
+		ViCallback<ViReceiveDataNode, object> listCallback = new ViCallback<ViReceiveDataNode, object>();
 		property.ResValueList.CallbackList.Attach(listCallback, (id, node, old) => fired.Add("list"));
 		ViAsynCallback<ViStreamUInt16, ReceiveDataInt64Property> entryCallback = new ViAsynCallback<ViStreamUInt16, ReceiveDataInt64Property>();
 		property.ResValueList.UpdateArrayCallbackList.Attach(entryCallback, (id, key, value) => fired.Add((ViDataArrayOperator)id + ":" + key.Value + "=" + value.Value.Value));
-		ViAsynCallback<ViReceiveDataNode, object> valueCallback = new ViAsynCallback<ViReceiveDataNode, object>();
+		ViCallback<ViReceiveDataNode, object> valueCallback = new ViCallback<ViReceiveDataNode, object>();
 		res.Value.CallbackList.Attach(valueCallback, (id, node, old) => fired.Add("value was " + old));
 
 		OS.Reset();
@@ -284,7 +286,9 @@ public class ViNetTests
 		OS.Append(5L);
 		ViIStream IS = new ViIStream(OS.Cache, 0, OS.Length);
 		property.OnPropertyUpdate(1, IS, null);
+		ViAsynDelegateInterface.Update();
 		property.OnPropertyUpdate(1, IS, null);
+		ViAsynDelegateInterface.Update();
 
 		Assert.Equal(new[] { "value was 100", "list", "MOD:3=250", "list", "ADD_BACK:9=5" }, fired);
 		Assert.Equal(2, property.ResValueList.Count());
@@ -299,7 +303,7 @@ public class ViNetTests
 		OS.Append(0);
 		property.StartProperty(2, new ViIStream(OS.Cache, 0, OS.Length), null);
 		List<string> fired = new List<string>();
-		ViAsynCallback<ViReceiveDataNode, object> listCallback = new ViAsynCallback<ViReceiveDataNode, object>();
+		ViCallback<ViReceiveDataNode, object> listCallback = new ViCallback<ViReceiveDataNode, object>();
 		property.ResValueList.CallbackList.Attach(listCallback, (id, node, old) => fired.Add("list"));
 
 		OS.Reset();
