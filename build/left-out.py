@@ -1,6 +1,7 @@
 #!/usr/bin/env python3
 """Rewrites build/left-out.txt: builds Game.csproj and leaves out each file that has an error, until the
-rest compiles (only first-commit files are left out; an error elsewhere stops it). Lines whose reason does not start with 'does not compile' are kept as they are.
+rest compiles (only first-commit files and the game's missing classes under GameMissing/ are left out;
+an error elsewhere stops it). Lines whose reason does not start with 'does not compile' are kept as they are.
   python3 build/left-out.py            rewrite the list
   python3 build/left-out.py --errors   only build every file and write build/errors.txt (a summary of
                                        the missing types and members, most used first)"""
@@ -8,6 +9,7 @@ import collections, os, re, subprocess, sys, tempfile
 
 ROOT = os.path.dirname(os.path.dirname(os.path.abspath(__file__)))
 LIST = os.path.join(ROOT, 'build', 'left-out.txt')
+MISSING = '001_HutongGames/src/GameMissing'
 ERR = re.compile(r'^(/[^(]+)\((\d+),\d+\): error (CS\d+): (.*?) \[', re.M)
 
 def build(left_out_file=None, all_files=False):
@@ -58,6 +60,9 @@ def main():
     git = lambda *a: subprocess.run(['git', '-C', ROOT, *a], capture_output=True, text=True).stdout
     first = git('rev-list', '--max-parents=0', 'HEAD').split()[-1]
     files = sorted(p for p in git('ls-tree', '-r', '--name-only', first).splitlines() if p.endswith('.cs'))
+    # The game's own missing classes (GameMissing/) may wait, like the first commit's files, on files still left out.
+    files += sorted(os.path.relpath(os.path.join(d, f), ROOT) for d, _, fs in os.walk(os.path.join(ROOT, MISSING))
+                    for f in fs if f.endswith('.cs'))
     out = dict((p, '# ' + r) for p, r in kept.items())
     with tempfile.NamedTemporaryFile('w', suffix='.txt', delete=False) as tmp:
         name = tmp.name
@@ -77,6 +82,7 @@ def main():
         print(f'{len(out)} left out', file=sys.stderr)
     with open(LIST, 'w') as f:
         f.writelines(f'{p}  {out[p]}\n' for p in files if p in out)
-    print(f'compiled {len(files) - len(out)} of {len(files)} first-commit files')
+    first_files = [p for p in files if not p.startswith(MISSING)]
+    print(f'compiled {len([p for p in first_files if p not in out])} of {len(first_files)} first-commit files')
 
 main()
