@@ -125,7 +125,7 @@ public class Account : ViSimpleEntity<AccountReceiveProperty>, ViEntity
 
     public void ResponseTime(ViRPCCallback<long> RPCCallback)
     {
-        ViRPCCallbackSerialize.Invoke(RPCCallback, this, ViTimerInstance.Time);
+        ViRPCCallbackSerialize.Invoke(RPCCallback, this, (long)ViTimerInstance.Time);
     }
 
     private void _OnCreateViewLoaded()

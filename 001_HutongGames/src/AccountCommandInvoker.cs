@@ -88,7 +88,7 @@ public class AccountCommandInvoker : ViEntityCommandInvoker<Account> {
 		
 		CreateRoleProperty RoleProperty = default(CreateRoleProperty);
 		
-		if ( !CreateRolePropertySerializer.Read(IS, ref RoleProperty) ) return false;
+		if ( !CreateRolePropertySerializer.Read(IS, out RoleProperty) ) return false;
 		
 		if ( IS.RemainLength != 0 ) 
 		{
@@ -120,7 +120,7 @@ public class AccountCommandInvoker : ViEntityCommandInvoker<Account> {
 		
 		List<CreateRoleProperty> CreateRolePropertyList = null;
 		
-		if ( !CreateRolePropertySerializer.Read(IS, ref CreateRolePropertyList) ) return false;
+		if ( !CreateRolePropertySerializer.Read(IS, out CreateRolePropertyList) ) return false;
 		
 		if ( IS.RemainLength != 0 ) 
 		{
@@ -339,7 +339,7 @@ public class AccountCommandInvoker : ViEntityCommandInvoker<Account> {
 		ViRPCCallback<long> callback = null;
 		
 		// The callback is rebuilt from the text arguments before being handed to the entity.
-		if ( !ViRPCCallbackSerializer.Read(IS, ref callback) ) return false;
+		if ( !ViRPCCallbackSerializer.Read(IS, out callback) ) return false;
 		
 		if ( IS.RemainLength != 0 ) return false;
 		

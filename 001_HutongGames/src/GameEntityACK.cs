@@ -156,7 +156,7 @@ public class GameEntityACK
     /// </summary>
     public void Clear()
     {
-        Client.Log("T5.GameEntityACK.Clear()清理前：" + m_ACKList.Count);
+        Debug.Log("T5.GameEntityACK.Clear()清理前：" + m_ACKList.Count);
         m_MinSendTime = DateTime.MaxValue;
         foreach (var value in m_ACKList.Values)
         {

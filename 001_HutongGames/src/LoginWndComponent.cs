@@ -672,7 +672,7 @@ public class LoginWndComponent : BaseSubPanelComp
             server_data.serverNote = temp.Note;
             server_data.GameIP = temp.GameIP;
             server_data.GamePort = temp.GamePort;
-            server_data.status = (int)ServerData.ServerStatus.SS_Normal;
+            server_data.status = (int)ServerData.Status.Down;
             AllWndInstance.Instance.LoginWndInstance.ServerDataDic[server_data.idx] = server_data;
         }
     }

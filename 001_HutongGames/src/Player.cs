@@ -327,7 +327,7 @@ public class Player : ViSimpleEntity<PlayerReceiveProperty>, ViEntity
         kLoginPoint = new ViVector3();
         // The fields must be read in this exact order (position, direction, path) to stay aligned
         // with the stream, even though the direction and path are not used below.
-        ViVector3Serialize.Read(IS, ref kLoginPoint);
+        ViVector3Serialize.Read(IS, out kLoginPoint);
         float fDirection;
         IS.Read(out fDirection);
         System.Collections.Generic.List<ViVector3> lstPath;

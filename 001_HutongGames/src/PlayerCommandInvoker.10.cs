@@ -1,6 +1,4 @@
 using System.Collections.Generic;
-using HS;
-using HS.DataType;
 
 public partial class PlayerCommandInvoker : ViEntityCommandInvoker<Player>
 {
@@ -1098,7 +1096,7 @@ public partial class PlayerCommandInvoker : ViEntityCommandInvoker<Player>
 
 		MainSpaceProperty spaceInfo;
 		spaceInfo = new MainSpaceProperty();
-		if(false == MainSpacePropertySerializer.Read(paramIS, ref spaceInfo))
+		if(false == MainSpacePropertySerializer.Read(paramIS, out spaceInfo))
 		{
 			return false;
 		}
@@ -1122,7 +1120,7 @@ public partial class PlayerCommandInvoker : ViEntityCommandInvoker<Player>
 
 		NPCProperty npcInfo;
 		npcInfo = new NPCProperty();
-		if(false == NPCPropertySerializer.Read(paramIS, ref npcInfo))
+		if(false == NPCPropertySerializer.Read(paramIS, out npcInfo))
 		{
 			return false;
 		}
@@ -1169,7 +1167,7 @@ public partial class PlayerCommandInvoker : ViEntityCommandInvoker<Player>
 		paramIS.Init(paramList);
 
 		System.Collections.Generic.List<PlayerSpaceProperty> playerList = null;
-		if(false == PlayerSpacePropertySerializer.Read(paramIS, ref playerList))
+		if(false == PlayerSpacePropertySerializer.Read(paramIS, out playerList))
 		{
 			return false;
 		}
@@ -1223,7 +1221,7 @@ public partial class PlayerCommandInvoker : ViEntityCommandInvoker<Player>
 		}
 		OtherDetailProperty detailInfo;
 		detailInfo = new OtherDetailProperty();
-		if(false == OtherDetailPropertySerializer.Read(paramIS, ref detailInfo))
+		if(false == OtherDetailPropertySerializer.Read(paramIS, out detailInfo))
 		{
 			return false;
 		}
@@ -1310,7 +1308,7 @@ public partial class PlayerCommandInvoker : ViEntityCommandInvoker<Player>
 
 		BattleSpaceProperty spaceInfo;
 		spaceInfo = new BattleSpaceProperty();
-		if(false == BattleSpacePropertySerializer.Read(paramIS, ref spaceInfo))
+		if(false == BattleSpacePropertySerializer.Read(paramIS, out spaceInfo))
 		{
 			return false;
 		}
@@ -1335,12 +1333,12 @@ public partial class PlayerCommandInvoker : ViEntityCommandInvoker<Player>
 
 		BattleSpaceProperty spaceInfo;
 		spaceInfo = new BattleSpaceProperty();
-		if(false == BattleSpacePropertySerializer.Read(paramIS, ref spaceInfo))
+		if(false == BattleSpacePropertySerializer.Read(paramIS, out spaceInfo))
 		{
 			return false;
 		}
 		System.Collections.Generic.List<OtherDetailProperty> enemyList = null;
-		if(false == OtherDetailPropertySerializer.Read(paramIS, ref enemyList))
+		if(false == OtherDetailPropertySerializer.Read(paramIS, out enemyList))
 		{
 			return false;
 		}

@@ -18,7 +18,7 @@ public partial class PlayerCommandInvoker : ViEntityCommandInvoker<Player>
 		property = default(BattleSpaceProperty);
 		// Struct-typed fields are read through a ref into a value defaulted just above, so the
 		// serializer fills an existing value rather than returning one.
-		if (!BattleSpacePropertySerializer.Read(ms, ref property))
+		if (!BattleSpacePropertySerializer.Read(ms, out property))
 		{
 			return false;
 		}
@@ -48,13 +48,13 @@ public partial class PlayerCommandInvoker : ViEntityCommandInvoker<Player>
 		property = default(BattleSpaceProperty);
 		// Same BattleSpaceProperty prefix as the GVE and expedition entries; only the fields after
 		// it differ between space types.
-		if (!BattleSpacePropertySerializer.Read(ms, ref property))
+		if (!BattleSpacePropertySerializer.Read(ms, out property))
 		{
 			return false;
 		}
 		TowerSpaceInfo info;
 		info = default(TowerSpaceInfo);
-		if (!TowerSpaceInfoSerializer.Read(ms, ref info))
+		if (!TowerSpaceInfoSerializer.Read(ms, out info))
 		{
 			return false;
 		}
@@ -71,14 +71,14 @@ public partial class PlayerCommandInvoker : ViEntityCommandInvoker<Player>
 		ms.Init(paramList);
 		BattleSpaceProperty property;
 		property = default(BattleSpaceProperty);
-		if (!BattleSpacePropertySerializer.Read(ms, ref property))
+		if (!BattleSpacePropertySerializer.Read(ms, out property))
 		{
 			return false;
 		}
 		// List fields start as null and are filled by the serializer; on a false return the
 		// handler is never called, so a null list never reaches it from here.
 		List<HeroHP> list = null;
-		if (!HeroHPSerializer.Read(ms, ref list))
+		if (!HeroHPSerializer.Read(ms, out list))
 		{
 			return false;
 		}
@@ -108,13 +108,13 @@ public partial class PlayerCommandInvoker : ViEntityCommandInvoker<Player>
 		// Two reads through the same serializer: the ref argument's type picks the overload. The
 		// first takes a list of rewards and the second a single reward, in that order.
 		List<RewardProperty> list = null;
-		if (!RewardPropertySerializer.Read(ms, ref list))
+		if (!RewardPropertySerializer.Read(ms, out list))
 		{
 			return false;
 		}
 		RewardProperty reward;
 		reward = default(RewardProperty);
-		if (!RewardPropertySerializer.Read(ms, ref reward))
+		if (!RewardPropertySerializer.Read(ms, out reward))
 		{
 			return false;
 		}
@@ -131,7 +131,7 @@ public partial class PlayerCommandInvoker : ViEntityCommandInvoker<Player>
 		ms.Init(paramList);
 		FinishSpaceResult finishSpaceResult;
 		finishSpaceResult = default(FinishSpaceResult);
-		if (!FinishSpaceResultSerializer.Read(ms, ref finishSpaceResult))
+		if (!FinishSpaceResultSerializer.Read(ms, out finishSpaceResult))
 		{
 			return false;
 		}
@@ -163,7 +163,7 @@ public partial class PlayerCommandInvoker : ViEntityCommandInvoker<Player>
 		ViStringIStream ms = new ViStringIStream();
 		ms.Init(paramList);
 		List<SyncPosInfo> list = null;
-		if (!SyncPosInfoSerializer.Read(ms, ref list))
+		if (!SyncPosInfoSerializer.Read(ms, out list))
 		{
 			return false;
 		}
@@ -197,7 +197,7 @@ public partial class PlayerCommandInvoker : ViEntityCommandInvoker<Player>
 		ViStringIStream ms = new ViStringIStream();
 		ms.Init(paramList);
 		List<FireSkillStruct> list = null;
-		if (!FireSkillStructSerializer.Read(ms, ref list))
+		if (!FireSkillStructSerializer.Read(ms, out list))
 		{
 			return false;
 		}
@@ -213,7 +213,7 @@ public partial class PlayerCommandInvoker : ViEntityCommandInvoker<Player>
 		ViStringIStream ms = new ViStringIStream();
 		ms.Init(paramList);
 		List<SummonObjectInfo> list = null;
-		if (!SummonObjectInfoSerializer.Read(ms, ref list))
+		if (!SummonObjectInfoSerializer.Read(ms, out list))
 		{
 			return false;
 		}
@@ -229,7 +229,7 @@ public partial class PlayerCommandInvoker : ViEntityCommandInvoker<Player>
 		ViStringIStream ms = new ViStringIStream();
 		ms.Init(paramList);
 		List<SyncHPInfo> list = null;
-		if (!SyncHPInfoSerializer.Read(ms, ref list))
+		if (!SyncHPInfoSerializer.Read(ms, out list))
 		{
 			return false;
 		}
@@ -344,7 +344,7 @@ public partial class PlayerCommandInvoker : ViEntityCommandInvoker<Player>
 		ms.Init(paramList);
 		BuffResult result;
 		result = default(BuffResult);
-		if (!BuffResultSerializer.Read(ms, ref result))
+		if (!BuffResultSerializer.Read(ms, out result))
 		{
 			return false;
 		}
@@ -376,7 +376,7 @@ public partial class PlayerCommandInvoker : ViEntityCommandInvoker<Player>
 		ViStringIStream ms = new ViStringIStream();
 		ms.Init(paramList);
 		List<ChatProperty> chatList = null;
-		if (!ChatPropertySerializer.Read(ms, ref chatList))
+		if (!ChatPropertySerializer.Read(ms, out chatList))
 		{
 			return false;
 		}
@@ -392,7 +392,7 @@ public partial class PlayerCommandInvoker : ViEntityCommandInvoker<Player>
 		ViStringIStream ms = new ViStringIStream();
 		ms.Init(paramList);
 		List<ActivityProperty> property = null;
-		if (!ActivityPropertySerializer.Read(ms, ref property))
+		if (!ActivityPropertySerializer.Read(ms, out property))
 		{
 			return false;
 		}
@@ -465,7 +465,7 @@ public partial class PlayerCommandInvoker : ViEntityCommandInvoker<Player>
 		}
 		RewardProperty reward;
 		reward = default(RewardProperty);
-		if (!RewardPropertySerializer.Read(ms, ref reward))
+		if (!RewardPropertySerializer.Read(ms, out reward))
 		{
 			return false;
 		}
@@ -484,12 +484,12 @@ public partial class PlayerCommandInvoker : ViEntityCommandInvoker<Player>
 		// targets, both decoded by the same serializer type.
 		AckPvpTargetProperty self;
 		self = default(AckPvpTargetProperty);
-		if (!AckPvpTargetPropertySerializer.Read(ms, ref self))
+		if (!AckPvpTargetPropertySerializer.Read(ms, out self))
 		{
 			return false;
 		}
 		List<AckPvpTargetProperty> targets = null;
-		if (!AckPvpTargetPropertySerializer.Read(ms, ref targets))
+		if (!AckPvpTargetPropertySerializer.Read(ms, out targets))
 		{
 			return false;
 		}
@@ -505,7 +505,7 @@ public partial class PlayerCommandInvoker : ViEntityCommandInvoker<Player>
 		ViStringIStream ms = new ViStringIStream();
 		ms.Init(paramList);
 		List<GlobalPVPReportProperty> record = null;
-		if (!GlobalPVPReportPropertySerializer.Read(ms, ref record))
+		if (!GlobalPVPReportPropertySerializer.Read(ms, out record))
 		{
 			return false;
 		}
@@ -522,7 +522,7 @@ public partial class PlayerCommandInvoker : ViEntityCommandInvoker<Player>
 		ms.Init(paramList);
 		ArenaFinishSpaceResult result;
 		result = default(ArenaFinishSpaceResult);
-		if (!ArenaFinishSpaceResultSerializer.Read(ms, ref result))
+		if (!ArenaFinishSpaceResultSerializer.Read(ms, out result))
 		{
 			return false;
 		}
@@ -556,7 +556,7 @@ public partial class PlayerCommandInvoker : ViEntityCommandInvoker<Player>
 		ViStringIStream ms = new ViStringIStream();
 		ms.Init(paramList);
 		List<DamageInfo> list = null;
-		if (!DamageInfoSerializer.Read(ms, ref list))
+		if (!DamageInfoSerializer.Read(ms, out list))
 		{
 			return false;
 		}
@@ -611,7 +611,7 @@ public partial class PlayerCommandInvoker : ViEntityCommandInvoker<Player>
 		// PlayerBasePorperty is the type's own spelling and must match it exactly to compile.
 		PlayerBasePorperty opponent;
 		opponent = default(PlayerBasePorperty);
-		if (!PlayerBasePorpertySerializer.Read(ms, ref opponent))
+		if (!PlayerBasePorpertySerializer.Read(ms, out opponent))
 		{
 			return false;
 		}
@@ -664,7 +664,7 @@ public partial class PlayerCommandInvoker : ViEntityCommandInvoker<Player>
 		ViStringIStream ms = new ViStringIStream();
 		ms.Init(paramList);
 		List<TreasureFriendBoxInfo> list = null;
-		if (!TreasureFriendBoxInfoSerializer.Read(ms, ref list))
+		if (!TreasureFriendBoxInfoSerializer.Read(ms, out list))
 		{
 			return false;
 		}
@@ -697,7 +697,7 @@ public partial class PlayerCommandInvoker : ViEntityCommandInvoker<Player>
 		ms.Init(paramList);
 		PlayerBasePorperty player;
 		player = default(PlayerBasePorperty);
-		if (!PlayerBasePorpertySerializer.Read(ms, ref player))
+		if (!PlayerBasePorpertySerializer.Read(ms, out player))
 		{
 			return false;
 		}
@@ -750,7 +750,7 @@ public partial class PlayerCommandInvoker : ViEntityCommandInvoker<Player>
 		ViStringIStream ms = new ViStringIStream();
 		ms.Init(paramList);
 		List<BattleAttr> attrs = null;
-		if (!BattleAttrSerializer.Read(ms, ref attrs))
+		if (!BattleAttrSerializer.Read(ms, out attrs))
 		{
 			return false;
 		}
@@ -767,7 +767,7 @@ public partial class PlayerCommandInvoker : ViEntityCommandInvoker<Player>
 		ms.Init(paramList);
 		FriendBaseProperty property;
 		property = default(FriendBaseProperty);
-		if (!FriendBasePropertySerializer.Read(ms, ref property))
+		if (!FriendBasePropertySerializer.Read(ms, out property))
 		{
 			return false;
 		}
@@ -783,7 +783,7 @@ public partial class PlayerCommandInvoker : ViEntityCommandInvoker<Player>
 		ViStringIStream ms = new ViStringIStream();
 		ms.Init(paramList);
 		List<FriendBaseProperty> list = null;
-		if (!FriendBasePropertySerializer.Read(ms, ref list))
+		if (!FriendBasePropertySerializer.Read(ms, out list))
 		{
 			return false;
 		}
@@ -833,7 +833,7 @@ public partial class PlayerCommandInvoker : ViEntityCommandInvoker<Player>
 		ViStringIStream ms = new ViStringIStream();
 		ms.Init(paramList);
 		List<NoticeInfo> list = null;
-		if (!NoticeInfoSerializer.Read(ms, ref list))
+		if (!NoticeInfoSerializer.Read(ms, out list))
 		{
 			return false;
 		}
@@ -850,7 +850,7 @@ public partial class PlayerCommandInvoker : ViEntityCommandInvoker<Player>
 		ms.Init(paramList);
 		PlayerRankList list;
 		list = default(PlayerRankList);
-		if (!PlayerRankListSerializer.Read(ms, ref list))
+		if (!PlayerRankListSerializer.Read(ms, out list))
 		{
 			return false;
 		}
@@ -867,7 +867,7 @@ public partial class PlayerCommandInvoker : ViEntityCommandInvoker<Player>
 		ms.Init(paramList);
 		HeroRankList list;
 		list = default(HeroRankList);
-		if (!HeroRankListSerializer.Read(ms, ref list))
+		if (!HeroRankListSerializer.Read(ms, out list))
 		{
 			return false;
 		}
@@ -884,7 +884,7 @@ public partial class PlayerCommandInvoker : ViEntityCommandInvoker<Player>
 		ms.Init(paramList);
 		PlayerBeastRankList list;
 		list = default(PlayerBeastRankList);
-		if (!PlayerBeastRankListSerializer.Read(ms, ref list))
+		if (!PlayerBeastRankListSerializer.Read(ms, out list))
 		{
 			return false;
 		}
@@ -901,7 +901,7 @@ public partial class PlayerCommandInvoker : ViEntityCommandInvoker<Player>
 		ms.Init(paramList);
 		GlobalPlayerRankList list;
 		list = default(GlobalPlayerRankList);
-		if (!GlobalPlayerRankListSerializer.Read(ms, ref list))
+		if (!GlobalPlayerRankListSerializer.Read(ms, out list))
 		{
 			return false;
 		}
@@ -1067,7 +1067,7 @@ public partial class PlayerCommandInvoker : ViEntityCommandInvoker<Player>
 		ViStringIStream ms = new ViStringIStream();
 		ms.Init(paramList);
 		List<BankRewardInfoProperty> list = null;
-		if (!BankRewardInfoPropertySerializer.Read(ms, ref list))
+		if (!BankRewardInfoPropertySerializer.Read(ms, out list))
 		{
 			return false;
 		}
@@ -1084,7 +1084,7 @@ public partial class PlayerCommandInvoker : ViEntityCommandInvoker<Player>
 		ms.Init(paramList);
 		GlobalLevelProperty property;
 		property = default(GlobalLevelProperty);
-		if (!GlobalLevelPropertySerializer.Read(ms, ref property))
+		if (!GlobalLevelPropertySerializer.Read(ms, out property))
 		{
 			return false;
 		}
@@ -1159,7 +1159,7 @@ public partial class PlayerCommandInvoker : ViEntityCommandInvoker<Player>
 		// The list form of the same serializer used singly in Client_92; the lingqi message
 		// carries many level-up entries, while the beast message carries one.
 		List<DominateLingQiLevelUpProperty> up = null;
-		if (!DominateLingQiLevelUpPropertySerializer.Read(iStream, ref up))
+		if (!DominateLingQiLevelUpPropertySerializer.Read(iStream, out up))
 		{
 			return false;
 		}
@@ -1178,7 +1178,7 @@ public partial class PlayerCommandInvoker : ViEntityCommandInvoker<Player>
 		beastLevelUp = default(DominateLingQiLevelUpProperty);
 		// A single DominateLingQiLevelUpProperty, not a list, even though the handler is named for
 		// the beast.
-		if (!DominateLingQiLevelUpPropertySerializer.Read(iStream, ref beastLevelUp))
+		if (!DominateLingQiLevelUpPropertySerializer.Read(iStream, out beastLevelUp))
 		{
 			return false;
 		}
@@ -1195,7 +1195,7 @@ public partial class PlayerCommandInvoker : ViEntityCommandInvoker<Player>
 		ms.Init(paramList);
 		ExpeditionDetail result;
 		result = default(ExpeditionDetail);
-		if (!ExpeditionDetailSerializer.Read(ms, ref result))
+		if (!ExpeditionDetailSerializer.Read(ms, out result))
 		{
 			return false;
 		}
@@ -1256,7 +1256,7 @@ public partial class PlayerCommandInvoker : ViEntityCommandInvoker<Player>
 		ms.Init(paramList);
 		ExpeditionFinishSpaceResult result;
 		result = default(ExpeditionFinishSpaceResult);
-		if (!ExpeditionFinishSpaceResultSerializer.Read(ms, ref result))
+		if (!ExpeditionFinishSpaceResultSerializer.Read(ms, out result))
 		{
 			return false;
 		}

@@ -53,7 +53,7 @@ public partial class PlayerCommandInvoker : ViEntityCommandInvoker<Player>
 		// The list starts as null and is passed by ref, so the serializer is the one that provides
 		// the list instance. An empty list in the message can arrive either as null or as an empty
 		// list, depending on the serializer.
-		if (!MemberStateInfoSerializer.Read(_paramListStream, ref stateInfo_1))
+		if (!MemberStateInfoSerializer.Read(_paramListStream, out stateInfo_1))
 			return false;
 
 		if (_paramListStream.RemainLength != 0)
@@ -75,7 +75,7 @@ public partial class PlayerCommandInvoker : ViEntityCommandInvoker<Player>
 		// The object is created before the read because the serializer fills an existing instance
 		// passed by ref. When the read fails, the half-filled object is dropped along with the
 		// false return.
-		if (!GroupDetailInfoSerializer.Read(_paramListStream, ref groupInfo_1))
+		if (!GroupDetailInfoSerializer.Read(_paramListStream, out groupInfo_1))
 			return false;
 
 		if (_paramListStream.RemainLength != 0)
@@ -147,7 +147,7 @@ public partial class PlayerCommandInvoker : ViEntityCommandInvoker<Player>
 
 		// roomInfo
 		RoomDetailInfo roomInfo_1 = new RoomDetailInfo();
-		if (!RoomDetailInfoSerializer.Read(_paramListStream, ref roomInfo_1))
+		if (!RoomDetailInfoSerializer.Read(_paramListStream, out roomInfo_1))
 			return false;
 
 		if (_paramListStream.RemainLength != 0)
@@ -173,7 +173,7 @@ public partial class PlayerCommandInvoker : ViEntityCommandInvoker<Player>
 
 		// memberInfo
 		RoomMemberClient memberInfo_2 = new RoomMemberClient();
-		if (!RoomMemberClientSerializer.Read(_paramListStream, ref memberInfo_2))
+		if (!RoomMemberClientSerializer.Read(_paramListStream, out memberInfo_2))
 			return false;
 
 		if (_paramListStream.RemainLength != 0)
@@ -216,7 +216,7 @@ public partial class PlayerCommandInvoker : ViEntityCommandInvoker<Player>
 
 		// rollInfo
 		RollDetail rollInfo_1 = new RollDetail();
-		if (!RollDetailSerializer.Read(_paramListStream, ref rollInfo_1))
+		if (!RollDetailSerializer.Read(_paramListStream, out rollInfo_1))
 			return false;
 
 		if (_paramListStream.RemainLength != 0)
@@ -235,7 +235,7 @@ public partial class PlayerCommandInvoker : ViEntityCommandInvoker<Player>
 
 		// property
 		GlobalPlayerBriefProperty property_1 = new GlobalPlayerBriefProperty();
-		if (!GlobalPlayerBriefPropertySerializer.Read(_paramListStream, ref property_1))
+		if (!GlobalPlayerBriefPropertySerializer.Read(_paramListStream, out property_1))
 			return false;
 
 		if (_paramListStream.RemainLength != 0)
@@ -273,7 +273,7 @@ public partial class PlayerCommandInvoker : ViEntityCommandInvoker<Player>
 
 		// property
 		EightDayInfoPropertyList property_1 = new EightDayInfoPropertyList();
-		if (!EightDayInfoPropertyListSerializer.Read(_paramListStream, ref property_1))
+		if (!EightDayInfoPropertyListSerializer.Read(_paramListStream, out property_1))
 			return false;
 
 		if (_paramListStream.RemainLength != 0)
@@ -326,7 +326,7 @@ public partial class PlayerCommandInvoker : ViEntityCommandInvoker<Player>
 
 		// info
 		CommonActivityDetail info_1 = new CommonActivityDetail();
-		if (!CommonActivityDetailSerializer.Read(_paramListStream, ref info_1))
+		if (!CommonActivityDetailSerializer.Read(_paramListStream, out info_1))
 			return false;
 
 		if (_paramListStream.RemainLength != 0)
@@ -364,7 +364,7 @@ public partial class PlayerCommandInvoker : ViEntityCommandInvoker<Player>
 
 		// activityInfo
 		ZhuZaiZhengBaDailyInfo activityInfo_1 = new ZhuZaiZhengBaDailyInfo();
-		if (!ZhuZaiZhengBaDailyInfoSerializer.Read(_paramListStream, ref activityInfo_1))
+		if (!ZhuZaiZhengBaDailyInfoSerializer.Read(_paramListStream, out activityInfo_1))
 			return false;
 
 		if (_paramListStream.RemainLength != 0)
@@ -446,7 +446,7 @@ public partial class PlayerCommandInvoker : ViEntityCommandInvoker<Player>
 
 		// list
 		List<PlayerRank> list_2 = null;
-		if (!PlayerRankSerializer.Read(_paramListStream, ref list_2))
+		if (!PlayerRankSerializer.Read(_paramListStream, out list_2))
 			return false;
 
 		if (_paramListStream.RemainLength != 0)
@@ -503,7 +503,7 @@ public partial class PlayerCommandInvoker : ViEntityCommandInvoker<Player>
 
 		// info
 		DoubleRewardDetail info_1 = new DoubleRewardDetail();
-		if (!DoubleRewardDetailSerializer.Read(_paramListStream, ref info_1))
+		if (!DoubleRewardDetailSerializer.Read(_paramListStream, out info_1))
 			return false;
 
 		if (_paramListStream.RemainLength != 0)
@@ -522,7 +522,7 @@ public partial class PlayerCommandInvoker : ViEntityCommandInvoker<Player>
 
 		// info
 		LuckyWheelDetail info_1 = new LuckyWheelDetail();
-		if (!LuckyWheelDetailSerializer.Read(_paramListStream, ref info_1))
+		if (!LuckyWheelDetailSerializer.Read(_paramListStream, out info_1))
 			return false;
 
 		if (_paramListStream.RemainLength != 0)
@@ -541,7 +541,7 @@ public partial class PlayerCommandInvoker : ViEntityCommandInvoker<Player>
 
 		// info
 		ZhuZaiZhengHonourAvatarInfo info_1 = new ZhuZaiZhengHonourAvatarInfo();
-		if (!ZhuZaiZhengHonourAvatarInfoSerializer.Read(_paramListStream, ref info_1))
+		if (!ZhuZaiZhengHonourAvatarInfoSerializer.Read(_paramListStream, out info_1))
 			return false;
 
 		if (_paramListStream.RemainLength != 0)
@@ -560,7 +560,7 @@ public partial class PlayerCommandInvoker : ViEntityCommandInvoker<Player>
 
 		// message
 		SevenBattleDetail message_1 = new SevenBattleDetail();
-		if (!SevenBattleDetailSerializer.Read(_paramListStream, ref message_1))
+		if (!SevenBattleDetailSerializer.Read(_paramListStream, out message_1))
 			return false;
 
 		if (_paramListStream.RemainLength != 0)
@@ -584,7 +584,7 @@ public partial class PlayerCommandInvoker : ViEntityCommandInvoker<Player>
 
 		// updateDetail
 		SevenBattleGroup updateDetail_2 = new SevenBattleGroup();
-		if (!SevenBattleGroupSerializer.Read(_paramListStream, ref updateDetail_2))
+		if (!SevenBattleGroupSerializer.Read(_paramListStream, out updateDetail_2))
 			return false;
 
 		if (_paramListStream.RemainLength != 0)
@@ -637,7 +637,7 @@ public partial class PlayerCommandInvoker : ViEntityCommandInvoker<Player>
 
 		// list
 		List<SevenBattleRankDetail> list_2 = null;
-		if (!SevenBattleRankDetailSerializer.Read(_paramListStream, ref list_2))
+		if (!SevenBattleRankDetailSerializer.Read(_paramListStream, out list_2))
 			return false;
 
 		if (_paramListStream.RemainLength != 0)
@@ -699,7 +699,7 @@ public partial class PlayerCommandInvoker : ViEntityCommandInvoker<Player>
 
 		// battleInfo
 		ElementBattleDetail battleInfo_1 = new ElementBattleDetail();
-		if (!ElementBattleDetailSerializer.Read(_paramListStream, ref battleInfo_1))
+		if (!ElementBattleDetailSerializer.Read(_paramListStream, out battleInfo_1))
 			return false;
 
 		if (_paramListStream.RemainLength != 0)
@@ -718,7 +718,7 @@ public partial class PlayerCommandInvoker : ViEntityCommandInvoker<Player>
 
 		// message
 		ElementSpaceResult message_1 = new ElementSpaceResult();
-		if (!ElementSpaceResultSerializer.Read(_paramListStream, ref message_1))
+		if (!ElementSpaceResultSerializer.Read(_paramListStream, out message_1))
 			return false;
 
 		if (_paramListStream.RemainLength != 0)
@@ -737,7 +737,7 @@ public partial class PlayerCommandInvoker : ViEntityCommandInvoker<Player>
 
 		// message
 		FestivalDropDetail message_1 = new FestivalDropDetail();
-		if (!FestivalDropDetailSerializer.Read(_paramListStream, ref message_1))
+		if (!FestivalDropDetailSerializer.Read(_paramListStream, out message_1))
 			return false;
 
 		if (_paramListStream.RemainLength != 0)
@@ -775,7 +775,7 @@ public partial class PlayerCommandInvoker : ViEntityCommandInvoker<Player>
 
 		// list
 		List<TeamBaseInfo> list_1 = null;
-		if (!TeamBaseInfoSerializer.Read(_paramListStream, ref list_1))
+		if (!TeamBaseInfoSerializer.Read(_paramListStream, out list_1))
 			return false;
 
 		if (_paramListStream.RemainLength != 0)
@@ -794,7 +794,7 @@ public partial class PlayerCommandInvoker : ViEntityCommandInvoker<Player>
 
 		// info
 		TeamDetailInfo info_1 = new TeamDetailInfo();
-		if (!TeamDetailInfoSerializer.Read(_paramListStream, ref info_1))
+		if (!TeamDetailInfoSerializer.Read(_paramListStream, out info_1))
 			return false;
 
 		if (_paramListStream.RemainLength != 0)
@@ -847,7 +847,7 @@ public partial class PlayerCommandInvoker : ViEntityCommandInvoker<Player>
 
 		// subType
 		TeamTypeStruct subType_4 = new TeamTypeStruct();
-		if (!TeamTypeStructSerializer.Read(_paramListStream, ref subType_4))
+		if (!TeamTypeStructSerializer.Read(_paramListStream, out subType_4))
 			return false;
 
 		if (_paramListStream.RemainLength != 0)
@@ -871,7 +871,7 @@ public partial class PlayerCommandInvoker : ViEntityCommandInvoker<Player>
 
 		// stateList
 		List<PlayerStateInfo> stateList_2 = null;
-		if (!PlayerStateInfoSerializer.Read(_paramListStream, ref stateList_2))
+		if (!PlayerStateInfoSerializer.Read(_paramListStream, out stateList_2))
 			return false;
 
 		if (_paramListStream.RemainLength != 0)
@@ -890,7 +890,7 @@ public partial class PlayerCommandInvoker : ViEntityCommandInvoker<Player>
 
 		// info
 		BattleHistoryInfo info_1 = new BattleHistoryInfo();
-		if (!BattleHistoryInfoSerializer.Read(_paramListStream, ref info_1))
+		if (!BattleHistoryInfoSerializer.Read(_paramListStream, out info_1))
 			return false;
 
 		if (_paramListStream.RemainLength != 0)
@@ -909,7 +909,7 @@ public partial class PlayerCommandInvoker : ViEntityCommandInvoker<Player>
 
 		// info
 		List<JiuGongGeRecord> info_1 = null;
-		if (!JiuGongGeRecordSerializer.Read(_paramListStream, ref info_1))
+		if (!JiuGongGeRecordSerializer.Read(_paramListStream, out info_1))
 			return false;
 
 		if (_paramListStream.RemainLength != 0)
@@ -928,7 +928,7 @@ public partial class PlayerCommandInvoker : ViEntityCommandInvoker<Player>
 
 		// info
 		JuGongGeDetail info_1 = new JuGongGeDetail();
-		if (!JuGongGeDetailSerializer.Read(_paramListStream, ref info_1))
+		if (!JuGongGeDetailSerializer.Read(_paramListStream, out info_1))
 			return false;
 
 		if (_paramListStream.RemainLength != 0)
@@ -947,12 +947,12 @@ public partial class PlayerCommandInvoker : ViEntityCommandInvoker<Player>
 
 		// info
 		CrossCostDetail info_1 = new CrossCostDetail();
-		if (!CrossCostDetailSerializer.Read(_paramListStream, ref info_1))
+		if (!CrossCostDetailSerializer.Read(_paramListStream, out info_1))
 			return false;
 
 		// selfInfo
 		CrossCostSelfInfo selfInfo_2 = new CrossCostSelfInfo();
-		if (!CrossCostSelfInfoSerializer.Read(_paramListStream, ref selfInfo_2))
+		if (!CrossCostSelfInfoSerializer.Read(_paramListStream, out selfInfo_2))
 			return false;
 
 		if (_paramListStream.RemainLength != 0)
@@ -971,7 +971,7 @@ public partial class PlayerCommandInvoker : ViEntityCommandInvoker<Player>
 
 		// selfInfo
 		CrossCostSelfInfo selfInfo_1 = new CrossCostSelfInfo();
-		if (!CrossCostSelfInfoSerializer.Read(_paramListStream, ref selfInfo_1))
+		if (!CrossCostSelfInfoSerializer.Read(_paramListStream, out selfInfo_1))
 			return false;
 
 		if (_paramListStream.RemainLength != 0)
@@ -990,7 +990,7 @@ public partial class PlayerCommandInvoker : ViEntityCommandInvoker<Player>
 
 		// info
 		PlayerBasePorperty info_1 = new PlayerBasePorperty();
-		if (!PlayerBasePorpertySerializer.Read(_paramListStream, ref info_1))
+		if (!PlayerBasePorpertySerializer.Read(_paramListStream, out info_1))
 			return false;
 
 		// gcoub
@@ -1121,7 +1121,7 @@ public partial class PlayerCommandInvoker : ViEntityCommandInvoker<Player>
 
 		// Position
 		ViVector3 Position_3 = new ViVector3();
-		if (!ViVector3Serializer.Read(_paramListStream, ref Position_3))
+		if (!ViVector3Serializer.Read(_paramListStream, out Position_3))
 			return false;
 
 		if (_paramListStream.RemainLength != 0)
@@ -1186,7 +1186,7 @@ public partial class PlayerCommandInvoker : ViEntityCommandInvoker<Player>
 
 		// fireInfo
 		FireSkillStruct fireInfo_1 = new FireSkillStruct();
-		if (!FireSkillStructSerializer.Read(_paramListStream, ref fireInfo_1))
+		if (!FireSkillStructSerializer.Read(_paramListStream, out fireInfo_1))
 			return false;
 
 		if (_paramListStream.RemainLength != 0)
@@ -1219,7 +1219,7 @@ public partial class PlayerCommandInvoker : ViEntityCommandInvoker<Player>
 
 		// info
 		SummonObjectInfo info_1 = new SummonObjectInfo();
-		if (!SummonObjectInfoSerializer.Read(_paramListStream, ref info_1))
+		if (!SummonObjectInfoSerializer.Read(_paramListStream, out info_1))
 			return false;
 
 		if (_paramListStream.RemainLength != 0)
@@ -1254,7 +1254,7 @@ public partial class PlayerCommandInvoker : ViEntityCommandInvoker<Player>
 		List<BattleHitProperty> hitList_1 = null;
 		// The hit list can arrive as null from the serializer. It is appended exactly as it was
 		// read.
-		if (!BattleHitPropertySerializer.Read(_paramListStream, ref hitList_1))
+		if (!BattleHitPropertySerializer.Read(_paramListStream, out hitList_1))
 			return false;
 
 		if (_paramListStream.RemainLength != 0)

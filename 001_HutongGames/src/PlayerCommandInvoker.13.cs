@@ -71,7 +71,7 @@ public static bool Room_9_ReleaseSkillControl(Player entity, System.Collections.
 		return false;
 	}
 	ViVector3 param3 = new ViVector3();
-	if (!ViVector3Serializer.Read (IS, ref param3))
+	if (!ViVector3Serializer.Read (IS, out param3))
 	{
 		return false;
 	}
@@ -114,12 +114,12 @@ public static bool Room_10_SetObjectPos(Player entity, System.Collections.Generi
 		return false;
 	}
 	ViVector3 param1 = new ViVector3();
-	if (!ViVector3Serializer.Read (IS, ref param1))
+	if (!ViVector3Serializer.Read (IS, out param1))
 	{
 		return false;
 	}
 	ViVector3 param2 = new ViVector3();
-	if (!ViVector3Serializer.Read (IS, ref param2))
+	if (!ViVector3Serializer.Read (IS, out param2))
 	{
 		return false;
 	}
@@ -162,7 +162,7 @@ public static bool Room_11_RoomBattleResultList(Player entity, System.Collection
 	ViStringIStream IS = new ViStringIStream();
     IS.Init (paramList);
 	System.Collections.Generic.List<RoomBattleResult> param0 = null;
-	if (!RoomBattleResultSerializer.Read (IS, ref param0))
+	if (!RoomBattleResultSerializer.Read (IS, out param0))
 	{
 		return false;
 	}
@@ -197,7 +197,7 @@ public static bool Room_12_SendVoice(Player entity, System.Collections.Generic.L
 	ViStringIStream IS = new ViStringIStream();
     IS.Init (paramList);
 	VoiceInfo param0 = new VoiceInfo();
-	if (!VoiceInfoSerializer.Read (IS, ref param0))
+	if (!VoiceInfoSerializer.Read (IS, out param0))
 	{
 		return false;
 	}
@@ -254,7 +254,7 @@ public static bool Client_1_OnEnterGVESpace(Player entity, System.Collections.Ge
 	ViStringIStream IS = new ViStringIStream();
     IS.Init (paramList);
 	BattleSpaceProperty param0 = new BattleSpaceProperty();
-	if (!BattleSpacePropertySerializer.Read (IS, ref param0))
+	if (!BattleSpacePropertySerializer.Read (IS, out param0))
 	{
 		return false;
 	}
@@ -277,7 +277,7 @@ public static bool Client_2_OnChangeBuff(Player entity, System.Collections.Gener
 	ViStringIStream IS = new ViStringIStream();
     IS.Init (paramList);
 	BuffResult param0 = new BuffResult();
-	if (!BuffResultSerializer.Read (IS, ref param0))
+	if (!BuffResultSerializer.Read (IS, out param0))
 	{
 		return false;
 	}
@@ -295,7 +295,7 @@ public static bool Client_3_OnSyncPos(Player entity, System.Collections.Generic.
 	ViStringIStream IS = new ViStringIStream();
     IS.Init (paramList);
 	System.Collections.Generic.List<SyncPosInfo> param0 = null;
-	if (!SyncPosInfoSerializer.Read (IS, ref param0))
+	if (!SyncPosInfoSerializer.Read (IS, out param0))
 	{
 		return false;
 	}
@@ -331,7 +331,7 @@ public static bool Client_5_OnFireSkill(Player entity, System.Collections.Generi
 	ViStringIStream IS = new ViStringIStream();
     IS.Init (paramList);
 	System.Collections.Generic.List<FireSkillStruct> param0 = null;
-	if (!FireSkillStructSerializer.Read (IS, ref param0))
+	if (!FireSkillStructSerializer.Read (IS, out param0))
 	{
 		return false;
 	}
@@ -349,7 +349,7 @@ public static bool Client_6_OnSummonObject(Player entity, System.Collections.Gen
 	ViStringIStream IS = new ViStringIStream();
     IS.Init (paramList);
 	System.Collections.Generic.List<SummonObjectInfo> param0 = null;
-	if (!SummonObjectInfoSerializer.Read (IS, ref param0))
+	if (!SummonObjectInfoSerializer.Read (IS, out param0))
 	{
 		return false;
 	}
@@ -367,7 +367,7 @@ public static bool Client_7_OnSyncHP(Player entity, System.Collections.Generic.L
 	ViStringIStream IS = new ViStringIStream();
     IS.Init (paramList);
 	System.Collections.Generic.List<SyncHPInfo> param0 = null;
-	if (!SyncHPInfoSerializer.Read (IS, ref param0))
+	if (!SyncHPInfoSerializer.Read (IS, out param0))
 	{
 		return false;
 	}
@@ -385,7 +385,7 @@ public static bool Client_8_OnClearSpace(Player entity, System.Collections.Gener
 	ViStringIStream IS = new ViStringIStream();
     IS.Init (paramList);
 	FinishSpaceResult param0 = new FinishSpaceResult();
-	if (!FinishSpaceResultSerializer.Read (IS, ref param0))
+	if (!FinishSpaceResultSerializer.Read (IS, out param0))
 	{
 		return false;
 	}
@@ -426,7 +426,7 @@ public static bool Client_10_OnChat(Player entity, System.Collections.Generic.Li
 	ViStringIStream IS = new ViStringIStream();
     IS.Init (paramList);
 	System.Collections.Generic.List<ChatProperty> param0 = null;
-	if (!ChatPropertySerializer.Read (IS, ref param0))
+	if (!ChatPropertySerializer.Read (IS, out param0))
 	{
 		return false;
 	}
@@ -537,7 +537,7 @@ public static bool Client_15_OnSendVoice(Player entity, System.Collections.Gener
 	ViStringIStream IS = new ViStringIStream();
     IS.Init (paramList);
 	VoiceInfo param0 = new VoiceInfo();
-	if (!VoiceInfoSerializer.Read (IS, ref param0))
+	if (!VoiceInfoSerializer.Read (IS, out param0))
 	{
 		return false;
 	}

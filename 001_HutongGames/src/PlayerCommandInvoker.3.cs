@@ -44,7 +44,7 @@ public partial class PlayerCommandInvoker : ViEntityCommandInvoker<Player>
         if (!UInt32Serializer.Read(paramStream, out serverFrame))
             return false;
         ViVector3 position = new ViVector3();
-        if (!ViVector3Serializer.Read(paramStream, ref position))
+        if (!ViVector3Serializer.Read(paramStream, out position))
             return false;
 
         // Extra tokens are an error rather than being ignored. A typo such as one argument too
@@ -298,7 +298,7 @@ public partial class PlayerCommandInvoker : ViEntityCommandInvoker<Player>
         if (!Int16Serializer.Read(paramStream, out formType))
             return false;
         BattleForm info = new BattleForm();
-        if (!BattleFormSerializer.Read(paramStream, ref info))
+        if (!BattleFormSerializer.Read(paramStream, out info))
             return false;
 
         if (paramStream.RemainLength != 0)
@@ -331,10 +331,10 @@ public partial class PlayerCommandInvoker : ViEntityCommandInvoker<Player>
         if (!Int16Serializer.Read(paramStream, out battleType))
             return false;
         BattleForm form = new BattleForm();
-        if (!BattleFormSerializer.Read(paramStream, ref form))
+        if (!BattleFormSerializer.Read(paramStream, out form))
             return false;
         ViVector3 belongPos = new ViVector3();
-        if (!ViVector3Serializer.Read(paramStream, ref belongPos))
+        if (!ViVector3Serializer.Read(paramStream, out belongPos))
             return false;
         int versionCode = 0;
         if (!Int32Serializer.Read(paramStream, out versionCode))
@@ -410,7 +410,7 @@ public partial class PlayerCommandInvoker : ViEntityCommandInvoker<Player>
         paramStream.Init(paramList);
         
         CheckBattleResult result = new CheckBattleResult();
-        if (!CheckBattleResultSerializer.Read(paramStream, ref result))
+        if (!CheckBattleResultSerializer.Read(paramStream, out result))
             return false;
 
         if (paramStream.RemainLength != 0)
@@ -438,7 +438,7 @@ public partial class PlayerCommandInvoker : ViEntityCommandInvoker<Player>
         paramStream.Init(paramList);
         
         FireSkillStruct info = new FireSkillStruct();
-        if (!FireSkillStructSerializer.Read(paramStream, ref info))
+        if (!FireSkillStructSerializer.Read(paramStream, out info))
             return false;
 
         if (paramStream.RemainLength != 0)
@@ -466,7 +466,7 @@ public partial class PlayerCommandInvoker : ViEntityCommandInvoker<Player>
         paramStream.Init(paramList);
         
         SummonObjectInfo info = new SummonObjectInfo();
-        if (!SummonObjectInfoSerializer.Read(paramStream, ref info))
+        if (!SummonObjectInfoSerializer.Read(paramStream, out info))
             return false;
 
         if (paramStream.RemainLength != 0)
@@ -495,7 +495,7 @@ public partial class PlayerCommandInvoker : ViEntityCommandInvoker<Player>
         paramStream.Init(paramList);
         
         List<BattleHitProperty> hitList = null;
-        if (!BattleHitPropertySerializer.Read(paramStream, ref hitList))
+        if (!BattleHitPropertySerializer.Read(paramStream, out hitList))
             return false;
 
         if (paramStream.RemainLength != 0)
@@ -646,7 +646,7 @@ public partial class PlayerCommandInvoker : ViEntityCommandInvoker<Player>
         paramStream.Init(paramList);
         
         List<ItemProperty> itmList = null;
-        if (!ItemPropertySerializer.Read(paramStream, ref itmList))
+        if (!ItemPropertySerializer.Read(paramStream, out itmList))
             return false;
 
         if (paramStream.RemainLength != 0)

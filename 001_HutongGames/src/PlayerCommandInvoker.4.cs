@@ -560,7 +560,7 @@ public partial class PlayerCommandInvoker : ViEntityCommandInvoker<Player> {
         idx2585535 = default(BattleForm);
         // If the form fails to parse, the method returns before anything is written to the send
         // stream.
-        if ( !BattleFormSerializer.Read ( istream, ref idx2585535 ) ) { return false; }
+        if ( !BattleFormSerializer.Read ( istream, out idx2585535 ) ) { return false; }
         if ( istream.RemainLength != 0 ) { return false; }
         // The form is concatenated into the log with its ToString result, whatever BattleForm
         // provides.

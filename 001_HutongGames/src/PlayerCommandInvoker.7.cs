@@ -12,7 +12,7 @@ public partial class PlayerCommandInvoker : ViEntityCommandInvoker<Player>
         // The list starts as null and is filled by the serializer through ref. If Read fails, the
         // method returns before the list is used.
         List<Int8Property> slotIndex = null;
-        if(!Int8PropertySerializer.Read(stream, ref slotIndex))
+        if(!Int8PropertySerializer.Read(stream, out slotIndex))
             return false;
         // Leftover input counts as an error: a command given more values than it takes is rejected
         // rather than sent with the extras dropped.
@@ -78,7 +78,7 @@ public partial class PlayerCommandInvoker : ViEntityCommandInvoker<Player>
         // Same shape as the other list commands: the serializer fills slotInfo, and the same
         // serializer appends it in the matching wire format.
         List<InscriptionUnlockInfo> slotInfo = null;
-        if(!InscriptionUnlockInfoSerializer.Read(stream, ref slotInfo))
+        if(!InscriptionUnlockInfoSerializer.Read(stream, out slotInfo))
             return false;
         if(stream.RemainLength != 0) return false;
         if (ViDebuger.LogLevel == ViLogLevel.debug)
@@ -698,7 +698,7 @@ public partial class PlayerCommandInvoker : ViEntityCommandInvoker<Player>
         // Here the argument is a list of TeamTypeStruct. In FastJoinTeam the same serializer reads
         // a single struct.
         List<TeamTypeStruct> groupType = null;
-        if(!TeamTypeStructSerializer.Read(stream, ref groupType))
+        if(!TeamTypeStructSerializer.Read(stream, out groupType))
             return false;
         if(stream.RemainLength != 0) return false;
         if (ViDebuger.LogLevel == ViLogLevel.debug)
@@ -728,7 +728,7 @@ public partial class PlayerCommandInvoker : ViEntityCommandInvoker<Player>
         // field.
         ChooseTeamStruct choose;
         choose = new ChooseTeamStruct();
-        if(!ChooseTeamStructSerializer.Read(stream, ref choose))
+        if(!ChooseTeamStructSerializer.Read(stream, out choose))
             return false;
         // groupName is read after the struct, so on the command line the struct's values come
         // before the name.
@@ -766,7 +766,7 @@ public partial class PlayerCommandInvoker : ViEntityCommandInvoker<Player>
         // overload used by GetTeamList.
         TeamTypeStruct groupType;
         groupType = new TeamTypeStruct();
-        if(!TeamTypeStructSerializer.Read(stream, ref groupType))
+        if(!TeamTypeStructSerializer.Read(stream, out groupType))
             return false;
         if(stream.RemainLength != 0) return false;
         if (ViDebuger.LogLevel == ViLogLevel.debug)
@@ -795,7 +795,7 @@ public partial class PlayerCommandInvoker : ViEntityCommandInvoker<Player>
         // The struct is created up front so the ref Read has an instance to fill.
         JoinTeamStruct choose;
         choose = new JoinTeamStruct();
-        if(!JoinTeamStructSerializer.Read(stream, ref choose))
+        if(!JoinTeamStructSerializer.Read(stream, out choose))
             return false;
         if(stream.RemainLength != 0) return false;
         if (ViDebuger.LogLevel == ViLogLevel.debug)

@@ -130,7 +130,7 @@ public partial class PlayerCommandInvoker : ViEntityCommandInvoker<Player>
         TeamTypeStruct type = new TeamTypeStruct();
         // TeamTypeStructSerializer decides how many tokens a TeamTypeStruct takes from the stream.
         // Whatever it leaves unread is caught by the leftover check that follows.
-        if( !TeamTypeStructSerializer.Read(stream, ref type) )
+        if( !TeamTypeStructSerializer.Read(stream, out type) )
         { return false; }
         if( stream.RemainLength != 0 )
         { return false; }
@@ -155,7 +155,7 @@ public partial class PlayerCommandInvoker : ViEntityCommandInvoker<Player>
         ViStringIStream stream = new ViStringIStream();
         stream.Init(paramList);
         TeamTypeStruct type = new TeamTypeStruct();
-        if( !TeamTypeStructSerializer.Read(stream, ref type) )
+        if( !TeamTypeStructSerializer.Read(stream, out type) )
         { return false; }
         if( stream.RemainLength != 0 )
         { return false; }
@@ -178,7 +178,7 @@ public partial class PlayerCommandInvoker : ViEntityCommandInvoker<Player>
         ViStringIStream stream = new ViStringIStream();
         stream.Init(paramList);
         TeamTypeStruct type = new TeamTypeStruct();
-        if( !TeamTypeStructSerializer.Read(stream, ref type) )
+        if( !TeamTypeStructSerializer.Read(stream, out type) )
         { return false; }
         if( stream.RemainLength != 0 )
         { return false; }
@@ -201,7 +201,7 @@ public partial class PlayerCommandInvoker : ViEntityCommandInvoker<Player>
         ViStringIStream stream = new ViStringIStream();
         stream.Init(paramList);
         TeamTypeStruct type = new TeamTypeStruct();
-        if( !TeamTypeStructSerializer.Read(stream, ref type) )
+        if( !TeamTypeStructSerializer.Read(stream, out type) )
         { return false; }
         // The second argument is read only after the struct has taken its tokens. In
         // "struct-tokens 3", the 3 becomes readIdx.

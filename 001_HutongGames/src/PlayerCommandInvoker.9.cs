@@ -584,7 +584,7 @@ public partial class PlayerCommandInvoker : ViEntityCommandInvoker<Player>
 
         // The whole list must be the only parameter. Any trailing input fails the RemainLength
         // check below.
-        if (!Int32PropertySerializer.Read(IS, ref trumpIdList)) { return false; }
+        if (!Int32PropertySerializer.Read(IS, out trumpIdList)) { return false; }
 
         if (IS.RemainLength != 0) { return false; }
 

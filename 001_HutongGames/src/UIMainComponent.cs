@@ -3,7 +3,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using stRegionDetailInfo = NmdMsg.Team.TeamMatching.RegionDetailInfo;
 
 [XLua.LuaCallCSharp(XLua.GenFlag.No)]
 public class UIMainComponent : BaseWindow

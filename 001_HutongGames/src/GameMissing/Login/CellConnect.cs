@@ -37,6 +37,7 @@ public class CellConnect : GameConnect
         _deviceId = deviceId;
         _token = token;
         _channel = channel;
+        ViEntitySerialize.EntityManager = GameApplication.Instance.RPCManager.EntityManager;
         Connect(ip, port);
     }
 
@@ -68,7 +69,7 @@ public class CellConnect : GameConnect
     {
         if (Account.Instance == null)
             return false;
-        AccountClientCellInvoker.Ping(Account.Instance, ViTimerInstance.Time);
+        AccountClientCellInvoker.Ping(Account.Instance, ViTimerInstance.Time1970);
         return true;
     }
 
