@@ -60,6 +60,7 @@ namespace XLua
                 IntPtr L = luaEnv.rawL;
                 ObjectTranslator translator = luaEnv.translator;
                 int errFunc = LuaDLL.Lua.load_error_func(L, errorFuncRef);
+                LuaDLL.Lua.EnsureStack(L, args.Length + 1);
                 LuaDLL.Lua.lua_getref(L, luaReference);
                 foreach (object arg in args)
                     translator.PushAny(L, arg);

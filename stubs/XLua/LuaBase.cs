@@ -61,6 +61,7 @@ namespace XLua
             {
                 KeraLua.Lua s = luaEnv.state;
                 int top = s.GetTop();
+                LuaDLL.Lua.EnsureStack(luaEnv.rawL, 2);
                 push(luaEnv.rawL);
                 other.push(luaEnv.rawL);
                 bool equal = s.RawEqual(-1, -2);
@@ -73,6 +74,7 @@ namespace XLua
         {
             lock (luaEnv.luaEnvLock)
             {
+                LuaDLL.Lua.EnsureStack(luaEnv.rawL, 1);
                 push(luaEnv.rawL);
                 int hash = luaEnv.state.ToPointer(-1).GetHashCode();
                 luaEnv.state.Pop(1);
@@ -128,6 +130,7 @@ namespace XLua
             {
                 IntPtr L = luaEnv.rawL;
                 int top = luaEnv.state.GetTop();
+                LuaDLL.Lua.EnsureStack(L, 2);
                 push(L);
                 metaTable.push(L);
                 luaEnv.state.SetMetaTable(-2);
@@ -141,6 +144,7 @@ namespace XLua
             {
                 lock (luaEnv.luaEnvLock)
                 {
+                    LuaDLL.Lua.EnsureStack(luaEnv.rawL, 1);
                     push(luaEnv.rawL);
                     int length = (int)luaEnv.state.RawLen(-1);
                     luaEnv.state.Pop(1);
@@ -169,8 +173,9 @@ namespace XLua
                 IntPtr L = luaEnv.rawL;
                 ObjectTranslator translator = luaEnv.translator;
                 int errFunc = LuaDLL.Lua.load_error_func(L, luaEnv.errorFuncRef);
-                push(L);
                 int nArgs = args == null ? 0 : args.Length;
+                LuaDLL.Lua.EnsureStack(L, nArgs + 1);
+                push(L);
                 for (int i = 0; i < nArgs; i++)
                     translator.PushAny(L, args[i]);
                 if (LuaDLL.Lua.lua_pcall(L, nArgs, -1, errFunc) != 0)

@@ -40,6 +40,18 @@ namespace XLua.LuaDLL
             return KeraLua.Lua.FromIntPtr(L);
         }
 
+        // Lua checks no push against the stack's end: a C function is sure of LUA_MINSTACK free
+        // slots and C# calling into Lua of none beyond what the state last grew to, and writing
+        // past them corrupts the native heap. Every path that pushes more than that (nested type
+        // registration, calls with their arguments, results converted back) asks for room first.
+        internal const int LUA_MINSTACK = 20;
+
+        internal static void EnsureStack(IntPtr L, int slots)
+        {
+            if (!S(L).CheckStack(slots))
+                throw new LuaException("lua stack overflow");
+        }
+
         public static int luaL_error(IntPtr L, string message)
         {
             KeraLua.Lua s = S(L);
@@ -174,6 +186,7 @@ namespace XLua.LuaDLL
         // Pushes the error handler kept at reference and answers its stack index.
         public static int load_error_func(IntPtr L, int reference)
         {
+            EnsureStack(L, LUA_MINSTACK);
             KeraLua.Lua s = S(L);
             s.RawGetInteger(LuaRegistry.Index, reference);
             return s.GetTop();

@@ -280,6 +280,7 @@ return B
             lock (luaEnvLock)
             {
                 int errFunc = LuaDLL.Lua.load_error_func(rawL, errorFuncRef);
+                LuaDLL.Lua.EnsureStack(rawL, args.Length + 1);
                 state.RawGetInteger(LuaRegistry.Index, helperRefs[helper]);
                 foreach (object arg in args)
                     translator.PushAny(rawL, arg);
@@ -326,7 +327,7 @@ return B
                     return;
                 disposed = true;
                 state.Dispose();
-                ObjectTranslatorPool.Instance.Remove(rawL);
+                ObjectTranslatorPool.Instance.Remove(rawL, translator);
             }
         }
     }

@@ -84,6 +84,7 @@ namespace XLua
         // Each enum value is one userdata for the life of the state, so == compares values.
         void PushEnum(IntPtr L, object e)
         {
+            LuaDLL.Lua.EnsureStack(L, 2);
             int reference;
             if (enumRefs.TryGetValue(e, out reference))
             {
@@ -99,6 +100,7 @@ namespace XLua
         // A reference object keeps one userdata while Lua holds it; a boxed value gets its own.
         void PushObject(IntPtr L, object o)
         {
+            LuaDLL.Lua.EnsureStack(L, 3);
             KeraLua.Lua s = LuaDLL.Lua.S(L);
             int index;
             bool byReference = !o.GetType().IsValueType;
@@ -147,6 +149,8 @@ namespace XLua
         static int CollectObject(IntPtr L)
         {
             ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
+            if (translator == null)
+                return 0;
             int index = translator.UserDataIndex(L, 1);
             if (index >= 0 && index < translator.objects.Count)
             {
@@ -177,6 +181,9 @@ namespace XLua
             int reference;
             if (!typeMetaRefs.TryGetValue(type, out reference))
             {
+                // A registration nests the registrations of its base types and of the objects it
+                // registers, each with its tables on the stack: room is asked for at every level.
+                LuaDLL.Lua.EnsureStack(L, LuaDLL.Lua.LUA_MINSTACK);
                 LoadWrapper(L, type);
                 if (!typeMetaRefs.ContainsKey(type))
                 {
@@ -194,6 +201,7 @@ namespace XLua
             int reference;
             if (!classRefs.TryGetValue(type, out reference))
             {
+                LuaDLL.Lua.EnsureStack(L, LuaDLL.Lua.LUA_MINSTACK);
                 LoadWrapper(L, type);
                 if (!classRefs.ContainsKey(type))
                 {
@@ -353,7 +361,10 @@ namespace XLua
         int UserDataIndex(IntPtr L, int index)
         {
             KeraLua.Lua s = LuaDLL.Lua.S(L);
-            if (s.Type(index) != LuaType.UserData || !s.GetMetaTable(index))
+            if (s.Type(index) != LuaType.UserData)
+                return -1;
+            LuaDLL.Lua.EnsureStack(L, 2);
+            if (!s.GetMetaTable(index))
                 return -1;
             s.PushLightUserData(ObjectTag);
             bool ours = s.RawGet(-2) == LuaType.Boolean;
@@ -398,11 +409,13 @@ namespace XLua
                 case LuaType.Boolean:
                     return s.ToBoolean(index);
                 case LuaType.Table:
+                    LuaDLL.Lua.EnsureStack(L, 1);
                     s.PushCopy(index);
                     return new LuaTable(s.Ref(LuaRegistry.Index), luaEnv);
                 case LuaType.Function:
                     if (typeof(Delegate).IsAssignableFrom(target))
                         return GetDelegate(L, index, target);
+                    LuaDLL.Lua.EnsureStack(L, 1);
                     s.PushCopy(index);
                     return new LuaFunction(s.Ref(LuaRegistry.Index), luaEnv);
                 case LuaType.UserData:
@@ -496,6 +509,7 @@ namespace XLua
             DelegateBridgeBase bridge;
             if (!bridges.TryGetValue(key, out weak) || !weak.TryGetTarget(out bridge))
             {
+                LuaDLL.Lua.EnsureStack(L, 1);
                 s.PushCopy(index);
                 int reference = s.Ref(LuaRegistry.Index);
                 bridge = generatedBridge != null
@@ -533,10 +547,16 @@ namespace XLua
                 translators[L] = translator;
         }
 
-        internal void Remove(IntPtr L)
+        // Only this translator's entry: a state closed on one thread may already have its
+        // address reused by a state opened on another.
+        internal void Remove(IntPtr L, ObjectTranslator translator)
         {
             lock (translators)
-                translators.Remove(L);
+            {
+                ObjectTranslator current;
+                if (translators.TryGetValue(L, out current) && current == translator)
+                    translators.Remove(L);
+            }
         }
 
         // The translator of L's state; a coroutine's L is found through its main thread.

@@ -114,6 +114,26 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void ManyArgumentsAndResultsFitOnTheLuaStack()
+        {
+            // More values than a Lua stack starts with, both ways: the bridge asks for the room.
+            luaEnv.DoString(@"
+                function Pack(...)
+                    local t = {}
+                    for i = 1, select('#', ...) do t[i] = { (select(i, ...)) } end
+                    return table.unpack(t)
+                end");
+            object[] args = new object[300];
+            for (int i = 0; i < args.Length; i++)
+                args[i] = i;
+            object[] results = luaEnv.Global.Get<LuaFunction>("Pack").Call(args);
+            Assert.Equal(300, results.Length);
+            object last;
+            ((LuaTable)results[299]).Get(1, out last);
+            Assert.Equal(299L, last);
+        }
+
+        [Fact]
         public void TheSameCSharpObjectIsTheSameLuaValue()
         {
             object o = new object();
