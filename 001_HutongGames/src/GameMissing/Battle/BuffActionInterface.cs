@@ -15,5 +15,15 @@ namespace HutongGames.PlayMaker.Actions
         {
             return ArpgAUX.GetBuffControllerContext(this.Owner, ref this._mPreObject, ref this._mPreBuffControllerContext);
         }
+
+        /// <summary>
+        /// Drops the cached context, called by BindContextActionInterfaceAgent.Unbind when the
+        /// pooled controller object is released and may next serve another context.
+        /// </summary>
+        public void UnbindContext()
+        {
+            this._mPreObject = null;
+            this._mPreBuffControllerContext = null;
+        }
     }
 }

@@ -17,5 +17,15 @@ namespace HutongGames.PlayMaker.Actions
             Transform ownerParent = this.Owner == null ? null : this.Owner.transform.parent;
             return ArpgAUX.GetCharacterFromMainController(ownerParent, ref this._mPreOwnerParent, ref this._mPreCharacter);
         }
+
+        /// <summary>
+        /// Drops the cached context, called by BindContextActionInterfaceAgent.Unbind when the
+        /// pooled controller object is released and may next serve another context.
+        /// </summary>
+        public void UnbindContext()
+        {
+            this._mPreOwnerParent = null;
+            this._mPreCharacter = null;
+        }
     }
 }
