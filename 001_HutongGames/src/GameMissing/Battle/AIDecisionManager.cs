@@ -75,7 +75,7 @@ public class AIDecisionManager
     }
 
     /// <summary>
-    /// Returns every node of the tree to the pool, each once even where links meet.
+    /// Resets and frees every node of the tree, each once even where links meet.
     /// </summary>
     public void DiscardThinkTree(AIDecisionNodeBaseInterface _root)
     {
@@ -83,7 +83,8 @@ public class AIDecisionManager
         CollectNodes(_root, _nodes);
         foreach (AIDecisionNodeBaseInterface _node in _nodes)
         {
-            SimpleObjectPoolManager.Instance.Discard(_node);
+            _node.Reset();
+            _node.Destory();
         }
     }
 
