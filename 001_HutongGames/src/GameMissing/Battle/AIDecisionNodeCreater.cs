@@ -1,6 +1,7 @@
 /// <summary>
-/// Makes the decision node a construction parameter names by its Self value, from the simple
-/// node's own class; each tree gets its own nodes, since a node binds to one host. A kind with no node class here gives null, and the link stays empty.
+/// Makes the decision node a construction parameter names by its Self value. Each tree gets its
+/// own nodes, since a node binds to one host. A kind with no node class here gives null, and the
+/// link stays empty.
 /// </summary>
 public static class AIDecisionNodeCreater
 {
