@@ -262,7 +262,7 @@ public class ExpeditionMysteriousBoxComp : MonoBehaviour
         //发送请求
         UICommon.OpenWaitingWnd(30F);
         // LastBoxID was set in Show to the current box ID (1 to 4), which fits in SByte.
-        PlayerClientCellInvoker.ReqExpeditionReward(Player.LocalPlayer, (SByte)LastBoxID);
+        PlayerClientCellInvoker.ReqExpeditionReward(Player.LocalPlayer, (sbyte)LastBoxID);
     }
 
     void OnMaskClick(GameObject go)

@@ -150,7 +150,7 @@ public class GuideComp : BaseSubPanelComp
 
     public void TrigerGuideNode()
     {
-        if (!GameStart.EnableNewUserGuide)
+        if (!Client.GameStart.EnableNewUserGuide)
             return;
         currentnode = UIDataMgr.Ins.Guide.GetGuideNode();
         DoNode();
@@ -166,7 +166,7 @@ public class GuideComp : BaseSubPanelComp
 
     public void TrigerGuideBySeverMessage()
     {
-        if (!GameStart.EnableNewUserGuide)
+        if (!Client.GameStart.EnableNewUserGuide)
             return;
         if (currentnode != null)
         {
@@ -179,7 +179,7 @@ public class GuideComp : BaseSubPanelComp
 
     public void TrigerGuideByInBattle(int stepID)
     {
-        if (!GameStart.EnableNewUserGuide)
+        if (!Client.GameStart.EnableNewUserGuide)
             return;
         currentnode = UIDataMgr.Ins.Guide.GetGuideNode(stepID);
         DoNode();

@@ -243,7 +243,7 @@ public class NQuestGuideComponent : MonoBehaviour
         DoTaskID = TaskManager[go].TableData.ID;
         // Type 1 tasks that have a guide id run the new-user guide instead of DoTask, but only
         // while that guide is turned on.
-        if (TaskManager[go].TableData.Type == 1 && TaskManager[go].TableData.GuideID != 0 && GameStart.EnableNewUserGuide == true)
+        if (TaskManager[go].TableData.Type == 1 && TaskManager[go].TableData.GuideID != 0 && Client.GameStart.EnableNewUserGuide == true)
         {
             HayUtil.Debug.Log("开始执行新手！");
             UIDataMgr.Ins.Guide.StartGuideStep(TaskManager[go].TableData.GuideID);

@@ -2070,7 +2070,7 @@ public class UIBattleComponent : NBaseWindow
                     if (num != this._hideInvisibleServantId)
                     {
                         this._petList[i].gameObject.SetActive(true);
-                        if (!GameWorld.Instance.IsLockSpace() && gameBattleEntity.EntityControlType == PlayerControlType.PCT_LOCALMANUAL)
+                        if (!GameWorld.Instance.IsLockSpace() && gameBattleEntity.EntityControlType == LocalEntityControlMode.LECM_LOCALMASTER)
                         {
                             this._energySkillList[i].transform.parent.gameObject.SetActive(true);
                             if (GameWorld.Instance.IsOnlineGVsBossMode())
