@@ -36,9 +36,9 @@ public class Task
 	
 	public Task()
 	{
-		((ViEventAsynList<ViReceiveDataNode, object>)(ViEventList<ViReceiveDataNode, object>)((REPropertyCharMissionList)Player.LocalPlayer.Property.MissionList).CallbackList).Attach(_missionListCallBack, _OnMissionListCallBack);
-		((ViEventAsynList<ViReceiveDataNode, object>)(ViEventList<ViReceiveDataNode, object>)((REPropertyCharFinishTaskList)Player.LocalPlayer.Property.FinishTask).CallbackList).Attach(_finishTaskCallBack, _OnFinishTaskCallBack);
-		((ViEventAsynList<ViReceiveDataNode, object>)(ViEventList<ViReceiveDataNode, object>)((REPropertyChapterList)Player.LocalPlayer.Property.ChapterList).CallbackList).Attach(_getChapterTreasureBoxCallBack, _OnGetChapterTreasureBoxCallBack);
+		Player.LocalPlayer.Property.MissionList.CallbackList.Attach(_missionListCallBack, _OnMissionListCallBack);
+		Player.LocalPlayer.Property.FinishTask.CallbackList.Attach(_finishTaskCallBack, _OnFinishTaskCallBack);
+		Player.LocalPlayer.Property.ChapterList.CallbackList.Attach(_getChapterTreasureBoxCallBack, _OnGetChapterTreasureBoxCallBack);
 		
 		_RefreshStarInfo();
 	}

@@ -972,7 +972,7 @@ public class UIBeastMainComp : BaseSubPanelComp
     {
         // On low-memory iPhone devices the previously shown model and its state machine are
         // destroyed rather than cached.
-        if (RenderQualityManager.Memory == MemeoryLevel.LOW && Application.platform == RuntimePlatform.IPhonePlayer)
+        if (RenderQualityManager.Memory == RenderQualityManager.MemeoryLevel.LOW && Application.platform == RuntimePlatform.IPhonePlayer)
         {
             if (!string.IsNullOrEmpty(modKey) && monsterModels.ContainsKey(modKey))
             {
