@@ -874,7 +874,7 @@ public class NQuestGuideComponent : MonoBehaviour
             }
             // A manual dig starts only when the dig state is ReadyForDig or END_DIGGING; in any
             // other state the click does nothing.
-            if (LingZangMgr.Instance.CurDigState == LingZangMgr.CurDigStateType.ReadyForDig
+            if (LingZangMgr.Instance.CurDigState == LingZangMgr.CurDigStateType.BEGIN_DIG
                 || LingZangMgr.Instance.CurDigState == LingZangMgr.CurDigStateType.END_DIGGING)
             {
                 // When the friend-box row is present it takes index 0, so a is 1 and row i maps to

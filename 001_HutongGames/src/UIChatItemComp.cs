@@ -88,12 +88,12 @@ public class UIChatItemComp : MonoBehaviour
         // avatar layout.
         if (info.EItemType == eType)
         {
-            if (eType == EChatItemType.eOther || eType == EChatItemType.eOwn)
+            if (eType == EChatItemType.eOthers || eType == EChatItemType.eOwn)
             {
                 DateTime dt = ViTickCount.Date(info.sendTime);
                 // Fields are not zero-padded, so 9:05 shows as "9:5".
                 String sendTime = string.Format(" [dfbe86]{0}-{1} {2}:{3}[-] ", dt.Month.ToString(), dt.Day.ToString(), dt.Hour.ToString(), dt.Minute.ToString());
-                if (eType == EChatItemType.eOther)
+                if (eType == EChatItemType.eOthers)
                 {
                     UIBindData.AddData(headContainer, info);
                     UIEventListener.Get(headContainer).onClick = OnOtherHeadClick;

@@ -650,7 +650,7 @@ public class UIChouKaComponent : BaseSubPanelComp
 
     private ControlProperty _GetControlProperty(int type)
     {
-        return Player.LocalPlayer.GetControlProperty((ControlType)(ControlType.TYPE_NORMAL_DRAW_CARD + type));
+        return Player.LocalPlayer.GetControlProperty((ControlType)(ControlType.TYPE_DRAW_CARD + type));
     }
 
 	#region 魂石抽卡刷新完成回调,完成后自动刷新

@@ -1,56 +1,5 @@
 using System.Collections.Generic;
 
-/// <summary>
-/// Game mode of the formation screen; its int value also serves as the battle queue id, so existing
-/// values must not be renumbered.
-/// </summary>
-public enum IntercationType
-{
-    BATTLE_NONE = -1, //无交互界面
-    BATTLE_MISSION,
-    BATTLE_INFINITE_TREASURE,
-    BATTLE_EXPEDITION,
-
-    //远征
-    BATTLE_MISSION_ELITE,
-    BATTLE_RAIDMISSION,
-
-    BATTLE_PALACE,
-    BATTLE_ARENA_ATTACK,
-    BATTLE_GUILD_ATTACK,
-    BATTLE_SEVEN_BATTLE, //七神争霸-进攻
-
-    BATTLE_ROB, //强敌来袭
-    BATTLE_HUNTER,
-    BATTLE_DUEL, //双气番外
-    BATTLE_DESERT,
-    BATTLE_ARENA_DEFENCE,
-    BATTLE_GUILD_DEFENCE, //军团防御
-    BATTLE_SEVEN_DEFENCE, //七神争霸-防守
-    BATTLE_IDENTITY_ATTACK, //身份-攻擊
-    BATTLE_VANGUARD, //神界先锋
-    BATTLE_ELEMENT_BATTLE, // 元素之战
-    BATTLE_DALUOJINCHI, //打落金池
-    BATTLE_GUARD, //战争-攻防
-    BATTLE_PERSONAL_GUARD,
-
-    BATTLE_TRIAL_DALUOJINCHI,
-    BATTLE_TRIAL_ARENA,
-    BATTLE_TRIAL_MISSION,
-    BATTLE_TRIAL_ELITE, //试炼
-
-    TREASURE_LEVEL,
-    TREASURE_PVP,
-    TREASURE_ELITE,
-    LINGZHEN,
-    LINGZHEN_DEFENCE,
-    /// <summary>
-    /// Set to 100 explicitly, so it stays apart from the values that come one after another above.
-    /// </summary>
-    NOT_NEED_UI = 100
-
-}
-
 public class FormationBaseData
 {
     public IntercationType FormationType;
