@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using CommonResourceName;
+using static CommonResourceName;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using CommonResourceName;
+using static CommonResourceName;
 using UnityEngine;
 
 /// <summary>

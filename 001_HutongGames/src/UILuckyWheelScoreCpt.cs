@@ -1,6 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
-using CommonResourceName;
+using static CommonResourceName;
 using UnityEngine;
 
 /// <summary>

@@ -1,7 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using CommonResourceName;
+using static CommonResourceName;
 using UnityEngine;
 using WndModuleDefine;
 
