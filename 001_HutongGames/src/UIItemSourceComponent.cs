@@ -676,7 +676,7 @@ public class UIItemSourceComponent : BaseSubPanelComp
 				{
 					act = acts[i];
 					if (act.XiTong == (int)ActivitySystemType.ASTXinYuanJi
-					    && act.XiTongType == (int)ActivityXiTongType.ASXTwo)
+					    && act.XiTongType == (int)ActivityXiTongType.ASXThree)
 					{
 						break;
 					}

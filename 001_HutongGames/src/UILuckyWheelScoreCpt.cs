@@ -124,8 +124,8 @@ public class UILuckyWheelScoreCpt : MonoBehaviour
     /// </summary>
     private void OnControlListCallback(uint eventID, ViStreamUInt16 param0, ReceiveDataControlProperty param1)
     {
-        EventControlType evType = (EventControlType)param0.Value;
-        if (evType != EventControlType.CONTROL_LUCKYWHEEL_SCORE) return;
+        ControlType evType = (ControlType)param0.Value;
+        if (evType != ControlType.TYPE_LUCKYWHEEL_SCORE) return;
         Init();
         CornerMaskManager.Instance.SetTargetActive();
     }
