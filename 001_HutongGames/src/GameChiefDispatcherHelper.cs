@@ -585,7 +585,7 @@ public class GameChiefDispatcherHelper : MonoBehaviour
 
                         foreach (var entity in GameEntityManager.AliveEntitieList)
                         {
-                            if (entity.eFaction != eFactionType.Player || entity.IsSummon)
+                            if (entity.eFaction != Faction.LocalHero || entity.IsSummon)
                                 continue;
 
                             // At most four player characters take a victory slot, matching the
@@ -944,7 +944,7 @@ public class GameChiefDispatcherHelper : MonoBehaviour
 
         // A full garbage collection runs only on regular-memory machines, followed by one frame's
         // yield.
-        if (RenderQualityManager.Memory == Memory.Regular)
+        if (RenderQualityManager.Memory == RenderQualityManager.MemeoryLevel.MIDDLE)
         {
             System.GC.Collect();
             yield return 1;

@@ -87,7 +87,7 @@ public class SdkMgrComp : MonoBehaviour
     {
         // The current server entry is used first, then the default-URL server entry. If neither
         // exists the result is empty, and the caller still goes on to pay with it.
-        ServerData zero_server_data = null;
+        ServerData zero_server_data;
 
         if (AllWndInstance.Instance.LoginWndInstance.ServerDataDic.ContainsKey( GameApplication.Instance.ServerIdx) )
         {

@@ -6,5 +6,6 @@ public enum SystemType
     hero, 
     item, 
     beast, 
-    equip
+    equip,
+    attributes
 }

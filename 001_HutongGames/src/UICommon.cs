@@ -645,7 +645,7 @@ public class UICommon
     public static void SetButtonSpr(GameObject go, ButtonType type)
     {
         // ButtonType values other than Grey and Normal change nothing.
-        if (type == ButtonType.Grey)
+        if (type == ButtonType.Gray)
         {
             SetButtonSpr(go, "AnNiuHui");
         }
@@ -660,7 +660,7 @@ public class UICommon
     {
         // The toggle needs a direct child named "Background" that carries a UISprite.
         UISprite spr = go.transform.Find("Background").GetComponent<UISprite>();
-        if (type == ButtonType.Grey)
+        if (type == ButtonType.Gray)
         {
             spr.spriteName = "AnNiuHui";
         }

@@ -88,11 +88,11 @@ public class VersionChecker : MonoBehaviour
         mMsgBoxCompleteCallback = checkOverCallback;
         if (mbNeedToUpdatePkg)
         {
-            UICommon.ShowMessageBox("发现新版本，请下载更新", JumpToDownloadPage, ExitGame, showCancel: false);
+            UICommon.ShowMessageBox("发现新版本，请下载更新", JumpToDownloadPage, ExitGame, btnNum: 1);
         }
         else if (mbIsOptionalUpdate)
         {
-            UICommon.ShowMessageBox("发现新版本，请下载更新", JumpToDownloadPage, OnHandleOptExtUpdateMsgFromCancel, showCancel: false);
+            UICommon.ShowMessageBox("发现新版本，请下载更新", JumpToDownloadPage, OnHandleOptExtUpdateMsgFromCancel, btnNum: 1);
         }
     }
     void OnHandleOptExtUpdateMsgFromCancel()

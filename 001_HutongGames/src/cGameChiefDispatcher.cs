@@ -2,6 +2,7 @@ using System;
 using HayUtil;
 using LitJson;
 using UnityEngine;
+using UnityEngine.Profiling;
 
 public class cGameChiefDispatcher
 {
@@ -1041,7 +1042,7 @@ public class cGameChiefDispatcher
 		{
 			cCharacterManager.Player.SwitchToMainCityMode();
 		}
-		if (RenderQualityManager.Memory == RenderQualityManager.MemoryLevel.Low)
+		if (RenderQualityManager.Memory == RenderQualityManager.MemeoryLevel.LOW)
 		{
 			GC.Collect();
 		}
@@ -1358,7 +1359,7 @@ public class cGameChiefDispatcher
 			cGameChiefDispatcher.ChallengeMode mode = cGameChiefDispatcher.ChallengeMode.NORMAL;
 			// The SpaceDataCollect result is used without a null check, so _spaceDataID must exist
 			// in that table.
-			SpaceData spaceData = SpaceDataCollect.Data(_spaceDataID);
+			SpaceData spaceData = ViSealedXMLHashDB<SpaceData, SpaceDataCollect>.Data(_spaceDataID);
 			if (spaceData.Type == 400)
 			{
 				mode = cGameChiefDispatcher.ChallengeMode.TOWER;

@@ -381,7 +381,7 @@ public class cWndManager : iMemoryEventInterface
 
         wnd._ManagerCallActiveWnd(null, WNDACTIONMESSAGE.RESIDENT_WND_MODE, wndModule);
 
-        if (!GameStart.EnableNewUserGuide)
+        if (!PublishVersion.EnableNewUserGuide)
             return;
 
         // 3. 检测当前 窗口 是否有需要向导的 UI控件     

@@ -73,12 +73,14 @@ public class GameDataManager
         XmlDocument doc = new XmlDocument();
         doc.LoadXml(content);
         Dictionary<string, string> values = new Dictionary<string, string>();
+        Dictionary<string, string> descs = new Dictionary<string, string>();
         foreach (XmlNode node in doc.DocumentElement.ChildNodes)
         {
             XmlElement element = node as XmlElement;
             if (element != null)
             {
                 values[element.GetAttribute("name")] = element.GetAttribute("value");
+                descs[element.GetAttribute("name")] = element.GetAttribute("desc");
             }
         }
         foreach (FieldInfo field in typeof(ConstValue).GetFields(BindingFlags.Static | BindingFlags.Public))
@@ -91,6 +93,7 @@ public class GameDataManager
             }
             FieldInfo valueField = field.FieldType.GetField("Value");
             valueField.SetValue(field.GetValue(null), ParseValue(valueField.FieldType, text));
+            field.FieldType.GetField("Desc").SetValue(field.GetValue(null), descs[field.Name]);
         }
     }
 

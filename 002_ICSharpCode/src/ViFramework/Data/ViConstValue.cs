@@ -12,6 +12,12 @@ public class ViConstValue<T>
 
     public T Value;
 
+    //常量名，Desc是常量表里的说明
+    public string Name { get { return _name; } }
+    public string Desc;
+
+    public static explicit operator T(ViConstValue<T> data) { return data.Value; }
+
     private string _name;
 }
 

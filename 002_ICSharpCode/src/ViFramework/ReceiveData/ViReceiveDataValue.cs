@@ -6,7 +6,7 @@ public abstract class ViReceiveDataValue<T> : ViReceiveDataNode
 {
 	protected T _value;
 
-	public T Value { get { return _value; } }
+	public T Value { get { return _value; } set { _value = value; } }
 
 	protected abstract void _Read(ViIStream IS, out T value);
 
