@@ -243,7 +243,7 @@ public class NQuestGuideComponent : MonoBehaviour
         DoTaskID = TaskManager[go].TableData.ID;
         // Type 1 tasks that have a guide id run the new-user guide instead of DoTask, but only
         // while that guide is turned on.
-        if (TaskManager[go].TableData.Type == 1 && TaskManager[go].TableData.GuideID != 0 && GameStart.EnableNewUserGuide == true)
+        if (TaskManager[go].TableData.Type == 1 && TaskManager[go].TableData.GuideID != 0 && Client.GameStart.EnableNewUserGuide == true)
         {
             HayUtil.Debug.Log("开始执行新手！");
             UIDataMgr.Ins.Guide.StartGuideStep(TaskManager[go].TableData.GuideID);
@@ -874,7 +874,7 @@ public class NQuestGuideComponent : MonoBehaviour
             }
             // A manual dig starts only when the dig state is ReadyForDig or END_DIGGING; in any
             // other state the click does nothing.
-            if (LingZangMgr.Instance.CurDigState == LingZangMgr.CurDigStateType.ReadyForDig
+            if (LingZangMgr.Instance.CurDigState == LingZangMgr.CurDigStateType.BEGIN_DIG
                 || LingZangMgr.Instance.CurDigState == LingZangMgr.CurDigStateType.END_DIGGING)
             {
                 // When the friend-box row is present it takes index 0, so a is 1 and row i maps to
