@@ -147,6 +147,7 @@ public class ViStreamUInt64 : ViStreamDataInterface {
 	private EncUInt64 _value = (EncUInt64)0;
 	public ViStreamUInt64() { }
 	public ViStreamUInt64( UInt64 value ) { _value = (EncUInt64)value; }
+	public static implicit operator ViStreamUInt64( UInt64 value ) { return new ViStreamUInt64( value ); }
 
 	public void Read( ViIStream IS ) { IS.Read( out _value ); }
 	public UInt64 Value { get { return (UInt64)_value; } }

@@ -363,6 +363,8 @@ public class ReceiveDataFriendBaseProperty : ViReceiveDataNode
 /// </summary>
 public class ReceiveDataFestivalDataProperty : ViReceiveDataNode
 {
+	public ReceiveDataFestivalDataProperty() { }
+	public ReceiveDataFestivalDataProperty(ushort index) : base(index) { }
 	public static readonly int SIZE = 8;
 	public ViReceiveDataUInt32 LoginDay = new ViReceiveDataUInt32();
 	public ViReceiveDataInt8 SecondDayRewardState = new ViReceiveDataInt8();
@@ -790,6 +792,8 @@ public class ReceiveDataFestivalShareStateProperty : ViReceiveDataNode
 /// </summary>
 public class ReceiveDataTowerProperty : ViReceiveDataNode
 {
+	public ReceiveDataTowerProperty() { }
+	public ReceiveDataTowerProperty(ushort index) : base(index) { }
 	public static readonly int SIZE = 10;
 	public ViReceiveDataInt8 RandomBuffID = new ViReceiveDataInt8();
 	public ViReceiveDataInt8 BeginBuffFlag = new ViReceiveDataInt8();

@@ -657,6 +657,7 @@ public class ReceiveDataLootProperty : ViReceiveDataNode
 /// </summary>
 public class ReceiveDataArenaProperty : ViReceiveDataNode
 {
+    public ReceiveDataArenaProperty(ushort index) : base(index) { }
     public ViReceiveDataInt32 Rank = new ViReceiveDataInt32();
     public ViReceiveDataInt32 TopRank = new ViReceiveDataInt32();
     public ViReceiveDataInt8 WinCount = new ViReceiveDataInt8();

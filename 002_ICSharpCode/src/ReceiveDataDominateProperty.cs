@@ -4,6 +4,8 @@ using System;
 
 public class ReceiveDataDominateProperty : ViReceiveDataNode
 {
+	public ReceiveDataDominateProperty() { }
+	public ReceiveDataDominateProperty(ushort index) : base(index) { }
     /// <summary>
     /// 强化激活等级
     /// </summary>

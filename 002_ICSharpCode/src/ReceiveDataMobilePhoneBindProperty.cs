@@ -6,6 +6,8 @@ using UnityEngine;
 /// </summary>
 public class ReceiveDataMobilePhoneBindProperty : ViReceiveDataNode
 {
+	public ReceiveDataMobilePhoneBindProperty() { }
+	public ReceiveDataMobilePhoneBindProperty(ushort index) : base(index) { }
 	/// <summary>
 	/// 数据占用的值
 	/// </summary>

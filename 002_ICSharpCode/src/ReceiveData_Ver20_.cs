@@ -7,9 +7,6 @@
 
 using System;
 using System.Xml.Serialization;
-using Visindigo;
-using Visindigo.IO;
-using Visindigo.XML;
 
 /// <summary>
 /// Mirror of a team formation record; the nested hero list is read from the same stream right after
@@ -542,6 +539,8 @@ public class ReceiveDataJiuGongGeRewardInfo : ViReceiveDataNode
 /// </summary>
 public class ReceiveDataJiuGongGeProperty : ViReceiveDataNode
 {
+	public ReceiveDataJiuGongGeProperty() { }
+	public ReceiveDataJiuGongGeProperty(ushort index) : base(index) { }
 	/// <summary>
 	/// 46 = MultiNum 1 + 45 for BoxRewards, which equals 9 boxes × JiuGongGeRewardInfo.SIZE 5.
 	/// </summary>

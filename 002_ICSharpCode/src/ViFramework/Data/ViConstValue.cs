@@ -12,6 +12,8 @@ public class ViConstValue<T>
 
     public T Value;
 
+    public static implicit operator T(ViConstValue<T> data) { return data.Value; }
+
     private string _name;
 }
 

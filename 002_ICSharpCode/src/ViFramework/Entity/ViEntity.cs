@@ -62,6 +62,7 @@ public class ViEntityManager
 	Dictionary<ulong, ViEntity> _entities = new Dictionary<ulong, ViEntity>();
 
 	public int Count { get { return _entities.Count; } }
+	public Dictionary<ulong, ViEntity> Entitys { get { return _entities; } }
 
 	public void AddEntity(ulong ID, ViEntity entity)
 	{

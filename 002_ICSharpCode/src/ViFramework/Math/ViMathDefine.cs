@@ -63,14 +63,25 @@ public struct ViAngle
 }
 
 /// <summary>
-/// 水平朝向：yaw为从x轴起逆时针的弧度
+/// 有位置和水平朝向的空间对象；yaw为从x轴起逆时针的弧度
 /// </summary>
-public static class ViGeographicObject
+public abstract class ViGeographicObject
 {
+    public abstract float BodyRadius { get; }
+    public abstract float Yaw { get; set; }
+    public abstract ViVector3 Position { get; set; }
+
     public static float GetDirection(float x, float y) { return (float)Math.Atan2(y, x); }
     public static void GetRotate(float yaw, ref float x, ref float y)
     {
         x = ViMathDefine.Cos(yaw);
         y = ViMathDefine.Sin(yaw);
     }
+}
+
+/// <summary>
+/// 空间对象的标记接口
+/// </summary>
+public interface ViGeographicInterface
+{
 }

@@ -18,6 +18,7 @@ public struct ViVector3
 
     public float Length { get { return (float)Math.Sqrt(x * x + y * y + z * z); } }
     public float Length2 { get { return x * x + y * y + z * z; } }
+    public float sqrMagnitude { get { return Length2; } }
 
     //单位化，零向量不变
     public void Normalize()

@@ -6,6 +6,9 @@ public struct ViVector3Struct
     public int X;
     public int Y;
     public int Z;
+
+    //数值不换算单位
+    public ViVector3 ToViVector() { return new ViVector3(X, Y, Z); }
 }
 
 /// <summary>

@@ -49,6 +49,9 @@ public class ViReceiveDataArray<TReceive, TProto> : ViReceiveDataNode where TRec
 {
 	List<ViReceiveDataArrayNode<TReceive>> _array = new List<ViReceiveDataArrayNode<TReceive>>();
 
+	public ViReceiveDataArray() { }
+	public ViReceiveDataArray(ushort index) : base(index) { }
+
 	public List<ViReceiveDataArrayNode<TReceive>> Array { get { return _array; } }
 
 	public override void Start(byte channel, ViIStream IS, ViEntity entity)
@@ -147,6 +150,9 @@ public class ViReceiveDataDictionary<TKeyStream, TKey, TReceive, TProto> : ViRec
 	where TReceive : ViReceiveDataNode, new()
 {
 	Dictionary<TKeyStream, ViReceiveDataDictionaryNode<TKeyStream, TReceive>> _array = new Dictionary<TKeyStream, ViReceiveDataDictionaryNode<TKeyStream, TReceive>>();
+
+	public ViReceiveDataDictionary() { }
+	public ViReceiveDataDictionary(ushort index) : base(index) { }
 
 	public Dictionary<TKeyStream, ViReceiveDataDictionaryNode<TKeyStream, TReceive>> Array { get { return _array; } }
 	public int Count() { return _array.Count; }
@@ -257,6 +263,9 @@ public class ViReceiveDataDictionary<TKeyStream, TKey, TReceive, TProto> : ViRec
 public class ViReceiveDataSet<TKeyStream, TKey> : ViReceiveDataNode where TKeyStream : ViStreamDataInterface, new()
 {
 	Dictionary<TKeyStream, TKeyStream> _array = new Dictionary<TKeyStream, TKeyStream>();
+
+	public ViReceiveDataSet() { }
+	public ViReceiveDataSet(ushort index) : base(index) { }
 
 	public Dictionary<TKeyStream, TKeyStream> Array { get { return _array; } }
 

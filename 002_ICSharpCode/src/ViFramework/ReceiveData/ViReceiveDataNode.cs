@@ -11,6 +11,21 @@ public abstract class ViReceiveDataNode : ViReceiveProperty
 
 	public ushort ChannelMask { get { return _channelMask; } }
 
+	protected ViReceiveDataNode() { }
+	//字段号：实体属性表按它把更新交给该字段
+	protected ViReceiveDataNode(ushort index) { PropertyIndex = index; }
+
+	//绑定的数据(如名字字段的名字类型)，由使用者设置
+	public object DataBinding;
+
+	/// <summary>
+	/// The field's own update read from the stream (the value, or a record's slot and value, or a
+	/// container's operation), as a property table hands it on by field number.
+	/// </summary>
+	public bool Receive(ViIStream IS, ViEntity entity) { return OnUpdate(0, IS, entity); }
+	//param: the field's bound argument (0 for most fields); the stream format does not depend on it
+	public bool Receive(ViIStream IS, ViEntity entity, int param) { return OnUpdate(0, IS, entity); }
+
 	/// <summary>
 	/// Fired with this node and the old value (null for a record or container) when it changes.
 	/// </summary>

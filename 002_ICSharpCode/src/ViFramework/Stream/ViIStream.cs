@@ -8,6 +8,9 @@ using System.Text;
 /// </summary>
 public class ViIStream
 {
+	//按资源名取数据资源
+	public delegate BlobStream LoadDataCB(string assetName);
+
 	byte[] _buffer = new byte[0];
 	int _pos;
 	int _end;

@@ -97,7 +97,7 @@ namespace HutongGames.PlayMaker.Actions
                                                                               All,
                                                                               !OwnCamp,
                                                                               IncludeSelf,
-                                                                              out tempHasValidTarget);
+                                                                              ref tempHasValidTarget);
 
                 HasValidTarget.Value = tempHasValidTarget;
             }

@@ -40,7 +40,7 @@ namespace HutongGames.PlayMaker.Actions
             if (null != tempContext)
             {
                 string tempTargetID = string.Empty;
-                HasValidTarget.Value = tempContext.SkillGetFriendByHPMinValue(out tempTargetID, IncludeSelf);
+                HasValidTarget.Value = tempContext.SkillGetFriendByHPMinValue(ref tempTargetID, IncludeSelf);
                 // The ID is copied only on success, so the error ID sentinel survives a failed
                 // search.
                 if (HasValidTarget.Value)

@@ -39,7 +39,7 @@ namespace HutongGames.PlayMaker.Actions
             if (null != tempContext)
             {
                 string tempTargetID = string.Empty;
-                HasValidTarget.Value = tempContext.SkillGetFriendByLostHP(out tempTargetID, IncludeSelf);
+                HasValidTarget.Value = tempContext.SkillGetFriendByLostHP(ref tempTargetID, IncludeSelf);
                 // Copies the ID only on success, so the sentinel survives a failure.
                 if (HasValidTarget.Value)
                 {

@@ -39,7 +39,7 @@ namespace HutongGames.PlayMaker.Actions
             if (null != tempContext)
             {
                 string tempTargetID = string.Empty;
-                HasValidTarget.Value = tempContext.SkillGetFriendByLostHPPercent(out tempTargetID, IncludeSelf);
+                HasValidTarget.Value = tempContext.SkillGetFriendByLostHPPercent(ref tempTargetID, IncludeSelf);
                 // Overwrites the error ID only when a target was found.
                 if (HasValidTarget.Value)
                 {

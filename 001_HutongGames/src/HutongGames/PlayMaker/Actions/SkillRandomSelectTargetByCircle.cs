@@ -103,7 +103,7 @@ namespace HutongGames.PlayMaker.Actions
                 Vector3 tempTargetMinPosition = Vector3.zero;
                 // !OwnCamp is passed because the context parameter is the opposite flag: unchecked
                 // means the enemy camp.
-                tempContext.RandomSelectTargetByCircle(tempInputCenter, Radius.Value, All, !OwnCamp, IncludeSelf, out tempHasValidTarget, out tempTargetID, out tempTargetMinPosition);
+                tempContext.RandomSelectTargetByCircle(tempInputCenter, Radius.Value, All, !OwnCamp, IncludeSelf, ref tempHasValidTarget, ref tempTargetID, ref tempTargetMinPosition);
 
                 HasValidTarget.Value = tempHasValidTarget;
                 TargetID.Value = tempTargetID;

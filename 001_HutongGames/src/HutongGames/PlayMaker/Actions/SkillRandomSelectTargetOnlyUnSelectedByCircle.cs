@@ -101,7 +101,7 @@ namespace HutongGames.PlayMaker.Actions
                 string tempTargetID = string.Empty;
                 Vector3 tempMinPosition = Vector3.zero;
                 // !OwnCamp is passed because the callee's flag has the opposite sense.
-                tempContext.RandomSelectTargetOnlyUnSelectedByCircle(tempInputCenter, Radius.Value, All, !OwnCamp, IncludeSelf, out tempHasValidTarget, out tempTargetID, out tempMinPosition);
+                tempContext.RandomSelectTargetOnlyUnSelectedByCircle(tempInputCenter, Radius.Value, All, !OwnCamp, IncludeSelf, ref tempHasValidTarget, ref tempTargetID, ref tempMinPosition);
 
                 HasValidTarget.Value = tempHasValidTarget;
                 TargetID.Value = tempTargetID;

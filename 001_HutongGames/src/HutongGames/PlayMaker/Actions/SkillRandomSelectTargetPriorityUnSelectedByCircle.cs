@@ -106,9 +106,9 @@ namespace HutongGames.PlayMaker.Actions
                                                                        All,
                                                                        !OwnCamp,
                                                                        IncludeSelf,
-                                                                       out tempHasValidTarget,
-                                                                       out tempTargetID,
-                                                                       out tempMinPosition);
+                                                                       ref tempHasValidTarget,
+                                                                       ref tempTargetID,
+                                                                       ref tempMinPosition);
 
                 HasValidTarget.Value = tempHasValidTarget;
                 TargetID.Value = tempTargetID;

@@ -101,7 +101,7 @@ namespace HutongGames.PlayMaker.Actions
                 string tempTargetID = string.Empty;
                 Vector3 tempTargetMinPosition = Vector3.zero;
                 // The camp flag is inverted to match the callee's meaning.
-                tempContext.SelectTargetMinDistanceByCircle(tempInputCenter, Radius.Value, All, !OwnCamp, IncludeSelf, out tempHasValidTarget, out tempTargetID, out tempTargetMinPosition);
+                tempContext.SelectTargetMinDistanceByCircle(tempInputCenter, Radius.Value, All, !OwnCamp, IncludeSelf, ref tempHasValidTarget, ref tempTargetID, ref tempTargetMinPosition);
 
                 HasValidTarget.Value = tempHasValidTarget;
                 TargetID.Value = tempTargetID;
