@@ -16,7 +16,7 @@ public class ViConstValue<T>
     public string Name { get { return _name; } }
     public string Desc;
 
-    public static explicit operator T(ViConstValue<T> data) { return data.Value; }
+    public static implicit operator T(ViConstValue<T> data) { return data.Value; }
 
     private string _name;
 }
