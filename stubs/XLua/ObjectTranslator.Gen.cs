@@ -12,6 +12,9 @@ namespace XLua
         public void PushSpaceType(IntPtr L, SpaceType val) { PushEnum(L, val); }
         public void PushETopType(IntPtr L, ETopType val) { PushEnum(L, val); }
         public void PushWndModuleDefineWNDMODULE(IntPtr L, WndModuleDefine.WNDMODULE val) { PushEnum(L, val); }
+        public void PushViDataArrayOperator(IntPtr L, ViDataArrayOperator val) { PushEnum(L, val); }
+        public void PushProjectAChannel(IntPtr L, ProjectAChannel val) { PushEnum(L, val); }
+        public void PushNetMessageType(IntPtr L, NetMessageType val) { PushEnum(L, val); }
 
         public void PushUnityEngineVector2(IntPtr L, UnityEngine.Vector2 val) { PushObject(L, val); }
         public void PushUnityEngineVector3(IntPtr L, UnityEngine.Vector3 val) { PushObject(L, val); }
@@ -19,14 +22,5 @@ namespace XLua
         public void UpdateUnityEngineVector3(IntPtr L, int index, UnityEngine.Vector3 val) { Update(L, index, val); }
 
         internal void PushEnumValue(IntPtr L, Enum val) { PushEnum(L, val); }
-    }
-
-    // The enums ViDataArrayOperator, ProjectAChannel and NetMessageType are not in the build yet;
-    // these take any enum so that their wrappers compile as soon as the types do.
-    public static class ObjectTranslatorEnumPushes
-    {
-        public static void PushViDataArrayOperator<T>(this ObjectTranslator translator, IntPtr L, T val) where T : struct, Enum { translator.Push(L, val); }
-        public static void PushProjectAChannel<T>(this ObjectTranslator translator, IntPtr L, T val) where T : struct, Enum { translator.Push(L, val); }
-        public static void PushNetMessageType<T>(this ObjectTranslator translator, IntPtr L, T val) where T : struct, Enum { translator.Push(L, val); }
     }
 }

@@ -236,7 +236,7 @@ namespace XLua.CSObjectWrap
                 // Read takes this value by ref, so it must be assigned before the call.
                 EncDouble _val = new EncDouble();
                 
-                    DoubleSerializer.Read( _stream, ref _val );
+                    DoubleSerializer.Read( _stream, out _val );
                     // An EncDouble is returned through the translator as a C# value, not as a Lua
                     // number.
                     translator.Push(L, _val);
@@ -289,7 +289,7 @@ namespace XLua.CSObjectWrap
                 // receives whatever the callee leaves in it.
                 EncDouble _output = new EncDouble();
                 
-                    bool gen_ret = DoubleSerializer.Read( _val, ref _output );
+                    bool gen_ret = DoubleSerializer.Read( _val, out _output );
                     LuaAPI.lua_pushboolean(L, gen_ret);
                         translator.Push(L, _output);
                         
@@ -348,7 +348,7 @@ namespace XLua.CSObjectWrap
                 ViIStream _stream = (ViIStream)translator.GetObject(L, 1, typeof(ViIStream));
                 EncDouble _val = new EncDouble();
                 
-                    DoubleSerializer.ReadEncDouble( _stream, ref _val );
+                    DoubleSerializer.ReadEncDouble( _stream, out _val );
                     translator.Push(L, _val);
                         
                     
@@ -360,7 +360,7 @@ namespace XLua.CSObjectWrap
                 EncDouble _output = new EncDouble();
                 
                     // The flag is pushed before the value, so Lua reads it as the first result.
-                    bool gen_ret = DoubleSerializer.ReadEncDouble( _val, ref _output );
+                    bool gen_ret = DoubleSerializer.ReadEncDouble( _val, out _output );
                     LuaAPI.lua_pushboolean(L, gen_ret);
                         translator.Push(L, _output);
                         

@@ -215,7 +215,7 @@ namespace XLua.CSObjectWrap
                     ViIStream _stream = (ViIStream)translator.GetObject(L, 1, typeof(ViIStream));
                     EncFloat _value = new EncFloat();
                     
-					FloatSerializer.Read( _stream, ref _value );
+					FloatSerializer.Read( _stream, out _value );
 					translator.Push(L, _value);
             
                     
@@ -262,7 +262,7 @@ namespace XLua.CSObjectWrap
                     ViStringIStream _stream = (ViStringIStream)translator.GetObject(L, 1, typeof(ViStringIStream));
                     EncFloat _value = new EncFloat();
                     
-									bool __gen_ret = FloatSerializer.Read( _stream, ref _value );
+									bool __gen_ret = FloatSerializer.Read( _stream, out _value );
 					LuaAPI.lua_pushboolean(L, __gen_ret);
         translator.Push(L, _value);
             
@@ -314,7 +314,7 @@ namespace XLua.CSObjectWrap
                     // in and the filled result is pushed back to Lua.
                     EncFloat _value = new EncFloat();
                     
-					FloatSerializer.ReadEncFloat( _stream, ref _value );
+					FloatSerializer.ReadEncFloat( _stream, out _value );
 					translator.Push(L, _value);
             
                     
@@ -327,7 +327,7 @@ namespace XLua.CSObjectWrap
                     
 									// Returns two results, ok and value. The value is pushed
 									// whether or not the read succeeded.
-									bool __gen_ret = FloatSerializer.ReadEncFloat( _stream, ref _value );
+									bool __gen_ret = FloatSerializer.ReadEncFloat( _stream, out _value );
 					LuaAPI.lua_pushboolean(L, __gen_ret);
         translator.Push(L, _value);
             

@@ -199,7 +199,7 @@ namespace XLua.CSObjectWrap
                         // from its default value before the read fills it.
                         EncInt16 _out = default(EncInt16);
                         
-                        Int16Serializer.Read( _stm, ref _out );
+                        Int16Serializer.Read( _stm, out _out );
                         translator.Push(L, _out);
                         
                         return 1;
@@ -242,7 +242,7 @@ namespace XLua.CSObjectWrap
                         ViStringIStream _stm = (ViStringIStream)translator.GetObject(L, 1, typeof(ViStringIStream));
                         EncInt16 _out = default(EncInt16);
                         
-                        var gen_ret = Int16Serializer.Read( _stm, ref _out );
+                        var gen_ret = Int16Serializer.Read( _stm, out _out );
                         LuaAPI.lua_pushboolean(L, gen_ret);
                         translator.Push(L, _out);
                         
@@ -293,7 +293,7 @@ namespace XLua.CSObjectWrap
                         // resulting object is pushed back to Lua.
                         EncInt16 _out = default(EncInt16);
                         
-                        Int16Serializer.ReadEncInt16( _stm, ref _out );
+                        Int16Serializer.ReadEncInt16( _stm, out _out );
                         translator.Push(L, _out);
                         
                         return 1;
@@ -306,7 +306,7 @@ namespace XLua.CSObjectWrap
                         // On a text stream the success flag comes first and the EncInt16 second.
                         // If the read fails, Lua still gets the object, whatever state the read
                         // left it in.
-                        var gen_ret = Int16Serializer.ReadEncInt16( _stm, ref _out );
+                        var gen_ret = Int16Serializer.ReadEncInt16( _stm, out _out );
                         LuaAPI.lua_pushboolean(L, gen_ret);
                         translator.Push(L, _out);
                         

@@ -179,7 +179,7 @@ namespace XLua.CSObjectWrap
                 {
                     ViIStream stream = (ViIStream)translator.GetObject(L, 1, typeof(ViIStream));
 
-                    Int8Serializer.Read(stream, ref encValue);
+                    Int8Serializer.Read(stream, out encValue);
                     translator.Push(L, encValue);
                     return 1;
                 }
@@ -215,7 +215,7 @@ namespace XLua.CSObjectWrap
                 {
                     ViStringIStream stream = (ViStringIStream)translator.GetObject(L, 1, typeof(ViStringIStream));
 
-                    bool ok = Int8Serializer.Read(stream, ref encStringValue);
+                    bool ok = Int8Serializer.Read(stream, out encStringValue);
                     LuaAPI.lua_pushboolean(L, ok);
                     translator.Push(L, encStringValue);
                     return 2;
@@ -263,7 +263,7 @@ namespace XLua.CSObjectWrap
                 {
                     ViIStream stream = (ViIStream)translator.GetObject(L, 1, typeof(ViIStream));
 
-                    Int8Serializer.ReadEncInt8(stream, ref encValue);
+                    Int8Serializer.ReadEncInt8(stream, out encValue);
                     translator.Push(L, encValue);
                     return 1;
                 }
@@ -271,7 +271,7 @@ namespace XLua.CSObjectWrap
                 {
                     ViStringIStream stream = (ViStringIStream)translator.GetObject(L, 1, typeof(ViStringIStream));
 
-                    bool ok = Int8Serializer.ReadEncInt8(stream, ref encStringValue);
+                    bool ok = Int8Serializer.ReadEncInt8(stream, out encStringValue);
                     LuaAPI.lua_pushboolean(L, ok);
                     translator.Push(L, encStringValue);
                     return 2;

@@ -255,7 +255,7 @@ namespace XLua.CSObjectWrap
                     // The struct is created before the call because a ref argument must hold a
                     // value first. Read then fills it in place.
                     EncInt32 _dat = new EncInt32();
-                    Int32Serializer.Read( _stream, ref _dat );
+                    Int32Serializer.Read( _stream, out _dat );
                     
                     translator.Push(L, _dat);
                     
@@ -306,7 +306,7 @@ namespace XLua.CSObjectWrap
                     ViStringIStream _stream = (ViStringIStream)translator.GetObject(L, 1, typeof(ViStringIStream));
                     EncInt32 _dat = new EncInt32();
                     
-                        var gen_ret = Int32Serializer.Read( _stream, ref _dat );
+                        var gen_ret = Int32Serializer.Read( _stream, out _dat );
                         LuaAPI.lua_pushboolean(L, gen_ret);
                     
                     translator.Push(L, _dat);
@@ -365,7 +365,7 @@ namespace XLua.CSObjectWrap
                     // The ref parameter needs a value first, so a fresh EncInt32 is passed in and
                     // overwritten by the read.
                     EncInt32 _dat = new EncInt32();
-                    Int32Serializer.ReadEncInt32( _stream, ref _dat );
+                    Int32Serializer.ReadEncInt32( _stream, out _dat );
                     
                     translator.Push(L, _dat);
                     
@@ -377,7 +377,7 @@ namespace XLua.CSObjectWrap
                     ViStringIStream _stream = (ViStringIStream)translator.GetObject(L, 1, typeof(ViStringIStream));
                     EncInt32 _dat = new EncInt32();
                     
-                        var gen_ret = Int32Serializer.ReadEncInt32( _stream, ref _dat );
+                        var gen_ret = Int32Serializer.ReadEncInt32( _stream, out _dat );
                         LuaAPI.lua_pushboolean(L, gen_ret);
                     
                     // The EncInt32 is pushed whatever the flag says. On failure it holds whatever
@@ -718,7 +718,7 @@ namespace XLua.CSObjectWrap
                     // The ref argument must be initialised first. Read overwrites the fresh
                     // EncInt64.
                     EncInt64 _dat = new EncInt64();
-                    Int64Serializer.Read( _stream, ref _dat );
+                    Int64Serializer.Read( _stream, out _dat );
                     
                     translator.Push(L, _dat);
                     
@@ -766,7 +766,7 @@ namespace XLua.CSObjectWrap
                     ViStringIStream _stream = (ViStringIStream)translator.GetObject(L, 1, typeof(ViStringIStream));
                     EncInt64 _dat = new EncInt64();
                     
-                        var gen_ret = Int64Serializer.Read( _stream, ref _dat );
+                        var gen_ret = Int64Serializer.Read( _stream, out _dat );
                         LuaAPI.lua_pushboolean(L, gen_ret);
                     
                     translator.Push(L, _dat);
@@ -823,7 +823,7 @@ namespace XLua.CSObjectWrap
                 {
                     ViIStream _stream = (ViIStream)translator.GetObject(L, 1, typeof(ViIStream));
                     EncInt64 _dat = new EncInt64();
-                    Int64Serializer.ReadEncInt64( _stream, ref _dat );
+                    Int64Serializer.ReadEncInt64( _stream, out _dat );
                     
                     translator.Push(L, _dat);
                     
@@ -837,7 +837,7 @@ namespace XLua.CSObjectWrap
                     // is false.
                     EncInt64 _dat = new EncInt64();
                     
-                        var gen_ret = Int64Serializer.ReadEncInt64( _stream, ref _dat );
+                        var gen_ret = Int64Serializer.ReadEncInt64( _stream, out _dat );
                         LuaAPI.lua_pushboolean(L, gen_ret);
                     
                     translator.Push(L, _dat);

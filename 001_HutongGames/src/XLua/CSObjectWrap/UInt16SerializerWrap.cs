@@ -189,7 +189,7 @@ namespace XLua.CSObjectWrap
 			    {
 			        ViIStream _is = (ViIStream)translator.GetObject(L, 1, typeof(ViIStream));
 				    EncUInt16 _data = default(EncUInt16);
-				    UInt16Serializer.Read( _is, ref _data );
+				    UInt16Serializer.Read( _is, out _data );
 				    translator.Push(L, _data);
 				    return 1;
                 }
@@ -224,7 +224,7 @@ namespace XLua.CSObjectWrap
 			    {
 			        ViStringIStream _is = (ViStringIStream)translator.GetObject(L, 1, typeof(ViStringIStream));
 				    EncUInt16 _data = default(EncUInt16);
-				    bool gen_ret = UInt16Serializer.Read( _is, ref _data );
+				    bool gen_ret = UInt16Serializer.Read( _is, out _data );
 				    LuaAPI.lua_pushboolean(L, gen_ret);
 				    translator.Push(L, _data);
 				    return 2;
@@ -269,7 +269,7 @@ namespace XLua.CSObjectWrap
 				    // The variable is initialised because passing by ref requires a definitely
 				    // assigned variable.
 				    EncUInt16 _data = default(EncUInt16);
-				    UInt16Serializer.ReadEncUInt16( _is, ref _data );
+				    UInt16Serializer.ReadEncUInt16( _is, out _data );
 				    translator.Push(L, _data);
 				    return 1;
                 }
@@ -279,7 +279,7 @@ namespace XLua.CSObjectWrap
 				    EncUInt16 _data = default(EncUInt16);
 				    // The success flag goes out first and the EncUInt16 second, so Lua receives
 				    // two results.
-				    bool gen_ret = UInt16Serializer.ReadEncUInt16( _is, ref _data );
+				    bool gen_ret = UInt16Serializer.ReadEncUInt16( _is, out _data );
 				    LuaAPI.lua_pushboolean(L, gen_ret);
 				    translator.Push(L, _data);
 				    return 2;

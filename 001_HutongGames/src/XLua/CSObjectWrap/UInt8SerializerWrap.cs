@@ -227,7 +227,7 @@ namespace XLua.CSObjectWrap
                     // The EncUInt8 is constructed before the call because Read takes it by ref,
                     // and a ref argument must be definitely assigned in C#.
                     EncUInt8 val = new EncUInt8();
-                    UInt8Serializer.Read( src, ref val );
+                    UInt8Serializer.Read( src, out val );
                     
                     
                     translator.Push(L, val);
@@ -278,7 +278,7 @@ namespace XLua.CSObjectWrap
                     ViStringIStream str = (ViStringIStream)translator.GetObject(L, 1, typeof(ViStringIStream));
                     EncUInt8 val = new EncUInt8();
                     
-                        var gen_ret = UInt8Serializer.Read( str, ref val );
+                        var gen_ret = UInt8Serializer.Read( str, out val );
                         LuaAPI.lua_pushboolean(L, gen_ret);
                     
                     translator.Push(L, val);
@@ -336,7 +336,7 @@ namespace XLua.CSObjectWrap
                     ViIStream src = (ViIStream)translator.GetObject(L, 1, typeof(ViIStream));
                     // This must be initialised before the call because the value is passed by ref.
                     EncUInt8 val = new EncUInt8();
-                    UInt8Serializer.ReadEncUInt8( src, ref val );
+                    UInt8Serializer.ReadEncUInt8( src, out val );
                     
                     
                     translator.Push(L, val);
@@ -351,7 +351,7 @@ namespace XLua.CSObjectWrap
                     
                         // The success flag is pushed first and the EncUInt8 second, so a
                         // text-stream call returns two values.
-                        var gen_ret = UInt8Serializer.ReadEncUInt8( src, ref val );
+                        var gen_ret = UInt8Serializer.ReadEncUInt8( src, out val );
                         LuaAPI.lua_pushboolean(L, gen_ret);
                     
                     translator.Push(L, val);
