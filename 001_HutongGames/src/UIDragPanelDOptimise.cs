@@ -500,7 +500,7 @@ public class UIDragPanelDOptimise :IgnoreTimeScale
     /// <summary>
     /// 开始
     /// </summary>
-    public void Begin<T>(List<T> dataList, OnRefresh onRefreshCallBack, int showLiines, int id, float scrollValue = 0, UIGridContainer gcTarget = null,OnPosIndexChange onPosIndexChangeCallBack = null,OnPosChangeChange posChangeChange = null,bool mIsResetPosInEffectGC = true,bool isInitConstrainTargetToBounds = false,OnDragCallBack dragCallBack = null,OnITweenFinish itweenFinishCallBack = null,bool isforceInitRefresh = false)
+    public void Begin<T>(List<T> dataList, OnRefresh onRefreshCallBack, int showLiines, int id = 0, float scrollValue = 0, UIGridContainer gcTarget = null,OnPosIndexChange onPosIndexChangeCallBack = null,OnPosChangeChange posChangeChange = null,bool mIsResetPosInEffectGC = true,bool isInitConstrainTargetToBounds = false,OnDragCallBack dragCallBack = null,OnITweenFinish itweenFinishCallBack = null,bool isforceInitRefresh = false)
     {
         // The int id is turned into a string key. A different key from the previous Begin forces a
         // full refresh on the next Init.

@@ -542,7 +542,7 @@ public class UIDragPanelOptimise : IgnoreTimeScale
         this.Begin<object>(dataList, onRefreshCallBack, showLiines, id, scrollValue, gcTarget, onPosIndexChangeCallBack, posChangeChange, mIsResetPosInEffectGC);
 	}
 
-    public void Begin<T>(List<T> dataList, UIDragPanelOptimise.OnRefresh onRefreshCallBack, int showLiines, int id, float scrollValue = 0f, UIGridContainer gcTarget = null, UIDragPanelOptimise.OnPosIndexChange onPosIndexChangeCallBack = null, UIDragPanelOptimise.OnPosChangeChange posChangeChange = null, bool mIsResetPosInEffectGC = true)
+    public void Begin<T>(List<T> dataList, UIDragPanelOptimise.OnRefresh onRefreshCallBack, int showLiines, int id = 0, float scrollValue = 0f, UIGridContainer gcTarget = null, UIDragPanelOptimise.OnPosIndexChange onPosIndexChangeCallBack = null, UIDragPanelOptimise.OnPosChangeChange posChangeChange = null, bool mIsResetPosInEffectGC = true)
     {
         this.Begin<T>(dataList, onRefreshCallBack, showLiines, id.ToString(), scrollValue, gcTarget, onPosIndexChangeCallBack, posChangeChange, mIsResetPosInEffectGC);
     }
