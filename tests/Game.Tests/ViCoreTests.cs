@@ -158,4 +158,54 @@ public class ViCoreTests
         Assert.False(new ViAstar().Search(grid[0, 0], island, route));
         Assert.Empty(route);
     }
+
+    [Fact]
+    public void SealedXmlTableLoadsThroughItsDataCallback()
+    {
+        string xml = "<Root><MissionData ID=\"7\" Name=\"Gate\" Type=\"1\"/><MissionData ID=\"8\" Name=\"Cave\" Type=\"0\"/></Root>";
+        string asked = null;
+        ViSealedXMLDB<MissionDatalist>.BootDB("MissionData", name =>
+        {
+            asked = name;
+            BlobStream blob = new BlobStream();
+            blob.Datas = System.Text.Encoding.UTF8.GetBytes(xml);
+            return blob;
+        });
+        Assert.False(ViSealedXMLDB<MissionDatalist>.QueryDataLoadState());
+
+        MissionDatalist table = ViSealedXMLDB<MissionDatalist>.GetData(0);
+
+        Assert.Equal("MissionData", asked);
+        Assert.True(ViSealedXMLDB<MissionDatalist>.QueryDataLoadState());
+        Assert.Equal(2, table.missionList.Count);
+        Assert.Equal("Cave", table.missionList[1].Name);
+        Assert.Equal(1, table.missionList[0].Type);
+    }
+
+    [Fact]
+    public void CursorCameraZoomsToItsDistanceAndStops()
+    {
+        CursorCamera camera = new CursorCamera(new ViSimpleProvider<ViVector3>(new ViVector3(0, 0, 0)));
+        Assert.Equal(20f, camera.CameraDitance.Distance);
+
+        camera.Distance = 10;
+        camera.Update(0.1f);
+        float first = camera.CameraDitance.Distance;
+        Assert.True(first < 20f && first > 10f);
+
+        float last = first;
+        for (int i = 0; i < 100; ++i)
+        {
+            camera.Update(0.1f);
+            Assert.True(camera.CameraDitance.Distance <= last && camera.CameraDitance.Distance >= 10f);
+            last = camera.CameraDitance.Distance;
+        }
+        Assert.Equal(10f, last);
+        // The camera stands behind the target at the smoothed distance.
+        Assert.Equal(-10f, camera.Position.y, 3);
+
+        // Asked beyond its range, it goes only as far as the farthest distance.
+        camera.Distance = 50;
+        Assert.Equal(20f, camera.Distance);
+    }
 }
