@@ -15,7 +15,7 @@ namespace HutongGames.PlayMaker.Actions
 
         public override void OnEnter()
         {
-            IsOpen.Value = GameStart.EnableNewUserGuide;
+            IsOpen.Value = Client.GameStart.EnableNewUserGuide;
 
             Finish();
         }

@@ -1,10 +1,8 @@
 using System;
 using UnityEngine;
 using UnityEngine.UI;
-using UnityEngine.Scripting;
 using UnityEngine.Profiling;
 using UnityEngine.SceneManagement;
-using UnityEngine.Serialization;
 
 using Object = UnityEngine.Object;
 using HutongGames.PlayMaker;
