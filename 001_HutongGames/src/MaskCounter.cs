@@ -12,7 +12,7 @@ public class MaskCounter
     {
         for (uint ui = 0; ui < MAX_COUNTER; ++ui)
         {
-            uint uiMask = ViMask32.Mask((int)ui);
+            uint uiMask = ViMask32.Mask(ui);
             if ((uiMask & eMask) != 0)
             {
                 _counter[ui]++;
@@ -29,7 +29,7 @@ public class MaskCounter
     {
         for (uint ui = 0; ui < MAX_COUNTER; ++ui)
         {
-            uint uiMask = ViMask32.Mask((int)ui);
+            uint uiMask = ViMask32.Mask(ui);
             if ((uiMask & eMask) != 0)
             {
                 _counter[ui]--;

@@ -16,7 +16,7 @@ public class MaskCounter64
     {
         for (uint ui = 0; ui < MAX_COUNTER; ++ui)
         {
-            ulong uiMask = ViMask64.Mask((int)ui);
+            ulong uiMask = ViMask64.Mask(ui);
             if ((uiMask & eMask) != 0)
             {
                 _counter[ui]++;
@@ -32,7 +32,7 @@ public class MaskCounter64
     {
         for (uint ui = 0; ui < MAX_COUNTER; ++ui)
         {
-            ulong uiMask = ViMask64.Mask((int)ui);
+            ulong uiMask = ViMask64.Mask(ui);
             if ((uiMask & eMask) != 0)
             {
                 _counter[ui]--;

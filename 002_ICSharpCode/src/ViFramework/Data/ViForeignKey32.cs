@@ -31,11 +31,13 @@ public class ViMask32<T> where T : struct
 
 public static class ViMask32
 {
-    //第idx位的掩码
-    public static uint Mask(int idx) { return 1u << idx; }
+    //第idx位的掩码: 按位号的类型给出 (int 位号给 int 掩码, 如物理层掩码)
+    public static uint Mask(uint idx) { return 1u << (int)idx; }
+    public static int Mask(int idx) { return 1 << idx; }
 }
 
 public static class ViMask64
 {
+    public static ulong Mask(uint idx) { return 1ul << (int)idx; }
     public static ulong Mask(int idx) { return 1ul << idx; }
 }
