@@ -179,12 +179,12 @@ public class ResourceMoudle : MonoBehaviour
         string OutsideAssetBundleFullPath = "*NOT Package Into AssetBundle*";
         string AssetStandardPathInOutsideAssetBundle = string.Empty;
         AssetBundle OutsideAssetBundle = null;
-        if (ResourceModuleAux.VerifyAssetIsInOutsideAssetBundle(resType, assetName))
+        if (ResourceModuleAux.VerifyAssetIsInOutsideAssetBundle(resType, assetName, false))
         {
             OutsideAssetBundle = LoadOutsideAssetBundle(assetName, resType, ref OutsideAssetBundleFullPath, ref managedBundles);
             if (OutsideAssetBundle != null)
             {
-                AssetStandardPathInOutsideAssetBundle = ResourceModuleAux.GetAssetStandardPathInOutsideAssetBundle(resType, assetName);
+                AssetStandardPathInOutsideAssetBundle = ResourceModuleAux.GetAssetStandardPathInOutsideAssetBundle(resType, assetName, false);
                 returnObj = OutsideAssetBundle.LoadAsset<T>(AssetStandardPathInOutsideAssetBundle);
             }
         }
@@ -195,12 +195,12 @@ public class ResourceMoudle : MonoBehaviour
         AssetBundle ExtensionAssetBundle = null;
         if (returnObj == null)
         {
-            if (ResourceModuleAux.VerifyAssetIsInExtensionAssetBundle(resType, assetName))
+            if (ResourceModuleAux.VerifyAssetIsInExtensionAssetBundle(resType, assetName, false))
             {
                 ExtensionAssetBundle = LoadExtensionAssetBundle(assetName, resType, ref ExtensionAssetBundleFullPath, ref managedBundles);
                 if (ExtensionAssetBundle != null)
                 {
-                    AssetStandardPathInExtensionAssetBundle = ResourceModuleAux.GetAssetStandardPathInExtensionAssetBundle(resType, assetName);
+                    AssetStandardPathInExtensionAssetBundle = ResourceModuleAux.GetAssetStandardPathInExtensionAssetBundle(resType, assetName, false);
                     returnObj = ExtensionAssetBundle.LoadAsset<T>(AssetStandardPathInExtensionAssetBundle);
                 }
             }
@@ -210,9 +210,9 @@ public class ResourceMoudle : MonoBehaviour
         string AssetStandardPathInInnerPackage = string.Empty;
         if (returnObj == null)
         {
-            if (ResourceModuleAux.VerifyAssetIsInInnerPackage(resType, assetName))
+            if (ResourceModuleAux.VerifyAssetIsInInnerPackage(resType, assetName, false))
             {
-                AssetStandardPathInInnerPackage = ResourceModuleAux.GetAssetStandardPathInInnerPackage(resType, assetName);
+                AssetStandardPathInInnerPackage = ResourceModuleAux.GetAssetStandardPathInInnerPackage(resType, assetName, false);
                 if (!string.IsNullOrEmpty(AssetStandardPathInInnerPackage))
                 {
                     returnObj = Resources.Load<T>(AssetStandardPathInInnerPackage);
@@ -257,7 +257,7 @@ public class ResourceMoudle : MonoBehaviour
 
 
         AssetBundle OutsideAssetBundle = null;
-        if (ResourceModuleAux.VerifyAssetIsInOutsideAssetBundle(ResType.T_Scene, levelname))
+        if (ResourceModuleAux.VerifyAssetIsInOutsideAssetBundle(ResType.T_Scene, levelname, false))
         {
             OutsideAssetBundle = LoadOutsideAssetBundle(levelname, ResType.T_Scene, ref OutsideAssetBundleFullPath, ref managedBundles);
         }
@@ -267,7 +267,7 @@ public class ResourceMoudle : MonoBehaviour
         if (OutsideAssetBundle == null)
         {
             string ExtenionAssetBundleFullPath = "*NOT Package Into AssetBundle*";
-            if (ResourceModuleAux.VerifyAssetIsInExtensionAssetBundle(ResType.T_Scene, levelname))
+            if (ResourceModuleAux.VerifyAssetIsInExtensionAssetBundle(ResType.T_Scene, levelname, false))
             {
                 OutsideAssetBundle = LoadExtensionAssetBundle(levelname, ResType.T_Scene, ref ExtenionAssetBundleFullPath, ref managedBundles);
             }

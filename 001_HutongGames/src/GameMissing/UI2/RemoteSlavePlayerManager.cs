@@ -43,4 +43,20 @@ public static class RemoteSlavePlayerManager
         }
         mDiscardCharacterControllers.Clear();
     }
+
+    /// <summary>
+    /// 进入主城: 按当前画质重定同屏人数(画质可能在主城外被改过)
+    /// </summary>
+    public static void EnterMainCity()
+    {
+        MaxRemoteSlaveCount = GetMaxRemoteSlaveCountByCurrentRenderLevel();
+    }
+
+    /// <summary>
+    /// 离开主城: 主城外不显示其他玩家, 丢弃的镜像角色一并销毁
+    /// </summary>
+    public static void ExitMainCity()
+    {
+        CleanAllDiscardCharacterController();
+    }
 }
