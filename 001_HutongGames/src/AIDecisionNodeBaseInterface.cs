@@ -111,7 +111,7 @@ public abstract class AIDecisionNodeBaseInterface : iSimpleManagedObjectInterfac
 		}
 		_Host = _context;
 		_isBind = true;
-		if (ViLua.CheckAINodeHook(GetType().Name, out luaDecisionNodeProcess, out luaDecisionNodeResultProcess))
+		if (ViLua.CheckAINodeHook(GetType().Name, ref luaDecisionNodeProcess, ref luaDecisionNodeResultProcess))
 		{
 			scriptEnv = ViLua.GetNewEnv();
 			scriptEnv.Set<string, AIDecisionNodeBaseInterface>("csNode", this);

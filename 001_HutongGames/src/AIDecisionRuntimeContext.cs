@@ -300,7 +300,7 @@ public class AIDecisionRuntimeContext : iSimpleManagedObjectInterface
         // Each new skill starts with zeroed aux parameters, no remote unique id, and the
         // control-skiller flag set. The config read below may overwrite that flag.
         CleanRemoteSkillAUXParameters();
-        mAIRemoteSkillUniqueID = SkillControllerContextManager.ErrorSkillUniqueID;
+        mAIRemoteSkillUniqueID = SkillControllerContextManager.ErrorUniqueSkillID;
         mAISkillNeedControlSkiller = true;
         // With the error template id the method returns before AISkill is assigned. AISkill then
         // keeps its previous value, while the aux parameters and unique id have already been
@@ -421,8 +421,8 @@ public class AIDecisionRuntimeContext : iSimpleManagedObjectInterface
     {
         // The id is reset before it is validated, so a rejected or error id leaves no stale id
         // behind.
-        mAIRemoteSkillUniqueID = SkillControllerContextManager.ErrorSkillUniqueID;
-        if (_AIRemoteSkillUniqueID == SkillControllerContextManager.ErrorSkillUniqueID)
+        mAIRemoteSkillUniqueID = SkillControllerContextManager.ErrorUniqueSkillID;
+        if (_AIRemoteSkillUniqueID == SkillControllerContextManager.ErrorUniqueSkillID)
         {
             return;
         }
@@ -431,14 +431,14 @@ public class AIDecisionRuntimeContext : iSimpleManagedObjectInterface
             // Only ids above the runtime maximum are accepted. The range at or below it is taken
             // to be reserved for locally assigned ids, and anything there is logged and ignored. A
             // local master never stores a remote id.
-            if (_AIRemoteSkillUniqueID > SkillControllerContextManager.MaxRuntimeSkillUniqueID)
+            if (_AIRemoteSkillUniqueID > SkillControllerContextManager.mGlobalUniqueSkillControllerContextIDPoolMaxLimit)
             {
                 mAIRemoteSkillUniqueID = _AIRemoteSkillUniqueID;
             }
             else
             {
                 HayUtil.Debug.LogError("[指定的Skill实例号无效][有效区间: "
-                    + (SkillControllerContextManager.MaxRuntimeSkillUniqueID + 1).ToString()
+                    + (SkillControllerContextManager.mGlobalUniqueSkillControllerContextIDPoolMaxLimit + 1).ToString()
                     + " - "
                     + int.MaxValue.ToString()
                     + "][SkillTemplate: "
@@ -486,7 +486,7 @@ public class AIDecisionRuntimeContext : iSimpleManagedObjectInterface
     {
         CleanRemoteSkillAUXParameters();
         mAISkillID = SkillControllerContextManager.ErrorSkillTemplateID;
-        mAIRemoteSkillUniqueID = SkillControllerContextManager.ErrorSkillUniqueID;
+        mAIRemoteSkillUniqueID = SkillControllerContextManager.ErrorUniqueSkillID;
         mAIRemoteSkillTargetPosition = Vector3.zero;
         mSelfSkill = false;
         mSkillAutoMove = true;
@@ -1806,7 +1806,7 @@ public class AIDecisionRuntimeContext : iSimpleManagedObjectInterface
     private float        AIRotateToEulerY                                       = 0.0f;
 
     private int          mAISkillID                                             = SkillControllerContextManager.ErrorSkillTemplateID;
-    private int          mAIRemoteSkillUniqueID                                 = SkillControllerContextManager.ErrorSkillUniqueID;
+    private int          mAIRemoteSkillUniqueID                                 = SkillControllerContextManager.ErrorUniqueSkillID;
     /// <summary>
     /// Holds 15 aux slots. Longer inputs are truncated to this size.
     /// </summary>
