@@ -12,7 +12,7 @@ public class BattleProperty	// 属性集合，具体的战斗单位自己持有�
     };
     
     // 值数组
-    ViStaticArray<EncFloat> _Values = new ViStaticArray<EncFloat>((int)PropertyIndex.IDX_MAX);
+    ViStaticArray<EncFloat> _Values = new ViStaticArray<EncFloat>((int)PropertyIndex.PROPERTY_INDEX_MAX);
     
     /// <summary>
     /// 构造函数
@@ -46,7 +46,7 @@ public class BattleProperty	// 属性集合，具体的战斗单位自己持有�
     {
         // Out-of-range indices read as 0 rather than throwing. The stored float is truncated
         // toward zero.
-        if (uiIdx >= (int)PropertyIndex.IDX_MAX)
+        if (uiIdx >= (int)PropertyIndex.PROPERTY_INDEX_MAX)
             return 0;
         
         return (int)(float)_Values[uiIdx];
@@ -70,7 +70,7 @@ public class BattleProperty	// 属性集合，具体的战斗单位自己持有�
     
     public void TestSetValue(PropertyIndex uiIdx, int iValue)
     {
-        if (uiIdx >= PropertyIndex.IDX_MAX)
+        if (uiIdx >= PropertyIndex.PROPERTY_INDEX_MAX)
         {
             return;
         }

@@ -176,9 +176,9 @@ public class HeroComInfo
             int temp = 0;
 
             StarUp starUp = null;
-            if (RenriTix.XML.ViSealedXMLHashDB<StarUp, StarUpCollect>.HasData(CurStar))
+            if (ViSealedXMLHashDB<StarUp, StarUpCollect>.HasData(CurStar))
             {
-                starUp = RenriTix.XML.ViSealedXMLHashDB<StarUp, StarUpCollect>.GetData(CurStar);
+                starUp = ViSealedXMLHashDB<StarUp, StarUpCollect>.GetData(CurStar);
             }
 
             if (starUp != null)
@@ -204,8 +204,8 @@ public class HeroComInfo
     {
         get
         {
-            List<Benefits> beBenefits = RenriTix.XML.ViSealedXMLHashDB<Benefits, BenefitCollect>.Datas;
-            Benefits benefits = RenriTix.XML.ViSealedXMLHashDB<Benefits, BenefitCollect>.GetData(Hero.ID);
+            List<Benefits> beBenefits = ViSealedXMLHashDB<Benefits, BenefitCollect>.Datas;
+            Benefits benefits = ViSealedXMLHashDB<Benefits, BenefitCollect>.GetData(Hero.ID);
             return benefits;
         }
     }
@@ -218,9 +218,9 @@ public class HeroComInfo
         get
         {
             int temp = 0;
-            if (RenriTix.XML.ViSealedDB<HeroLevelStruct>.Datas[CurLevel] != null)
+            if (ViSealedDB<HeroLevelStruct>.Datas[CurLevel] != null)
             {
-                temp = RenriTix.XML.ViSealedDB<HeroLevelStruct>.Datas[CurLevel].m_iExp;
+                temp = ViSealedDB<HeroLevelStruct>.Datas[CurLevel].m_iExp;
             }
 
             // Falls back to 1 so a missing or zero table entry never reports zero experience
@@ -241,11 +241,11 @@ public class HeroComInfo
         long temp = 0;
         // 将 level 限制在玩家等级以内
         level = UnityEngine.Mathf.Min((int)Player.LocalPlayer.Property.Level.Value, level);
-        if (RenriTix.XML.ViSealedDB<HeroLevelStruct>.Datas[level] != null)
+        if (ViSealedDB<HeroLevelStruct>.Datas[level] != null)
         {
             for (int i = CurLevel; i < level; ++i)
             {
-                temp += RenriTix.XML.ViSealedDB<HeroLevelStruct>.Datas[i].m_iExp;
+                temp += ViSealedDB<HeroLevelStruct>.Datas[i].m_iExp;
             }
         }
 
@@ -263,13 +263,13 @@ public class HeroComInfo
         long currentExp = 0;
         // 英雄最高等级
         int maxHeroLvl = UnityEngine.Mathf.Min((int)Player.LocalPlayer.Property.Level.Value, 5);
-        if (RenriTix.XML.ViSealedDB<HeroLevelStruct>.Datas[maxHeroLvl] != null)
+        if (ViSealedDB<HeroLevelStruct>.Datas[maxHeroLvl] != null)
         {
             for (int i = 0; i < maxHeroLvl; i++)
             {
                 // Indexes rows from CurLevel onward and returns how many levels the given
                 // experience fully covers, counting from the current level.
-                currentExp += RenriTix.XML.ViSealedDB<HeroLevelStruct>.Datas[i + CurLevel].m_iExp;
+                currentExp += ViSealedDB<HeroLevelStruct>.Datas[i + CurLevel].m_iExp;
                 if (currentExp > totalExp)
                 {
                     return i;
@@ -362,7 +362,7 @@ public class HeroComInfo
 
         // Rank rows are keyed as hero ID * 1000 + current rank; for example hero 12 at rank 3 uses
         // key 12003.
-        GameUnitRankStruct nr = RenriTix.XML.ViSealedDB<GameUnitRankStruct>.Data(Hero.ID * 1000 + CurRank);
+        GameUnitRankStruct nr = ViSealedDB<GameUnitRankStruct>.Data(Hero.ID * 1000 + CurRank);
         // The level checked here comes from the local camp's battle property, not from CurLevel.
         int lvl = LocalPlayerControler.Instance.GetLocalHeroCampBattleHeroProperty((ulong)ID).Level;
         if (nr.NeedLevel > lvl) return false;

@@ -1081,49 +1081,49 @@ public class LevelSettleDataMoudle : MonoBehaviour
 
                 BattleAttr dat1a_a = new BattleAttr();
 
-                dat1a_a.Type = (int)PropertyType.ptHpMax;
+                dat1a_a.Type = (int)PropertyIndex.MaxHP;
                 dat1a_a.Value = (int)entity.GetHPMax();
 
                 dat1a.List.Add(dat1a_a);
 
                 dat1a_a = new BattleAttr();
 
-                dat1a_a.Type = (int)PropertyType.ptPhyAttack;
+                dat1a_a.Type = (int)PropertyIndex.PhyAttack;
                 dat1a_a.Value = (int)entity.GetPhyAttack();
 
                 dat1a.List.Add(dat1a_a);
 
                 dat1a_a = new BattleAttr();
 
-                dat1a_a.Type = (int)PropertyType.ptMagicAttack;
+                dat1a_a.Type = (int)PropertyIndex.MagAttack;
                 dat1a_a.Value = (int)entity.GetMagicAttack();
 
                 dat1a.List.Add(dat1a_a);
 
                 dat1a_a = new BattleAttr();
 
-                dat1a_a.Type = (int)PropertyType.ptPhyDefence;
+                dat1a_a.Type = (int)PropertyIndex.PhyDefence;
                 dat1a_a.Value = (int)entity.GetPhyDefence();
 
                 dat1a.List.Add(dat1a_a);
 
                 dat1a_a = new BattleAttr();
 
-                dat1a_a.Type = (int)PropertyType.ptMagicDefence;
+                dat1a_a.Type = (int)PropertyIndex.MagDefence;
                 dat1a_a.Value = (int)entity.GetMagicDefence();
 
                 dat1a.List.Add(dat1a_a);
 
                 dat1a_a = new BattleAttr();
 
-                dat1a_a.Type = (int)PropertyType.ptDodgePower;
+                dat1a_a.Type = (int)PropertyIndex.Dodge;
                 dat1a_a.Value = (int)entity.GetDodgePower();
 
                 dat1a.List.Add(dat1a_a);
 
                 dat1a_a = new BattleAttr();
 
-                dat1a_a.Type = (int)PropertyType.ptDodgeRate;
+                dat1a_a.Type = (int)PropertyIndex.DodgeRate;
                 dat1a_a.Value = (int)entity.GetDodgeRate();
 
                 dat1a.List.Add(dat1a_a);

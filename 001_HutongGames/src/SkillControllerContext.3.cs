@@ -619,7 +619,7 @@ public partial class SkillControllerContext
         {
             // The send is deferred through a timer. Each target is rechecked for validity when the
             // timer fires, not when it is collected.
-            TimeDispatcher.Timer(this.SendAllFriendSkillTargetMessageHandler, null);
+            TimeDispatcher.Timer(this.SendAllFriendSkillTargetMessageHandler, null, 1u);
         }
     }
     /// <summary>
@@ -708,7 +708,7 @@ public partial class SkillControllerContext
         }
         if ((mSkillFriendTargetIDList != null) && (mSkillFriendTargetIDList.Count > 0))
         {
-            TimeDispatcher.Timer(this.SendAllFriendSkillTargetMessageHandler, null);
+            TimeDispatcher.Timer(this.SendAllFriendSkillTargetMessageHandler, null, 1u);
         }
     }
 
@@ -797,7 +797,7 @@ public partial class SkillControllerContext
         }
         if ((mSkillFriendTargetIDList != null) && (mSkillFriendTargetIDList.Count > 0))
         {
-            TimeDispatcher.Timer(this.SendAllFriendSkillTargetMessageHandler, null);
+            TimeDispatcher.Timer(this.SendAllFriendSkillTargetMessageHandler, null, 1u);
         }
     }
     /// <summary>
@@ -971,7 +971,7 @@ public partial class SkillControllerContext
                 {
                     // One deferred send is queued if at least one target survived the cone filter.
                     // The send covers the whole list.
-                    TimeDispatcher.Timer(this.SendAllTargetMessageHandler, null);
+                    TimeDispatcher.Timer(this.SendAllTargetMessageHandler, null, 1u);
                     return;
                 }
             }
@@ -1204,7 +1204,7 @@ public partial class SkillControllerContext
 
         if ((RoundAttackTargetList != null) && (RoundAttackTargetList.Count > 0))
         {
-            TimeDispatcher.Timer(this.SendAllTargetMessageHandler, null);
+            TimeDispatcher.Timer(this.SendAllTargetMessageHandler, null, 1u);
         }
 
     }

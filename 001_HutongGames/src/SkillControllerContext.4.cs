@@ -66,7 +66,7 @@ public partial class SkillControllerContext : iManagedObjectInterface
             // Damage is not applied right away. It is dispatched through the timer, which reads
             // the same shared list later, so another area attack made before it fires replaces
             // these targets.
-            TimeDispatcher.Timer(SendAllTargetMessageHandler);
+            TimeDispatcher.Timer(SendAllTargetMessageHandler, null, 1u);
         }
     }
 
@@ -118,7 +118,7 @@ public partial class SkillControllerContext : iManagedObjectInterface
             // Damage is not applied right away. It is dispatched through the timer, which reads
             // the same shared list later, so another area attack made before it fires replaces
             // these targets.
-            TimeDispatcher.Timer(SendAllTargetMessageHandler);
+            TimeDispatcher.Timer(SendAllTargetMessageHandler, null, 1u);
         }
     }
     
