@@ -726,13 +726,13 @@ public class Player : ViSimpleEntity<PlayerReceiveProperty>, ViEntity
             }
         }
 
-        LocalPlayerControler.Instance.SetBattleHeroEntitys(battleSelfGroup, true, Faction.LocalHero, battleSelfGroup.Tribe, LocalEntityControlMode.LECM_LOCALMASTER, GameWorld.Instance.IsOnlineGameMode() ? LocalEntityCommandSyncMode.LCCSM_SYNCSERVER : LocalEntityCommandSyncMode.LCCSM_ONLYLOCAL);
-        LocalPlayerControler.Instance.SetHeroBattleGuardianEntitys(battleSelfGroup, Faction.LocalHero, LocalEntityControlMode.LECM_LOCALMASTER, GameWorld.Instance.IsOnlineGameMode() ? LocalEntityCommandSyncMode.LCCSM_SYNCSERVER : LocalEntityCommandSyncMode.LCCSM_ONLYLOCAL);
+        LocalPlayerControler.Instance.SetBattleHeroEntitys(battleSelfGroup, true, Faction.LocalHero, battleSelfGroup.Tribe, LocalEntityControlMode.LECM_LOCALMASTER, GameWorld.Instance.IsOnlineGameMode() ? LocalEntityCommandSyncMode.LCCSM_NEEDSYNCSERVER : LocalEntityCommandSyncMode.LCCSM_ONLYLOCAL);
+        LocalPlayerControler.Instance.SetHeroBattleGuardianEntitys(battleSelfGroup, Faction.LocalHero, LocalEntityControlMode.LECM_LOCALMASTER, GameWorld.Instance.IsOnlineGameMode() ? LocalEntityCommandSyncMode.LCCSM_NEEDSYNCSERVER : LocalEntityCommandSyncMode.LCCSM_ONLYLOCAL);
         // In online mode with the boss flag set, monsters are driven by the remote master.
         // Otherwise the local client drives them.
         LocalPlayerControler.Instance.SetSyncBattleMonsterEntitys(battleSelfGroup, monsterLevel, (GameWorld.Instance.IsOnlineGameMode() && ConstValue.OnlineBossModeForceRemoteMode.Value) ?
-                                                                  LocalEntityControlMode.LECM_REMOTEMASTER : LocalEntityControlMode.LECM_LOCALMASTER, GameWorld.Instance.IsOnlineGameMode() ? LocalEntityCommandSyncMode.LCCSM_SYNCSERVER : LocalEntityCommandSyncMode.LCCSM_ONLYLOCAL);
-        LocalPlayerControler.Instance.SetBattleSpiritBeastEntitys(battleSelfGroup, Faction.LocalHero, LocalEntityControlMode.LECM_LOCALMASTER, GameWorld.Instance.IsOnlineGameMode() ? LocalEntityCommandSyncMode.LCCSM_SYNCSERVER : LocalEntityCommandSyncMode.LCCSM_ONLYLOCAL);
+                                                                  LocalEntityControlMode.LECM_REMOTESLAVE : LocalEntityControlMode.LECM_LOCALMASTER, GameWorld.Instance.IsOnlineGameMode() ? LocalEntityCommandSyncMode.LCCSM_NEEDSYNCSERVER : LocalEntityCommandSyncMode.LCCSM_ONLYLOCAL);
+        LocalPlayerControler.Instance.SetBattleSpiritBeastEntitys(battleSelfGroup, Faction.LocalHero, LocalEntityControlMode.LECM_LOCALMASTER, GameWorld.Instance.IsOnlineGameMode() ? LocalEntityCommandSyncMode.LCCSM_NEEDSYNCSERVER : LocalEntityCommandSyncMode.LCCSM_ONLYLOCAL);
 
         // The enemy group is always simulated locally and never synced, even in online mode. Its
         // tribe comes from the self group.
@@ -831,7 +831,7 @@ public class Player : ViSimpleEntity<PlayerReceiveProperty>, ViEntity
         foreach (NPCProperty kNPCInfo in kProperty.NPCList)
         {
             NPCManagerByInteraction.Instance.DynamicNPCManager.AddNPC(kNPCInfo);
-            if (((int)IntercationType.DIGGING) == kNPCInfo.NPCType)
+            if (((int)IntercationType.TREASURE_Publisher) == kNPCInfo.NPCType)
             {
                 // DIGGING NPCs carry "level,neededLevel" in Str. Malformed text makes int.Parse
                 // throw and stops the rest of the NPC list.
@@ -840,7 +840,7 @@ public class Player : ViSimpleEntity<PlayerReceiveProperty>, ViEntity
                 int iNeedLevel = int.Parse(strs[1]);
                 NPCManagerByInteraction.Instance.IntercationNPCManager.AddNPC(kNPCInfo.NPCIndex, new IntercationNPCModel { ID = kNPCInfo.NPCIndex, Type = (IntercationType)kNPCInfo.NPCType, TriggerID = kNPCInfo.TriggerID, IsDynamic = true, Level = iLevel, NeedLevel = iNeedLevel });
             }
-            else if (((int)IntercationType.TREASUREELITE) == kNPCInfo.NPCType)
+            else if (((int)IntercationType.TREASURE_ELITE) == kNPCInfo.NPCType)
             {
                 // TREASUREELITE NPCs carry "eliteID,level". The field order is the reverse of the
                 // DIGGING layout.
@@ -849,7 +849,7 @@ public class Player : ViSimpleEntity<PlayerReceiveProperty>, ViEntity
                 int iLevel = int.Parse(strs[1]);
                 NPCManagerByInteraction.Instance.IntercationNPCManager.AddNPC(kNPCInfo.NPCIndex, new IntercationNPCModel { ID = kNPCInfo.NPCIndex, Type = (IntercationType)kNPCInfo.NPCType, TriggerID = kNPCInfo.TriggerID, IsDynamic = true, Level = iLevel, TreasureEliteID = iEliteID });
             }
-            else if (((int)IntercationType.FRIEND_BOX) == kNPCInfo.NPCType)
+            else if (((int)IntercationType.TREASURE_FRIEND_BOX) == kNPCInfo.NPCType)
             {
             }
             else
@@ -1220,7 +1220,7 @@ public class Player : ViSimpleEntity<PlayerReceiveProperty>, ViEntity
 
 
         }
-        else if (Type == GainType.GAIN_LOTTERY.GetHashCode())
+        else if (Type == GainType.GAIN_DRAW_CARD.GetHashCode())
         {
             AllWndInstance.Instance.ChouKaWndInstance.SetChouKaResult(result);
         }
@@ -1442,7 +1442,7 @@ public class Player : ViSimpleEntity<PlayerReceiveProperty>, ViEntity
     }
     public void OnLevelUp(UInt32 NewLevel)
     {
-        if (SdkManagerNew.Instance.HasSdk() && SdkManagerNew.Instance.IsIxroLorSDK())
+        if (SdkManagerNew.Instance.HasSdk() && SdkManagerNew.Instance.IsLinYouSDK())
         {
             JsonData myJsondata = new JsonData();
             myJsondata["roleName"] = LocalPlayer.Property.PlayerName.Value;
@@ -1613,7 +1613,7 @@ public class Player : ViSimpleEntity<PlayerReceiveProperty>, ViEntity
     {
         GameBattleEntity kEntity = GameEntityManager.Get(Info.TargetID);
         if (null != kEntity)
-        { kEntity.ModHP(Info.LeftHP - kEntity.HP, Info, HitRet.HIT_RET_NULL, false); }
+        { kEntity.ModHP(Info.LeftHP - kEntity.HP, Info, HitRet.HIT_RET_NULL, false, false); }
     }
 
     public void OnSetAction(UInt64 PlayerID, Int16 Action, Int64 Target)
@@ -1663,7 +1663,7 @@ public class Player : ViSimpleEntity<PlayerReceiveProperty>, ViEntity
         // is not added twice.
         NPCManagerByInteraction.Instance.IntercationNPCManager.RemoveNPC(NPCInfo.NPCIndex);
         SpaceNpcProperty Property = NPCManagerByInteraction.Instance.DynamicNPCManager.CreateNPC(NPCInfo);
-        if (((byte)IntercationType.DIGGING) == NPCInfo.NPCType)
+        if (((byte)IntercationType.TREASURE_Publisher) == NPCInfo.NPCType)
         {
             NPCManagerByInteraction.Instance.IntercationNPCManager.AddNPC(NPCInfo.NPCIndex, new IntercationNPCModel { ID = NPCInfo.NPCIndex, Type = (IntercationType)NPCInfo.NPCType, TriggerID = NPCInfo.TriggerID, IsDynamic = true, Level = Property.MonsterLevel, NeedLevel = Property.Param });
             if (NPCInfo.OwnerID == LocalPlayerID)
@@ -1687,10 +1687,10 @@ public class Player : ViSimpleEntity<PlayerReceiveProperty>, ViEntity
                 control.RoleHeadbar.InitName(HeadNameColorType.LingZangPVEOrBox, name);
             }
         }
-        else if (((byte)IntercationType.TREASUREELITE) == NPCInfo.NPCType)
+        else if (((byte)IntercationType.TREASURE_ELITE) == NPCInfo.NPCType)
         {
         }
-        else if (((byte)IntercationType.FRIEND_BOX) == NPCInfo.NPCType)
+        else if (((byte)IntercationType.TREASURE_FRIEND_BOX) == NPCInfo.NPCType)
         {
         }
     }

@@ -1419,7 +1419,7 @@ public class UIMainComponent : BaseWindow
     /// </summary>
     private void OnQuanMinChongCi(GameObject go)
     {
-        SoundManager.Instance.PlayUISound(CommonResourceName.UISoundNames[34], onlyStopTheSameID:150);
+        SoundManager.Instance.PlayUISound(CommonResourceName.UISoundNames[34], _priority:150);
         cWndManager.Instance.OutCallActiveResidentWnd("WND_UILevelRewardWnd_Lua");
     }
 
@@ -1429,7 +1429,7 @@ public class UIMainComponent : BaseWindow
     /// <param name="go"></param>
     private void OnCiRiDengLu(GameObject go)
     {
-        SoundManager.Instance.PlayUISound(CommonResourceName.UISoundNames[34], onlyStopTheSameID: 150);
+        SoundManager.Instance.PlayUISound(CommonResourceName.UISoundNames[34], _priority: 150);
         cWndManager.Instance.OutCallActiveResidentWnd("WND_UITianJiangShenBingWnd_Lua");
     }
 
@@ -1617,7 +1617,7 @@ public class UIMainComponent : BaseWindow
 
     private void _RechargeBtnOnClick(GameObject go)
     {
-        SoundManager.Instance.PlayUISound(CommonResourceName.UISoundNames[34], onlyStopTheSameID: 150);
+        SoundManager.Instance.PlayUISound(CommonResourceName.UISoundNames[34], _priority: 150);
         if (UIDataMgr.Ins.OpenFunctionData.FunctionControlList.Exists(t => t == 4))
         {
             // The first-charge window is opened instead of recharge while total recharge is below
@@ -1677,7 +1677,7 @@ public class UIMainComponent : BaseWindow
 
     private void _ZhuZaiZhengBaBtnOnClick(GameObject go)
     {
-        SoundManager.Instance.PlayUISound(CommonResourceName.UISoundNames[34], onlyStopTheSameID: 150);
+        SoundManager.Instance.PlayUISound(CommonResourceName.UISoundNames[34], _priority: 150);
         if(UIDataMgr.Ins.UIMasterData.TryGetZhuZaiZhengBaOperateActivityBase())
         {
             // The supremacy button opens from PreviewTime days before start until finish, with a
@@ -1748,7 +1748,7 @@ public class UIMainComponent : BaseWindow
 
     private void _JiuGongGeBtnOnClick(GameObject go)
     {
-        SoundManager.Instance.PlayUISound(CommonResourceName.UISoundNames[34], onlyStopTheSameID: 150);
+        SoundManager.Instance.PlayUISound(CommonResourceName.UISoundNames[34], _priority: 150);
         if (UIDataMgr.Ins.UIMasterData.TryGetJiuGongGeOperateActivityBase())
         {
             if (ViTimerInstance.SeverTime >= UIDataMgr.Ins.UIMasterData.JiuGongGeOperateActivityBase.StartTime )
@@ -1766,7 +1766,7 @@ public class UIMainComponent : BaseWindow
     /// </summary>
     private void _MonsterRideBtnOnClick(GameObject go)
     {
-        SoundManager.Instance.PlayUISound(CommonResourceName.UISoundNames[34], onlyStopTheSameID: 150);
+        SoundManager.Instance.PlayUISound(CommonResourceName.UISoundNames[34], _priority: 150);
         if(ReHeroHelper.CheckOpenFunctionState(OpenFunctionType.Beast, false))
         {
             cWndManager.Instance.OutCallActiveResidentWnd("WND_UIMonsterRideSecondWnd_Lua");
@@ -1785,7 +1785,7 @@ public class UIMainComponent : BaseWindow
     /// </summary>
     private void _CrossServerCostBtnOnClick(GameObject go)
     {
-        SoundManager.Instance.PlayUISound(CommonResourceName.UISoundNames[34], onlyStopTheSameID: 150);
+        SoundManager.Instance.PlayUISound(CommonResourceName.UISoundNames[34], _priority: 150);
         _TryOpenWnd("WND_UICrossServerCostWnd_Lua");
     }
 
@@ -2100,7 +2100,7 @@ public class UIMainComponent : BaseWindow
     {
         _GetController().SwitchToChild(wndType);
 
-        SoundManager.Instance.PlayUISound(CommonResourceName.UISoundNames[34], onlyStopTheSameID: 150);
+        SoundManager.Instance.PlayUISound(CommonResourceName.UISoundNames[34], _priority: 150);
     }
 
     private void _TryOpenWnd(string wnd)
@@ -2108,7 +2108,7 @@ public class UIMainComponent : BaseWindow
 
         _GetController().SwitchToChild(wnd);
 
-        SoundManager.Instance.PlayUISound(CommonResourceName.UISoundNames[34], onlyStopTheSameID: 150);
+        SoundManager.Instance.PlayUISound(CommonResourceName.UISoundNames[34], _priority: 150);
     }
     #endregion
 
@@ -2317,7 +2317,7 @@ public class UIMainComponent : BaseWindow
             AllWndInstance.Instance.CoverInstance.HudComp.Black();
         }
 
-        SoundManager.Instance.PlayUISound(CommonResourceName.UISoundNames[34], onlyStopTheSameID: 150);
+        SoundManager.Instance.PlayUISound(CommonResourceName.UISoundNames[34], _priority: 150);
 
         WndModuleDefine.WNDMODULE _module = PageTurnMgr.CurPage[0];
 
@@ -2588,14 +2588,14 @@ public class UIMainComponent : BaseWindow
         UICommon.ShowMessageBox(string.Format(str, MessageData.FriendProperty.Info.Name).Replace("\\n", "\n"), () =>
         {
             FriendProcessProperty _process = new FriendProcessProperty();
-            _process.TargetPlayerID = MessageData.FriendProperty.Info.PlayerID;
+            _process.TargetPlayerID = (long)MessageData.FriendProperty.Info.PlayerID;
             // ProcessType 2 is sent from the confirm callback and 1 from the cancel callback.
             _process.ProcessType = 2;            
             PlayerClientCellInvoker.FriendProcessApply(Player.LocalPlayer, new List<FriendProcessProperty> { _process });
         }, () =>
         {
             FriendProcessProperty _process = new FriendProcessProperty();
-            _process.TargetPlayerID = MessageData.FriendProperty.Info.PlayerID;
+            _process.TargetPlayerID = (long)MessageData.FriendProperty.Info.PlayerID;
             _process.ProcessType = 1;            
             PlayerClientCellInvoker.FriendProcessApply(Player.LocalPlayer, new List<FriendProcessProperty> { _process });
         });
@@ -2619,17 +2619,17 @@ public class UIMainComponent : BaseWindow
         {
             if (UIDataMgr.Ins.SkyMonsterModel.CanMatchingSkyMonster())
             {
-                PlayerClientCellInvoker.AgreeGroup(Player.LocalPlayer, MessageData.FriendProperty.Info.PlayerID, 1);
+                PlayerClientCellInvoker.AgreeGroup(Player.LocalPlayer, (long)MessageData.FriendProperty.Info.PlayerID, 1);
                 UIDataMgr.Ins.SkyMonsterModel.bIsSingle = false;
             }
             else
             {
-                PlayerClientCellInvoker.AgreeGroup(Player.LocalPlayer, MessageData.FriendProperty.Info.PlayerID, 0);
+                PlayerClientCellInvoker.AgreeGroup(Player.LocalPlayer, (long)MessageData.FriendProperty.Info.PlayerID, 0);
             }
             
         }, () =>
         {
-            PlayerClientCellInvoker.AgreeGroup(Player.LocalPlayer, MessageData.FriendProperty.Info.PlayerID, 0);
+            PlayerClientCellInvoker.AgreeGroup(Player.LocalPlayer, (long)MessageData.FriendProperty.Info.PlayerID, 0);
         });
     }
 
@@ -2972,7 +2972,7 @@ public class UIMainComponent : BaseWindow
             UIDataMgr.Ins.SkyMonsterModel.ClearTeamData();
             // ClearTeamData runs before data.FriendProperty is read, so the inviter's ID must
             // survive that call.
-            PlayerClientCellInvoker.AgreeGroup(Player.LocalPlayer, UIDataMgr.Ins.SkyMonsterModel.data.FriendProperty.Info.PlayerID, 1);
+            PlayerClientCellInvoker.AgreeGroup(Player.LocalPlayer, (long)UIDataMgr.Ins.SkyMonsterModel.data.FriendProperty.Info.PlayerID, 1);
             UIDataMgr.Ins.SkyMonsterModel.bIsSingle = false;
             UIDataMgr.Ins.SkyMonsterModel.data = null;
 

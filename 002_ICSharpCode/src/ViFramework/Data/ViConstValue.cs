@@ -12,6 +12,8 @@ public class ViConstValue<T>
 
     public T Value;
 
+    public void SetValue(T value) { Value = value; }
+
     //常量名，Desc是常量表里的说明
     public string Name { get { return _name; } }
     public string Desc;

@@ -18,6 +18,9 @@ public class ViForeignKey32<T> where T : ViSealedData, new()
 /// </summary>
 public class ViEnum32<T> where T : struct
 {
+    public ViEnum32() { }
+    public ViEnum32(int value) { Value = value; }
+
     public int Value;
 }
 

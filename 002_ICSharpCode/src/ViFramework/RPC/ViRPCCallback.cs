@@ -17,6 +17,12 @@ public static class ViRPCCallbackSerializer
 		callback = new ViRPCCallback<T>();
 		IS.Read(out callback.ID);
 	}
+
+	public static bool Read<T>(ViStringIStream IS, out ViRPCCallback<T> callback)
+	{
+		callback = new ViRPCCallback<T>();
+		return IS.Read(out callback.ID);
+	}
 }
 
 public static class ViRPCCallbackSerialize

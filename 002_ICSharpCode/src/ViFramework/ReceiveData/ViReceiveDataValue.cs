@@ -87,6 +87,7 @@ public class ViReceiveDataInt32 : ViReceiveDataValue<int>
 	public ViReceiveDataInt32() { }
 	public ViReceiveDataInt32(ushort index) : base(index) { }
 	protected override void _Read(ViIStream IS, out int value) { IS.Read(out value); }
+	public int IntValue { get { return _value; } }
 	public static implicit operator int(ViReceiveDataInt32 data) { return data.Value; }
 }
 

@@ -30,6 +30,13 @@ public static class ViTickCount
         second = (int)(count / SECOND);
     }
 
+    //计数转换为时分
+    public static void GetTime(long count, out int hour, out int minute)
+    {
+        hour = (int)(count / HOUR);
+        minute = (int)(count % HOUR / MINUTE);
+    }
+
     //计数转换为时分秒
     public static void GetTime(long count, out int hour, out int minute, out int second)
     {
