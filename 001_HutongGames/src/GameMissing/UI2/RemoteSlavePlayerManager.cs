@@ -59,4 +59,64 @@ public static class RemoteSlavePlayerManager
     {
         CleanAllDiscardCharacterController();
     }
+    static readonly Dictionary<ulong, RemoteSlavePlayerUnit> mRemoteSlaveUnits = new Dictionary<ulong, RemoteSlavePlayerUnit>();
+
+    public static RemoteSlavePlayerUnit GetRemoteSlavePlayerUnit(ulong playerID)
+    {
+        RemoteSlavePlayerUnit unit;
+        return mRemoteSlaveUnits.TryGetValue(playerID, out unit) ? unit : null;
+    }
+
+    /// <summary>
+    /// 服务器通知同屏出现的玩家: 同一玩家再次通知时刷新原来的镜像
+    /// </summary>
+    public static void AddRemoteSlave(PlayerSpaceProperty property)
+    {
+        RemoteSlavePlayerUnit unit = GetRemoteSlavePlayerUnit(property.PlayerID);
+        if (unit == null)
+        {
+            unit = RemoteSlavePlayerUnit.GetInstance();
+            unit.SlaveID = property.PlayerID;
+            mRemoteSlaveUnits[property.PlayerID] = unit;
+        }
+        unit.PlayerName = property.PlayerName;
+        unit.RefreshPlayerName = true;
+        unit.PlayerLevel = property.PlayerLevel;
+        unit.SlavePosition = MathConvert.Convert(property.Pos);
+        unit.SlaveHeroTemplate = property.TemplateID;
+        unit.SlaveAction = property.ActionType;
+        unit.SlaveMountID = property.Mount;
+        unit.SlaveMountStar = property.MountStar;
+        unit.GuardianTemplateID = property.TrumpTemplateID;
+        unit.PlayerBadgetId = property.EquipedBadget;
+    }
+
+    /// <summary>
+    /// 玩家离开视野: 镜像回池, 它的角色留待清理
+    /// </summary>
+    public static void DelRemoteSlave(ulong playerID)
+    {
+        RemoteSlavePlayerUnit unit = GetRemoteSlavePlayerUnit(playerID);
+        if (unit == null)
+            return;
+        mRemoteSlaveUnits.Remove(playerID);
+        if (unit.BindSlaveCharacter != null && unit.BindSlaveCharacter.mCharacterRootGameObjectRef != null)
+            mDiscardCharacterControllers.Add(unit.BindSlaveCharacter.mCharacterRootGameObjectRef);
+        unit.BindSlaveCharacter = null;
+        RemoteSlavePlayerUnit.Discard(unit);
+    }
+
+    public static void SyncRemoteSlavePos(ulong playerID, ViVector3 pos)
+    {
+        RemoteSlavePlayerUnit unit = GetRemoteSlavePlayerUnit(playerID);
+        if (unit != null)
+            unit.SlavePosition = MathConvert.Convert(pos);
+    }
+
+    public static void SyncRemoteSlaveAction(ulong playerID, short action)
+    {
+        RemoteSlavePlayerUnit unit = GetRemoteSlavePlayerUnit(playerID);
+        if (unit != null)
+            unit.SlaveAction = action;
+    }
 }
