@@ -2211,7 +2211,7 @@ class LocalPlayerControler
         // In tower battles, the floor's configured monster level overrides both the table level
         // and the passed level. A default TowerSpaceInfo means no floor data is available, so the
         // tower override is skipped.
-        if (Instance.BattleSpaceInfo.BattleType == (int)IntercationType.Tower)
+        if (Instance.BattleSpaceInfo.BattleType == (int)IntercationType.BATTLE_TOWER)
         {
             TowerSpaceInfo towerInfo=Instance.TowerSpaceInfo;
             if (!towerInfo.Equals(default(TowerSpaceInfo)))
@@ -2590,7 +2590,7 @@ class LocalPlayerControler
         if (!string.IsNullOrEmpty(kSummonInfo.HPSource) && kSummonInfo.HPSource != "0")
         {
             PropertyIndex SummonAbility = AttributeList.GetType(kSummonInfo.HPSource);
-            if (SummonAbility != PropertyIndex.INF)
+            if (SummonAbility != PropertyIndex.PROPERTY_INDEX_NULL)
             {
                 int AttrValue = 100;
                 if (SummonAbility == PropertyIndex.MaxHP)
@@ -2614,7 +2614,7 @@ class LocalPlayerControler
         if (!string.IsNullOrEmpty(kSummonInfo.PhyAttackSource) && kSummonInfo.PhyAttackSource != "0")
         {
             PropertyIndex SummonAbility = AttributeList.GetType(kSummonInfo.PhyAttackSource);
-            if (SummonAbility != PropertyIndex.INF)
+            if (SummonAbility != PropertyIndex.PROPERTY_INDEX_NULL)
             {
                 int AttrValue = 100;
                 if (SummonAbility == PropertyIndex.MaxHP)
@@ -2635,7 +2635,7 @@ class LocalPlayerControler
         if (!string.IsNullOrEmpty(kSummonInfo.MagAttackSource) && kSummonInfo.MagAttackSource != "0")
         {
             PropertyIndex SummonAbility = AttributeList.GetType(kSummonInfo.MagAttackSource);
-            if (SummonAbility != PropertyIndex.INF)
+            if (SummonAbility != PropertyIndex.PROPERTY_INDEX_NULL)
             {
                 int AttrValue = 100;
                 if (SummonAbility == PropertyIndex.MaxHP)
@@ -2656,7 +2656,7 @@ class LocalPlayerControler
         if (!string.IsNullOrEmpty(kSummonInfo.PhyDefenceSource) && kSummonInfo.PhyDefenceSource != "0")
         {
             PropertyIndex SummonAbility = AttributeList.GetType(kSummonInfo.PhyDefenceSource);
-            if (SummonAbility != PropertyIndex.INF)
+            if (SummonAbility != PropertyIndex.PROPERTY_INDEX_NULL)
             {
                 int AttrValue = 100;
                 if (SummonAbility == PropertyIndex.MaxHP)
@@ -2677,7 +2677,7 @@ class LocalPlayerControler
         if (!string.IsNullOrEmpty(kSummonInfo.MagDefenceSource) && kSummonInfo.MagDefenceSource != "0")
         {
             PropertyIndex SummonAbility = AttributeList.GetType(kSummonInfo.MagDefenceSource);
-            if (SummonAbility != PropertyIndex.INF)
+            if (SummonAbility != PropertyIndex.PROPERTY_INDEX_NULL)
             {
                 int AttrValue = 100;
                 if (SummonAbility == PropertyIndex.MaxHP)
@@ -2698,7 +2698,7 @@ class LocalPlayerControler
         if (!string.IsNullOrEmpty(kSummonInfo.PhyDefenceDecSource) && kSummonInfo.PhyDefenceDecSource != "0")
         {
             PropertyIndex SummonAbility = AttributeList.GetType(kSummonInfo.PhyDefenceDecSource);
-            if (SummonAbility != PropertyIndex.INF)
+            if (SummonAbility != PropertyIndex.PROPERTY_INDEX_NULL)
             {
                 int AttrValue = 100;
                 if (SummonAbility == PropertyIndex.MaxHP)
@@ -2719,7 +2719,7 @@ class LocalPlayerControler
         if (!string.IsNullOrEmpty(kSummonInfo.MagDefenceDecSource) && kSummonInfo.MagDefenceDecSource != "0")
         {
             PropertyIndex SummonAbility = AttributeList.GetType(kSummonInfo.MagDefenceDecSource);
-            if (SummonAbility != PropertyIndex.INF)
+            if (SummonAbility != PropertyIndex.PROPERTY_INDEX_NULL)
             {
                 int AttrValue = 100;
                 if (SummonAbility == PropertyIndex.MaxHP)
@@ -2740,7 +2740,7 @@ class LocalPlayerControler
         if (!string.IsNullOrEmpty(kSummonInfo.HitSource) && kSummonInfo.HitSource != "0")
         {
             PropertyIndex SummonAbility = AttributeList.GetType(kSummonInfo.HitSource);
-            if (SummonAbility != PropertyIndex.INF)
+            if (SummonAbility != PropertyIndex.PROPERTY_INDEX_NULL)
             {
                 int AttrValue = 100;
                 if (SummonAbility == PropertyIndex.MaxHP)
@@ -2761,7 +2761,7 @@ class LocalPlayerControler
         if (!string.IsNullOrEmpty(kSummonInfo.DodgeSource) && kSummonInfo.DodgeSource != "0")
         {
             PropertyIndex SummonAbility = AttributeList.GetType(kSummonInfo.DodgeSource);
-            if (SummonAbility != PropertyIndex.INF)
+            if (SummonAbility != PropertyIndex.PROPERTY_INDEX_NULL)
             {
                 int AttrValue = 100;
                 if (SummonAbility == PropertyIndex.MaxHP)
@@ -2782,7 +2782,7 @@ class LocalPlayerControler
         if (!string.IsNullOrEmpty(kSummonInfo.CritValSource) && kSummonInfo.CritValSource != "0")
         {
             PropertyIndex SummonAbility = AttributeList.GetType(kSummonInfo.CritValSource);
-            if (SummonAbility != PropertyIndex.INF)
+            if (SummonAbility != PropertyIndex.PROPERTY_INDEX_NULL)
             {
                 int AttrValue = 100;
                 if (SummonAbility == PropertyIndex.MaxHP)
@@ -2803,7 +2803,7 @@ class LocalPlayerControler
         if (!string.IsNullOrEmpty(kSummonInfo.CritDefenceSource) && kSummonInfo.CritDefenceSource != "0")
         {
             PropertyIndex SummonAbility = AttributeList.GetType(kSummonInfo.CritDefenceSource);
-            if (SummonAbility != PropertyIndex.INF)
+            if (SummonAbility != PropertyIndex.PROPERTY_INDEX_NULL)
             {
                 int AttrValue = 100;
                 if (SummonAbility == PropertyIndex.MaxHP)
@@ -3132,7 +3132,7 @@ class LocalPlayerControler
         // Only enemy-faction entities of Character type count as enemy heroes.
         if (info.GetFaction() == Faction.LocalEnemy)
         {
-            if (info.Info._eType == GameEntityeType.Character)
+            if (info.Info._eType == GameEntityeType.HERO)
             {
                 return true;
             }
