@@ -7,7 +7,7 @@ public class ActionStruct : ViSealedData
 {
     public class ActionNodeStruct
     {
-        public ViForeignKey32<SpellStruct2> SpellID;
+        public ViForeignKey32<SpellStruct3> SpellID;
         public Int32 CD;
         public int Reserve1;
         public int Reserve2;
@@ -76,8 +76,8 @@ public class ActionStruct : ViSealedData
     }
     
     //-------Data----------------
-    public ViForeignKey32<SpellStruct2> ChaseSpellID;
-    public ViForeignKey32<SpellStruct2> HomingSpellID;
+    public ViForeignKey32<SpellStruct3> ChaseSpellID;
+    public ViForeignKey32<SpellStruct3> HomingSpellID;
     public int Reserve1;
     public int Reserve2;
     public int Reserve3;

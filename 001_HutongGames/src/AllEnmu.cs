@@ -948,6 +948,10 @@ public enum SpellType : int
 	PROBABILITY = 2,
 	COMMON = 3,
 	BORN = 4,
+	// 英雄技能表(HeroSkillData)的SlotType/SkillType: 1 主动, 2 被动, 3 觉醒主动 (AttributeControler.InitHeroSkill)
+	Active = 1,
+	Passive = 2,
+	AwakeActive = 3,
 };
 
 /// <summary>

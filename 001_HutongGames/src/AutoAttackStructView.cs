@@ -6,7 +6,7 @@ public class AutoAttackStructView : ViSealedData
 {
     public class SpellUse
     {
-        public ViForeignKey32<SpellStruct2> BaseSpell;
+        public ViForeignKey32<SpellStruct3> BaseSpell;
         public int BasePrbability;
     }
 

@@ -280,10 +280,10 @@ public class CameraProxyController : MonoBehaviour
                                                  currentCameraPosition,
                                                  currentCameraLookAt,
                                                  MainCamera.fieldOfView,
-                                                 out cameraRelativelyPosition,
-                                                 out cameraRelativelyLookAt,
-                                                 out currentCameraFOV,
-                                                 out _globalFollowerPosition
+                                                 ref cameraRelativelyPosition,
+                                                 ref cameraRelativelyLookAt,
+                                                 ref currentCameraFOV,
+                                                 ref _globalFollowerPosition
                                                  );
             }
             else
@@ -295,10 +295,10 @@ public class CameraProxyController : MonoBehaviour
                                                  currentCameraPosition,
                                                  currentCameraLookAt,
                                                  MainCamera.fieldOfView,
-                                                 out cameraRelativelyPosition,
-                                                 out cameraRelativelyLookAt,
-                                                 out currentCameraFOV,
-                                                 out _globalFollowerPosition
+                                                 ref cameraRelativelyPosition,
+                                                 ref cameraRelativelyLookAt,
+                                                 ref currentCameraFOV,
+                                                 ref _globalFollowerPosition
                                                  );
             }
 		}
@@ -311,10 +311,10 @@ public class CameraProxyController : MonoBehaviour
                                              currentCameraPosition,
                                              currentCameraLookAt,
                                              MainCamera.fieldOfView,
-                                             out cameraRelativelyPosition,
-                                             out cameraRelativelyLookAt,
-                                             out currentCameraFOV,
-                                             out _globalFollowerPosition
+                                             ref cameraRelativelyPosition,
+                                             ref cameraRelativelyLookAt,
+                                             ref currentCameraFOV,
+                                             ref _globalFollowerPosition
                                              );
         }
 

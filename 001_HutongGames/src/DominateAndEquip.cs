@@ -248,7 +248,7 @@ public class DominateEquipRankMaster
         // If the UnlockValueType text does not resolve to a property, the result is None and the
         // dictionary is left untouched.
         PropertyIndex attrind = AttributeList.GetType(UnlockValueType);
-        if (attrind != PropertyIndex.None)
+        if (attrind != PropertyIndex.PROPERTY_INDEX_NULL)
         {
             // The first time a property is seen it needs its own entry, because += on a missing
             // key would throw.

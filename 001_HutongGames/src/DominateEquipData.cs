@@ -155,10 +155,10 @@ public class DominateEquip
         {
             m_BaseAttr = new AttributeList();
 
-            // A type string that AttributeList.GetType maps to PropertyIndex.NONE is skipped, so
+            // A type string that AttributeList.GetType maps to PropertyIndex.PROPERTY_INDEX_NULL is skipped, so
             // an entry may yield an empty list rather than failing.
             PropertyIndex index = AttributeList.GetType(BasicValueType_1);
-            if (index != PropertyIndex.NONE)
+            if (index != PropertyIndex.PROPERTY_INDEX_NULL)
             {
                 // Each value is added with a factor of 1d, e.g. BasicValue_1 = 120 on a mapped
                 // type adds 120 to that property.
@@ -166,7 +166,7 @@ public class DominateEquip
             }
 
             index = AttributeList.GetType(BasicValueType_2);
-            if (index != PropertyIndex.NONE)
+            if (index != PropertyIndex.PROPERTY_INDEX_NULL)
             {
                 m_BaseAttr.Add(index, (double)BasicValue_2, 1d);
             }
@@ -187,13 +187,13 @@ public class DominateEquip
             m_StarAttr = new AttributeList();
 
             PropertyIndex index = AttributeList.GetType(BasicValueType_1);
-            if (index != PropertyIndex.NONE)
+            if (index != PropertyIndex.PROPERTY_INDEX_NULL)
             {
                 m_StarAttr.Add(index, (double)StarValueUp_1, 1d);
             }
 
             index = AttributeList.GetType(BasicValueType_2);
-            if (index != PropertyIndex.NONE)
+            if (index != PropertyIndex.PROPERTY_INDEX_NULL)
             {
                 m_StarAttr.Add(index, (double)StarValueUp_2, 1d);
             }
@@ -214,13 +214,13 @@ public class DominateEquip
             m_StrengthAttr = new AttributeList();
 
             PropertyIndex index = AttributeList.GetType(BasicValueType_1);
-            if (index != PropertyIndex.NONE)
+            if (index != PropertyIndex.PROPERTY_INDEX_NULL)
             {
                 m_StrengthAttr.Add(index, (double)StrengthValueUp_1, 1d);
             }
 
             index = AttributeList.GetType(BasicValueType_2);
-            if (index != PropertyIndex.NONE)
+            if (index != PropertyIndex.PROPERTY_INDEX_NULL)
             {
                 m_StrengthAttr.Add(index, (double)StrengthValueUp_2, 1d);
             }
@@ -241,13 +241,13 @@ public class DominateEquip
             m_BreakAttr = new AttributeList();
 
             PropertyIndex index = AttributeList.GetType(BasicValueType_1);
-            if (index != PropertyIndex.NONE)
+            if (index != PropertyIndex.PROPERTY_INDEX_NULL)
             {
                 m_BreakAttr.Add(index, (double)BreakValueUp_1, 1d);
             }
 
             index = AttributeList.GetType(BasicValueType_2);
-            if (index != PropertyIndex.NONE)
+            if (index != PropertyIndex.PROPERTY_INDEX_NULL)
             {
                 m_BreakAttr.Add(index, (double)BreakValueUp_2, 1d);
             }

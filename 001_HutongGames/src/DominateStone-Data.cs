@@ -81,11 +81,11 @@ public class DominateStoneLevelData
             // Unknown attribute names and values of zero or less are dropped, so the list can be
             // empty. For example, a known AttrType_1 with AttrValue_1 = 50 and AttrValue_2 = 0
             // gives a single entry.
-            if (pro != PropertyIndex.NONE && this.AttrValue_1 > 0)
+            if (pro != PropertyIndex.PROPERTY_INDEX_NULL && this.AttrValue_1 > 0)
                 _Attr.Add(pro, this.AttrValue_1, 1);
 
             pro = AttributeList.GetType(this.AttrType_2);
-            if (pro != PropertyIndex.NONE && this.AttrValue_2 > 0)
+            if (pro != PropertyIndex.PROPERTY_INDEX_NULL && this.AttrValue_2 > 0)
                 _Attr.Add(pro, this.AttrValue_2, 1);
         }
         return _Attr;

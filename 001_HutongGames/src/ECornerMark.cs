@@ -166,8 +166,14 @@ public enum ECornerMark
 	eCrossServerCost,
 	eJiuGongGeReward,
 	eEightDayHeroWing,
+	eTaskPuTongGlobe,
+	eTaskTelvarelYingGlobe,
+	eTaskEMengGlobe,
+	eNewReward,
+	eLiLianWanBaoLou,
+	ePlate,
 	/// <summary>
-	/// Equals 150, one past eEightDayHeroWing; adding a member anywhere above raises it.
+	/// Equals 156, one past ePlate; adding a member anywhere above raises it.
 	/// </summary>
 	eLuaCornerMarkStart
 }

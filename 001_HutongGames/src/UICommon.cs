@@ -54,6 +54,11 @@ public class UICommon
     public const int ITEM_JINBI = 1;// 金币类型
     public const int ITEM_YUANBAO = 2;// 元宝类型
     public const int ITEM_TILI = 4;               //体力
+    // 下标与计数用的数字
+    public const int INT_NEGATIVE_1 = -1;
+    public const int FIRST_INDEX = 0;
+    public const int ONE = 1;
+    public const int TWO = 2;
 
 	public static readonly string USEUIShowModeResTypeSwitchKey = "__@USEUIShowModeResTypeSwitchKey@__";  //处理切换全局END 
 

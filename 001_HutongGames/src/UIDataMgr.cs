@@ -6,6 +6,8 @@ using XLua;
 [LuaCallCSharp(GenFlag.No)]
 public class UIDataMgr
 {
+    // 主宰装备槽的数目: 槽号1到8 (UIMasterEquipComponent的八个部位, StoneListData按8个槽遍历)
+    public const int MAX_MASTER_BATTLE_POWER_NUM = 8;
     private static UIDataMgr _ins = null;
     /// <summary>
     /// Lazily created on first access and never reset, so every caller shares one instance; Clean

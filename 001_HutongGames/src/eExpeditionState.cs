@@ -19,9 +19,14 @@ public enum eExpeditionState
 	/// 已领取
 	/// </summary>
 	eObtained,
+	/// <summary>
+	/// 未攻打: the challenge panel shows full HP and a grey challenge button. The client names no
+	/// code for it, so it takes the next value after eObtained.
+	/// </summary>
+	eNotAttacked,
 
 	/// <summary>
-	/// eMax is 4, the count of states before it.
+	/// eMax is 5, the count of states before it.
 	/// </summary>
 	eMax
 }

@@ -16,6 +16,22 @@ public class ViStaticArray<T> where T : new()
 		ViArrayParser.Register(typeof(ViStaticArray<T>), new ViArrayParser.SetObjectParser(SetObject));
 	}
 
+	public ViStaticArray()
+	{
+	}
+
+	/// <summary>
+	/// A fixed array of count elements, each a new T, so rows of a table read their slots without null checks.
+	/// </summary>
+	public ViStaticArray(int count)
+	{
+		_values = new T[count];
+		for (int i = 0; i < count; ++i)
+		{
+			_values[i] = new T();
+		}
+	}
+
 	public T this[int index]
 	{
 		get

@@ -11,6 +11,11 @@ public class ViForeignKey32<T> where T : ViSealedData, new()
     public bool Verify { get { return ViSealedDB<T>.HasData(Value); } }
 
     public override string ToString() { return Value.ToString(); }
+
+    public static explicit operator int(ViForeignKey32<T> key) { return key.Value; }
+    public static explicit operator uint(ViForeignKey32<T> key) { return (uint)key.Value; }
+    //指向的行，同Data
+    public static explicit operator T(ViForeignKey32<T> key) { return key.Data; }
 }
 
 /// <summary>
@@ -19,6 +24,8 @@ public class ViForeignKey32<T> where T : ViSealedData, new()
 public class ViEnum32<T> where T : struct
 {
     public int Value;
+
+    public static explicit operator int(ViEnum32<T> data) { return data.Value; }
 }
 
 /// <summary>

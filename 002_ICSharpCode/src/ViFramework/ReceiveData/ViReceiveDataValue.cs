@@ -96,6 +96,7 @@ public class ViReceiveDataUInt32 : ViReceiveDataValue<uint>
 	public ViReceiveDataUInt32(ushort index) : base(index) { }
 	protected override void _Read(ViIStream IS, out uint value) { IS.Read(out value); }
 	public static implicit operator uint(ViReceiveDataUInt32 data) { return data.Value; }
+	public static explicit operator int(ViReceiveDataUInt32 data) { return (int)data.Value; }
 }
 
 public class ViReceiveDataInt64 : ViReceiveDataValue<long>
