@@ -23,7 +23,7 @@ public class ViStaticArray<T> where T : new()
 	/// <summary>
 	/// A fixed array of count elements, each a new T, so rows of a table read their slots without null checks.
 	/// </summary>
-	public ViStaticArray(int count)
+	public ViStaticArray(long count)
 	{
 		_values = new T[count];
 		for (int i = 0; i < count; ++i)
