@@ -427,7 +427,7 @@ public class GameUnit : SpaceEntity, ViRPCEntity, ViGeographicInterface, ViGameU
     {
     }
 
-    public bool AddBuff(uint SpellTemplateID, int uiSpellID, ulong uiCasterID, BuffStruct kBuffStruct)
+    public bool AddBuff(uint SpellTemplateID, int uiSpellID, ulong uiCasterID, BuffStruct3 kBuffStruct)
     {
 
         return true;

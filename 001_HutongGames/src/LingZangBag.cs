@@ -160,7 +160,7 @@ public class LingZangBag : BaseSubPanelComp
         int depotType = treasure.Rank;
         // The existing icon object is passed in so that the factory can reuse it on recycled
         // cells.
-        iconTrans = UIItemTempleteFactory.CreateItemTemplete(UICommon.GetConsumeItems(id, UIStruct.E_MaterialType.Treasure, 0, string.Empty),
+        iconTrans = UIItemTempleteFactory.CreateItemTemplete(UICommon.GetConsumeItems(id, E_MaterialType.Treasure, 0, string.Empty),
             Vector3.one * 0.8f, Vector3.zero, go.transform, 0, 0, false, string.Empty, string.Empty, string.Empty, string.Empty, iconTrans == null ? null : iconTrans.gameObject, false).transform;
 
         // The collider is disabled so that taps reach the cell's own OnClickItem.

@@ -767,7 +767,7 @@ public class MovieControllerModule : iMemoryEventInterface
             return null;
         }
 
-        ResType tempResType = _useMovieModel ? ResType.T_MovieModel : ResType.T_Entity;
+        ResType tempResType = _useMovieModel ? ResType.T_MovieModel : ResType.T_NPC;
 
         _characterName = HitedColorEffectManager.EntityModelAdaptiveMainName(_characterName, tempResType);
 

@@ -220,7 +220,7 @@ public class PrefectSelfCpt : ActivityBase
     {
         SoundManager.Instance.PlayButtonClickSound();
         cWndManager.Instance.OutCallActiveResidentWnd(WndModuleDefine.WNDMODULE.WND_ItemData);
-        WndItemData wnd = AllWndInstance.Instance.ItemDataWndInstance;
+        UIItemDataWnd wnd = AllWndInstance.Instance.ItemDataWndInstance;
         UIItemTempleteData iTempData = go.GetComponent<UIItemTempleteData>();
         wnd.SetData(iTempData, go.transform);
     }

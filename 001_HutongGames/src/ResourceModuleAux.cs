@@ -125,7 +125,7 @@ public class ResourceModuleAux
                 // The file name is the ShaderLib keyword followed by the bundle extension. This is
                 // the same keyword the analysis step uses to leave shader libraries out.
                 mOutsideShaderLibAssetBundleFullPath = OutsideAssetBundleFullPath +                     // 外部资源完全名
-                                                       ResourceDefine.AssetBundleFileNameCommonKeyWord[(int)AssetBundleFileNameCommonKeyWord.ShaderLib] +   // 共享材质库固定关键字
+                                                       ResourceDefine.AssetBundleFileNameCommonKeyWord[(int)ResType.T_ShaderLib] +   // 共享材质库固定关键字
                                                        ResourceDefine.AssetBundleFileExt;               // 文件扩展名
 	        }
             return mOutsideShaderLibAssetBundleFullPath;
@@ -647,7 +647,7 @@ public class ResourceModuleAux
                 // Shader-library bundles are skipped by name, so their contents never enter the
                 // asset-to-bundle table. Any file whose short name contains the ShaderLib keyword
                 // is left out.
-                if (dstPair.Key.Contains(ResourceDefine.AssetBundleFileNameCommonKeyWord[(int)AssetBundleFileNameCommonKeyWord.ShaderLib]))
+                if (dstPair.Key.Contains(ResourceDefine.AssetBundleFileNameCommonKeyWord[(int)ResType.T_ShaderLib]))
                 {
                     continue;
                 }
@@ -980,7 +980,7 @@ public class ResourceModuleAux
             {
                 // Files whose short name contains the ShaderLib keyword are left out. Their assets
                 // never resolve through the extension table.
-                if (dstPair.Key.Contains(ResourceDefine.AssetBundleFileNameCommonKeyWord[(int)AssetBundleFileNameCommonKeyWord.ShaderLib]))
+                if (dstPair.Key.Contains(ResourceDefine.AssetBundleFileNameCommonKeyWord[(int)ResType.T_ShaderLib]))
                 {
                     continue;
                 }
