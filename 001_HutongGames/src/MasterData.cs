@@ -863,7 +863,7 @@ public partial class MasterData
 	{
 		foreach (var value in Player.LocalPlayer.Property.OperateActivityList.Array)
 		{
-			if (value.Value.Property.Type.Value == (int)OperateActivityType.ELEMENTBATTLE)
+			if (value.Value.Property.Type.Value == (int)OperateActivityType.ELEMENT_BATTLE)
 			{
 				_elementOperateActivityBase = (OperateActivityBase)value.Value.Property;
 				return true;
@@ -1036,7 +1036,7 @@ public partial class MasterData
 	{
 		foreach (var value in Player.LocalPlayer.Property.OperateActivityList.Array)
 		{
-			if (value.Value.Property.Type.Value == (int)OperateActivityType.JIUGONGGE)
+			if (value.Value.Property.Type.Value == (int)OperateActivityType.ACTIVITY_JIUGONGGE)
 			{
 				_jiuGongGeOperateActivityBase = (OperateActivityBase)value.Value.Property;
 				return true;
@@ -1066,7 +1066,7 @@ public partial class MasterData
         bool isBeginOpenActive=false;
 		foreach (var value in Player.LocalPlayer.Property.OperateActivityList.Array)
 		{
-			if (value.Value.Property.Type.Value == (int)OperateActivityType.EVERYDAYCHARGE)
+			if (value.Value.Property.Type.Value == (int)OperateActivityType.ACTIVITY_RECHARGEDAILY)
 			{
                 isBeginOpenActive = true;
                 // Every activity of this type is visited, and the last one found stays stored in
@@ -1089,7 +1089,7 @@ public partial class MasterData
             // key 5000003 gives type 5 and day 3.
             int dayOrWeekType=item.Key.Value/1000000;//=type 
             int daycount = item.Key.Value % 100;//=第几日
-            if (dayOrWeekType == (int)OperateActivityType.EVERYDAYCHARGE && daycount == ServicDayCount)
+            if (dayOrWeekType == (int)OperateActivityType.ACTIVITY_RECHARGEDAILY && daycount == ServicDayCount)
             {
                 if (item.Value.Property.Flag.Value == 0) //=0表示没领取，=1表示领取
                 {

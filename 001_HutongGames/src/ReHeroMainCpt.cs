@@ -587,7 +587,7 @@ public class ReHeroMainCpt : BaseSubPanelComp
     {
         // Only on low-memory iPhones are cached models and their FSMs destroyed and dropped from
         // both caches; elsewhere the model stays cached and is just moved out of view.
-        if ((RenderQualityManager.Memory == RenderQualityManager.MemoryTip.Low) &&
+        if ((RenderQualityManager.Memory == RenderQualityManager.MemeoryLevel.LOW) &&
             Application.platform == RuntimePlatform.IPhonePlayer)
         {
             {

@@ -26,7 +26,7 @@ public class SkyMonsterModel
     {
         get{
             NetworkType e = SdkManagerNew.Instance.GetNetworkTypeFromCellPhone();
-            if (e == NetworkType.WiFi || e == NetworkType.GPRS)
+            if (e == NetworkType.WiFi || e == NetworkType.TwoG)
             {
                 bNetworkTip = true;
                 return true;

@@ -16,6 +16,22 @@ public class ViStaticArray<T> where T : new()
 		ViArrayParser.Register(typeof(ViStaticArray<T>), new ViArrayParser.SetObjectParser(SetObject));
 	}
 
+	public ViStaticArray()
+	{
+	}
+
+	/// <summary>
+	/// A fixed-size array of length elements, each a new T, as the data tables declare them.
+	/// </summary>
+	public ViStaticArray(uint length)
+	{
+		_values = new T[length];
+		for (int i = 0; i < _values.Length; i++)
+		{
+			_values[i] = new T();
+		}
+	}
+
 	public T this[int index]
 	{
 		get

@@ -30,6 +30,13 @@ public static class ViTickCount
         second = (int)(count / SECOND);
     }
 
+    //计数转换为分秒(分为总分钟数)
+    public static void GetTime(long count, out int minute, out int second)
+    {
+        minute = (int)(count / MINUTE);
+        second = (int)(count % MINUTE / SECOND);
+    }
+
     //计数转换为时分秒
     public static void GetTime(long count, out int hour, out int minute, out int second)
     {
