@@ -304,7 +304,7 @@ public class HeroFateDataList : ViSealedXMLDataCollectBase<HeroFateData>
     public class PreviewSection
     {
         [XmlElement(ElementName = "PreviewData")]
-        public PreviewData[] PreviewDatas;
+        public List<PreviewData> PreviewDatas;
     }
     [XmlType("PreviewData")]
     public class PreviewData
@@ -326,7 +326,7 @@ public class HeroFateDataList : ViSealedXMLDataCollectBase<HeroFateData>
     public class WingStarUpSection
     {
         [XmlElement(ElementName = "WingStarUpData")]
-        public WingStarUpData[] WingStarUpDatas;
+        public List<WingStarUpData> WingStarUpDatas;
     }
 
     /// <summary>
@@ -444,7 +444,7 @@ public class HeroFateDataList : ViSealedXMLDataCollectBase<HeroFateData>
     public class WingLevelUpSection
     {
         [XmlElement(ElementName = "WingLevelUpData")]
-        public WingLevelUpData[] WingLevelUpDatas;
+        public List<WingLevelUpData> WingLevelUpDatas;
     }
     /// <summary>
     /// 皇家副官配置
