@@ -184,7 +184,7 @@ public class MainCitySpace : SpaceBattleProgress
                 return;
             p.MaxHP = (uint)monster.MaxHP;
             GameWorld.Instance.Scene.AddNpc(p);
-            LocalPlayerControler.Instance.CreateNPC(p, true, true, p.LocalDirect);
+            LocalPlayerControler.Instance.CreateNPC(p, true, true, p.LocalDirect, true);
             // The controller is looked up after CreateNPC, because it only exists once that call
             // has run.
             iCharacterControllerBaseInterface i = cCharacterManager.GetCharacterInAllGroup(p.ID);
@@ -261,7 +261,7 @@ public class ArenaSpace : SpaceBattleProgress
     /// </summary>
     public override void AddEnemy(HeroProperty kPropertty)
     {
-        _kEnemies[kPropertty.ID] = kPropertty;
+        _kEnemies[(ulong)kPropertty.ID] = kPropertty;
     }
 
 
@@ -310,7 +310,7 @@ public class LingZhenSpace : SpaceBattleProgress
 
     public override void AddEnemy(HeroProperty kPropertty)
     {
-        _kEnemies[kPropertty.ID] = kPropertty;
+        _kEnemies[(ulong)kPropertty.ID] = kPropertty;
     }
 
 
@@ -541,7 +541,7 @@ public class RealTimePvPSpace : SpaceBattleProgress
 
     public override void AddEnemy(HeroProperty kPropertty)
     {
-        _kEnemies[kPropertty.ID] = kPropertty;
+        _kEnemies[(ulong)kPropertty.ID] = kPropertty;
     }
 
 
@@ -624,7 +624,7 @@ public class GrabSpace : SpaceBattleProgress
 
     public override void AddEnemy(HeroProperty kPropertty)
     {
-        _kEnemies[kPropertty.ID] = kPropertty;
+        _kEnemies[(ulong)kPropertty.ID] = kPropertty;
     }
 
     public override void EnterSpace()

@@ -85,7 +85,8 @@ public class UICommon
     /// <summary>
     /// 攻击物品发包填写
     /// </summary>
-    public static ConsumeItems GetConsumeItems(int id, int type, int num, string info = "")
+    // Icons are drawn with a count of 0, as the callers that pass one do.
+    public static ConsumeItems GetConsumeItems(int id, int type, int num = 0, string info = "")
     {
         ConsumeItems conItem;
         // ConsumeItems is declared without new, so every field must be assigned before the return.
@@ -98,6 +99,8 @@ public class UICommon
 
         return conItem;
     }
+
+    public static ConsumeItems GetConsumeItems(int id, ulong type) { return GetConsumeItems(id, (int)type); }
 
     public static ConsumeItems GetConsumeItems(Item item)
     {

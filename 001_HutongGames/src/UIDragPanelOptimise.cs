@@ -542,6 +542,9 @@ public class UIDragPanelOptimise : IgnoreTimeScale
         this.Begin<object>(dataList, onRefreshCallBack, showLiines, id, scrollValue, gcTarget, onPosIndexChangeCallBack, posChangeChange, mIsResetPosInEffectGC);
 	}
 
+    // Without a row count, the rows shown are the panel's own ShowLines (set on the prefab).
+    public void Begin<T>(List<T> dataList, UIDragPanelOptimise.OnRefresh onRefreshCallBack) { this.Begin<T>(dataList, onRefreshCallBack, this.mShowLines); }
+
     public void Begin<T>(List<T> dataList, UIDragPanelOptimise.OnRefresh onRefreshCallBack, int showLiines, int id = 0, float scrollValue = 0f, UIGridContainer gcTarget = null, UIDragPanelOptimise.OnPosIndexChange onPosIndexChangeCallBack = null, UIDragPanelOptimise.OnPosChangeChange posChangeChange = null, bool mIsResetPosInEffectGC = true)
     {
         this.Begin<T>(dataList, onRefreshCallBack, showLiines, id.ToString(), scrollValue, gcTarget, onPosIndexChangeCallBack, posChangeChange, mIsResetPosInEffectGC);

@@ -71,7 +71,7 @@ public class UIFunctionViewComponent : BaseSubPanelComp
         _functionViewDatas = ViSealedXMLHashDB<FunctionViewData, FunctionViewDataCollect>.Datas;
         funcPanel.coroutineUpdateData = false;
         funcPanel.ForceScrollEnd = ForceScrollEnd;
-        funcPanel.Begin<FunctionViewData>(_functionViewDatas, _OnRefreshFunctionViewCallback, defaultPerCount: 5);
+        funcPanel.Begin<FunctionViewData>(_functionViewDatas, _OnRefreshFunctionViewCallback, 5);
 
         // Picks the row to scroll to: the first finished but unclaimed row, or the row just before
         // the first locked one, whichever comes first in the list.
@@ -147,7 +147,7 @@ public class UIFunctionViewComponent : BaseSubPanelComp
                 break;
             }
         }
-        funcPanel.Begin<FunctionViewData>(_functionViewDatas, _OnRefreshFunctionViewCallback, defaultPerCount: 5);
+        funcPanel.Begin<FunctionViewData>(_functionViewDatas, _OnRefreshFunctionViewCallback, 5);
     }
 
     private void _BackBtnOnClick(GameObject go)
@@ -334,7 +334,7 @@ public class UIFunctionViewComponent : BaseSubPanelComp
         {
             _forceScroll = false;
             _showFunctions = true;
-            funcPanel.Begin<FunctionViewData>(_functionViewDatas, _OnRefreshFunctionViewCallback, defaultPerCount: 5);
+            funcPanel.Begin<FunctionViewData>(_functionViewDatas, _OnRefreshFunctionViewCallback, 5);
         }
     }
 

@@ -77,7 +77,7 @@ public class UIGetStoryTreasureBoxComponent : BaseSubPanelComp
     {
         _curType = TreasureBoxType.Type_Chapter;
         _itemList = new List<Item>(items);
-        _rewardItemPanel.Begin<Item>(_itemList, _OnRefreshRewardItemCallback, defaultPerCount: 3, onPosIndexChange: _OnRefreshRewardItemIndexCallback);
+        _rewardItemPanel.Begin<Item>(_itemList, _OnRefreshRewardItemCallback, 3, onPosIndexChangeCallBack: _OnRefreshRewardItemIndexCallback);
         _taskType = taskType;
         _chapterId = chapterId;
 
@@ -101,7 +101,7 @@ public class UIGetStoryTreasureBoxComponent : BaseSubPanelComp
     {
         _curType = TreasureBoxType.Type_Hunter;
         _itemList = new List<Item>(items);
-        _rewardItemPanel.Begin<Item>(_itemList, _OnRefreshRewardItemCallback, defaultPerCount: 3, onPosIndexChange: _OnRefreshRewardItemIndexCallback);
+        _rewardItemPanel.Begin<Item>(_itemList, _OnRefreshRewardItemCallback, 3, onPosIndexChangeCallBack: _OnRefreshRewardItemIndexCallback);
 
         if (!isAbleToGetHunterReward)
         {
