@@ -85,7 +85,8 @@ public class UICommon
     /// <summary>
     /// 攻击物品发包填写
     /// </summary>
-    public static ConsumeItems GetConsumeItems(int id, int type, int num, string info = "")
+    // Callers that pass only an id name no type; type 0 is what GetItemType reads as a plain item (101).
+    public static ConsumeItems GetConsumeItems(int id, int type = 0, int num = 0, string info = "")
     {
         ConsumeItems conItem;
         // ConsumeItems is declared without new, so every field must be assigned before the return.

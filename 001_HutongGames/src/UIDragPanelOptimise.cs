@@ -542,6 +542,12 @@ public class UIDragPanelOptimise : IgnoreTimeScale
         this.Begin<object>(dataList, onRefreshCallBack, showLiines, id, scrollValue, gcTarget, onPosIndexChangeCallBack, posChangeChange, mIsResetPosInEffectGC);
 	}
 
+    // Callers that name no line count keep the one set on the component (mShowLines).
+    public void Begin<T>(List<T> dataList, UIDragPanelOptimise.OnRefresh onRefreshCallBack)
+    {
+        this.Begin<T>(dataList, onRefreshCallBack, this.mShowLines);
+    }
+
     public void Begin<T>(List<T> dataList, UIDragPanelOptimise.OnRefresh onRefreshCallBack, int showLiines, int id = 0, float scrollValue = 0f, UIGridContainer gcTarget = null, UIDragPanelOptimise.OnPosIndexChange onPosIndexChangeCallBack = null, UIDragPanelOptimise.OnPosChangeChange posChangeChange = null, bool mIsResetPosInEffectGC = true)
     {
         this.Begin<T>(dataList, onRefreshCallBack, showLiines, id.ToString(), scrollValue, gcTarget, onPosIndexChangeCallBack, posChangeChange, mIsResetPosInEffectGC);

@@ -1,11 +1,5 @@
 using UnityEngine;
 
-public interface ILessMoreButtonAction
-{
-    void OnClick(GameObject go, bool lessMore);
-
-}
-
 /// <summary>
 /// Mirrors the Icon horizontally while folded.
 /// </summary>

@@ -1,12 +1,4 @@
 using UnityEngine;
-using Tornado.Utility;
-using Tornado;
-
-public enum ELessMoreButtonActionType
-{
-    ELMBAT_RotateTexture,
-    ELMBAT_ShowHide,
-}
 
 /// <summary>
 /// Folds or unfolds a group of shortcut buttons when m_pMain is clicked. m_bLessMore true means

@@ -201,7 +201,7 @@ public class UILuckyWheelRankCpt : MonoBehaviour
         for (int i = 0; i < mTopRankList.List.Count; i++)
         {
             var target = mTopRankList.List[i];
-            if (target.Info.PlayerID == Player.LocalPlayerID)
+            if (target.Info.PlayerID == (long)Player.LocalPlayerID)
             {
                 index = i;
                 break;
@@ -216,7 +216,7 @@ public class UILuckyWheelRankCpt : MonoBehaviour
         for (int i = 0; i < mSelfRankList.List.Count; i++)
         {
             var target = mSelfRankList.List[i];
-            if (target.Info.PlayerID == Player.LocalPlayerID)
+            if (target.Info.PlayerID == (long)Player.LocalPlayerID)
             {
                 index = i;
                 break;
@@ -253,7 +253,7 @@ public class UILuckyWheelRankCpt : MonoBehaviour
     /// </summary>
     private void OnDataCallBack(UIDragPanelOptimise dragPanel, int index, GameObject go, object dataElement)
     {
-        PlayerRank target = dataElement as PlayerRank;
+        PlayerRank target = (PlayerRank)dataElement;
         var grid = go.transform.Find("Rewards").GetComponent<UIGrid>();
         var rankReward = DataMng.GetRewardItemByRank(GetCurrentRankList(), target, currentType);
         InitRewards(rankReward.Reward, grid);
@@ -266,7 +266,7 @@ public class UILuckyWheelRankCpt : MonoBehaviour
         UISprite backIndex = go.transform.Find("Rank/Back").GetComponent<UISprite>();
 
         // The local player's name gets a colour tag.
-        ridV.text = string.Format("{0}{1}", target.Info.PlayerID == Player.LocalPlayerID ? "[87f34b]" : string.Empty, target.Info.PlayerName);
+        ridV.text = string.Format("{0}{1}", target.Info.PlayerID == (long)Player.LocalPlayerID ? "[87f34b]" : string.Empty, target.Info.PlayerName);
         lbLv.text = target.Value.ToString();
         int ndex = DataMng.GetRankIndexByRankList(GetCurrentRankList(), target);
         lbIndex.text = ndex.ToString();
@@ -424,7 +424,7 @@ public class UILuckyWheelRankCpt : MonoBehaviour
                 {
                     // The reply is expected to come back through Refresh, which fills
                     // mSelfRankList because rankType is now SelfRank.
-                    PlayerClientCellInvoker.ReqNearSelfRank(Player.LocalPlayer, (int)RankType.WheelRank, MAX_PLAYER_RANK_LIST);
+                    PlayerClientCellInvoker.ReqNearSelfRank(Player.LocalPlayer, (int)RankType.RANK_LUCKYWHEEL, MAX_PLAYER_RANK_LIST);
                     canSwitch = false;
                 }
                 else

@@ -102,7 +102,7 @@ public class UILuckyWheelRankRewardCpt : MonoBehaviour
 
     private void OnDataCallBack(UIDragPanelOptimise dragPanel, int index, GameObject go, object dataElement)
     {
-        ZhengBaRankReward target = dataElement as ZhengBaRankReward;
+        ZhengBaRankReward target = (ZhengBaRankReward)dataElement;
         var rank = go.transform.FindChild("TitleTxt").GetComponent<UILabel>();
         // Each entry's Rank is the upper bound of its range, and the lower bound is the previous
         // entry's bound plus one. For example, bounds 1, 3, 10 show "1", then 2-3, then 4-10. This

@@ -82,7 +82,7 @@ public class UILuckyWheelScoreCpt : MonoBehaviour
 
     private void OnDataCallBack(UIDragPanelOptimise dragPanel, int index, GameObject go, object dataElement)
     {
-        ZhengBaRankReward target = dataElement as ZhengBaRankReward;
+        ZhengBaRankReward target = (ZhengBaRankReward)dataElement;
         GameObject btnObj = go.transform.Find("btnGet").gameObject;
         var lblStr = btnObj.transform.Find("lblGet").GetComponent<UILabel>();
         var sprButton = btnObj.transform.Find("Background").GetComponent<UISprite>();

@@ -132,7 +132,7 @@ public class UIMailDataComponent : BaseSubPanelComp
         Sender.text = Sender.text.Replace("{0}", strArray[1]);
 
         UILabel Time = transform.Find("AnchorCenter/MailData/Time").GetComponent<UILabel>();
-        DateTime time = ViTickCount.Date(mail.SendTime);
+        DateTime time = ViTickCount.Date((long)mail.SendTime);
 
         // Pads the minute to two digits, for example 5 becomes "05"; hours are not padded.
         string str1= time.Minute.ToString();

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Tornado.Utility;
 
 /// <summary>
 /// Publishes the city building buttons into the static MainCityData fields on Awake, so they hold

@@ -1243,7 +1243,7 @@ public class UIMasterElementComponent : BaseSubPanelComp
             string extra = "";
 
             // Items of type 106 always display a count of 1, whatever their ItemCount.
-            int number = Items[i].ItemType == 106 ? 1 : Items[i].ItemCount;
+            int number = Items[i].ItemType == 106 ? 1 : (int)Items[i].ItemCount;
 
             GameObject go = UIItemTempleteFactory.CreateItemTemplete(item, scale, pos, pare, x, y, watchOnly, effect, string.Empty, extra, number.ToString(), null, false);
             UIDragPanelDOptimiseContent content = go.AddComponent<UIDragPanelDOptimiseContent>();

@@ -270,7 +270,7 @@ public class UIMasterSupremacyComponent : BaseSubPanelComp
         SetNewFontMng(_todayZhuZaiZhengBaClientData.Title1Image1, baseUrl, _todayZhuZaiZhengBaClientData.Title1Image2);
 
         panel.Begin(UIDataMgr.Ins.UIMasterData.ZhuZaiZhengBaDailyInfo.TaskList, _OnRefreshItemCallback, 3);
-        panel.ForceScroll();
+        panel.ForceScroll(0);
 
         info1.fontSize = 22;
         info1.text = string.Format(_todayZhuZaiZhengBaClientData.UIText1, Player.LocalPlayer.GetActivityRankValue(RankType.RANK_ZHENGBA_DAILY));
@@ -333,7 +333,7 @@ public class UIMasterSupremacyComponent : BaseSubPanelComp
             // the expanded reward list or GetRange throws. The item callback then pairs entry
             // index with _rankList1[index].
             panel.Begin(zhengBaRankRewards.GetRange(0, _rankList1.Count), _OnRefreshItemCallback, 3);
-            panel.ForceScroll();
+            panel.ForceScroll(0);
         }
 
 

@@ -1,4 +1,5 @@
 using UnityEngine;
+using Client;
 
 public class UIMessageTipComponent : BaseWinPanel
 {

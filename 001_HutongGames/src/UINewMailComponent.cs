@@ -386,7 +386,7 @@ public class UINewMailComponent : BaseSubPanelComp
         DateTime curDate = ViTickCount.Date(curTime);//现在的日期
         // Expiry is send time plus a 30-day span; e.g. sent 2 days ago leaves about 28 days, and
         // only the day part is shown.
-        long sendTime = ViTickCount.GetCount(30, 0, 0) + mailProperty.SendTime;//邮件来的日期
+        long sendTime = ViTickCount.GetCount(30, 0, 0) + (long)mailProperty.SendTime;//邮件来的日期
         long tempTime = sendTime - curTime;
         int day, hour, minute, second;
         ViTickCount.GetTime(tempTime, out day, out hour, out minute, out second);

@@ -120,7 +120,7 @@ public class UIPlayerCheckComponent : BaseSubPanelComp
     
     private void _Refresh()
     {
-        GlobalConsumeItem item = UICommon.GetConsumeItems((int)(_data.Info.ServantTemplateID), 102, 0, string.Empty);
+        ConsumeItems item = UICommon.GetConsumeItems((int)(_data.Info.ServantTemplateID), 102, 0, string.Empty);
         UIItemTempleteFactory.CreateItemTemplete(item, Vector3.one * 0.72f, Vector3.zero, photo.transform, 7);
 
         vip.text = UICommon.ConvertVIPText("VIP");

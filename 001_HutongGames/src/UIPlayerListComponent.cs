@@ -142,7 +142,7 @@ public class UIPlayerListComponent : BaseSubPanelComp {
 					// invited.
 					bool isonlive = item.Value.Property.Info.OffLineTime.Value == 0;
 					if (isonlive) {
-						var playerInfo=item.Value.Property as FriendBaseProperty;
+						var playerInfo=(FriendBaseProperty)item.Value.Property;
 						_data.Add(playerInfo);
 					}
 				}
@@ -181,7 +181,7 @@ public class UIPlayerListComponent : BaseSubPanelComp {
 	}
 
 	protected void _OnRefreshPlayerListCallback(UIDragPanelOptimise _itemPanel, int index, GameObject go,object dataElement) {
-		FriendBaseProperty _player=dataElement as FriendBaseProperty;
+		FriendBaseProperty _player=(FriendBaseProperty)dataElement;
 		var script=go.GetComponent<FriendData>();
 		if (script==null) {
 			script=go.AddComponent<FriendData>();
@@ -329,7 +329,7 @@ public class UIPlayerListComponent : BaseSubPanelComp {
 			return;
 		}
 		cWndManager.Instance.OutCallActiveResidentWnd(WndModuleDefine.WNDMODULE.WND_PlayerCheck);
-		AllWndInstance.Instance.PlayerCheckWndInstance.Comp.SetData(playerProperty, _GetController());
+		AllWndInstance.Instance.PlayerCheckWndInstance.Comp.SetData(playerProperty, _GetController(), 301, 202); // the view and form types the friend list (UIFriendComponent) sends
 	}
 
 	/// <summary>

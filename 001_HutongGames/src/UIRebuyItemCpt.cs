@@ -24,7 +24,7 @@ public class UIRebuyItemCpt : BaseSubPanelComp
 
     private MultiBattleType mRebuytype = MultiBattleType.SKY_MONSTER;
     private ReceiveDataRebuyProperty mData;//数据
-    private ViCallback<ViStreamInt8, ReceiveDataRebuyProperty> UpdateReceiveCallBack = new ViCallback<ViStreamInt8, ReceiveDataRebuyProperty>();
+    private ViAsynCallback<ViStreamInt8, ReceiveDataRebuyProperty> UpdateReceiveCallBack = new ViAsynCallback<ViStreamInt8, ReceiveDataRebuyProperty>();
     public override void Show()
     {
         base.Show();

@@ -1884,7 +1884,7 @@ public class UIRoleBoardComponent : UIRoleBoardLeftBase
     // @隐藏当前
     private void _HideCurrent()
     {
-        if (_type != RoleBoardCompoentType.NONE && _comDic.ContainsKey(_type))
+        if (_type != RoleBoardCompoentType.COMP_None && _comDic.ContainsKey(_type))
             _comDic[_type].Hide();
     }
 
@@ -1909,7 +1909,7 @@ public class UIRoleBoardComponent : UIRoleBoardLeftBase
     // @刷新界面
     private void _RefleshType()
     {
-        if (_type != RoleBoardCompoentType.NONE)
+        if (_type != RoleBoardCompoentType.COMP_None)
         {
             if (_comDic.ContainsKey(_type))
             {

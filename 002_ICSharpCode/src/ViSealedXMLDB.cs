@@ -29,7 +29,7 @@ public static class ViSealedXMLDB<T> where T : ViSealedXMLData, new()
 	/// <summary>
 	/// Loads on first use and returns the whole deserialized object.
 	/// </summary>
-	public static T GetData(int ID)
+	public static T GetData(int ID = 0)
 	{
 		LoadDatas();
 		return _contents;

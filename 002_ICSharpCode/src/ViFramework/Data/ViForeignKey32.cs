@@ -11,6 +11,8 @@ public class ViForeignKey32<T> where T : ViSealedData, new()
     public bool Verify { get { return ViSealedDB<T>.HasData(Value); } }
 
     public override string ToString() { return Value.ToString(); }
+    // Callers read the key as its row id: (int)key
+    public static explicit operator int(ViForeignKey32<T> key) { return key.Value; }
 }
 
 /// <summary>
@@ -19,6 +21,8 @@ public class ViForeignKey32<T> where T : ViSealedData, new()
 public class ViEnum32<T> where T : struct
 {
     public int Value;
+    // Callers read the value as its number: (int)value
+    public static explicit operator int(ViEnum32<T> value) { return value.Value; }
 }
 
 /// <summary>
