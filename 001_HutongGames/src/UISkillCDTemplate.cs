@@ -386,7 +386,7 @@ public class UISkillCDTemplate : BaseSubPanelComp
 			return;
 		}
 		
-		if (_cdData.Status != CDStatus.End)
+		if (_cdData.Status != CDStatus.None)
 		{
 			return;
 		}

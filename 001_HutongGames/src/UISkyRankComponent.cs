@@ -75,7 +75,7 @@ public class UISkyRankComponent : BaseSubPanelComp
 
     private void _BackBtnOnClick(GameObject go)
     {
-        SoundManager.Instance.PlayUISound(CommonResourceName.UISoundNameIndicator.UISound_scroll_close, LoopType.Single, 1.0f);
+        SoundManager.Instance.PlayUISound(CommonResourceName.UISoundNameIndicator.UISound_scroll_close, 150, 1.0f);
         _GetController().GetParent().Back();
     }
 
@@ -229,7 +229,7 @@ public class UISkyRankComponent : BaseSubPanelComp
 
     private void _CheckBtnOnClick(GameObject go)
     {
-        SoundManager.Instance.PlayUISound(CommonResourceName.UISoundNameIndicator.UISound_scroll_open, LoopType.Single, 1.0f);
+        SoundManager.Instance.PlayUISound(CommonResourceName.UISoundNameIndicator.UISound_scroll_open, 150, 1.0f);
         // The row index is read from the part after '_' in the parent object's name; a name
         // without '_' throws.
         UIDataMgr.Ins.UISevenVSSevenDataMgr.curCheck = _curRankList.List[System.Convert.ToInt32(go.transform.parent.name.Split('_')[1])];
@@ -311,7 +311,7 @@ public class UISkyRankComponent : BaseSubPanelComp
 
     private void _SwitchBtnOnClick(GameObject go)
     {
-        SoundManager.Instance.PlayUISound(CommonResourceName.UISoundNameIndicator.UISound_UI_Click, LoopType.Single, 1.0f);
+        SoundManager.Instance.PlayUISound(CommonResourceName.UISoundNameIndicator.UISound_UI_Click, 150, 1.0f);
         if (_curType == RankType.RANK_SEVEN_BATTLE_DI)
         {
             _curType = RankType.RANK_SEVEN_BATTLE_TIAN;
