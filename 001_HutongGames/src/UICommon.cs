@@ -54,11 +54,6 @@ public class UICommon
     public const int ITEM_JINBI = 1;// 金币类型
     public const int ITEM_YUANBAO = 2;// 元宝类型
     public const int ITEM_TILI = 4;               //体力
-    // 下标与计数用的数字
-    public const int INT_NEGATIVE_1 = -1;
-    public const int FIRST_INDEX = 0;
-    public const int ONE = 1;
-    public const int TWO = 2;
 
 	public static readonly string USEUIShowModeResTypeSwitchKey = "__@USEUIShowModeResTypeSwitchKey@__";  //处理切换全局END 
 
@@ -90,7 +85,8 @@ public class UICommon
     /// <summary>
     /// 攻击物品发包填写
     /// </summary>
-    public static ConsumeItems GetConsumeItems(int id, int type, int num = 0, string info = "")
+    // Callers that pass only an id name no type; type 0 is what GetItemType reads as a plain item (101).
+    public static ConsumeItems GetConsumeItems(int id, int type = 0, int num = 0, string info = "")
     {
         ConsumeItems conItem;
         // ConsumeItems is declared without new, so every field must be assigned before the return.
@@ -103,6 +99,8 @@ public class UICommon
 
         return conItem;
     }
+
+    public static ConsumeItems GetConsumeItems(int id, ulong type) { return GetConsumeItems(id, (int)type); }
 
     public static ConsumeItems GetConsumeItems(Item item)
     {
