@@ -342,7 +342,7 @@ public class UILadderPassComponent : BaseSubPanelComp
         Transform frame = _resItems[_count].transform.Find("P_UIRoleItemIcon");
 
         frame = UIItemTempleteFactory.CreateItemTemplete(UICommon.GetConsumeItems(id, _resValueTypes[_count], 0),
-            Vector3.one * 0.6f, Vector3.zero, _resItems[_count].transform, value: value.ToString(), frame: frame == null ? null : frame.gameObject).transform;
+            Vector3.one * 0.6f, Vector3.zero, _resItems[_count].transform, 0, 0, false, string.Empty, string.Empty, string.Empty, value.ToString(), frame == null ? null : frame.gameObject).transform;
 
         // Animated items report back through iTween's oncomplete; skipped or capped items call
         // _ScaleOver at once so the chain still continues.

@@ -422,7 +422,7 @@ public class UILadderReadyComponent : BaseSubPanelComp
         // Passes the old icon so the factory can replace it rather than stack a second one on
         // reuse.
         iconTran = UIItemTempleteFactory.CreateItemTemplete(UICommon.GetConsumeItems(item.Id), new Vector3(0.27f, 0.27f, 0.27f), Vector3.zero, go.transform,
-            iconTemplteNeedEffectEnum: IconTemplteNeedEffectEnum.None, defaultIconPath: string.Empty, defaultFramePath: string.Empty, defaultDiPath: string.Empty, removedNoneViewChild: iconTran == null ? null : iconTran.gameObject).transform;
+            0, 0, false, string.Empty, string.Empty, string.Empty, string.Empty, iconTran == null ? null : iconTran.gameObject).transform;
 
         // Icon collider is turned off so clicks are not taken by the icon.
         iconTran.GetComponent<BoxCollider>().enabled = false;

@@ -247,7 +247,7 @@ public class UIMateInfo : MonoBehaviour
     {
         if (!_models.ContainsKey(name))
         {
-            _models.Add(name, ResourceMoudle.LoadGameObject(name, ENRESOURCECATEGORY.ENRESOURCECATEGORY_UI));
+            _models.Add(name, ResourceMoudle.LoadGameObject(name, ResType.T_DynamicUIPrefab));
         }
         foreach (var each in _models)
         {

@@ -230,11 +230,11 @@ public class UIRoleEquipStrength : UIRoleBoardLeftBase {
 		obj.SetActive (true);
 		obj.transform.localScale = Vector3.zero;
 		obj.SetActive (true);
-		UIScaleItemBase scale = obj.GetComponent<UIScaleItemBase> ();
+		UIScaleItem scale = obj.GetComponent<UIScaleItem> ();
 		if (scale == null) {
-			scale = obj.AddComponent<UIScaleItemBase>();
+			scale = obj.AddComponent<UIScaleItem>();
 		}
-		scale.StartScale (3f, 1f, time);
+		scale.StartScale (Vector3.one * 3f, Vector3.one, time);
 		// Assigning the delegate replaces any earlier handler, so repeated calls never stack
 		// callbacks.
 		scale.OnScaleEnd = delegate(){
