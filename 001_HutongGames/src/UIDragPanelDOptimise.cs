@@ -497,6 +497,12 @@ public class UIDragPanelDOptimise :IgnoreTimeScale
         ExChangeGCGameObjectAndUpdateData();
     }
 
+    // Callers that name no line count keep the one set on the component (mShowLines).
+    public void Begin<T>(List<T> dataList, OnRefresh onRefreshCallBack)
+    {
+        Begin(dataList, onRefreshCallBack, mShowLines);
+    }
+
     /// <summary>
     /// 开始
     /// </summary>

@@ -43,13 +43,13 @@ class UIItemTempleteFactory
                                                                 UnityEngine.Vector3 scale,
                                                                 UnityEngine.Vector3 position,
                                                                 UnityEngine.Transform parent,
-                                                                int rank,
-                                                                int star,
-                                                                bool showName,
-                                                                string leftUp,
-                                                                string leftDown,
-                                                                string rightUp,
-                                                                string rightDown,
+                                                                int rank = 0, // callers that stop early get no rank, star, name or corner text
+                                                                int star = 0,
+                                                                bool showName = false,
+                                                                string leftUp = "",
+                                                                string leftDown = "",
+                                                                string rightUp = "",
+                                                                string rightDown = "",
                                                                 UnityEngine.GameObject go = null,
                                                                 bool grey = false)
         {
