@@ -39,4 +39,12 @@ public class Item
     /// Rank has no XmlAttribute, so it is never read from the file and stays 0 until code sets it.
     /// </summary>
     public int Rank;
+
+    /// <summary>
+    /// 奖励类型(Type)的取值; 106的奖励按一件显示, 点击看装备信息
+    /// </summary>
+    public enum RewardType
+    {
+        HORSE = 106,
+    }
 }

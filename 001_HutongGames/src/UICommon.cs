@@ -85,7 +85,7 @@ public class UICommon
     /// <summary>
     /// 攻击物品发包填写
     /// </summary>
-    public static ConsumeItems GetConsumeItems(int id, int type, int num, string info = "")
+    public static ConsumeItems GetConsumeItems(int id, int type, int num = 0, string info = "")
     {
         ConsumeItems conItem;
         // ConsumeItems is declared without new, so every field must be assigned before the return.

@@ -78,7 +78,7 @@ public class UISkyMonsterPlayerTemplateView : MonoBehaviour
 
             // eNone shows the not-connected icon, eUnready the not-ready icon, and every other
             // state the ready icon.
-            StateIcon.spriteName = (state == eSkyMonsterPlayerState.eNone) ? "WeiLianJie" : (state == eSkyMonsterPlayerState.eUnready) ? "WeiZhunBei" : "YiZhunBei";
+            StateIcon.spriteName = (state == eSkyMonsterPlayerState.eUnconnect) ? "WeiLianJie" : (state == eSkyMonsterPlayerState.eUnready) ? "WeiZhunBei" : "YiZhunBei";
 
             // The local player is found by matching names, so another member with the same name
             // would also get the local styling.
@@ -107,7 +107,7 @@ public class UISkyMonsterPlayerTemplateView : MonoBehaviour
                 PedestalBg.spriteName = "FaZheng_2";
                 LblShangZhenHeroPrompt.gameObject.SetActive(false);
 
-                if (state == eSkyMonsterPlayerState.eNone)
+                if (state == eSkyMonsterPlayerState.eUnconnect)
                 {
                     RemainTimeContainerTable.gameObject.SetActive(true);
                     LblRemainTime.text = GetRemainTimeStr();

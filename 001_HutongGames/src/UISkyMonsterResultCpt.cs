@@ -406,7 +406,7 @@ public class UISkyMonsterResultCpt : BaseSubPanelComp
                 // The icon's frame rank comes from the gate's ViewHeroStar, not from the member's
                 // own star.
                 starUp = ViSealedXMLHashDB<StarUp, StarUpCollect>.GetData(gateData.ViewHeroStar);
-                trans = UIItemTempleteFactory.CreateItemTemplete(UICommon.GetConsumeItems(room_member_cli.HeroInfo.TemplateId), Vector3.one * 0.8f, Vector3.zero, m_lstRoles[index].transform, starUp.Rank, 0, false, string.Empty, string.Empty, string.Empty, string.Empty, trans == null ? null : trans.gameObject).transform;
+                trans = UIItemTempleteFactory.CreateItemTemplete(UICommon.GetConsumeItems(room_member_cli.HeroInfo.TemplateId, 102), Vector3.one * 0.8f, Vector3.zero, m_lstRoles[index].transform, starUp.Rank, 0, false, string.Empty, string.Empty, string.Empty, string.Empty, trans == null ? null : trans.gameObject).transform;
                 trans.GetComponent<BoxCollider>().enabled = false;
                 trans.gameObject.SetActive(true);
 

@@ -390,7 +390,7 @@ public class UISkyMonsterShangZhenComp : BaseSubPanelComp
             HeroInfo heroInfo;
             foreach (var v in Player.LocalPlayer.Property.HeroPropertyList.Array)
             {
-                heroProperty = v.Value.Property as HeroProperty;
+                heroProperty = (HeroProperty)v.Value.Property;
                 if (heroProperty.Star < mGateInfoData.NeedHeroStar)
                 {
                     continue;

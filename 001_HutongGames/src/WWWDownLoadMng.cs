@@ -215,7 +215,7 @@ public class WWWDownLoadMng : MonoBehaviour
         UnZipIndex++;
         progress = UnZipIndex >= MaxCount ? 100 : 0;
         Status = DownLoadMng.HttpDownLoadStatus.UnZipReady;
-        exStatus = ZipArchiver.instance.isSuccess ? DownLoadMng.ExceptionStatus.None : DownLoadMng.ExceptionStatus.UnZip;
+        exStatus = ZipArchiver.instance.isSuccess ? DownLoadMng.ExceptionStatus.Unknown : DownLoadMng.ExceptionStatus.UnZip;
 
         /** 【解压完成状态】 **/
         if (!ZipArchiver.instance.isSuccess)

@@ -510,7 +510,7 @@ public class cMainCameraManager
     {
         // 基本上不变的Layer
         //Show All Without( Custom* )+( Water ).
-        mMainCameraCullingMaskValue[(int)MainCameraCullingMask.ShowAllWithoutCOMWithoutWater] =
+        mMainCameraCullingMaskValue[(int)MainCameraCullingMask.Default] =
             (1 << LayerMask.NameToLayer(UnityLayerAndTags.mUnityLayer_DynamicLight)) |
             (1 << LayerMask.NameToLayer(UnityLayerAndTags.mUnityLayer_SceneNodeHidden)) |
             (1 << LayerMask.NameToLayer(UnityLayerAndTags.mUnityLayer_Dummy)) |
@@ -533,7 +533,7 @@ public class cMainCameraManager
             (1 << LayerMask.NameToLayer(UnityLayerAndTags.mUnityLayer_Unkown));
 
         //Show All.
-        mMainCameraCullingMaskValue[(int)MainCameraCullingMask.ShowAll] =
+        mMainCameraCullingMaskValue[(int)MainCameraCullingMask.DefaultWithoutGround] =
             (1 << LayerMask.NameToLayer(UnityLayerAndTags.mUnityLayer_DynamicLight)) |
             (1 << LayerMask.NameToLayer(UnityLayerAndTags.mUnityLayer_Dummy)) |
             (1 << LayerMask.NameToLayer(UnityLayerAndTags.mUnityLayer_Enemy)) |
@@ -556,7 +556,7 @@ public class cMainCameraManager
         //////////////////////////////////////////////////////////////
 
         //使用Mask控制对象
-        mMainCameraCullingMaskValue[(int)MainCameraCullingMask.MobaModeOnlyHeroWithoutUI] =
+        mMainCameraCullingMaskValue[(int)MainCameraCullingMask.RoleBindCameraDefault] =
             (1 << LayerMask.NameToLayer(UnityLayerAndTags.mUnityLayer_Dead)) |
             (1 << LayerMask.NameToLayer(UnityLayerAndTags.mUnityLayer_SceneNodeHidden)) |
             (1 << LayerMask.NameToLayer(UnityLayerAndTags.mUnityLayer_Default)) |
@@ -569,7 +569,7 @@ public class cMainCameraManager
             (1 << LayerMask.NameToLayer(UnityLayerAndTags.mUnityLayer_HeroAttack));
 
         // This is the same set as MobaModeOnlyHeroWithoutUI, minus the SceneNodeHidden layer.
-        mMainCameraCullingMaskValue[(int)MainCameraCullingMask.MobaModeOnlyHeroWithoutUINoReciver] =
+        mMainCameraCullingMaskValue[(int)MainCameraCullingMask.RoleBindCameraDefaultWithoutGround] =
             (1 << LayerMask.NameToLayer(UnityLayerAndTags.mUnityLayer_Dead)) |
             (1 << LayerMask.NameToLayer(UnityLayerAndTags.mUnityLayer_Default)) |
             (1 << LayerMask.NameToLayer(UnityLayerAndTags.mUnityLayer_DynamicLight)) |
@@ -603,7 +603,7 @@ public class cMainCameraManager
     public static void ResetToDefaultCameraCullingMask()
     {
         // If Init has not run yet, this writes mask 0, so the camera renders no layers.
-        MainCameraCull = mMainCameraCullingMaskValue[(int)MainCameraCullingMask.ShowAllWithoutCOMWithoutWater];
+        MainCameraCull = mMainCameraCullingMaskValue[(int)MainCameraCullingMask.Default];
     }
 
     /// <summary>
@@ -611,7 +611,7 @@ public class cMainCameraManager
     /// </summary>
     public static void SetToDefaultWithoutGroundCameraCullingMask()
     {
-        MainCameraCull = mMainCameraCullingMaskValue[(int)MainCameraCullingMask.ShowAll];
+        MainCameraCull = mMainCameraCullingMaskValue[(int)MainCameraCullingMask.DefaultWithoutGround];
     }
 
     /// <summary>

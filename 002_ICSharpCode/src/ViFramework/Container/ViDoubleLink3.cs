@@ -70,6 +70,19 @@ public class ViDoubleLink3<T> : IEnumerable<T>
     }
 
     /// <summary>
+    /// 表中是否有与value相等(Equals)的值
+    /// </summary>
+    public bool Has(T value)
+    {
+        for (var iter = _root._next; iter != _root; iter = iter._next)
+        {
+            if (Equals(iter.Data, value))
+                return true;
+        }
+        return false;
+    }
+
+    /// <summary>
     /// 删除指定节点，节点必须在本链表中
     /// </summary>
     public void Remove(ViDoubleLinkNode3<T> node)
