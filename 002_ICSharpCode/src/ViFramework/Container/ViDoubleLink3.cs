@@ -70,13 +70,14 @@ public class ViDoubleLink3<T> : IEnumerable<T>
     }
 
     /// <summary>
-    /// 表中是否有与value相等(Equals)的值
+    /// 表中是否已有与value相等(Equals)的值
     /// </summary>
     public bool Has(T value)
     {
+        var comparer = EqualityComparer<T>.Default;
         for (var iter = _root._next; iter != _root; iter = iter._next)
         {
-            if (Equals(iter.Data, value))
+            if (comparer.Equals(iter.Data, value))
                 return true;
         }
         return false;
