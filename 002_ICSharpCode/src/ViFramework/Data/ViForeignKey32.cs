@@ -20,6 +20,9 @@ public class ViForeignKey32<T> where T : ViSealedData, new()
 /// </summary>
 public class ViEnum32<T> where T : struct
 {
+    public ViEnum32() { }
+    public ViEnum32(int value) { Value = value; }
+
     public int Value;
     // Callers read the value as its number: (int)value
     public static explicit operator int(ViEnum32<T> value) { return value.Value; }
