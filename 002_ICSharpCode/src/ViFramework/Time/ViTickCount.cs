@@ -24,17 +24,29 @@ public static class ViTickCount
         return hour * HOUR + minute * MINUTE + second * SECOND;
     }
 
+    //分秒转换为计数
+    public static long GetCount(int minute, int second)
+    {
+        return minute * MINUTE + second * SECOND;
+    }
+
+    //天时分秒转换为计数
+    public static long GetCount(int day, int hour, int minute, int second)
+    {
+        return day * DAY + GetCount(hour, minute, second);
+    }
+
     //计数转换为秒
     public static void GetTime(long count, out int second)
     {
         second = (int)(count / SECOND);
     }
 
-    //计数转换为时分
-    public static void GetTime(long count, out int hour, out int minute)
+    //计数转换为分秒(分为总分钟数)
+    public static void GetTime(long count, out int minute, out int second)
     {
-        hour = (int)(count / HOUR);
-        minute = (int)(count % HOUR / MINUTE);
+        minute = (int)(count / MINUTE);
+        second = (int)(count % MINUTE / SECOND);
     }
 
     //计数转换为时分秒
