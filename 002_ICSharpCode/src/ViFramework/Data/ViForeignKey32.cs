@@ -13,6 +13,9 @@ public class ViForeignKey32<T> where T : ViSealedData, new()
     public override string ToString() { return Value.ToString(); }
     // Callers read the key as its row id: (int)key
     public static explicit operator int(ViForeignKey32<T> key) { return key.Value; }
+    public static explicit operator uint(ViForeignKey32<T> key) { return (uint)key.Value; }
+    //指向的行，同Data
+    public static explicit operator T(ViForeignKey32<T> key) { return key.Data; }
 }
 
 /// <summary>
