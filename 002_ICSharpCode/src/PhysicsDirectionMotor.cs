@@ -136,7 +136,7 @@ public class PhysicsDirectionMotor : PhysicsMoveInterface
 
         Vector3 pos1 = new Vector3(pos.x, pos.z + height * 0.5f, pos.y);
         RaycastHit hitInfo;
-        var mask = (int)ViMask32.Mask(9);
+        var mask = ViMask32.Mask(9);
         if ( Physics . SphereCast ( pos1 , height * 0.5f , 
             MathConvert . Convert(frontDirection),
             out hitInfo , distance + intervalDistance , mask))
@@ -165,7 +165,7 @@ public class PhysicsDirectionMotor : PhysicsMoveInterface
 
         Vector3 pos1 = new Vector3(pos.x, pos.z + height * 0.5f, pos.y);
         RaycastHit hitInfo;
-        var mask = (int)ViMask32.Mask(9);
+        var mask = ViMask32.Mask(9);
         if (Physics.SphereCast(pos1, height * 0.5f,
             MathConvert.Convert(frontDirection),
             out hitInfo, distance + intervalDistance, mask))
