@@ -132,28 +132,28 @@ public class UISkyMonsterTeamCpt : BaseSubPanelComp
         UILabel playerName = m_PlayerSelfObj.transform.FindChild("Background/HeroName").GetComponent<UILabel>();
         playerName.text = Player.LocalPlayer.Property.PlayerName;
         GameObject _captain = m_PlayerSelfObj.transform.FindChild("Background/Background").gameObject;
-        _captain.SetActive(DataMng.IsCaptain(Player.LocalPlayerID));
-        m_StartMatchBtn.SetActive(DataMng.IsCaptain(Player.LocalPlayerID));
+        _captain.SetActive(DataMng.IsCaptain((long)Player.LocalPlayerID));
+        m_StartMatchBtn.SetActive(DataMng.IsCaptain((long)Player.LocalPlayerID));
         // The slot list is rebuilt before the captain-only controls are set.
         RefreshPlayerList();
 
-        m_BtnRefresh.SetActive(DataMng.IsCaptain(Player.LocalPlayerID));
+        m_BtnRefresh.SetActive(DataMng.IsCaptain((long)Player.LocalPlayerID));
         UILabel lbl = m_StartMatchBtn.transform.Find("Label").GetComponent<UILabel>();
         // Captains see the start label; other members get a text-table label on the same button,
         // whose click leads to the leave prompt.
-        lbl.text = DataMng.IsCaptain(Player.LocalPlayerID) ? "开始匹配" : UICommon.GetTextName(15241);
+        lbl.text = DataMng.IsCaptain((long)Player.LocalPlayerID) ? "开始匹配" : UICommon.GetTextName(15241);
     }
 
     public void RefreshFriendList()
     {
         // Only a captain fills the list; for others the "no friends" overlay covers it with a
         // different message.
-        if (DataMng.IsCaptain(Player.LocalPlayerID))
+        if (DataMng.IsCaptain((long)Player.LocalPlayerID))
             m_DragPanel.Begin(DataMng.FriendList, _OnRefreshFriendListCallback);
-        if (DataMng.FriendList == null || DataMng.FriendList.Count <= 0 || !DataMng.IsCaptain(Player.LocalPlayerID))
+        if (DataMng.FriendList == null || DataMng.FriendList.Count <= 0 || !DataMng.IsCaptain((long)Player.LocalPlayerID))
         {
             m_NoFriendList.SetActive(true);
-            m_NoFriendLbl.text = DataMng.IsCaptain(Player.LocalPlayerID) ? UICommon.GetTextName(90112570) : UICommon.GetTextName(90112580);
+            m_NoFriendLbl.text = DataMng.IsCaptain((long)Player.LocalPlayerID) ? UICommon.GetTextName(90112570) : UICommon.GetTextName(90112580);
         }
         else
             m_NoFriendList.SetActive(false);
@@ -162,7 +162,7 @@ public class UISkyMonsterTeamCpt : BaseSubPanelComp
     void RefreshPlayerList()
     {
         // Other members only; their order in PlayerList decides which slot each fills.
-        var list = DataMng.GroupDetailInfo.PlayerList.FindAll(p => p.PlayerID != Player.LocalPlayerID);
+        var list = DataMng.GroupDetailInfo.PlayerList.FindAll(p => p.PlayerID != (long)Player.LocalPlayerID);
         var num = list != null ? list.Count : 0;
         for (int i = 0; i < m_PlayersObj.Length; i++)
         {
@@ -195,7 +195,7 @@ public class UISkyMonsterTeamCpt : BaseSubPanelComp
         // Takes the last entry matching the local ID; 0 if none matches.
         for (int i = 0; i < DataMng.GroupDetailInfo.PlayerList.Count; i++)
         {
-            if (DataMng.GroupDetailInfo.PlayerList[i].PlayerID == Player.LocalPlayerID)
+            if (DataMng.GroupDetailInfo.PlayerList[i].PlayerID == (long)Player.LocalPlayerID)
             {
                 index = i;
             }
@@ -255,11 +255,11 @@ public class UISkyMonsterTeamCpt : BaseSubPanelComp
         item.GetComponent<BoxCollider>().enabled = false;
         GameObject btnGet = go.transform.Find("btnGet").gameObject;
         UILabel state = go.transform.Find("LblState").GetComponent<UILabel>();
-        var fState = DataMng.GetFriendStateByPlayerID(data.Info.PlayerID.Value);
+        var fState = DataMng.GetFriendStateByPlayerID((long)data.Info.PlayerID.Value);
         state.text = GetStateString(fState);
         // Invite is offered only to online friends, only by the captain, and only once per refresh
         // cycle.
-        bool canInvite = fState == eSkyMonsterFriendState.Online && DataMng.IsCaptain(Player.LocalPlayerID) && !HadInvoteDic.ContainsKey(data.Info.PlayerID.Value);
+        bool canInvite = fState == eSkyMonsterFriendState.Online && DataMng.IsCaptain((long)Player.LocalPlayerID) && !HadInvoteDic.ContainsKey(data.Info.PlayerID.Value);
         if (canInvite)
         {
             UICommon.SetButtonSpr(btnGet, "LingQuAnNiu");
@@ -360,7 +360,7 @@ public class UISkyMonsterTeamCpt : BaseSubPanelComp
         SoundManager.Instance.PlayUISound(CommonResourceName.UISoundNameIndicator.UISound_UI_Click, 150, 1);
         var p = UIEventListener.Get(go).parameter;
         var data = ((ViReceiveDataDictionaryNode<ViStreamUInt64, ReceiveDataFriendBaseProperty>)p).Property;
-        var fState = DataMng.GetFriendStateByPlayerID(data.Info.PlayerID.Value);
+        var fState = DataMng.GetFriendStateByPlayerID((long)data.Info.PlayerID.Value);
         // Checked again because the row may be stale: already invited or no longer online.
         if (HadInvoteDic.ContainsKey(data.Info.PlayerID.Value) || fState != eSkyMonsterFriendState.Online)
             return;
@@ -375,7 +375,7 @@ public class UISkyMonsterTeamCpt : BaseSubPanelComp
 
     void StartMatchOnClick(GameObject go)
     {
-        if (DataMng.IsCaptain(Player.LocalPlayerID))
+        if (DataMng.IsCaptain((long)Player.LocalPlayerID))
         {
             PlayerClientCellInvoker.StartGroupMatch(Player.LocalPlayer);
         }
