@@ -24,6 +24,18 @@ public static class ViTickCount
         return hour * HOUR + minute * MINUTE + second * SECOND;
     }
 
+    //分秒转换为计数
+    public static long GetCount(int minute, int second)
+    {
+        return minute * MINUTE + second * SECOND;
+    }
+
+    //天时分秒转换为计数
+    public static long GetCount(int day, int hour, int minute, int second)
+    {
+        return day * DAY + GetCount(hour, minute, second);
+    }
+
     //计数转换为秒
     public static void GetTime(long count, out int second)
     {
