@@ -16,6 +16,9 @@ using UnityEngine;
 
 public class UICamera : MonoBehaviour
 {
+	/// <summary>The camera on this object.</summary>
+	public Camera cachedCamera { get { return GetComponent<Camera>(); } }
+
 	public enum ClickNotification
 	{
 		None,

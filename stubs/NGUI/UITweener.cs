@@ -269,8 +269,6 @@ public class TweenRotation : UITweener
 /// <summary>Plays the tweens of a target (of one tween group) when the object is clicked or on Play.</summary>
 public class UIPlayTween : MonoBehaviour
 {
-	public enum Trigger { OnClick, OnPress, OnActivate }
-
 	public GameObject tweenTarget;
 	public int tweenGroup = 0;
 	public Trigger trigger = Trigger.OnClick;
@@ -343,4 +341,10 @@ public class SpringPosition : MonoBehaviour
 		sp.enabled = true;
 		return sp;
 	}
+}
+
+namespace AnimationOrTween
+{
+	/// <summary>What starts a UIPlayTween (the first commit's AnimationOrTween holds the other enums).</summary>
+	public enum Trigger { OnClick, OnPress, OnActivate }
 }

@@ -26,6 +26,7 @@ namespace UnityEngine
         public bool CompareTag(string tag) => m_gameObject.CompareTag(tag);
 
         public Component GetComponent(Type type) => m_gameObject.GetComponent(type);
+        public Component GetComponent(string type) => m_gameObject.GetComponent(type);
         public T GetComponent<T>() => m_gameObject.GetComponent<T>();
         public Component[] GetComponents(Type type) => m_gameObject.GetComponents(type);
         public T[] GetComponents<T>() => m_gameObject.GetComponents<T>();

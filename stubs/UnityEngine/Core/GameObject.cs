@@ -85,6 +85,14 @@ namespace UnityEngine
             return null;
         }
 
+        // By the type's name, as Unity's GetComponent(string) finds it.
+        public Component GetComponent(string type)
+        {
+            foreach (Component c in m_components)
+                if (!c.m_destroyed && (c.GetType().Name == type || c.GetType().FullName == type)) return c;
+            return null;
+        }
+
         public T GetComponent<T>() => (T)(object)GetComponent(typeof(T));
 
         public Component[] GetComponents(Type type)
