@@ -536,7 +536,7 @@ public class StoneEquipBeastControl : MonoBehaviour
         if (go.name.Equals("AnimalBtn"))
         {
             // Checkmarks only move when the page change is accepted.
-            if (ControlCenter.ChangeCurrentStonePageAndType(StonePageType.AnimalUp, true))
+            if (ControlCenter.ChangeCurrentStonePageAndType(StonePageType.AnimalUp, true, false))
             {
                 go.transform.Find("Checkmark").gameObject.SetActive(true);
                 mEquipBtn.transform.Find("Checkmark").gameObject.SetActive(false);
@@ -544,7 +544,7 @@ public class StoneEquipBeastControl : MonoBehaviour
         }
         else if (go.name.Equals("EquipBtn"))
         {
-            if (ControlCenter.ChangeCurrentStonePageAndType(StonePageType.Equip, true))
+            if (ControlCenter.ChangeCurrentStonePageAndType(StonePageType.Equip, true, false))
             {
                 go.transform.Find("Checkmark").gameObject.SetActive(true);
                 mAnimalBtn.transform.Find("Checkmark").gameObject.SetActive(false);

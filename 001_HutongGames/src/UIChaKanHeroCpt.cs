@@ -705,7 +705,7 @@ public class UIChaKanHeroCpt : BaseSubPanelComp
         // CurRank with the open-rank table.
         if (_isMyself)
         {
-            return LocalPlayerControler.GetServantIsLearn(_heroInfo.ID, (byte)index);
+            return LocalPlayerControler.GetServantIsLearn((ulong)_heroInfo.ID, (byte)index);
         }
         else
         {

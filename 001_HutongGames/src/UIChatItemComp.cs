@@ -244,7 +244,7 @@ public class UIChatItemComp : MonoBehaviour
         {
             if (AllWndInstance.Instance.ChatMainWndIns.IsOpen())
             {
-                AllWndInstance.Instance.ChatMainWndIns.Comp.SetPrivateOtherData(info.playerId, info.playerName);
+                AllWndInstance.Instance.ChatMainWndIns.Comp.SetPrivateOtherData((long)info.playerId, info.playerName);
             }
             return;
         }

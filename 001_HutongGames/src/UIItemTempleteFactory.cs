@@ -39,17 +39,18 @@ class UIItemTempleteFactory
         /// Builds or updates a generic item icon; pass go to reuse an existing icon, or null to
         /// take a fresh one from the pool under parent.
         /// </summary>
+        // Callers that stop early draw a plain icon: no rank, no stars, no name, no corner text.
         public static UnityEngine.GameObject CreateItemTemplete(ConsumeItems consumeItem,
                                                                 UnityEngine.Vector3 scale,
                                                                 UnityEngine.Vector3 position,
                                                                 UnityEngine.Transform parent,
-                                                                int rank,
-                                                                int star,
-                                                                bool showName,
-                                                                string leftUp,
-                                                                string leftDown,
-                                                                string rightUp,
-                                                                string rightDown,
+                                                                int rank = 0,
+                                                                int star = 0,
+                                                                bool showName = false,
+                                                                string leftUp = "",
+                                                                string leftDown = "",
+                                                                string rightUp = "",
+                                                                string rightDown = "",
                                                                 UnityEngine.GameObject go = null,
                                                                 bool grey = false)
         {
