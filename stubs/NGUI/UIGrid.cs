@@ -27,6 +27,13 @@ public class UIGrid : UIWidgetContainer
 	/// <summary>Set to lay the children out on the next Update.</summary>
 	public bool repositionNow { set { if (value) { mReposition = true; enabled = true; } } }
 
+	/// <summary>The child in cell index (of GetChildList), or null.</summary>
+	public Transform GetChild(int index)
+	{
+		List<Transform> list = GetChildList();
+		return index < list.Count ? list[index] : null;
+	}
+
 	/// <summary>The children that take a cell: active ones only when hideInactive.</summary>
 	public List<Transform> GetChildList()
 	{

@@ -169,6 +169,19 @@ public abstract class UITweener : MonoBehaviour
 	}
 }
 
+/// <summary>Tweens the colour of the widget on this object.</summary>
+public class TweenColor : UITweener
+{
+	public Color from = Color.white;
+	public Color to = Color.white;
+
+	protected override void OnUpdate(float factor, bool isFinished)
+	{
+		UIWidget w = GetComponent<UIWidget>();
+		if (w != null) w.color = Color.Lerp(from, to, factor);
+	}
+}
+
 public class TweenAlpha : UITweener
 {
 	[Range(0f, 1f)] public float from = 1f;

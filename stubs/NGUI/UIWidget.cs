@@ -111,6 +111,9 @@ public class UIWidget : UIRect
 	public virtual int minWidth { get { return 2; } }
 	public virtual int minHeight { get { return 2; } }
 
+	/// <summary>The widget's size in its own space.</summary>
+	public Vector2 localSize { get { return new Vector2(width, height); } }
+
 	public int width
 	{
 		get { return mWidth; }

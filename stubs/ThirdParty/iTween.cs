@@ -125,6 +125,9 @@ public class iTween : MonoBehaviour
         return a == b || (aPos && bPos) || (aRot && bRot);
     }
 
+    /// <summary>True from the tween's start (after its delay) until it ends or is stopped.</summary>
+    public bool isRunning { get { return started && !stopped; } }
+
     void Update()
     {
         if (stopped) return;

@@ -36,6 +36,8 @@ namespace UnityEngine
         public Transform transform => m_transform;
         public GameObject gameObject => this;
         public bool activeSelf => m_activeSelf;
+        // The old name of activeSelf / SetActive.
+        public bool active { get { return m_activeSelf; } set { SetActive(value); } }
         public bool activeInHierarchy
         {
             get

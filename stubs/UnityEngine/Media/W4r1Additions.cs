@@ -6,3 +6,20 @@ namespace UnityEngine
     {
     }
 }
+
+namespace UnityEngine
+{
+    public enum LightmapsMode { NonDirectional, CombinedDirectional }
+
+    // Lightmaps are not drawn; the mode the code sets is kept.
+    public static class LightmapSettings
+    {
+        public static LightmapsMode lightmapsMode { get; set; }
+    }
+
+    public struct Ray2D
+    {
+        public Vector2 origin;
+        public Vector2 direction;
+    }
+}
