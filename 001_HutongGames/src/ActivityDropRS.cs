@@ -21,7 +21,7 @@ public class ActivityDropRS : ActivityBase
 
     }
 
-    private FestivalDropDetail m_CurrentActivityData = null;
+    private FestivalDropDetail m_CurrentActivityData;
     public override void Init(object data)
     {
         int targetIndex = Convert.ToInt32(data);

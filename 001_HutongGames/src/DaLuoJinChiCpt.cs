@@ -1220,6 +1220,16 @@ public partial class DaLuoJinChiCpt : BaseSubPanelComp
     }
 
     /// <summary>
+    /// 点击模型：重播展示动作（上一次未播完时不重播）
+    /// </summary>
+    private void _RoleBgBtnOnClick(GameObject go)
+    {
+        if (SpecialActionIsPlaying)
+            return;
+        PlayAnimator();
+    }
+
+    /// <summary>
     /// 拖动旋转模型
     /// </summary>
     private void _RoleBgBtnOnDrag(GameObject go, Vector2 delta)

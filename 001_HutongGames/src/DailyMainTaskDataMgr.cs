@@ -53,7 +53,7 @@ public class DailyMainTaskDataMgr
 
                 foreach (var item in it)
                 {
-                    FestivalDailyMainTaskProperty property = item.Value.Property as FestivalDailyMainTaskProperty;
+                    FestivalDailyMainTaskProperty property = (FestivalDailyMainTaskProperty)item.Value.Property;
                     DailyMainTaskData data = ViSealedXMLHashDB<DailyMainTaskData, DailyTaskDataCollect>.Data(property.TargetID);
                     if (data.visible == 0)
                     {
@@ -104,7 +104,7 @@ public class DailyMainTaskDataMgr
 
                 foreach (var item in it)
                 {
-                    FestivalDailyMainTaskProperty property = item.Value.Property as FestivalDailyMainTaskProperty;
+                    FestivalDailyMainTaskProperty property = (FestivalDailyMainTaskProperty)item.Value.Property;
                     DailyMainTaskData data = ViSealedXMLHashDB<DailyMainTaskData, MainTaskDataCollect>.Data(property.TargetID);
                     if (data.visible == 0)
                     {

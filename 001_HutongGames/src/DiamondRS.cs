@@ -34,7 +34,7 @@ public class DiamondRS : ActivityBase
 
     private UIDragPanelOptimiseContent optimiseContentTemp = null;
 
-    private RewardProperty mResult = null;
+    private RewardProperty mResult;
 
     private GameObject mGoClick = null;
 

@@ -28,9 +28,9 @@ public class DoubleRS : ActivityBase
 
     }
 
-    private DoubleRewardDetail m_CurrentActivityData = null;
+    private DoubleRewardDetail m_CurrentActivityData;
 
-    private FestivalDropDetail m_CurrentFestivalActivityData = null;
+    private FestivalDropDetail m_CurrentFestivalActivityData;
 
 
     public override void Init(object data)

@@ -632,11 +632,11 @@ public class DynamicRS : ActivityBase
             // counts. Any other type makes the exchange unaffordable.
             if (items[i].ItemType < 100)
             {
-                if (Player.LocalPlayer.ResValue((ResValueType)items[i].ItemType) < items[i].ItemCount) return false;
+                if (Player.LocalPlayer.ResValue((ResValueType)items[i].ItemType) < (long)items[i].ItemCount) return false;
             }
             else if (items[i].ItemType == 101)
             {
-                if (Player.LocalPlayer.GetItemCount((int)items[i].ItemID) < items[i].ItemCount) return false;
+                if (Player.LocalPlayer.GetItemCount((int)items[i].ItemID) < (long)items[i].ItemCount) return false;
             }
             else
             {

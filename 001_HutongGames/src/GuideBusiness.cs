@@ -149,7 +149,7 @@ public class GuideBusiness
     /// <param name="stepid"></param>
     public void StartGuideStep(int stepid)
     {
-        if (!GameStart.EnableNewUserGuide)
+        if (!Client.GameStart.EnableNewUserGuide)
             return;
         // Only the first sealed table (index 0) is searched; a missing ID leaves CurrentStep null
         // and the call ends after the warning.

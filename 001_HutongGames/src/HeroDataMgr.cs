@@ -175,7 +175,7 @@ public class HeroDataMgr
             }
         }
         //不拥有
-        if (hs.ChipID == 0)
+        if (hs.ChipID.Value == 0)
         {
             heroInfo = null;
             return;

@@ -47,7 +47,7 @@ public class HeroHeadTemplete : HeroItemTemplete
     {
         base._Bind();
 
-        if (_data.ItemType == ResValueType.RES_VALUE_HERO)
+        if (((ItemDataBase)_data).ItemType == ResValueType.RES_VALUE_HERO)
         {
             _elementSprite.spriteName = UICommon.GetHeroClassSprNameByType((HeroStruct.DefinitionTypeEnum)_GetElementType());
         }
@@ -58,7 +58,7 @@ public class HeroHeadTemplete : HeroItemTemplete
 
         // Resources that are not heroes always pass 7 as the star rank, while heroes pass their
         // own rank.
-        _stars.SetData(((HeroHeadData)_data).Star, _data.ItemType != ResValueType.RES_VALUE_HERO ? 7 : ((HeroHeadData)_data).rank);
+        _stars.SetData(((HeroHeadData)_data).Star, ((ItemDataBase)_data).ItemType != ResValueType.RES_VALUE_HERO ? 7 : ((HeroHeadData)_data).rank);
         _level.text = string.Format(ViSealedDB<UITextStruct>.Data(94).Name, ((HeroHeadData)_data).Level);
     }
 

@@ -91,7 +91,7 @@ public class HeroLevelUPComponent : UIRoleBoardLeftBase {
 
         for (int i = 0; i < itemStructs.Count; i++)
         {
-            if (itemStructs[i].m_Type == ITEM_TYPE.ITEM_TYPE_USED_RISE)
+            if (itemStructs[i].m_Type == (int)ITEM_TYPE.ITEM_TYPE_USED_RISE)
             {
                 ExpItemBase item = NGUITools.AddChild(m_root.gameObject, m_item).GetComponent<ExpItemBase>();
                 item.gameObject.SetActive(true);

@@ -36,7 +36,7 @@ public class ItemHeadTemplete : HeroItemTemplete
 
         // Master equipment always uses 7 as the star rank. The cast to ItemHeadData below throws
         // for data of another type.
-        _stars.SetData(((HeroHeadData)_data).Star, _data.ItemType == ResValueType.RES_VALUE_MASTER_EQUIP ? 7 : ((HeroHeadData)_data).rank);
+        _stars.SetData(((HeroHeadData)_data).Star, ((ItemDataBase)_data).ItemType == ResValueType.RES_VALUE_MASTER_EQUIP ? 7 : ((HeroHeadData)_data).rank);
         _stars.SetStarGray(
             (_data as ItemHeadData).grey ? 
             commonGreyAtlas : 

@@ -220,9 +220,9 @@ public class LingZangMgr
 
         // A box counts as opened when its id is in the player's box list; opened boxes get a
         // dialog without a button.
-        for (int i = 0; i < Player.LocalPlayer.Property.BoxList.Count; ++i)
+        for (int i = 0; i < Player.LocalPlayer.Property.BoxList.Array.Count; ++i)
         {
-            if (Player.LocalPlayer.Property.BoxList[i].Property.Value == id)
+            if (Player.LocalPlayer.Property.BoxList.Array[i].Property.Value == id)
             {
                 isOpened = true;
                 break;
@@ -498,7 +498,7 @@ public class LingZangMgr
                     npcData.Pos.y = generatePos.z;
 
                     GameWorld.Instance.Scene.AddNpc(npcData);
-                    LocalPlayerControler.Instance.CreateNPC(npcData, true);
+                    LocalPlayerControler.Instance.CreateNPC(npcData, true, true, 0f, true);
                     var chara = cCharacterManager.GetCharacterInAllGroup(npcData.ID);
                     // The spawned monster is made passive: main control off, AI deactivated,
                     // standing pose, facing the player; its id is stored so the UI can find it
@@ -605,7 +605,7 @@ public class LingZangMgr
 					npcData.Pos.z = triggerStruct.Pos.Y / 100;
                     npcData.Pos.y = triggerStruct.Pos.Z / 100;
                     GameWorld.Instance.Scene.AddNpc(npcData);
-                    LocalPlayerControler.Instance.CreateNPC(npcData, true);
+                    LocalPlayerControler.Instance.CreateNPC(npcData, true, true, 0f, true);
 
                     var chara = cCharacterManager.GetCharacterInAllGroup(npcData.ID);      
                     chara.PlayAction(MecanimaControlParameter.MecanimaState_Name[6]);      //坐下

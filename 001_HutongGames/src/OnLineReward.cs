@@ -77,7 +77,7 @@ public class OnLineReward : MonoBehaviour
 
         // On the account's creation day only Day 1 steps count; on any later day only Day 2 steps
         // count.
-        bool IsToday = ViTickCount.Date(Player.LocalPlayer.Property.CreateTime.Value).Date.Equals(ViTickCount.Date(ViTimerInstance.SeverTime).Date);
+        bool IsToday = ViTickCount.Date((long)Player.LocalPlayer.Property.CreateTime.Value).Date.Equals(ViTickCount.Date(ViTimerInstance.SeverTime).Date);
         foreach (Steps steps in festive.Steps)
         {
             if (IsToday && steps.Day == 1)

@@ -257,11 +257,11 @@ public class OtherPlayerInfoMainCpt : BaseSubPanelComp
 
     private void _SetHeroInfo(HeroBaseProperty info, Transform trans)
     {
-        HeroStruct hs = RenriTix.XML.ViSealedDB<HeroStruct>.Data(info.TemplateId);
-        StarUp sp = RenriTix.XML.ViSealedXMLHashDB<StarUp, StarUpCollect>.GetData(info.Star);
+        HeroStruct hs = ViSealedDB<HeroStruct>.Data(info.TemplateId);
+        StarUp sp = ViSealedXMLHashDB<StarUp, StarUpCollect>.GetData(info.Star);
 
         trans.Find("Info/Name").GetComponent<UILabel>().text = string.Format("{0}{1}[-]", UICommon.GetNameColorByRank(sp.Rank, SystemType.item), _GetTextName(hs.NameID));
-        trans.Find("Info/Rank").GetComponent<UILabel>().text = UICommon.LightBrownStr + RenriTix.XML.ViSealedXMLHashDB<BreakData, BreakDataCollect>.GetData(info.Rank).Name + "[-]";
+        trans.Find("Info/Rank").GetComponent<UILabel>().text = UICommon.LightBrownStr + ViSealedXMLHashDB<BreakData, BreakDataCollect>.GetData(info.Rank).Name + "[-]";
         trans.Find("Info/Level").GetComponent<UILabel>().text = string.Format(_GetTextName(94), info.Level);
 
         List<GameObject> stars = UnityAssisstant.GetChildren(trans.Find("Stars").gameObject, "Star");
@@ -288,7 +288,7 @@ public class OtherPlayerInfoMainCpt : BaseSubPanelComp
 
     private GameObject _SetHero(uint roleId, Transform parentTransform, int toPos)
     {
-        HeroStruct hs = RenriTix.XML.ViSealedDB<HeroStruct>.Data(roleId);
+        HeroStruct hs = ViSealedDB<HeroStruct>.Data(roleId);
         string path = hs.PrefabName;
 
         GameObject goRole = ResourceMoudle.LoadGameObject(path, UICommon.QueryUIShowModeResType(path));

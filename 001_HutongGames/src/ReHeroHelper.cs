@@ -48,7 +48,7 @@ public class ReHeroHelper
         if (Player.LocalPlayer.SpellPoint >= ConstValue.SPELLPOINT_MAX.Value && UIDataMgr.Ins.HeroDataMgr.CurHeroInfo != null)
         {
 
-            int curRoleId = hero.ID;
+            int curRoleId = (int)hero.ID;
 
 
             HeroProperty curRoleProperty = hero.PlayerProperty;

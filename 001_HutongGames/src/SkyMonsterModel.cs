@@ -652,7 +652,7 @@ public class SkyMonsterModel
     //判定是否是本机玩家
     public bool IsLocalPlayer(long playerid)
     {
-        return playerid == Player.LocalPlayerID;
+        return playerid == (long)Player.LocalPlayerID;
     }
 
     //获得箱子文字显示(由表控制权重显示)
@@ -664,11 +664,11 @@ public class SkyMonsterModel
         int rand = ViRandom.Value(0, 100);
         foreach (TeamBubbleData node in ViSealedXMLHashDB<SkyMonsterData, SkyMonsterDataCollect>.Datas[0].TeamBubbleSection.TeamBubbleDatas)
         {
-            if (IsCaptain(Player.LocalPlayerID) && node.Type != 1)
+            if (IsCaptain((long)Player.LocalPlayerID) && node.Type != 1)
             {
                 continue;
             }
-            if (!IsCaptain(Player.LocalPlayerID) && node.Type != 2)
+            if (!IsCaptain((long)Player.LocalPlayerID) && node.Type != 2)
             {
                 continue;
             }
@@ -798,7 +798,7 @@ public class SkyMonsterModel
         bool biaoshi = false;
         // biaoshi marks that the captain changed and the local player is now captain. It is
         // cleared once it has been used, so the captain-change message appears only once.
-        if (lCaptainPlayerID != 0 && lCaptainPlayerID != info.PlayerList[0].PlayerID && IsCaptain(Player.LocalPlayerID))
+        if (lCaptainPlayerID != 0 && lCaptainPlayerID != info.PlayerList[0].PlayerID && IsCaptain((long)Player.LocalPlayerID))
         {
             biaoshi = true;
         }
@@ -845,7 +845,7 @@ public class SkyMonsterModel
                     }
                 }
             }
-        }else if (!IsCaptain(Player.LocalPlayerID))
+        }else if (!IsCaptain((long)Player.LocalPlayerID))
         {
             UICommon.ShowMessage(UICommon.GetTextName(90112670));
         }

@@ -928,6 +928,14 @@ public class MissionDataManager
         return _dic[id];
     }
 
+    /// <summary>
+    /// 关卡表(全部关卡)
+    /// </summary>
+    public MissionDatalist GetMissionList()
+    {
+        return ViSealedXMLDB<MissionDatalist>.GetData(0);
+    }
+
 
     /// <summary>
     /// Returns the number of normal missions in the chapter, or 0 for an unknown chapter.

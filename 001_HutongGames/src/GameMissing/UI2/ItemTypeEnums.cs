@@ -54,3 +54,19 @@ public class ItemAtt
         EN_EX_TYPE_INSCRIPTION = (int)ResValueType.RES_VALUE_MASTER_PLATE,
     }
 }
+
+/// <summary>
+/// 道具表(ItemStruct.m_Type)的别名: 英雄经验道具, 取值同ItemType.HERO_EXP_ITEM
+/// </summary>
+public enum item_type
+{
+    item_type_Herro = (int)ItemType.HERO_EXP_ITEM,
+}
+
+/// <summary>
+/// 道具表(ItemStruct.m_Type)的别名: 英雄升级用的经验道具, 取值同ItemType.HERO_EXP_ITEM
+/// </summary>
+public enum ITEM_TYPE
+{
+    ITEM_TYPE_USED_RISE = (int)ItemType.HERO_EXP_ITEM,
+}

@@ -9,7 +9,7 @@ public static class UnityAssisstant
     /// <summary>
     /// 按路径找子节点(路径用'/'分隔), 找不到返回null
     /// </summary>
-    public static GameObject GetChild(GameObject parent, string path)
+    public static GameObject GetChild(this GameObject parent, string path)
     {
         if (null == parent)
         {

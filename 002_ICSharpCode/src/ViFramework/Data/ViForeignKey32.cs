@@ -28,7 +28,7 @@ public class ViEnum32<T> where T : struct
 
     public int Value;
 
-    public static explicit operator int(ViEnum32<T> data) { return data.Value; }
+    public static implicit operator int(ViEnum32<T> data) { return data.Value; }
 }
 
 /// <summary>

@@ -24,6 +24,12 @@ public static class ViTickCount
         return hour * HOUR + minute * MINUTE + second * SECOND;
     }
 
+    //秒转换为计数
+    public static long GetCount(int second)
+    {
+        return second * SECOND;
+    }
+
     //分秒转换为计数
     public static long GetCount(int minute, int second)
     {
