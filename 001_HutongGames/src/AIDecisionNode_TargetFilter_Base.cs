@@ -44,7 +44,7 @@ public abstract class AIDecisionNode_TargetFilter_Base : AIDecisionNode_SkillExe
         ulong TargetID = 0;
         bool UsedInSelf = false;
         bool UsedInMulti = false;
-        SkillControllerContextConfigData.TargetFilter(Host, _filter, Host.TargetFilterAffix, Host.AISkillMaxDistance, out TargetID, out UsedInSelf, out UsedInMulti);
+        SkillControllerContextConfigData.TargetFilter(Host, _filter, Host.TargetFilterAffix, Host.AISkillMaxDistance, ref TargetID, ref UsedInSelf, ref UsedInMulti);
         if (true == UsedInSelf)
         {
             Host.SelfSkill = UsedInSelf;

@@ -119,7 +119,7 @@ public class ConditionFactroy
     bool EqualsBattleFormat(object CondtionValue)
     {
         BattleForm result = new BattleForm();
-        LocalPlayerControler.Instance.TryGetBattleForm(IntercationType.BATTLE_MISSION, out result);
+        LocalPlayerControler.Instance.TryGetBattleForm(IntercationType.BATTLE_MISSION, ref result);
         return result.HeroList.Count <= Convert.ToInt16(CondtionValue);
     }
     /// <summary>
