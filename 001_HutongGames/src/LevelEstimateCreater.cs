@@ -25,8 +25,6 @@ public class LevelEstimateCreater
                 }
             case LevelEstimateType.LE_ALLHEROALIVE:
                 {
-                    // Estimate_AllHeroAlive is created here as well but is not defined among these
-                    // goals.
                     _estimateCondition = new Estimate_AllHeroAlive();
                     break;
                 }
