@@ -908,6 +908,8 @@ public enum SkillStage : int
 	STAGE_MonsterAction9 = 10,
 	STAGE_MAX = 11,
 	STAGE_ERROR = 12,
+	// Chosen here: the stage count that SkillSelectHandler sizes its per-stage arrays with, as STAGE_MAX.
+	STAGE_ENUM_COUNT = 11,
 };
 
 public enum SpaceEntityEvent : int

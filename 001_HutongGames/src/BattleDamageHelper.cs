@@ -1104,7 +1104,7 @@ static class BattleDamageHelper
 
         // Output triggers only run for the locally controlled caster. Trigger types of 0 are
         // passed when a condition does not apply.
-        if (kCaster.IsDead == false && kCaster.EntityControlType == HeroControlType.SELF_LOCAL)
+        if (kCaster.IsDead == false && kCaster.EntityControlType == LocalEntityControlMode.LECM_LOCALMASTER)
         {
             if (kCaster.MasterIsValid)
             {
@@ -1193,7 +1193,7 @@ static class BattleDamageHelper
                 }
             }
 
-            if (kTarget.MasterIsValid && kTarget.EntityControlType == HeroControlType.SELF_LOCAL)
+            if (kTarget.MasterIsValid && kTarget.EntityControlType == LocalEntityControlMode.LECM_LOCALMASTER)
             {
                 bool bHasProcessMono = false;
                 bool bHasCancelTrigger = false;

@@ -725,7 +725,7 @@ public class BuffControllerContext : iManagedObjectInterface
 
         switch (_event)
         {
-            case global::DynamicObjectEvent.BeizerPathIsEnd:
+            case global::DynamicObjectEvent.BeizerPathReachEnd:
                 {
                     SendBuffFsmEvent(FSM_DynamicObjectEvent_Event_Name.DynamicObjectEvent_BeizerPathIsEnd);
                 }

@@ -41,7 +41,7 @@ public class ChangeDisplayBuff : Buff3
         {
             // This logs through the error channel each time the transform ends, and includes the
             // target's cloth template id.
-            Debug.LogError("结束变身状态" + kTarget.ClothTemplateID);
+            Debug.LogError("结束变身状态" + kTarget.MasterBindAvatar);
             kTarget.DelMask((ulong)BattleMask.CannotSpellMask);
             kTarget.DelMask((ulong)BattleMask.CannotModelMask);
         }

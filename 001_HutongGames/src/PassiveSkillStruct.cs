@@ -56,6 +56,11 @@ public class PassiveSkillStruct : ViSealedData
         TTF_SELF_EXCUTE_BIGSPELL,                       //触发技能类型：自己释放大招
         TTF_SELF_BIGSKILL_SUCCESS_EXPORTENEMY,          //触发技能类型：自己大招命中
         TTF_SELF_AUTOTRIGGER_ACTIVED,                   //触发技能类型：自动触发技能
+        // The three members below are named by BattleDamageHelper's damage-export triggers; their
+        // values (17-19) are chosen here, after the existing ones, and no data code maps to them yet.
+        TTE_SELF_SKILLDAMAGEEXPORT_BEHITRETURNHURT,     //技能伤害输出被反伤
+        TTE_SELF_SKILLDAMAGEEXPORT_CIRTICAL,            //技能伤害输出暴击
+        TTE_SELF_SKILLDAMAGEEXPORT_KILLTARGET,          //技能伤害输出击杀目标
         TTF_TRIGGERTYPE_MAX,
     };
 

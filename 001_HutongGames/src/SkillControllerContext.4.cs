@@ -152,7 +152,7 @@ public partial class SkillControllerContext : iManagedObjectInterface
                 if (RoundAttackTargetList[index].Agent.mColliderRef == null)
                     continue;
                 
-                AttackTargetEvent(RoundAttackTargetList[index].Agent.mColliderRef);
+                AttackTargetEvent(RoundAttackTargetList[index].Agent.mColliderRef, 0);
             }
         }
     }

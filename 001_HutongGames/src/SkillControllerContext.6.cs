@@ -686,7 +686,7 @@ public partial class SkillControllerContext : iManagedObjectInterface
             if (GameApplication.Instance.IsRoomConnect())
                 PlayerClientRoomInvoker.FireSkill(Player.LocalPlayer, _sFireSkill);
             else
-                Player.LocalPlayer.OnRoomError(10);            
+                Player.LocalPlayer.OnRoomError(10, 0);            
 
             // SpellParam comes from the list cache pool and is returned right after the send.
             // Whatever the room call keeps must not still point at this list.

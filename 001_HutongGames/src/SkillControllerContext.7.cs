@@ -553,13 +553,13 @@ public partial class SkillControllerContext : iManagedObjectInterface
 
         // 将FSM载入AllFsms
         mAllFsms.Clear();
-        // mAllFsms is filled by FSM_Id order, so the list index of each machine equals its enum
+        // mAllFsms is filled by SkillFsmIndicator order, so the list index of each machine equals its enum
         // value; a slot is added even when the machine is null so the later indexes stay aligned.
-        for (int i = 0; i <= (int)FSM_Id.FSM_Id_Skill_CharacterPositionController; ++i)
+        for (int i = 0; i <= (int)SkillFsmIndicator.CharacterPositionController; ++i)
         {
-            PlayMakerFSM CurFsm = GetFsm((FSM_Id)i);
-            // The loop bound is the last enum member, so a new FSM_Id added after
-            // FSM_Id_Skill_CharacterPositionController is left out of mAllFsms until this bound is
+            PlayMakerFSM CurFsm = GetFsm((SkillFsmIndicator)i);
+            // The loop bound is the last enum member, so a new SkillFsmIndicator added after
+            // CharacterPositionController is left out of mAllFsms until this bound is
             // moved.
             mAllFsms.Add(CurFsm); // 即便是空，与枚举值也一一对应
         }
@@ -726,7 +726,7 @@ public partial class SkillControllerContext : iManagedObjectInterface
         // other event.
         switch (_event)
         {
-            case global::DynamicObjectEvent.BeizerPathIsEnd:
+            case global::DynamicObjectEvent.BeizerPathReachEnd:
                 SendSkillFsmEvent(FSM_DynamicObjectEvent_Event_Name.DynamicObjectEvent_BeizerPathIsEnd);
                 break;
             default:

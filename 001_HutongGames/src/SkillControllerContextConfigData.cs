@@ -79,6 +79,9 @@ public class SkillControllerContextConfigData
 
         //主动
         SKILLTYPE_BEASTSKILL = 2000,
+
+        //主动技能; the value is chosen here (SkillControllerContextManager tests it; SkillTypeTran never yields it)
+        SKILLTYPE_INITIATIVE = 3000,
     }
 
     /// <summary>

@@ -1071,7 +1071,7 @@ public class SkillControllerContextManager : iMemoryEventInterface
 
                 // Summons are kept only when the template, the amount and a life time over 100
                 // hundredths are all set. Otherwise all three are zeroed.
-                if (_struct.SummonMonsterTemplateID > 0 && _struct.SummonMonsterAmount > 0 && _struct.SummonMonsterLifeTime > 100)
+                if ((int)_struct.SummonMonsterTemplateID > 0 && _struct.SummonMonsterAmount > 0 && _struct.SummonMonsterLifeTime > 100)
                 {
                     _configData.SummonMonsterTemplateID = (uint)_struct.SummonMonsterTemplateID;
                     _configData.SummonMonsterAmount = _struct.SummonMonsterAmount;

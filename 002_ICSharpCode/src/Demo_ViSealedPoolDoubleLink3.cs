@@ -152,7 +152,7 @@ public class ViSealedPoolDoubleLink3<T> {
   /// <summary>
   /// 获取表头的值，如果库为空返回默认值
   /// </summary>
-  public T GetFront(T defaultValue) {
+  public T GetFront(T defaultValue = default(T)) {
     if ( IsEmpty() )
       return defaultValue;
     return _root._next.Data;

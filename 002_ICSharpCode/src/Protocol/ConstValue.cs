@@ -7,7 +7,7 @@ using System.Collections.Generic;
 internal static partial class ConstValue
 {
     public static readonly ViConstValue<int> ACKTimeOutSeconds = new ViConstValue<int>("ACKTimeOutSeconds", 0);
-    public static readonly ViConstValue<int> ArenaAoYiTime = new ViConstValue<int>("ArenaAoYiTime", 0);
+    public static readonly ViConstValue<string> ArenaAoYiTime = new ViConstValue<string>("ArenaAoYiTime", string.Empty);
     public static readonly ViConstValue<int> ArenaNum = new ViConstValue<int>("ArenaNum", 0);
     public static readonly ViConstValue<int> ArenaRewardTimes = new ViConstValue<int>("ArenaRewardTimes", 0);
     public static readonly ViConstValue<int> ArenaSpaceDefenceConfigID = new ViConstValue<int>("ArenaSpaceDefenceConfigID", 0);
@@ -51,7 +51,7 @@ internal static partial class ConstValue
     public static readonly ViConstValue<int> EnergyAddValue = new ViConstValue<int>("EnergyAddValue", 0);
     public static readonly ViConstValue<int> EntityMoveRotationSpeed_LocalMaster = new ViConstValue<int>("EntityMoveRotationSpeed_LocalMaster", 0);
     public static readonly ViConstValue<int> EntityMoveRotationSpeed_RemoteSlave = new ViConstValue<int>("EntityMoveRotationSpeed_RemoteSlave", 0);
-    public static readonly ViConstValue<int> ExpeditionAoYiTime = new ViConstValue<int>("ExpeditionAoYiTime", 0);
+    public static readonly ViConstValue<string> ExpeditionAoYiTime = new ViConstValue<string>("ExpeditionAoYiTime", string.Empty);
     public static readonly ViConstValue<string> FOMAT_EmptyPassWd = new ViConstValue<string>("FOMAT_EmptyPassWd", string.Empty);
     public static readonly ViConstValue<string> FOMAT_ErrorAccount = new ViConstValue<string>("FOMAT_ErrorAccount", string.Empty);
     public static readonly ViConstValue<string> FOMAT_ErrorVersion = new ViConstValue<string>("FOMAT_ErrorVersion", string.Empty);
@@ -133,9 +133,9 @@ internal static partial class ConstValue
     public static readonly ViConstValue<List<int>> SendHongLing = new ViConstValue<List<int>>("SendHongLing", new List<int>());
     public static readonly ViConstValue<int> SeriralHitCircle = new ViConstValue<int>("SeriralHitCircle", 0);
     public static readonly ViConstValue<int> SetImageShow = new ViConstValue<int>("SetImageShow", 0);
-    public static readonly ViConstValue<int> SevenAoYiTime1v1 = new ViConstValue<int>("SevenAoYiTime1v1", 0);
-    public static readonly ViConstValue<int> SevenAoYiTime2v2 = new ViConstValue<int>("SevenAoYiTime2v2", 0);
-    public static readonly ViConstValue<int> SevenAoYiTime4v4 = new ViConstValue<int>("SevenAoYiTime4v4", 0);
+    public static readonly ViConstValue<string> SevenAoYiTime1v1 = new ViConstValue<string>("SevenAoYiTime1v1", string.Empty);
+    public static readonly ViConstValue<string> SevenAoYiTime2v2 = new ViConstValue<string>("SevenAoYiTime2v2", string.Empty);
+    public static readonly ViConstValue<string> SevenAoYiTime4v4 = new ViConstValue<string>("SevenAoYiTime4v4", string.Empty);
     public static readonly ViConstValue<int> SkillExportDataSyncAmountRate = new ViConstValue<int>("SkillExportDataSyncAmountRate", 0);
     public static readonly ViConstValue<int> SkillExportDataSyncTimeRate = new ViConstValue<int>("SkillExportDataSyncTimeRate", 0);
     public static readonly ViConstValue<float> SkillParameter_a1 = new ViConstValue<float>("SkillParameter_a1", 0f);

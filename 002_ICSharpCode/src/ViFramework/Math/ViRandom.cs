@@ -20,5 +20,11 @@ public static class ViRandom
         return min + (int)((_seed >> 8) % (uint)(max - min));
     }
 
+    //以概率rate(0~1)返回true；rate不大于0时总为false，不小于1时总为true
+    public static bool Value(float rate)
+    {
+        return Value(0, 10000) < rate * 10000.0f;
+    }
+
     private static uint _seed = 1;
 }
