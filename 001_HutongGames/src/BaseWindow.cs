@@ -171,7 +171,7 @@ public class BaseWindow : BaseSubPanelComp {
 
             // The delta pos0 - pos2 equals -pos1, so the tween moves the corner back by exactly
             // the offset and ends on the corner.
-            comp.StartFlow(pos2, pos0 - pos2, _floatingTime, DelayTime, iTween.EaseType.linear);
+            comp.StartFlow(pos2, pos0 - pos2, _floatingTime, DelayTime, iTween.EaseType.linear, true);
             return;
         }
         #endregion
@@ -189,7 +189,7 @@ public class BaseWindow : BaseSubPanelComp {
             obj.transform.localScale = Vector3.one;
             comp.OnFlowIng = _TestFlowIng;
 
-            comp.StartFlow(pos2, pos0 - pos2, _floatingTime, DelayTime, iTween.EaseType.linear);
+            comp.StartFlow(pos2, pos0 - pos2, _floatingTime, DelayTime, iTween.EaseType.linear, true);
             return;
         }
         #endregion
@@ -206,7 +206,7 @@ public class BaseWindow : BaseSubPanelComp {
             obj.SetActive(true);
             obj.transform.localScale = Vector3.one;
 
-            comp.StartFlow(pos2, pos0 - pos2, _floatingTime, DelayTime, iTween.EaseType.linear);
+            comp.StartFlow(pos2, pos0 - pos2, _floatingTime, DelayTime, iTween.EaseType.linear, true);
             return;
         }
         #endregion
@@ -225,7 +225,7 @@ public class BaseWindow : BaseSubPanelComp {
             // Bottom-left re-anchors when its tween ends but leaves _isFlowIng alone.
             comp.OnFlowEnd = _SetAnchors;
 
-            comp.StartFlow(pos2, pos0 - pos2, _floatingTime, DelayTime, iTween.EaseType.linear);
+            comp.StartFlow(pos2, pos0 - pos2, _floatingTime, DelayTime, iTween.EaseType.linear, true);
             return;
         }
         #endregion

@@ -176,7 +176,7 @@ public class DailyMainTaskItemComp : MonoBehaviour
 				// The existing "P_UIRoleItemIcon" child, if there is one, is passed in so the
 				// factory can reuse it rather than start from scratch on every refresh, at 0.72
 				// scale.
-				transform = UIItemTempleteFactory.CreateItemTemplete(UICommon.GetConsumeItems(list[i]), Vector3.one * 0.72f, Vector3.zero, this.itemsList[i].transform, 0, 0, false, string.Empty, string.Empty, string.Empty, (!inShowNum) ? string.Empty : list[i].Num.ToString(), (!(transform == null)) ? transform.gameObject : null, false, false, WndModuleDefine.WNDMODULE.WND_None).transform;
+				transform = UIItemTempleteFactory.CreateItemTemplete(UICommon.GetConsumeItems(list[i]), Vector3.one * 0.72f, Vector3.zero, this.itemsList[i].transform, 0, 0, false, string.Empty, string.Empty, string.Empty, (!inShowNum) ? string.Empty : list[i].Num.ToString(), (!(transform == null)) ? transform.gameObject : null, false).transform;
 				transform.Find("RightDown").GetComponent<UILabel>().fontSize = 26;
 				transform.gameObject.SetActive(true);
 				if (list[i].Type == 106)
@@ -227,7 +227,7 @@ public class DailyMainTaskItemComp : MonoBehaviour
 		}
 		else if (this.mInfo.ProcessValue == 2 || this.mInfo.JumpViewType == EJumpViewType.eNone)
 		{
-			UICommon.ShowMessage(80140, null);
+			UICommon.ShowMessage(80140);
 		}
 		else
 		{

@@ -10,6 +10,9 @@ using UnityEngine;
 /// </summary>
 public class LingZangData
 {
+    // Trigger ids of one area share id / monterDigFixed, as the grouping by 10000 below does (value chosen here).
+    public readonly int monterDigFixed = 10000;
+
     public LingZangData()
     {
         Player.LocalPlayer.Property.TreasureList.CallbackList.Attach(this._TreasureCallback,

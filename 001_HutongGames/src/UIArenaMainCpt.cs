@@ -278,7 +278,7 @@ public class UIArenaMainCpt : BaseSubPanelComp
     {
         // Item objects are recycled, so every field below is overwritten each time rather than set
         // once.
-        FillItem(go, dataElement as AckPvpTargetProperty);
+        FillItem(go, (AckPvpTargetProperty)dataElement);
     }
 
 

@@ -12,7 +12,7 @@ using XLua;
 /// all callers.
 /// </summary>
 [LuaCallCSharp(XLua.GenFlag.No)]
-public class UICommon
+public partial class UICommon
 {
     /// <summary>
     /// Shared by GetPanel and SetPanelDepth/SetlabFormate. It holds panels between a collect call
@@ -1707,7 +1707,7 @@ public class UICommon
     }
 
     /// 显示确认框
-    public static void ShowMessageBox(string content, UIDelegate.Dele OnEnter, UIDelegate.Dele Cancel = null,
+    public static void ShowMessageBox(string content, UIDelegate.Dele OnEnter = null, UIDelegate.Dele Cancel = null,
         bool autoClose = false, int btnNum = 2,
         bool checkBox = false, UIDelegate.Dele OnCheck = null, UIDelegate.Dele OnClose = null,
         string title = null, bool showClose = true, CloseWndType closeWndType = CloseWndType.Critical,

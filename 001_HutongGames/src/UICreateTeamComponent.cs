@@ -148,7 +148,7 @@ public class UICreateTeamComponent : BaseSubPanelComp
 		// the text.
 		if (bHasBadWords)
 		{
-			UICommon.ShowMessage(80074, null);
+			UICommon.ShowMessage(80074);
 			return;
 		}
 		// The label text, not validString, is what gets sent as the new self-description.

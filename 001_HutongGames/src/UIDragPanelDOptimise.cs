@@ -506,9 +506,6 @@ public class UIDragPanelDOptimise :IgnoreTimeScale
     /// <summary>
     /// 开始
     /// </summary>
-    // Without a row count, the rows shown are the panel's own ShowLines (set on the prefab).
-    public void Begin<T>(List<T> dataList, OnRefresh onRefreshCallBack) { Begin(dataList, onRefreshCallBack, mShowLines); }
-
     public void Begin<T>(List<T> dataList, OnRefresh onRefreshCallBack, int showLiines, int id = 0, float scrollValue = 0, UIGridContainer gcTarget = null,OnPosIndexChange onPosIndexChangeCallBack = null,OnPosChangeChange posChangeChange = null,bool mIsResetPosInEffectGC = true,bool isInitConstrainTargetToBounds = false,OnDragCallBack dragCallBack = null,OnITweenFinish itweenFinishCallBack = null,bool isforceInitRefresh = false)
     {
         // The int id is turned into a string key. A different key from the previous Begin forces a

@@ -221,7 +221,7 @@ public class UIFormationComponent : BaseWinPanel
                 if (taskID != 0)
                 {
                     label.gameObject.SetActive(true);
-                    MainTaskData currentTask = UIDataMgr.Ins.TaskBusinessData.GetCurrentTask()[0];
+                    TaskDataStruct currentTask = UIDataMgr.Ins.TaskBusinessData.GetCurrentTask()[0];
                     TaskTableData task = currentTask.TableData;
                     TaskTableData hasOpen = UIDataMgr.Ins.TaskBusinessData.GetTask(taskID);                    
                     // The hint holds the number of chapters between the current task and the

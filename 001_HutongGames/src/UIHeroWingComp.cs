@@ -112,7 +112,7 @@ public class UIHeroWingComp : BaseSubPanelComp
         if (reHeroInfo != null)
         {
             // 获取当前hero数据结构
-            mReceiveData = Player.LocalPlayer.GetHero(reHeroInfo.ID);
+            mReceiveData = Player.LocalPlayer.GetHero((int)reHeroInfo.ID);
             // Unguarded: GetHero must return a hero for the current ID or this line throws.
             mLastLevel = mReceiveData.Wing.WingLevel;
             mLastStarLevel = mReceiveData.Wing.WingStar;
@@ -238,7 +238,7 @@ public class UIHeroWingComp : BaseSubPanelComp
         _modGo.gameObject.SetActive(true);
 
         // 加载Fsm
-        _fsmGo = UICommon.LoadFsm(UIHeroWingWnd.mHeroStruct.ID, _modGo);
+        _fsmGo = UICommon.LoadFsm((uint)UIHeroWingWnd.mHeroStruct.ID, _modGo);
         if (_fsmGo != null)
         {
             _fsmGo.transform.parent = ModelContainer.transform;

@@ -326,8 +326,8 @@ public class UIItemDataComponent : BaseSubPanelComp
         foreach (var item1 in Player.LocalPlayer.Property.TreasureList.Array)
         {
             // Map triggers are grouped by integer division by monterDigFixed, so every trigger in
-            // the same block counts as the same map. With 1000 as the divisor, triggers 5012 and
-            // 5099 both give 5. A map must also match on rank to be counted.
+            // the same block counts as the same map. With 10000 as the divisor, triggers 50012 and
+            // 50099 both give 5. A map must also match on rank to be counted.
             if (item1.Value.Property.TriggerID.Value / UIDataMgr.Ins.LingZang.monterDigFixed == mapData.TriggerID / UIDataMgr.Ins.LingZang.monterDigFixed
                 && item1.Value.Property.Rank.Value == mapData.Rank)
             {

@@ -51,7 +51,9 @@ class UIItemTempleteFactory
                                                                 string rightUp = "",
                                                                 string rightDown = "",
                                                                 UnityEngine.GameObject go = null,
-                                                                bool grey = false)
+                                                                bool grey = false,
+                                                                System.Action<ItemTemplete> onclickCallBack = null,
+                                                                UICommon.PlaySoundType effectSoundType = UICommon.PlaySoundType.Click)
         {
             ItemHeadTemplete itemTemplete;
             ItemHeadData data;
@@ -237,6 +239,10 @@ class UIItemTempleteFactory
             // while IsUsing is true.
             go.SetActive(false);
             go.GetComponent<UIItemTempleteData>().Refresh();
+            if (onclickCallBack != null)
+            {
+                ItemTemplete.SetClick(go, onclickCallBack, effectSoundType);
+            }
             return go;
         }
 

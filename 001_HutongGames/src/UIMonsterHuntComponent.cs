@@ -359,8 +359,8 @@ public class UIMonsterHuntComponent : BaseSubPanelComp
         background.mbReleaseResWhenDestroyManualFlag = true;
     }
 
-    // 创建模型
-    private IEnumerator _CreateBossModel(int bossId)
+    // 卸载Boss模型和它的Fsm
+    public void UnLoad()
     {
         if (_curBossModel != null)
         {
@@ -370,6 +370,12 @@ public class UIMonsterHuntComponent : BaseSubPanelComp
         {
             Destroy(_fsmGo);
         }
+    }
+
+    // 创建模型
+    private IEnumerator _CreateBossModel(int bossId)
+    {
+        UnLoad();
         MonsterBasic monsterBasic = ViSealedDB<MonsterBasic>.GetData(bossId);
         _curBossName = monsterBasic._Name;
         _curBossModel = ResourceMoudle.LoadGameObject(monsterBasic.PrefabName, UICommon.QueryUIShowModeResType(monsterBasic.PrefabName));

@@ -364,7 +364,8 @@ public class UISkyMonsterTeamCpt : BaseSubPanelComp
         // Checked again because the row may be stale: already invited or no longer online.
         if (HadInvoteDic.ContainsKey(data.Info.PlayerID.Value) || fState != eSkyMonsterFriendState.Online)
             return;
-        PlayerClientCellInvoker.TeamInvite(Player.LocalPlayer, data.Info.PlayerID.Value);
+        // The invite carries this group's type as its arena; a sky-monster group has no battle sub type (0, chosen here).
+        PlayerClientCellInvoker.TeamInvite(Player.LocalPlayer, (long)data.Info.PlayerID.Value, DataMng.GroupDetailInfo.GroupType, 0);
         if (!HadInvoteDic.ContainsKey(data.Info.PlayerID.Value))
         {
             HadInvoteDic.Add(data.Info.PlayerID.Value, data.Info.PlayerID.Value);

@@ -366,7 +366,7 @@ public class UITopTitleComp : BaseSubPanelComp
         FillTop();
 	}
 
-    public void ShowTitleMove(float time, float delay)
+    public void ShowTitleMove(float time = 0.5f, float delay = 0.1f)
     {
         _time = time;
         _delay = delay;
@@ -385,7 +385,7 @@ public class UITopTitleComp : BaseSubPanelComp
         iTween.MoveTo(gameObject, iTween.Hash("position", transform.parent.TransformPoint(transform.localPosition + new Vector3(0, -60, 0)), "time", _time, "delay", _delay));
     }
 
-    public void HideTitleMove(float time, float delay)
+    public void HideTitleMove(float time, float delay = 0.1f)
     {
         _time = time;
         _delay = delay;

@@ -454,8 +454,9 @@ public class cWndManager : iMemoryEventInterface
                 wndlist.Add(wndModule.Key);
 
                 // 卸载提示层管理器,会卸载所有引用HuntManager的层
-                if (wndModule.Key == WNDMODULE.WND_HAINTING)
-                       AllWndInstance.Instance.HuntingInstance.mHuntManagerComp.UnLoad();
+                // The hunting window is the monster hunt one: its boss model and FSM go before the window.
+                if (wndModule.Key == WNDMODULE.WND_MonsterHunt)
+                       AllWndInstance.Instance.MonsterHuntWndInstance.Comp.UnLoad();
 
                 UILayerMgr.Ins.RestoreLayerDepth(wndModule.Key);              
                 wndModule.Value._ManagerCallDeactiveWnd(WNDACTIONMESSAGE.RESIDENT_WND_MODE, wndModule.Key);

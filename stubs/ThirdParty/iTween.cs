@@ -141,7 +141,23 @@ public class iTween : MonoBehaviour
             dt = -delay;
         }
         elapsed += dt;
-        float percent = time > 0f ? Mathf.Clamp01(elapsed / time) : 1f;
+        Step(time > 0f ? Mathf.Clamp01(elapsed / time) : 1f);
+    }
+
+    /// <summary>Finishes the tween now: the object takes its end values and "oncomplete" is called.</summary>
+    public void iTweenComplete()
+    {
+        if (stopped) return;
+        if (!started)
+        {
+            started = true;
+            Begin();
+        }
+        Step(1f);
+    }
+
+    void Step(float percent)
+    {
         Apply(percent);
         if (kind == Kind.Value)
             Callback("onupdate", "onupdatetarget", CurrentValue(Ease(easeType, percent)));
