@@ -1,15 +1,13 @@
 using UnityEngine;
 using System;
 using System.Collections.Generic;
-using Apollo;
-using Apollo.MonsterConstUtil;
 
 
 /// <summary>
 /// Per-character settings read from the hero or monster tables, plus static helpers that turn raw
 /// table numbers into enums, scale skill reach, and sort camps into allies and foes.
 /// </summary>
-public class CharacterConfigDefine
+public partial class CharacterConfigDefine
 {
     #region Class define
 
@@ -24,6 +22,7 @@ public class CharacterConfigDefine
         MonsterType_Summon,
         MonsterType_Resource,
         MonsterType_Hero,
+        MonsterType_Neutral,    // 9: chosen here, no file gives this table number; MonsterTypeTran does not map it
         MonsterType_Dummy = 20,
         MonsterType_BattleBeast = 30,
         MonsterType_BuffMonster = 150,
@@ -532,9 +531,9 @@ public class CharacterConfigDefine
         get
         {
             return (Mathf.Max(new int[] { 5,
-                                (int)Apollo.MonsterConstUtil.MonsterAction.MAX_SKILL,
+                                (int)MonsterAction.MAX_SKILL,
                                 5,
-                                ConstValue.ConstValue.ConstValue.HeroSkillSlotMaxCount.Value}));
+                                ConstValue.HeroSkillSlotMaxCount.Value}));
         }
     }
 

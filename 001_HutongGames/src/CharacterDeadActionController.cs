@@ -92,7 +92,7 @@ public class CharacterDeadActionController : iAgentBaseInterface
 		// waits in AutoProcessDeadAction until the knock is over.
 		if (Owner.KnockActionIsProcessing)
 		{
-			mDeadActionName = MecanimaControlParameter.MecanimaState_Name[(int)MecanimaControlParameter.MecanimaState_Indicator.MecanimaState_KnockHitDead];
+			mDeadActionName = MecanimaControlParameter.MecanimaState_Name[(int)MecanimaControlParameter.MecanimaState_Indicator.MecanimaState_KnockDead];
 			mDeadActionFullName = MecanimaControlParameter.GetFullMecanimaStateName(mDeadActionName);
 			mDeadActionLenght = this.Owner.AnimationLenght(mDeadActionName);
 			mAnimatorRef.SetInteger(MecanimaControlParameter.MecanimaStateIndicator_Name_Code,
@@ -107,7 +107,7 @@ public class CharacterDeadActionController : iAgentBaseInterface
 				||  _curstateinfo.IsName(MecanimaControlParameter.GetFullMecanimaStateName(MecanimaControlParameter.MecanimaState_Indicator.MecanimaState_HitDownHit))
 				)
 			{
-				mDeadActionName = MecanimaControlParameter.MecanimaState_Name[(int)MecanimaControlParameter.MecanimaState_Indicator.MecanimaState_KnockHitDead];
+				mDeadActionName = MecanimaControlParameter.MecanimaState_Name[(int)MecanimaControlParameter.MecanimaState_Indicator.MecanimaState_KnockDead];
 				mDeadActionFullName = MecanimaControlParameter.GetFullMecanimaStateName(mDeadActionName);
 				// The wait is shortened to the rest of the down pose, kept between 10% and 100%: a
 				// 2s clip at normalizedTime 0.75 waits 0.5s.

@@ -70,7 +70,7 @@ public static class DamageDisplayHelper
         Vector3 dummyPoint = kController.GetDummyPoint(FutterTextType.TOP);
         // The local side's own losses show in red, so they stand apart from damage dealt to
         // others.
-        if (eFactioin == Faction.LocalFriend)
+        if (eFactioin == Faction.LocalHero)
         {
             DamageTextWnd.Instance.PlayTextEffect(DamageTextWnd.FontStyle.NormalRed, dummyPoint, iValue);
             return;
@@ -81,7 +81,7 @@ public static class DamageDisplayHelper
     private static void DisplayDamageCritical(iCharacterControllerBaseInterface kController, Faction eFactioin, int iValue)
     {
         Vector3 dummyPoint = kController.GetDummyPoint(FutterTextType.TOP);
-        if (eFactioin == Faction.LocalFriend)
+        if (eFactioin == Faction.LocalHero)
         {
             DamageTextWnd.Instance.PlayTextEffect(DamageTextWnd.FontStyle.CriticalRed, dummyPoint, iValue);
             return;
@@ -93,7 +93,7 @@ public static class DamageDisplayHelper
     {
         // Normal cures are placed at the RIGHT point, unlike critical cures, which use TOP.
         Vector3 dummyPoint = kController.GetDummyPoint(FutterTextType.RIGHT);
-        if (eFactioin == Faction.LocalFriend)
+        if (eFactioin == Faction.LocalHero)
         {
             DamageTextWnd.Instance.PlayTextEffect(DamageTextWnd.FontStyle.NormalGreen, dummyPoint, iValue);
             return;
@@ -104,7 +104,7 @@ public static class DamageDisplayHelper
     private static void DisplayCureCritical(iCharacterControllerBaseInterface kController, Faction eFactioin, int iValue)
     {
         Vector3 dummyPoint = kController.GetDummyPoint(FutterTextType.TOP);
-        if (eFactioin == Faction.LocalFriend)
+        if (eFactioin == Faction.LocalHero)
         {
             DamageTextWnd.Instance.PlayTextEffect(DamageTextWnd.FontStyle.CriticalGreen, dummyPoint, iValue);
             return;

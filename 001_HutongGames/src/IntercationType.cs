@@ -46,8 +46,9 @@ public enum IntercationType
 	BATTLE_EXPEDITION = 211,        // 远征
 	BATTLE_HUNTER = 212,            // 怪物狩猎
 	BATTLE_GVE = 213,               // 公会战
+	WithoutTeam = 214,              // 不经布阵直接开战 (StartBattleWithoutFormation); 214 is chosen here, no file gives it
 	/// <summary>
-	/// The jump from 213 to 220 leaves 214 to 219 unassigned, and 221 is unused between 220 and
+	/// The jump from 214 to 220 leaves 215 to 219 unassigned, and 221 is unused between 220 and
 	/// 222.
 	/// </summary>
 	BATTLE_TEST = 220,

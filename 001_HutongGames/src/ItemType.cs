@@ -1,5 +1,6 @@
 public enum ItemType
 {
+	ITEMTYPE_PLAYER = 0,	// 玩家自身的资源 (货币奖励的物品编号占位, 货币类型自会换成其物品); 0 is chosen here, the one free value below HERO_EXP_ITEM
     HERO_EXP_ITEM = 1,
 	LEVEL_REWARD_ITEM,
 	REWARD_ITEM = 4,

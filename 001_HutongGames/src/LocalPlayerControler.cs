@@ -2417,7 +2417,7 @@ class LocalPlayerControler
                     {
                         // With no room connection the summon is reported as a room error and is
                         // not created locally.
-                        Player.LocalPlayer.OnRoomError(10);// RoomErrorCode.RCC_NETWORKERROR
+                        Player.LocalPlayer.OnRoomError(10, 0);// RoomErrorCode.RCC_NETWORKERROR
                     }
 
                     return;
@@ -3467,7 +3467,7 @@ class LocalPlayerControler
     public void SaveInfoBeforeBattle(List<int> heroList)
     {
         // The hero count is exported to PlayMaker before the per-hero snapshot is taken.
-        PMHelper.SetGlobalParamter(GlobalDataDefine.GlobalVarsName[(int)GlobalDataDefine.GlobalVars.HeroNum], heroList.Count);
+        PMHelper.SetGlobalParamter(GlobalDataDefine.GlobalVarsName[(int)GlobalDataDefine.GlobalVarsNameIndicator.VarName_Formation_Num], heroList.Count);
         servantsInfoBeforeBattle.Clear();
         HeroProperty kProperty;
         for (int i = 0; i < heroList.Count; i++)

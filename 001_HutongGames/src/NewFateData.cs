@@ -187,15 +187,15 @@ public class NewFateData : ViSealedXMLDataKey
 
             pro = AttributeList.GetType(this.Attribute1);
             // The comparison is ordinal and case-sensitive, so "value" would not match.
-            if (this.Type1 == NewFateData.m_sTYPE_VALUE && pro != PropertyIndex.NONE)
+            if (this.Type1 == NewFateData.m_sTYPE_VALUE && pro != PropertyIndex.PROPERTY_INDEX_NULL)
                 m_kAttr.Add(pro, this.Value1, 1);
 
             pro = AttributeList.GetType(this.Attribute2);
-            if (this.Type2 == NewFateData.m_sTYPE_VALUE && pro != PropertyIndex.NONE)
+            if (this.Type2 == NewFateData.m_sTYPE_VALUE && pro != PropertyIndex.PROPERTY_INDEX_NULL)
                 m_kAttr.Add(pro, this.Value2, 1);
 
             pro = AttributeList.GetType(this.Attribute3);
-            if (this.Type3 == NewFateData.m_sTYPE_VALUE && pro != PropertyIndex.NONE)
+            if (this.Type3 == NewFateData.m_sTYPE_VALUE && pro != PropertyIndex.PROPERTY_INDEX_NULL)
                 m_kAttr.Add(pro, this.Value3, 1);
         }
         return m_kAttr;
@@ -215,15 +215,15 @@ public class NewFateData : ViSealedXMLDataKey
             PropertyIndex pro;
 
             pro = AttributeList.GetType(this.Attribute1);
-            if (this.Type1 == NewFateData.m_sTYPE_PERCENTAGE && pro != PropertyIndex.NONE)
+            if (this.Type1 == NewFateData.m_sTYPE_PERCENTAGE && pro != PropertyIndex.PROPERTY_INDEX_NULL)
                 m_kRate.Add(pro, this.Value1, 1);
 
             pro = AttributeList.GetType(this.Attribute2);
-            if (this.Type2 == NewFateData.m_sTYPE_PERCENTAGE && pro != PropertyIndex.NONE)
+            if (this.Type2 == NewFateData.m_sTYPE_PERCENTAGE && pro != PropertyIndex.PROPERTY_INDEX_NULL)
                 m_kRate.Add(pro, this.Value2, 1);
 
             pro = AttributeList.GetType(this.Attribute3);
-            if (this.Type3 == NewFateData.m_sTYPE_PERCENTAGE && pro != PropertyIndex.NONE)
+            if (this.Type3 == NewFateData.m_sTYPE_PERCENTAGE && pro != PropertyIndex.PROPERTY_INDEX_NULL)
                 m_kRate.Add(pro, this.Value3, 1);
         }
         return m_kRate;

@@ -971,7 +971,7 @@ public class ReFuWenCpt:HeroSubUiBase, IUINohero
                 continue;
             }
             PropertyIndex p = AttributeList.GetType(strAs[0]);
-            if (p != PropertyIndex.PT_NONE)
+            if (p != PropertyIndex.PROPERTY_INDEX_NULL)
             {
                 lst.Add(new AttriStruct(p, int.Parse(strAs[1])));
             }

@@ -56,7 +56,7 @@ public class TipMessageMgr
             return;
         for (int i = 0; i < TipMessageDatas.Count; i++)
         {
-            long tempTime = Tornado.Utility.ViTimerInstance.SeverTime - TipMessageDatas[i].StartTime;
+            long tempTime = ViTimerInstance.SeverTime - TipMessageDatas[i].StartTime;
             if (tempTime >= (ConstValue.DuelApplyTime.Value) * 100)
             {
                 TipMessageDatas.RemoveAt(i);
@@ -75,7 +75,7 @@ public class TipMessageMgr
         if (data == null)
             return;
         NewData = null;
-        if (data.MesType == MesTipType.FriendApplyTip)
+        if (data.MesType == MesTipType.HaoYou)
         {
             if (TipMessageDatas.Count == 0)
             {
@@ -85,7 +85,7 @@ public class TipMessageMgr
             {
                 for (int i = 0; i < TipMessageDatas.Count; i++)
                 {
-                    if (TipMessageDatas[i].MesType == MesTipType.FriendApplyTip)
+                    if (TipMessageDatas[i].MesType == MesTipType.HaoYou)
                     {
                         TipMessageDatas.RemoveAt(i);
                         break;

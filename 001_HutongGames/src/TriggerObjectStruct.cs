@@ -23,7 +23,7 @@ public class TriggerObjectStruct : ViSealedData
         }
 
         MonsterGroup.MonsterSlot _slot = MonsterGroup.TranMonsterSlot(RandomMonsterSlot);
-        if (_slot == MonsterGroup.MonsterSlot.MONSTER_UNKNOW) {
+        if (_slot == MonsterGroup.MonsterSlot.Slot_None) {
             return;
         }
 

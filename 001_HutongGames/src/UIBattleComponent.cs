@@ -2416,7 +2416,7 @@ public class UIBattleComponent : NBaseWindow
     {
         if (this._autoReleaseAoYiController != null)
         {
-            if (this._autoReleaseAoYiController.selfAutoRelease && faction == Faction.LocalCharacter)
+            if (this._autoReleaseAoYiController.selfAutoRelease && faction == Faction.LocalHero)
             {
                 this._autoReleaseAoYiController.SelfCancelInvoke();
             }

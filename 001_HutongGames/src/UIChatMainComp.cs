@@ -298,7 +298,7 @@ public class UIChatMainComp : BaseSubPanelComp
                 {
                     template = Template_Msg;
                 }
-                else if(chatInfo.EItemType == EChatItemType.eSys)
+                else if(chatInfo.EItemType == EChatItemType.eOthers)
                 {
                     template = Template_Others;
                 }

@@ -73,8 +73,8 @@ class UIItemTempleteFactory
 
             // Plate-intensify items look up their rank with the original id and type, every other
             // item with the resolved ones; a positive result overrides the rank argument.
-            int checkRank = UICommon.GetRankByType(originType == ((int)ResValueType.RES_VALUE_PLATE_INTENSIFY) ? originId : id,
-                                                   originType == ((int)ResValueType.RES_VALUE_PLATE_INTENSIFY) ? originType : type);
+            int checkRank = UICommon.GetRankByType(originType == ((int)ResValueType.RES_VALUE_MASTER_PLATE) ? originId : id,
+                                                   originType == ((int)ResValueType.RES_VALUE_MASTER_PLATE) ? originType : type);
 
             rank = checkRank > 0 ? checkRank : rank;
 
@@ -83,7 +83,7 @@ class UIItemTempleteFactory
             // For nameplates, amount selects the mode: 0 or more is an intensify level taken
             // modulo 100 (e.g. 205 gives 5), -2 looks up by id, -1 only uses the given corner
             // text.
-            if (type == ((int)ResValueType.RES_VALUE_NAMEPLATE))
+            if (type == ((int)ResValueType.RES_VALUE_MASTER_PLATE))
             {
                 if (amount >= 0)
                 {
@@ -194,7 +194,7 @@ class UIItemTempleteFactory
                 }
             }
 
-            if (type == ((int)ResValueType.RES_VALUE_NAMEPLATE))
+            if (type == ((int)ResValueType.RES_VALUE_MASTER_PLATE))
             {
                 if (amount >= 0)
                 {

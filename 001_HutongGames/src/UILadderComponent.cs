@@ -67,7 +67,7 @@ public class UILadderComponent : BaseSubPanelComp {
 
         _topFloor = (int)Player.LocalPlayer.Property.TowerInfo.MaxFloor;
         _height = mapPanel.transform.Find("gc").GetComponent<UIGridContainer>().HorMargin;
-        List<TowerLevelData> datas = TowerLevelDataCollect.Datas;
+        List<TowerLevelData> datas = ViSealedXMLHashDB<TowerLevelData, TowerLevelDataCollect>.Datas;
         List<List<TowerLevelData>> spiritDatas = new List<List<TowerLevelData>>();
         int index = 0;
         int pos = 0;

@@ -24,9 +24,14 @@ public enum eExpeditionState
 	/// code for it, so it takes the next value after eObtained.
 	/// </summary>
 	eNotAttacked,
+	/// <summary>
+	/// 可挑战: the map shows the stage building lit, like eNoPass. The client names no code for it,
+	/// so it takes the next value after eNotAttacked.
+	/// </summary>
+	eCanChallenge,
 
 	/// <summary>
-	/// eMax is 5, the count of states before it.
+	/// eMax is 6, the count of states before it.
 	/// </summary>
 	eMax
 }

@@ -683,7 +683,7 @@ public abstract partial class iCharacterControllerBaseInterface : iManagedObject
         {
             // Auto free space never runs in main city mode, whatever the override or state says.
             if (cGameChiefDispatcher.IsMainCityMode) { return false; }
-            return EnableExecAutoFreeSpaceAction && ((STATE == ROLECONTROLSTATE.WAIT) || (STATE == ROLECONTROLSTATE.BUFF) ||
+            return EnableExecAutoFreeSpaceAction && ((STATE == ROLECONTROLSTATE.IDLE) || (STATE == ROLECONTROLSTATE.BUFF) ||
             (STATE == ROLECONTROLSTATE.ACTION) || (STATE == ROLECONTROLSTATE.MOVE) || (STATE == ROLECONTROLSTATE.FREEMANUALMOVE) || (STATE == ROLECONTROLSTATE.KNOCKSTANDPOSE));
         }
     }

@@ -75,6 +75,7 @@ internal static partial class ConstValue
     public static readonly ViConstValue<string> HeroImageStartPos = new ViConstValue<string>("HeroImageStartPos", string.Empty);
     public static readonly ViConstValue<int> HeroImageStayTime = new ViConstValue<int>("HeroImageStayTime", 0);
     public static readonly ViConstValue<int> HeroMaxLevel = new ViConstValue<int>("HeroMaxLevel", 0);
+    public static readonly ViConstValue<int> HeroSkillSlotMaxCount = new ViConstValue<int>("HeroSkillSlotMaxCount", 0);
     public static readonly ViConstValue<int> HotCardDataCost = new ViConstValue<int>("HotCardDataCost", 0);
     public static readonly ViConstValue<int> HotCardDataMaxLucky = new ViConstValue<int>("HotCardDataMaxLucky", 0);
     public static readonly ViConstValue<int> HotCardDataOpenVIP = new ViConstValue<int>("HotCardDataOpenVIP", 0);

@@ -21,6 +21,14 @@ namespace UnityEngine
         public static int Min(int a, int b) => a < b ? a : b;
         public static float Max(float a, float b) => a > b ? a : b;
         public static int Max(int a, int b) => a > b ? a : b;
+        public static int Max(params int[] values)
+        {
+            if (values.Length == 0) return 0;
+            int max = values[0];
+            for (int i = 1; i < values.Length; i++)
+                if (values[i] > max) max = values[i];
+            return max;
+        }
         public static float Pow(float f, float p) => (float)Math.Pow(f, p);
         public static float Floor(float f) => (float)Math.Floor(f);
         public static float Round(float f) => (float)Math.Round(f, MidpointRounding.ToEven);
