@@ -1430,6 +1430,19 @@ public class GameWorld
 
     public static float OnlineWorldBossBattleModeVictoryCameraFov = 48.0f;
 
+    /// <summary>
+    /// The victory place of the _index-th entity laid out around _anchor (the first one): the
+    /// layout table's offset turned by the anchor's facing, and the anchor's yaw. An index past the
+    /// table takes its last entry.
+    /// </summary>
+    public void GetVictoryPosition(Transform _anchor, int _index, ref Vector3 _position, ref float _rotation)
+    {
+        Vector3[] deltas = IsOnlineGVsBossMode() ? OnlineWorldBossBattleModeVictoryPositionLocalDelta : VictoryPositionLocalDelta;
+        Vector3 delta = deltas[Mathf.Clamp(_index, 0, deltas.Length - 1)];
+        _position = _anchor.position + _anchor.rotation * delta;
+        _rotation = _anchor.eulerAngles.y;
+    }
+
  
 
     //局部战斗是否真正进行的同步

@@ -1329,7 +1329,7 @@ public class LevelMainLogicModule : iMemoryEventInterface
 		{
 			return null;
 		}
-		ResType resType = _useMovieModel ? ResType.T_PlayerModel_ForMovie : ResType.T_CharacterModel;
+		ResType resType = _useMovieModel ? ResType.T_MovieModel : ResType.T_NPC;
 		_characterName = HitedColorEffectManager.EntityModelAdaptiveMainName(_characterName, resType);
 		
 		//从LEVEL Dummy人物创建池中拿人物对象

@@ -498,7 +498,7 @@ public class LevelSettleDataMoudle : MonoBehaviour
                     continue;
                 }
 
-                if (entity.eType != GameEntityType.enEntityType_Monster)
+                if (entity.eType != GameEntityeType.NPC)
                 {
                     continue;
                 }

@@ -61,6 +61,9 @@ public class MecanimaControlParameter
         MecanimaState_IdlePose,
         MecanimaState_ToMap,
         MecanimaState_Run,
+        // Chosen here: an alias of Run (the move actions Run, Run1, RunWithMount all contain "Run");
+        // the explicit value keeps the numbering of the members after it.
+        MecanimaState_MoveIndicator = MecanimaState_Run,
         MecanimaState_Run1,
         MecanimaState_Knock,
         MecanimaState_KnockHit,

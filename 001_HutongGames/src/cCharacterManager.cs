@@ -2963,7 +2963,7 @@ public class cCharacterManager : iMemoryEventInterface {
                 config.EntityNote = monster.Note;
                 config.ChararcterType = CharacterConfigDefine.MonsterTypeTran(monster.MonsterType);
                 // Unknown monster types are skipped before any other field is read.
-                if (config.ChararcterType == CharacterConfigDefine.MonsterType.MonsterType_Unkown) {
+                if (config.ChararcterType == CharacterConfigDefine.MonsterType.MonsterType_Unknown) {
                     continue;
                 }
                 config.JewelryWingSize = 1f;

@@ -868,11 +868,11 @@ public abstract partial class iCharacterControllerBaseInterface : iManagedObject
             // target's ID is sent as well.
             if (lTargetController == null)
             {
-                Attack_AICommand(lUsebleSkill, skillUnqiueID, RemoteSyncSkillTargetPosition, SkillAuxParameters);
+                Attack_AICommand(lUsebleSkill, skillUnqiueID, RemoteSyncSkillTargetPosition, SkillAuxParameters, 0);
             }
             else
             {
-                Attack_AICommand(lUsebleSkill, skillUnqiueID, lTargetController.ID, RemoteSyncSkillTargetPosition, SkillAuxParameters);
+                Attack_AICommand(lUsebleSkill, skillUnqiueID, lTargetController.ID, RemoteSyncSkillTargetPosition, SkillAuxParameters, 0);
             }
         }
     }
@@ -947,17 +947,17 @@ public abstract partial class iCharacterControllerBaseInterface : iManagedObject
             // The cooldown starts before any HUD work, for every valid skill regardless of control
             // type.
             CDManager.Instance.ExecWait(ID, (uint)_skillTemplate);
-            if (kEntity.EntityControlType == LocalControlType.Control_Type_Local)
+            if (kEntity.EntityControlType == LocalEntityControlMode.LECM_LOCALMASTER)
             {
-                if (kEntity.eFaction == iFaction.FactionID.FactionLocalHero)
+                if (kEntity.eFaction == Faction.LocalHero)
                 {
                     // Energy reserve is credited for every local-hero skill. An energy skill then
                     // also deducts its CostValue, so the net change is EnergyReserve - CostValue.
                     AllWndInstance.Instance.BattleWndInstance.HudComp.SetDeltaEnergy(lSpellStuct.EnergyReserve);
                 }
-                if (lSpellStuct.SkillType == (int)SPELL_TYPE.ST_ENEGY)
+                if (lSpellStuct.SkillType == (int)SkillControllerContextConfigData.SkillType.SKILLTYPE_AOYISKILL)
                 {
-                    if (kEntity.eFaction == iFaction.FactionID.FactionLocalHero)
+                    if (kEntity.eFaction == Faction.LocalHero)
                     {
                         AllWndInstance.Instance.BattleWndInstance.HudComp.SetDeltaEnergy(-lSpellStuct.CostValue);
                         AllWndInstance.Instance.BattleWndInstance.HudComp.StartEnergySkillCD(ID);
@@ -968,7 +968,7 @@ public abstract partial class iCharacterControllerBaseInterface : iManagedObject
                 }
             }
             /// 如果是技能兽技能
-            if (lSpellStuct.SkillType == (int)SPELL_TYPE.ST_BEAST)
+            if (lSpellStuct.SkillType == (int)SkillControllerContextConfigData.SkillType.SKILLTYPE_BEASTSKILL)
             {
                 AllWndInstance.Instance.BattleWndInstance.HudComp.StartBeastSkillCD();
             }

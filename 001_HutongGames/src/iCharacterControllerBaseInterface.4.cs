@@ -1013,7 +1013,7 @@ public void DirectSyncPosoition_AICommand(Vector3 _position)
 			{
 				LastSkillExportTarget = TargetCharacterID;
 
-				Inner_FiredSkill_Command(SkillTemplateID, skillUnqiueID, TargetCharacterID, RemoteSyncSkillTargetPosition, SkillAuxParameters);
+				Inner_FiredSkill_Command(SkillTemplateID, skillUnqiueID, TargetCharacterID, RemoteSyncSkillTargetPosition, SkillAuxParameters, 0);
 			}
 		}
 
@@ -1047,7 +1047,7 @@ public void FiredSkill_Command(int SkillTemplateID, int skillUnqiueID, Vector3 P
 
 			if (ProcessCommand && mEnableManualSkillCommand)
 			{
-				Inner_FiredSkill_Command(SkillTemplateID, skillUnqiueID, Pos, RemoteSyncSkillTargetPosition, SkillAuxParameters);
+				Inner_FiredSkill_Command(SkillTemplateID, skillUnqiueID, Pos, RemoteSyncSkillTargetPosition, SkillAuxParameters, 0);
 			}
 		}
 
@@ -1336,7 +1336,7 @@ public void FiredSkill_Command(int SkillTemplateID, int skillUnqiueID, Vector3 P
 			if (ProcessCommand)
 			{
 				LastSkillExportTarget = TargetCharacterID;
-				Inner_FiredSkill_Command(SkillTemplateID, skillUnqiueID, TargetCharacterID, RemoteSyncSkillTargetPosition, SkillAuxParameters);
+				Inner_FiredSkill_Command(SkillTemplateID, skillUnqiueID, TargetCharacterID, RemoteSyncSkillTargetPosition, SkillAuxParameters, 0);
 			}
 		}
 }

@@ -104,7 +104,7 @@ public abstract partial class iCharacterControllerBaseInterface : iManagedObject
         // When heavy-hit death is disabled, every death type falls back to 0. PlayDeadEffect then
         // never sees the heavy-hit action name.
         iDeadType = BattleEntityConfig.HeavyHitIsValid ? iDeadType : 0;
-        mDeadActionName = Global.MecanimaControlParameter.GetDeadActionName(iDeadType);
+        mDeadActionName = MecanimaControlParameter.GetDeadActionName(iDeadType);
         //强制停止预测释放技能状态,并且停止预测计算过程.
         ManualForceUnlockSkill(true);
         // 注销游戏AI行为

@@ -421,7 +421,7 @@ public abstract class iCharacterController_Mecanim_Movable_Attackable_Damaged_In
     public override void AI_Enter_STBY()
     {
         // 站立
-        SyncFutureSectionCellPosition(RootPosition, isConformToServerPosition: false, isForceRegionSyncSign: false);
+        SyncFutureSectionCellPosition(RootPosition, false, false);
         // Standing is reported to the server at once, so other clients see where this character
         // stopped.
         ForceReportLocalBattleEntityStandPositionToServer();
@@ -450,7 +450,7 @@ public abstract class iCharacterController_Mecanim_Movable_Attackable_Damaged_In
     public override void AI_Enter_SKILL()
     {
         // 停止移动
-        SyncFutureSectionCellPosition(RootPosition, isConformToServerPosition: false, isForceRegionSyncSign: false);
+        SyncFutureSectionCellPosition(RootPosition, false, false);
 
         // 区域单位停止执行，桥接资源加载表现系统单位停止表现
         SectionUnitExec = false;
@@ -498,7 +498,7 @@ public abstract class iCharacterController_Mecanim_Movable_Attackable_Damaged_In
     public override void AI_Enter_EXCEPTION()
     {
         // 读取当前位置
-        SyncFutureSectionCellPosition(RootPosition, isConformToServerPosition: false, isForceRegionSyncSign: false);
+        SyncFutureSectionCellPosition(RootPosition, false, false);
         // Same position report as standby, but region execution stays off.
         ForceReportLocalBattleEntityStandPositionToServer();
 
