@@ -2,7 +2,8 @@
 // component whose touch area is the left half of the screen (chosen here; the package sets it in
 // the scene). OpenJoy shows and enables it, onTouchStart fires the callbacks added to it, and
 // isScreenPointOverArea tells whether a screen point falls in the area and where inside it. Only
-// the members the game calls are here.
+// the members the game calls are here. No drag is fed to it, so it keeps no thumb position and
+// OnPointerUp (the release of a press) has nothing to reset.
 using System;
 using UnityEngine;
 
@@ -24,6 +25,10 @@ public class ETCJoystick : MonoBehaviour
     {
         gameObject.SetActive(true);
         enabled = true;
+    }
+
+    public void OnPointerUp(object eventData)
+    {
     }
 
     public bool isScreenPointOverArea(Vector2 screenPoint, ref Vector2 localPoint)
