@@ -1334,6 +1334,16 @@ public class Player : ViSimpleEntity<PlayerReceiveProperty>, ViEntity
         get { return _eventCaller; }
     }
 
+    /// <summary>
+    /// Whether the battle group with this GroupID (its index in the battle's group list) is this
+    /// player's own.
+    /// </summary>
+    public bool IsSelf(sbyte groupID)
+    {
+        List<BattleGroupStruct> groups = LocalPlayerControler.Instance.BattleGroupList;
+        return groups != null && groupID >= 0 && groupID < groups.Count && groups[groupID].PlayerID == (long)ID;
+    }
+
     public void OnCreatePlayerInSpace(List<PlayerSpaceProperty> PlayerSpacePropertyList)
     {
         if (PlayerSpacePropertyList.Count > 0)
