@@ -6,7 +6,7 @@ using UnityEngine;
 /// Keeps one pool per prefab name within each ResType, recycles shut pools, and queues returns and
 /// destroys so they happen in the helper's Update rather than at the call site.
 /// </summary>
-public class GameObjectPoolManager : iMemoryEventInterface
+public partial class GameObjectPoolManager : iMemoryEventInterface
 {
     /*缓存池管理器类，这个类是一个二级管理器，根据下属的缓存池管理，从而建立缓存GameObject和控制GameObject生命优化GameObject创建效率
 	* 用于优化性能,在加载前面景图的时候将一些公用的游戏对象提前加载进缓存管理,防止加载预制件消耗的性能; 方便对游戏对象预制件的操作等等。
@@ -110,7 +110,7 @@ public class GameObjectPoolManager : iMemoryEventInterface
         mDiscardGameObjectList.Add(obj);
 	}
     //------------------------------------------
-    private cGameObjectPool SpawnPool(string prefabName,ResType prefabType){
+    private cGameObjectPool SpawnPool(string prefabName,ResType prefabType, GameObject seedPrefab = null){
         Dictionary<string, cGameObjectPool> ownedDict = null;
         if(mGameObjectPoolDict.ContainsKey(prefabType)){
             ownedDict = mGameObjectPoolDict[prefabType];
@@ -137,6 +137,7 @@ public class GameObjectPoolManager : iMemoryEventInterface
         ownedDict.Add(prefabName, temp);
         // Started only when not yet running, which also restarts a reused pool that was shut down.
         if (!temp.PoolIsStarted) {
+            temp.SeedPrefab = seedPrefab;
             temp.StartPool(prefabName, prefabType);
         }
         return temp;

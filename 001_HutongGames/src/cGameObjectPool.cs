@@ -24,6 +24,17 @@ public class cGameObjectPool : GameObjectPoolInterface
     private ResType mPrefabType = ResType.T_UnkownType;
 
     /// <summary>
+    /// A prefab the caller already loaded (GameObjectPoolManager.CreatePoolByPrefab): the next seed
+    /// is cloned from it instead of being loaded, and it is then dropped.
+    /// </summary>
+    public GameObject SeedPrefab = null;
+
+    /// <summary>
+    /// Above 0, the pool makes at most this many instances; 0 (reset by StartPool) is no limit.
+    /// </summary>
+    public int InstanceLimit = 0;
+
+    /// <summary>
     /// 实例对象如果未被使用超过这个时间的话,再回收池
     /// </summary>
     public float mAutoGameObjectPoolFreeTimeLenght = 90;
@@ -57,6 +68,7 @@ public class cGameObjectPool : GameObjectPoolInterface
         // clones than peak concurrent demand.
         if (mAvailableObjectStack.Count == 0)
         {
+            if (InstanceLimit > 0 && mObjectInstanceList.Count >= InstanceLimit) return null;
             GameObject realPoolobj = GameObject.Instantiate<GameObject>(_mSourceSeedObject);
 
             // Clones live in DontDestroyOnLoad like the seed, so a scene change does not leave the
@@ -139,7 +151,8 @@ public class cGameObjectPool : GameObjectPoolInterface
         // 无效的资源索引 和资源类型
         if (mPrefabName == string.Empty || mPrefabType == ResType.T_UnkownType) return false;
         
-        _mSourceSeedObject = ResourceMoudle.LoadGameObject(mPrefabName, mPrefabType);
+        _mSourceSeedObject = SeedPrefab != null ? GameObject.Instantiate<GameObject>(SeedPrefab) : ResourceMoudle.LoadGameObject(mPrefabName, mPrefabType);
+        SeedPrefab = null;
         
         if (_mSourceSeedObject == null) return false;
 
@@ -213,6 +226,7 @@ public class cGameObjectPool : GameObjectPoolInterface
 
         // A restart drops any locks held from before.
         LockCount=0;
+        InstanceLimit = 0;
     }
     
     /// <summary>
