@@ -20,7 +20,7 @@ namespace GameServer
         public void Start()
         {
             m_Listener.Start();
-            Task.Run(Serve);
+            System.Threading.Tasks.Task.Run(Serve);
         }
 
         public void Stop()
@@ -28,7 +28,7 @@ namespace GameServer
             m_Listener.Close();
         }
 
-        async Task Serve()
+        async System.Threading.Tasks.Task Serve()
         {
             while (m_Listener.IsListening)
             {
