@@ -29,6 +29,7 @@ namespace UnityEngine
         {
             TextWriter w = type == LogType.Log || type == LogType.Warning ? Console.Out : Console.Error;
             w.WriteLine(type == LogType.Log ? condition : type + ": " + condition);
+            if (type == LogType.Exception) w.WriteLine(stackTrace);
             logMessageReceived?.Invoke(condition, stackTrace, type);
         }
 
