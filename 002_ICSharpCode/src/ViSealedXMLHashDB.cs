@@ -13,6 +13,7 @@ public abstract class ViSealedXMLDataKey
 {
 	private int _id;
 
+	[XmlIgnore]
 	public abstract int Key { get; set; }
 
 	protected int _key
@@ -40,6 +41,7 @@ public abstract class ViSealedXMLDataCollectBase<T> where T : ViSealedXMLDataKey
 {
 	private List<T> _datas;
 
+	[XmlIgnore]
 	public abstract List<T> Datas { get; set; }
 
 	protected List<T> _Datas

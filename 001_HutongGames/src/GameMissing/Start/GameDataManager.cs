@@ -48,6 +48,11 @@ public class GameDataManager
                 {
                     continue;
                 }
+                if (dataType != null && typeof(ViSealedXMLDataKey).IsAssignableFrom(dataType))
+                {
+                    BootXMLHashDB(dataType, path);
+                    continue;
+                }
                 if (dataType == null || !typeof(ViSealedData).IsAssignableFrom(dataType))
                 {
                     Debug.LogError("GameDataManager,no table type:" + name);
@@ -58,6 +63,17 @@ public class GameDataManager
         }
         DataInitFlag.SkillConfigDataIsInitalization = true;
         Completed();
+    }
+
+    /// <summary>
+    /// 哈希表(ViSealedXMLHashDB&lt;T, T+"Collect"&gt;)：登记读文件的回调，首次用到时读入
+    /// </summary>
+    static void BootXMLHashDB(Type dataType, string path)
+    {
+        Type collectType = dataType.Assembly.GetType(dataType.Name + "Collect");
+        Type db = typeof(ViSealedXMLHashDB<,>).MakeGenericType(dataType, collectType);
+        ViIStream.LoadDataCB load = name => new BlobStream { Datas = File.ReadAllBytes(path) };
+        db.GetMethod("BootDB").Invoke(null, new object[] { dataType.Name, load, false });
     }
 
     void Completed()
