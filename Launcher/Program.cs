@@ -50,6 +50,8 @@ namespace Launcher
             EngineHost.Init(dataRoot);
             // The data tables and settings the game ships in its StreamingAssets (Launcher/StreamingAssets).
             CopyFolder(Path.Combine(AppContext.BaseDirectory, "StreamingAssets"), Application.streamingAssetsPath);
+            // The layouts of the prefabs the repo doesn't hold (Launcher/Resources, see the engine's PrefabLayouts).
+            CopyFolder(Path.Combine(AppContext.BaseDirectory, "Resources"), Path.Combine(Application.dataPath, "Resources"));
             Type start = typeof(UICamera).Assembly.GetType("Client.GameStart");
             if (start == null)
             {

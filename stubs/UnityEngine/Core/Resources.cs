@@ -1,6 +1,6 @@
 // Stand-in for the Unity engine: Resources. The repo holds no assets: a text asset is read from
 // Data/Resources/<path>.* under the data root when present; anything else loads as a blank placeholder
-// (a GameObject prefab placeholder for prefabs). The same path and type give the same object again.
+// (a GameObject prefab placeholder for prefabs, laid out by Resources/<path>.prefab.txt when present). The same path and type give the same object again.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -51,7 +51,12 @@ namespace UnityEngine
         static Object Placeholder(string path, Type type)
         {
             string name = Path.GetFileName(path);
-            if (type == typeof(GameObject)) return Placeholders.NewPrefab(name);
+            if (type == typeof(GameObject))
+            {
+                GameObject prefab = Placeholders.NewPrefab(name);
+                PrefabLayouts.Apply(prefab, path);
+                return prefab;
+            }
             if (typeof(Component).IsAssignableFrom(type))
                 return Placeholders.NewPrefab(name).AddComponent(type);
             if (type == typeof(TextAsset)) return new TextAsset(ReadResource(path)) { name = name };

@@ -1,8 +1,12 @@
 /// <summary>
 /// 打包时生成的表: 随安装包(Resources目录)发布的资源的标准路径.
-/// 生成的内容不在仓库里, 无从得知, 这里为空表: 没有资源被当作包内固有资源.
+/// 生成的内容不在仓库里: 这里列出启动到登录窗口所用的、随包发布的窗口预置.
 /// </summary>
 public static class InResourcesFolderAsset
 {
-    public static readonly string[] StandardAssetPath = new string[0];
+    public static readonly string[] StandardAssetPath =
+    {
+        "PrefabObject/UI/UIWnd/P_LogoWnd",
+        "PrefabObject/UI/UIWnd/P_LoginWnd",
+    };
 }
