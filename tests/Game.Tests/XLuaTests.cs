@@ -1,13 +1,15 @@
 using System;
+using System.IO;
 using System.Text;
+using UnityEngine;
 using XLua;
 using Xunit;
 
 namespace Game.Tests
 {
     // The XLua bridge on KeraLua: Lua runs, the generated wrappers register the game's types, and
-    // Lua functions come back to C# as delegates. ViLua itself is not in the build yet, so the
-    // tests start the LuaEnv as ViLua.Init does (new LuaEnv, AddLoader, require).
+    // Lua functions come back to C# as delegates. These tests start a LuaEnv of their own, as
+    // ViLua.Init does (new LuaEnv, AddLoader, require); ViLuaTests below start ViLua's own.
     public class XLuaTests : IDisposable
     {
         readonly LuaEnv luaEnv = new LuaEnv();
@@ -141,6 +143,65 @@ namespace Game.Tests
             luaEnv.Global.Set("b", o);
             Assert.Equal(true, luaEnv.DoString("return rawequal(a, b)")[0]);
             Assert.Same(o, luaEnv.Global.Get<object>("a"));
+        }
+    }
+
+    // ViLua's own LuaEnv, started as the start path starts it (ViLua.Init, with the Lua scripts
+    // of StreamingAssets/Lua), reaching LuaActionAgent through its generated LuaActionAgentWrap.
+    [Collection("Engine")]
+    public class ViLuaTests : IDisposable
+    {
+        public ViLuaTests()
+        {
+            EngineHost.Reset();
+            EngineHost.Init(Path.Combine(Path.GetTempPath(), "vilua-tests-" + Guid.NewGuid().ToString("N")));
+            string shipped = Path.Combine(AppContext.BaseDirectory, "StreamingAssets", "Lua");
+            foreach (string file in Directory.GetFiles(shipped, "*.lua", SearchOption.AllDirectories))
+            {
+                string target = Path.Combine(Application.streamingAssetsPath, "Lua", Path.GetRelativePath(shipped, file));
+                Directory.CreateDirectory(Path.GetDirectoryName(target));
+                File.Copy(file, target);
+            }
+        }
+
+        public void Dispose()
+        {
+            ViLua.luaEnv.Dispose();
+            ViLua.luaEnv = null;
+            EngineHost.Reset();
+        }
+
+        [Fact]
+        public void LuaDrivesALuaActionAgentThroughItsWrapperAndCSharpCallsItsHooks()
+        {
+            string actionScript = Path.Combine(Application.streamingAssetsPath, "Lua", "Test", "CountAction.lua");
+            Directory.CreateDirectory(Path.GetDirectoryName(actionScript));
+            File.WriteAllText(actionScript, "step = 2\nfunction OnEnter(node) node.updates = 0 end");
+
+            ViLua.Init();
+            Assert.True(ViLua.IsInited);
+            Assert.Equal(1UL, ViLua.VersionID);
+
+            // A method (Init loads the action script), a field read (the hook Init took from the
+            // script) and a field set (a Lua function as the update hook), all through the wrapper.
+            object[] results = ViLua.luaEnv.DoString(@"
+                local agent = CS.LuaActionAgent()
+                local loaded = agent:Init('Test.CountAction')
+                local hadEnter, hadUpdate = agent.luaOnEnter ~= nil, agent.luaOnUpdate ~= nil
+                agent.luaOnUpdate = function(node) node.updates = node.updates + node.step end
+                return agent, loaded, hadEnter, hadUpdate
+            ", "ViLua");
+            LuaActionAgent agent = Assert.IsType<LuaActionAgent>(results[0]);
+            Assert.Equal(new object[] { true, true, false }, results[1..]);
+
+            // As a PlayMaker LuaAction runs it: a node from LuaActionUtil.NewNode that falls back to
+            // the script's environment, then the hooks, called from C# as DelegateBridge delegates.
+            LuaTable node = agent.CreateActionInstance(null);
+            agent.luaOnEnter(node);
+            agent.luaOnUpdate(node);
+            agent.luaOnUpdate(node);
+            Assert.IsType<DelegateBridge>(agent.luaOnUpdate.Target);
+            Assert.Equal(4L, node.Get<long>("updates"));
         }
     }
 }

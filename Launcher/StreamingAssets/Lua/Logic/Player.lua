@@ -1,0 +1,2 @@
+-- Logic.Player: the player's Lua logic, loaded into the client execers' environment; none is
+-- written in Lua yet.
