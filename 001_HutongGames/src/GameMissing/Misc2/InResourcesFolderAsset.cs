@@ -8,5 +8,13 @@ public static class InResourcesFolderAsset
     {
         "PrefabObject/UI/UIWnd/P_LogoWnd",
         "PrefabObject/UI/UIWnd/P_LoginWnd",
+        // 登录到主城所用的窗口
+        "PrefabObject/UI/UIWnd/P_CallBorard_DaZhuZai",
+        "PrefabObject/UI/UIWnd/P_WaitingWnd",
+        "PrefabObject/UI/UIWnd/P_TouchNoticeWnd",
+        "PrefabObject/UI/UIWnd/P_ReconnectConfirmWnd",
+        "PrefabObject/UI/UIWnd/P_CreateCharacterWnd",
+        "PrefabObject/UI/UIWnd/P_ResourceLoadWnd",
+        "PrefabObject/UI/UIWnd/P_UIMain",
     };
 }
