@@ -142,6 +142,10 @@ namespace GameServer
             ulong ID;
             IS.Read(out func);
             IS.Read(out ID);
+            // Every call is acknowledged: the client's GameEntityACK reconnects on an unacknowledged one.
+            _Begin(session, ViRPCMessage.EXEC_ACK).Append(ID);
+            session.Client.OS.Append(func);
+            session.Client.Send();
             if (ID == session.AccountID)
                 _OnAccountMessage(session, func, IS);
             else
