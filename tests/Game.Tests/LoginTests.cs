@@ -63,6 +63,8 @@ public class LoginTests : IDisposable
 		AllWndInstance.Init();
 		new GameObject("Main").AddComponent<Main>();
 		cWndManager.Instance.ToString();
+		cMainCameraManager.Instance.Init();
+		TimeDispatcher.Instance.Init();
 		EngineHost.RunFrame();
 		// The server list and notice MiscUpdater fetched (the stand-in's, naming the in-process server).
 		_SetFetched("serverListInfo", "[{\"server_id\":1,\"name\":\"Loopback\",\"host_out\":\"127.0.0.1\",\"port_cell\":" + _server.Port + ",\"status\":1}]");
