@@ -13,6 +13,8 @@ public abstract class ViSealedXMLDataKey
 {
 	private int _id;
 
+	// The overrides carry the XML attributes; .NET's XmlSerializer refuses them unless the base is ignored.
+	[XmlIgnore]
 	public abstract int Key { get; set; }
 
 	protected int _key
@@ -40,6 +42,7 @@ public abstract class ViSealedXMLDataCollectBase<T> where T : ViSealedXMLDataKey
 {
 	private List<T> _datas;
 
+	[XmlIgnore]
 	public abstract List<T> Datas { get; set; }
 
 	protected List<T> _Datas

@@ -8,7 +8,7 @@ using UnityEngine;
 
 /// <summary>
 /// 启动时读入数据：Load0读常量表(ConstValue.xml：每行&lt;Const name="常量名" value="值"/&gt;，列表值以逗号分隔)，
-/// Load1读入StreamingAssets/Data下其余的表(文件名为ViSealedData的类型名)。技能配置在这些表里，读完即可用
+/// Load1读入StreamingAssets/Data下其余的表(文件名为ViSealedData或ViSealedXMLDataKey的类型名)。技能配置在这些表里，读完即可用
 /// </summary>
 public class GameDataManager
 {
@@ -48,6 +48,11 @@ public class GameDataManager
                 {
                     continue;
                 }
+                if (dataType != null && typeof(ViSealedXMLDataKey).IsAssignableFrom(dataType))
+                {
+                    BootXMLHashDB(dataType, path);
+                    continue;
+                }
                 if (dataType == null || !typeof(ViSealedData).IsAssignableFrom(dataType))
                 {
                     Debug.LogError("GameDataManager,no table type:" + name);
@@ -58,6 +63,14 @@ public class GameDataManager
         }
         DataInitFlag.SkillConfigDataIsInitalization = true;
         Completed();
+    }
+
+    // XML表(文件名为ViSealedXMLDataKey的类型名，表集合类型为类型名+Collect)：登记读取回调，首次用到时读入
+    static void BootXMLHashDB(Type dataType, string path)
+    {
+        Type collectType = dataType.Assembly.GetType(dataType.Name + "Collect");
+        ViIStream.LoadDataCB loader = assetName => new BlobStream { Datas = File.ReadAllBytes(assetName) };
+        typeof(ViSealedXMLHashDB<,>).MakeGenericType(dataType, collectType).GetMethod("BootDB").Invoke(null, new object[] { path, loader, false });
     }
 
     void Completed()
