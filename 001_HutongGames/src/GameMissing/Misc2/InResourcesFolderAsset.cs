@@ -8,5 +8,7 @@ public static class InResourcesFolderAsset
     {
         "PrefabObject/UI/UIWnd/P_LogoWnd",
         "PrefabObject/UI/UIWnd/P_LoginWnd",
+        "PrefabObject/UI/UIWnd/P_RolesHeadBarManager",
+        "PrefabObject/UI/UIWnd/P_RoleHeadBar",
     };
 }
