@@ -13,7 +13,6 @@ public abstract class ViSealedXMLDataKey
 {
 	private int _id;
 
-	// The overrides carry the XML attributes; .NET's XmlSerializer refuses them unless the base is ignored.
 	[XmlIgnore]
 	public abstract int Key { get; set; }
 
