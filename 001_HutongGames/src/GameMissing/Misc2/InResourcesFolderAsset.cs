@@ -10,6 +10,7 @@ public static class InResourcesFolderAsset
         "PrefabObject/UI/UIWnd/P_LoginWnd",
         "PrefabObject/UI/UIWnd/P_RolesHeadBarManager",
         "PrefabObject/UI/UIWnd/P_RoleHeadBar",
+        "PrefabObject/UI/UIWnd/P_Cover",
         // 登录到主城所用的窗口
         "PrefabObject/UI/UIWnd/P_CallBorard_DaZhuZai",
         "PrefabObject/UI/UIWnd/P_WaitingWnd",
