@@ -44,6 +44,9 @@ public class cGameChiefDispatcher
 
 	private static cGameChiefDispatcher.MainState mCurrentUsedState;
 
+	// The state the main loop last logged (each state is logged once as the loop enters it).
+	private cGameChiefDispatcher.MainState mLoggedState;
+
 	private static cGameChiefDispatcher.MainState mNextMainState;
 
 	private static cGameChiefDispatcher.MainState mNextState;
@@ -140,6 +143,11 @@ public class cGameChiefDispatcher
 	/// </summary>
 	public void MainLoop()
 	{
+		if (cGameChiefDispatcher.mCurrentUsedState != this.mLoggedState)
+		{
+			this.mLoggedState = cGameChiefDispatcher.mCurrentUsedState;
+			UnityEngine.Debug.Log("cGameChiefDispatcher,State:" + this.mLoggedState);
+		}
 		switch (cGameChiefDispatcher.mCurrentUsedState)
 		{
 		// NOTREADY does nothing until PreResCheck or InitGameSystem sets a state.
