@@ -8,6 +8,9 @@ public static class InResourcesFolderAsset
     {
         "PrefabObject/UI/UIWnd/P_LogoWnd",
         "PrefabObject/UI/UIWnd/P_LoginWnd",
+        "PrefabObject/UI/UIWnd/P_RolesHeadBarManager",
+        "PrefabObject/UI/UIWnd/P_RoleHeadBar",
+        "PrefabObject/UI/UIWnd/P_Cover",
         // 登录到主城所用的窗口
         "PrefabObject/UI/UIWnd/P_CallBorard_DaZhuZai",
         "PrefabObject/UI/UIWnd/P_WaitingWnd",
