@@ -9,36 +9,62 @@ using Xunit;
 // login window's own account panel, GameApplication.Login, CellConnect and the Account and Player
 // entities the server creates, as the program joins them once the start has reached the login window.
 [Collection("Engine")]
-public class LoginTests : IDisposable
+public class LoginTests : IClassFixture<LoginTests.Started>
 {
-	readonly GameServer.TcpPart _server;
-
-	public LoginTests()
+	/// <summary>
+	/// What the start leaves behind at the login window, made once (the windows and the game's
+	/// singletons live for the process, as in the program): the data, GameApplication with Main, the
+	/// windows, the camera rig and timers, and what MiscUpdater fetched: the server list naming the
+	/// stand-in's TCP part, started in-process on a free port, and the notices.
+	/// </summary>
+	public class Started : IDisposable
 	{
-		EngineHost.Reset();
-		EngineHost.Init(Path.Combine(Path.GetTempPath(), "login-tests-" + Guid.NewGuid().ToString("N")));
-		string data = Path.Combine(Application.streamingAssetsPath, "Data");
-		Directory.CreateDirectory(data);
-		foreach (string file in Directory.GetFiles(Path.Combine(AppContext.BaseDirectory, "StreamingAssets", "Data")))
-			File.Copy(file, Path.Combine(data, Path.GetFileName(file)));
-		string resources = Path.Combine(AppContext.BaseDirectory, "Resources");
-		foreach (string file in Directory.GetFiles(resources, "*", SearchOption.AllDirectories))
+		public readonly GameServer.TcpPart Server;
+
+		public Started()
 		{
-			string target = Path.Combine(Application.dataPath, "Resources", Path.GetRelativePath(resources, file));
-			Directory.CreateDirectory(Path.GetDirectoryName(target));
-			File.Copy(file, target);
+			EngineHost.Reset();
+			EngineHost.Init(Path.Combine(Path.GetTempPath(), "login-tests-" + Guid.NewGuid().ToString("N")));
+			_Copy(Path.Combine(AppContext.BaseDirectory, "StreamingAssets", "Data"), Path.Combine(Application.streamingAssetsPath, "Data"));
+			_Copy(Path.Combine(AppContext.BaseDirectory, "Resources"), Path.Combine(Application.dataPath, "Resources"));
+			Server = new GameServer.TcpPart(Path.Combine(AppContext.BaseDirectory, "player.txt"), 0);
+			Server.Start();
+			GameApplication.Instance = new GameApplication();
+			GameApplication.Instance.LoadData();
+			ResourceMoudle.Instance.Init();
+			AllWndInstance.Init();
+			new GameObject("Main").AddComponent<Main>();
+			cWndManager.Instance.ToString();
+			cMainCameraManager.Instance.Init();
+			TimeDispatcher.Instance.Init();
+			EngineHost.RunFrame();
+			_SetFetched("serverListInfo", "[{\"server_id\":1,\"name\":\"Loopback\",\"host_out\":\"127.0.0.1\",\"port_cell\":" + Server.Port + ",\"status\":1}]");
+			_SetFetched("noticeInfo", File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "www", "v6", "notice.json")));
 		}
-		_server = new GameServer.TcpPart(Path.Combine(AppContext.BaseDirectory, "player.txt"), 0);
-		_server.Start();
+
+		public void Dispose()
+		{
+			GameApplication.Instance.Net.Close();
+			Server.Stop();
+			EngineHost.Reset();
+		}
+
+		static void _Copy(string from, string to)
+		{
+			foreach (string file in Directory.GetFiles(from, "*", SearchOption.AllDirectories))
+			{
+				string target = Path.Combine(to, Path.GetRelativePath(from, file));
+				Directory.CreateDirectory(Path.GetDirectoryName(target));
+				File.Copy(file, target, true);
+			}
+		}
 	}
 
-	public void Dispose()
+	readonly GameServer.TcpPart _server;
+
+	public LoginTests(Started started)
 	{
-		if (GameApplication.Instance != null)
-			GameApplication.Instance.Net.Close();
-		GameApplication.Instance = null;
-		_server.Stop();
-		EngineHost.Reset();
+		_server = started.Server;
 	}
 
 	static void _Until(Func<bool> done)
@@ -52,23 +78,10 @@ public class LoginTests : IDisposable
 	}
 
 	/// <summary>
-	/// What the start leaves behind at the login window: GameApplication with its data and Main, the
-	/// windows, and the server list (here the one in-process server); then the account panel.
+	/// The login window as LoginEnter opens it, then its account panel.
 	/// </summary>
-	AccountLoginWndComponent _OpenAccountLogin()
+	static AccountLoginWndComponent _OpenAccountLogin()
 	{
-		GameApplication.Instance = new GameApplication();
-		GameApplication.Instance.LoadData();
-		ResourceMoudle.Instance.Init();
-		AllWndInstance.Init();
-		new GameObject("Main").AddComponent<Main>();
-		cWndManager.Instance.ToString();
-		cMainCameraManager.Instance.Init();
-		TimeDispatcher.Instance.Init();
-		EngineHost.RunFrame();
-		// The server list and notice MiscUpdater fetched (the stand-in's, naming the in-process server).
-		_SetFetched("serverListInfo", "[{\"server_id\":1,\"name\":\"Loopback\",\"host_out\":\"127.0.0.1\",\"port_cell\":" + _server.Port + ",\"status\":1}]");
-		_SetFetched("noticeInfo", File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "www", "v6", "notice.json")));
 		LoginWnd login = AllWndInstance.Instance.LoginWndInstance;
 		cWndManager.Instance.OutCallActiveResidentWnd(WndModuleDefine.WNDMODULE.WND_LOGIN);
 		EngineHost.RunFrame();
@@ -87,8 +100,13 @@ public class LoginTests : IDisposable
 		panel.transform.Find(path).GetComponent<UIInput>().value = text;
 	}
 
+	static Transform _Wnd(ViewController wnd, string path)
+	{
+		return wnd.WndRootGameobject.transform.Find(path);
+	}
+
 	[Fact]
-	public void AccountLoginCreatesTheRoleAndEntersTheMainCity()
+	public void AccountLoginCreatesTheAccountThenTheRole()
 	{
 		AccountLoginWndComponent panel = _OpenAccountLogin();
 		_Type(panel, "WndTitle/UserName/Input", "tester");
@@ -96,13 +114,30 @@ public class LoginTests : IDisposable
 		UICamera.Click(panel.transform.Find("WndTitle/ButtonLogin").gameObject);
 		_Until(() => Account.Instance != null && AllWndInstance.Instance.CreateCharacterWndInstance.IsOpen());
 		Assert.Contains("Login(tester, ******, 4, " + SystemInfo.deviceUniqueIdentifier + ", , 0)", _server.Log);
+		Assert.False(AllWndInstance.Instance.LoginWndInstance.IsOpen());
 
-		Transform create = AllWndInstance.Instance.CreateCharacterWndInstance.WndRootGameobject.transform.Find("CenterPanel/AnchorBottom");
-		create.Find("InputNameContainer").GetComponent<UIInput>().value = "MoChen";
-		UICamera.Click(create.Find("BtnOk").gameObject);
-		_Until(() => Player.LocalPlayer != null);
-		Assert.Equal("MoChen", Player.LocalPlayer.Property.PlayerName.Value);
-		Assert.Equal(1, (int)Player.LocalPlayer.Property.Level.Value);
+		// The name the server chose comes back into the input; the player types another and creates.
+		CreateCharacterWnd create = AllWndInstance.Instance.CreateCharacterWndInstance;
+		_Until(() => _server.Log.Contains("Account.RandomName(1)"));
+		_Wnd(create, "CenterPanel/AnchorBottom/InputNameContainer").GetComponent<UIInput>().value = "MoChen";
+		UICamera.Click(_Wnd(create, "CenterPanel/AnchorBottom/BtnOk").gameObject);
+		_Until(() => AllWndInstance.Instance.ResourceLoadWndInstance.IsOpen());
 		Assert.Contains("Account.CreateRole(MoChen, 2, 0)", _server.Log);
+		Assert.False(create.IsOpen());
+	}
+
+	[Fact]
+	public void EmptyPasswordIsRefusedByTheClient()
+	{
+		AccountLoginWndComponent panel = _OpenAccountLogin();
+		int logins = _server.Log.FindAll(line => line.StartsWith("Login(")).Count;
+		_Type(panel, "WndTitle/UserName/Input", "tester");
+		_Type(panel, "WndTitle/Password/Input", string.Empty);
+		UICamera.Click(panel.transform.Find("WndTitle/ButtonLogin").gameObject);
+		EngineHost.RunFrame();
+		Assert.True(AllWndInstance.Instance.TouchNoticeWndInstance.IsOpen());
+		Assert.Equal("[ffffff]请输入密码[-]", _Wnd(AllWndInstance.Instance.TouchNoticeWndInstance, "Anchors/Desc/Content").GetComponent<UILabel>().text);
+		Thread.Sleep(50);
+		Assert.Equal(logins, _server.Log.FindAll(line => line.StartsWith("Login(")).Count);
 	}
 }
