@@ -39,12 +39,14 @@ namespace Game.Tests
             mHttp = new GameServer.HttpPart(mWww, mPort);
             mHttp.Start();
             WWW.HostMap["203.0.113.10"] = "127.0.0.1";
+            WWW.HostMap["203.0.113.10:8093"] = "127.0.0.1:" + mPort;
         }
 
         public void Dispose()
         {
             mHttp.Stop();
             WWW.HostMap.Remove("203.0.113.10");
+            WWW.HostMap.Remove("203.0.113.10:8093");
             EngineHost.Reset();
         }
 
@@ -56,6 +58,32 @@ namespace Game.Tests
                 Thread.Sleep(10);
             }
             Assert.True(done());
+        }
+
+        static void CopyFolder(string from, string to)
+        {
+            foreach (string file in Directory.GetFiles(from, "*", SearchOption.AllDirectories))
+            {
+                string target = Path.Combine(to, Path.GetRelativePath(from, file));
+                Directory.CreateDirectory(Path.GetDirectoryName(target));
+                File.Copy(file, target, true);
+            }
+        }
+
+        // The start scene as the Launcher builds it: GameStart runs the dispatcher through the group,
+        // version and resource checks against the stand-in server, system init and the login state,
+        // whose LoginEnter opens the login window naming the server from the served server list.
+        [Fact]
+        public void GameStartRunsTheDispatcherToTheLoginWindow()
+        {
+            CopyFolder(Path.Combine(AppContext.BaseDirectory, "StreamingAssets"), Application.streamingAssetsPath);
+            CopyFolder(Path.Combine(AppContext.BaseDirectory, "Resources"), Path.Combine(Application.dataPath, "Resources"));
+            new GameObject("GameStart").AddComponent<Client.GameStart>();
+            RunUntil(() => cGameChiefDispatcher.State == cGameChiefDispatcher.MainState.LOGINSTATE);
+            Assert.True(AllWndInstance.Instance.LoginWndInstance.IsOpen());
+            Transform login = GameObject.Find("UI Root").transform.Find("UICamera/Anchor/P_LoginWnd/LoginWnd");
+            Assert.Equal("Local Server", login.Find("ServerListButton/Label").GetComponent<UILabel>().text);
+            Assert.True(login.Find("StartGameButton").gameObject.activeInHierarchy);
         }
 
         [Fact]

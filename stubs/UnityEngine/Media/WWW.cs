@@ -46,8 +46,9 @@ namespace UnityEngine
 
         public string url { get; private set; }
 
-        // Stand-in only: host -> host. The Launcher and the tests point the fixed hosts the game names
-        // at this machine; a request to any host listed here goes to its mapped host instead.
+        // Stand-in only: host -> host, or host:port -> host:port. The Launcher and the tests point the
+        // fixed hosts the game names at this machine; a request to any host listed here goes to its
+        // mapped host (and port) instead.
         public static readonly Dictionary<string, string> HostMap = new Dictionary<string, string>();
 
         public WWW(string url) : this(url, (byte[])null) { }
@@ -65,7 +66,12 @@ namespace UnityEngine
                 return;
             }
             string mapped;
-            if (!uri.IsFile && HostMap.TryGetValue(uri.Host, out mapped))
+            if (!uri.IsFile && HostMap.TryGetValue(uri.Host + ":" + uri.Port, out mapped))
+            {
+                string[] hostPort = mapped.Split(':');
+                uri = new UriBuilder(uri) { Host = hostPort[0], Port = int.Parse(hostPort[1]) }.Uri;
+            }
+            else if (!uri.IsFile && HostMap.TryGetValue(uri.Host, out mapped))
             {
                 uri = new UriBuilder(uri) { Host = mapped }.Uri;
             }
