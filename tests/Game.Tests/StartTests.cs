@@ -44,6 +44,7 @@ namespace Game.Tests
 
         public void Dispose()
         {
+            ForgetGameStart();
             mHttp.Stop();
             WWW.HostMap.Remove("203.0.113.10");
             WWW.HostMap.Remove("203.0.113.10:8093");
@@ -58,6 +59,20 @@ namespace Game.Tests
                 Thread.Sleep(10);
             }
             Assert.True(done());
+        }
+
+        // The start leaves the game's statics filled (the window registry and manager tables, the
+        // application); they are emptied so that the next test starts the game afresh.
+        static void ForgetGameStart()
+        {
+            foreach (string name in new[] { "mWndDict", "mResidentWndGroup", "mNormalWndStack" })
+            {
+                object table = typeof(cWndManager).GetField(name, BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+                table.GetType().GetMethod("Clear").Invoke(table, null);
+            }
+            typeof(cWndManager).GetField("_mInstance", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
+            typeof(AllWndInstance).GetProperty("Instance").SetValue(null, null);
+            GameApplication.Instance = null;
         }
 
         static void CopyFolder(string from, string to)
