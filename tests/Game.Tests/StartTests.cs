@@ -39,12 +39,15 @@ namespace Game.Tests
             mHttp = new GameServer.HttpPart(mWww, mPort);
             mHttp.Start();
             WWW.HostMap["203.0.113.10"] = "127.0.0.1";
+            WWW.HostMap["203.0.113.10:8093"] = "127.0.0.1:" + mPort;
         }
 
         public void Dispose()
         {
+            ForgetGameStart();
             mHttp.Stop();
             WWW.HostMap.Remove("203.0.113.10");
+            WWW.HostMap.Remove("203.0.113.10:8093");
             EngineHost.Reset();
         }
 
@@ -56,6 +59,46 @@ namespace Game.Tests
                 Thread.Sleep(10);
             }
             Assert.True(done());
+        }
+
+        // The start leaves the game's statics filled (the window registry and manager tables, the
+        // application); they are emptied so that the next test starts the game afresh.
+        static void ForgetGameStart()
+        {
+            foreach (string name in new[] { "mWndDict", "mResidentWndGroup", "mNormalWndStack" })
+            {
+                object table = typeof(cWndManager).GetField(name, BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+                table.GetType().GetMethod("Clear").Invoke(table, null);
+            }
+            typeof(cWndManager).GetField("_mInstance", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
+            typeof(AllWndInstance).GetProperty("Instance").SetValue(null, null);
+            GameApplication.Instance = null;
+        }
+
+        static void CopyFolder(string from, string to)
+        {
+            foreach (string file in Directory.GetFiles(from, "*", SearchOption.AllDirectories))
+            {
+                string target = Path.Combine(to, Path.GetRelativePath(from, file));
+                Directory.CreateDirectory(Path.GetDirectoryName(target));
+                File.Copy(file, target, true);
+            }
+        }
+
+        // The start scene as the Launcher builds it: GameStart runs the dispatcher through the group,
+        // version and resource checks against the stand-in server, system init and the login state,
+        // whose LoginEnter opens the login window naming the server from the served server list.
+        [Fact]
+        public void GameStartRunsTheDispatcherToTheLoginWindow()
+        {
+            CopyFolder(Path.Combine(AppContext.BaseDirectory, "StreamingAssets"), Application.streamingAssetsPath);
+            CopyFolder(Path.Combine(AppContext.BaseDirectory, "Resources"), Path.Combine(Application.dataPath, "Resources"));
+            new GameObject("GameStart").AddComponent<Client.GameStart>();
+            RunUntil(() => cGameChiefDispatcher.State == cGameChiefDispatcher.MainState.LOGINSTATE);
+            Assert.True(AllWndInstance.Instance.LoginWndInstance.IsOpen());
+            Transform login = GameObject.Find("UI Root").transform.Find("UICamera/Anchor/P_LoginWnd/LoginWnd");
+            Assert.Equal("Local Server", login.Find("ServerListButton/Label").GetComponent<UILabel>().text);
+            Assert.True(login.Find("StartGameButton").gameObject.activeInHierarchy);
         }
 
         [Fact]
