@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Reflection;
 using System.Threading;
 using UnityEngine;
 using Xunit;
@@ -23,6 +24,7 @@ public class LoginTests : IClassFixture<LoginTests.Started>
 
 		public Started()
 		{
+			_Forget();
 			EngineHost.Reset();
 			EngineHost.Init(Path.Combine(Path.GetTempPath(), "login-tests-" + Guid.NewGuid().ToString("N")));
 			_Copy(Path.Combine(AppContext.BaseDirectory, "StreamingAssets", "Data"), Path.Combine(Application.streamingAssetsPath, "Data"));
@@ -37,6 +39,7 @@ public class LoginTests : IClassFixture<LoginTests.Started>
 			cWndManager.Instance.ToString();
 			cMainCameraManager.Instance.Init();
 			TimeDispatcher.Instance.Init();
+			SoundManager.Instance.Init();
 			EngineHost.RunFrame();
 			_SetFetched("serverListInfo", "[{\"server_id\":1,\"name\":\"Loopback\",\"host_out\":\"127.0.0.1\",\"port_cell\":" + Server.Port + ",\"status\":1}]");
 			_SetFetched("noticeInfo", File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "www", "v6", "notice.json")));
@@ -46,7 +49,41 @@ public class LoginTests : IClassFixture<LoginTests.Started>
 		{
 			GameApplication.Instance.Net.Close();
 			Server.Stop();
+			_Forget();
 			EngineHost.Reset();
+		}
+
+		// The window registry, the window manager and the application are the process's: emptied so
+		// that each test class starts the game afresh.
+		static void _Forget()
+		{
+			foreach (string name in new[] { "mWndDict", "mResidentWndGroup", "mNormalWndStack" })
+			{
+				object table = typeof(cWndManager).GetField(name, BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+				table.GetType().GetMethod("Clear").Invoke(table, null);
+			}
+			typeof(cWndManager).GetField("_mInstance", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
+			typeof(AllWndInstance).GetProperty("Instance").SetValue(null, null);
+			// The singletons whose objects went with the scene: made again by the next start.
+			foreach (Type type in new[] { typeof(cGameChiefDispatcher), typeof(TimeDispatcher), typeof(SoundManager), typeof(NGUIGameObjectPoolManager) })
+				type.GetField("_mInstance", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
+			// Static references to scene objects the engine has destroyed are let go, as Unity's do.
+			foreach (Type type in typeof(GameApplication).Assembly.GetTypes())
+			{
+				if (type.ContainsGenericParameters)
+					continue;
+				foreach (FieldInfo field in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+				{
+					if (field.IsInitOnly || field.IsLiteral || !typeof(UnityEngine.Object).IsAssignableFrom(field.FieldType))
+						continue;
+					UnityEngine.Object value;
+					try { value = field.GetValue(null) as UnityEngine.Object; }
+					catch (TypeInitializationException) { continue; }
+					if ((object)value != null && value == null)
+						field.SetValue(null, null);
+				}
+			}
+			GameApplication.Instance = null;
 		}
 
 		static void _Copy(string from, string to)
