@@ -1,6 +1,7 @@
 // Tests of the NGUI stand-in, driven through the game's own UI classes in the engine's frame loop.
 using System;
 using System.IO;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -40,6 +41,68 @@ namespace Game.Tests
 
             UICamera.Click(wnd.transform.Find("BuySkillPoint/Ok").gameObject);
             Assert.False(wnd.activeSelf);
+        }
+
+        // The game's window registry (AllWndInstance) and manager (cWndManager) over blank prefab
+        // placeholders. The "UI Root" prefab holds the NGUI root, the UI camera and the anchor the
+        // windows hang under, as the game's prefab does. The manager's tables are static and the game
+        // fills them once per run; they are emptied here so that each test starts the UI afresh.
+        static void StartGameUi()
+        {
+            foreach (string name in new[] { "mWndDict", "mResidentWndGroup", "mNormalWndStack" })
+            {
+                object table = typeof(cWndManager).GetField(name, BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+                table.GetType().GetMethod("Clear").Invoke(table, null);
+            }
+            typeof(cWndManager).GetField("_mInstance", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
+            GameObject uiRoot = Resources.Load<GameObject>("UI Root");
+            uiRoot.AddComponent<UIRoot>();
+            uiRoot.transform.Find("UICamera").gameObject.AddComponent<Camera>();
+            uiRoot.transform.Find("UICamera").gameObject.AddComponent<UICamera>();
+            uiRoot.transform.Find("UICamera/Anchor").gameObject.AddComponent<UIAnchor>();
+            AllWndInstance.Init();
+
+            // The touch-notice window's prefab, handed to its controller as the loader would: its
+            // two labels are widgets the placeholder doesn't hold.
+            GameObject notice = UnityEngine.Object.Instantiate(Resources.Load<GameObject>("P_TouchNoticeWnd"));
+            notice.transform.Find("Anchors/Desc/Content").gameObject.AddComponent<UILabel>();
+            notice.transform.Find("Anchors/Desc/Title").gameObject.AddComponent<UILabel>();
+            AllWndInstance.Instance.TouchNoticeWndInstance.WndRootGameobject = notice;
+        }
+
+        static string NoticeText()
+            => AllWndInstance.Instance.TouchNoticeWndInstance.WndRootGameobject.transform
+                .Find("Anchors/Desc/Content").GetComponent<UILabel>().text;
+
+        // The login window's register sub-panel on the login prefab's placeholder, its three inputs
+        // being the prefab's UIInput widgets; shown as its controller shows a sub-panel.
+        static RegisterWndComponent OpenRegisterPanel()
+        {
+            GameObject wnd = UnityEngine.Object.Instantiate(Resources.Load<GameObject>("P_LoginWnd"));
+            Transform panel = wnd.transform.Find("RegisterWnd");
+            foreach (string field in new[] { "UserName", "Password", "PasswordAgain" })
+                panel.Find("WndTitle/" + field + "/Input").gameObject.AddComponent<UIInput>();
+            RegisterWndComponent comp = panel.gameObject.AddComponent<RegisterWndComponent>();
+            comp.Show();
+            return comp;
+        }
+
+        static void Type(Component panel, string field, string text)
+            => panel.transform.Find("WndTitle/" + field + "/Input").GetComponent<UIInput>().value = text;
+
+        [Fact]
+        public void RegisterClickWithUnequalPasswordsShowsTheGamesNotice()
+        {
+            StartGameUi();
+            RegisterWndComponent comp = OpenRegisterPanel();
+            Type(comp, "UserName", "player1");
+            Type(comp, "Password", "secret1");
+            Type(comp, "PasswordAgain", "secret2");
+
+            UICamera.Click(comp.transform.Find("WndTitle/ButtonRegister").gameObject);
+
+            Assert.True(AllWndInstance.Instance.TouchNoticeWndInstance.IsOpen());
+            Assert.Equal("[ffffff]两次输入的密码不一致[-]", NoticeText());
         }
 
         [Fact]
