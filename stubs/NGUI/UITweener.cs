@@ -22,6 +22,7 @@ public abstract class UITweener : MonoBehaviour
 	public List<EventDelegate> onFinished = new List<EventDelegate>();
 
 	bool mStarted;
+	int mFrame = -1;
 	float mDelayLeft;
 	float mAmountPerDelta = 1000f;
 	float mFactor = 0f;
@@ -48,6 +49,9 @@ public abstract class UITweener : MonoBehaviour
 	protected virtual void Update()
 	{
 		float delta = ignoreTimeScale ? RealTime.deltaTime : Time.deltaTime;
+		// A frame's time moves the tween once, however often it updates in that frame (Start, Play).
+		if (mFrame == Time.frameCount) delta = 0f;
+		mFrame = Time.frameCount;
 		if (!mStarted)
 		{
 			mStarted = true;

@@ -63,8 +63,9 @@ namespace Game.Tests
             AllWndInstance.Init();
 
             // The touch-notice window's prefab, handed to its controller as the loader would: its
-            // two labels are widgets the placeholder doesn't hold.
+            // panel and two labels are widgets the placeholder doesn't hold.
             GameObject notice = UnityEngine.Object.Instantiate(Resources.Load<GameObject>("P_TouchNoticeWnd"));
+            notice.AddComponent<UIPanel>();
             notice.transform.Find("Anchors/Desc/Content").gameObject.AddComponent<UILabel>();
             notice.transform.Find("Anchors/Desc/Title").gameObject.AddComponent<UILabel>();
             AllWndInstance.Instance.TouchNoticeWndInstance.WndRootGameobject = notice;
@@ -103,6 +104,43 @@ namespace Game.Tests
 
             Assert.True(AllWndInstance.Instance.TouchNoticeWndInstance.IsOpen());
             Assert.Equal("[ffffff]两次输入的密码不一致[-]", NoticeText());
+        }
+
+        // The notice pops open with the manager's scale tween (0 to 1 with an overshoot key at 3/4)
+        // and closes itself 1.5 s after its text was set.
+        [Fact]
+        public void RegisterClickWithoutAccountShowsANoticeThatScalesInAndClosesItself()
+        {
+            StartGameUi();
+            RegisterWndComponent comp = OpenRegisterPanel();
+            UICamera.Click(comp.transform.Find("WndTitle/ButtonRegister").gameObject);
+            Assert.Equal("[ffffff]请输入账号[-]", NoticeText());
+
+            TouchNoticeWnd notice = AllWndInstance.Instance.TouchNoticeWndInstance;
+            Transform panel = notice.WndRootGameobject.transform.Find("Anchors");
+            Assert.Equal(0f, panel.localScale.x, 3);
+            EngineHost.RunFor(0.3f * 0.75f);
+            Assert.InRange(panel.localScale.x, 1.2f, 1.31f);
+            EngineHost.RunFor(0.2f);
+            Assert.Equal(1f, panel.localScale.x, 3);
+
+            EngineHost.RunFor(0.9f);
+            Assert.True(notice.IsOpen());
+            EngineHost.RunFor(0.3f);
+            Assert.False(notice.IsOpen());
+        }
+
+        [Fact]
+        public void TapOnTheNoticeBackdropClosesItAtOnce()
+        {
+            StartGameUi();
+            RegisterWndComponent comp = OpenRegisterPanel();
+            UICamera.Click(comp.transform.Find("WndTitle/ButtonRegister").gameObject);
+            TouchNoticeWnd notice = AllWndInstance.Instance.TouchNoticeWndInstance;
+            Assert.True(notice.IsOpen());
+
+            UICamera.Click(notice.WndRootGameobject.transform.Find("BG").gameObject);
+            Assert.False(notice.IsOpen());
         }
 
         [Fact]
