@@ -143,6 +143,30 @@ namespace Game.Tests
             Assert.False(notice.IsOpen());
         }
 
+        // The login window's confirm sub-panel, whose widgets are its serialized fields (the
+        // placeholder fills them); its buttons take one click per 0.58 s, as it sets them up.
+        [Fact]
+        public void ConfirmPanelDropsASecondClickWithinItsInterval()
+        {
+            GameObject wnd = UnityEngine.Object.Instantiate(Resources.Load<GameObject>("P_LoginWnd"));
+            LoginWndConfirmWndComp comp = wnd.transform.Find("LoginWndConfirmWnd").gameObject.AddComponent<LoginWndConfirmWndComp>();
+            int oks = 0;
+            comp.SetData("Bind the guest account first?", () => oks++, null, true, "Bind", "Register");
+            comp.Show();
+            Assert.Equal("Bind", comp.LblBtnOk.text);
+            Assert.Equal("绑定提示", comp.LblTitle.text);
+
+            UICamera.Click(comp.BtnOk);
+            Assert.Equal(1, oks);
+            comp.SetData("Bind the guest account first?", () => oks++, null, true);
+            UICamera.Click(comp.BtnOk);
+            Assert.Equal(1, oks);
+
+            EngineHost.RunFor(0.6f);
+            UICamera.Click(comp.BtnOk);
+            Assert.Equal(2, oks);
+        }
+
         [Fact]
         public void ClickOnHiddenWindowIsNotDelivered()
         {
