@@ -202,6 +202,27 @@ namespace Game.Tests
             agent.luaOnUpdate(node);
             Assert.IsType<DelegateBridge>(agent.luaOnUpdate.Target);
             Assert.Equal(4L, node.Get<long>("updates"));
+
+            // ViLua's host object ticks the LuaEnv each second; the agent's hooks still answer.
+            EngineHost.RunFor(2.5f);
+            agent.luaOnUpdate(node);
+            Assert.Equal(6L, node.Get<long>("updates"));
+        }
+
+        [Fact]
+        public void AnActionScriptThatIsMissingOrFailsGivesNoAgent()
+        {
+            string broken = Path.Combine(Application.streamingAssetsPath, "Lua", "Test", "Broken.lua");
+            Directory.CreateDirectory(Path.GetDirectoryName(broken));
+            File.WriteAllText(broken, "function OnEnter(node) end\nerror('broken action')");
+
+            ViLua.Init();
+            Assert.Null(ViLua.GetLuaActionAgent("Test.Missing"));
+            Assert.Null(ViLua.GetLuaActionAgent("Test.Broken"));
+            object[] results = ViLua.luaEnv.DoString(@"
+                local agent = CS.LuaActionAgent()
+                return agent:Init('Test.Broken'), agent.luaOnEnter");
+            Assert.Equal(new object[] { false, null }, results);
         }
     }
 }
