@@ -316,3 +316,93 @@ public class ViNetTests
 		Assert.Equal(0, property.ResValueList.Count());
 	}
 }
+
+// The game's own invoker (AccountClientCellInvoker) writes its calls through GameApplication's cell
+// connection; GameApplication.Instance is global state, so this runs with the engine tests.
+[Collection("Engine")]
+public class ViNetInvokerTests
+{
+	// The server's side of the Account entity: one method per AccountClientCellMethod, its arguments
+	// read by the serializers the invoker writes them with.
+	class AccountServerExecer : ViRPCExecer
+	{
+		ulong _ID;
+		public List<string> Calls = new List<string>();
+		public override ulong ID() { return _ID; }
+		public override ViRPCEntity Entity { get { return null; } }
+		public override void Start(ulong ID, ViEntityManager entityManager, ushort channelMask, ViIStream IS) { _ID = ID; }
+		public override void OnPropertyUpdateStart(byte channel) { }
+		public override void OnPropertyUpdate(byte channel, ViIStream IS) { }
+		public override void OnPropertyUpdateEnd(byte channel) { }
+		public override void End(ViEntityManager entityManager) { }
+		public override void OnMessage(ushort funcIdx, ViIStream IS)
+		{
+			switch ((AccountClientCellMethod)funcIdx)
+			{
+			case AccountClientCellMethod.METHOD_0_RandomName:
+				{
+					byte gender;
+					UInt8Serializer.Read(IS, out gender);
+					Calls.Add("RandomName(" + gender + ")");
+					break;
+				}
+			case AccountClientCellMethod.METHOD_1_CreateRole:
+				{
+					CreateRoleProperty role;
+					CreateRolePropertySerializer.Read(IS, out role);
+					Calls.Add("CreateRole(" + role.Name + ", " + role.Occupation + ", " + role.Other + ")");
+					break;
+				}
+			default:
+				Calls.Add("#" + funcIdx);
+				break;
+			}
+		}
+	}
+
+	[Fact]
+	public void AccountCallsFromTheGamesInvokerAreDecodedIntoTheirMethodsOnTheServer()
+	{
+		GameApplication saved = GameApplication.Instance;
+		GameApplication.Instance = new GameApplication();
+		TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+		listener.Start();
+		ViTcpClient server = null;
+		try
+		{
+			GameApplication.Instance.Net.Connect("127.0.0.1", ((IPEndPoint)listener.LocalEndpoint).Port);
+			server = new ViTcpClient(listener.AcceptTcpClient());
+			Account account = new Account();
+			account.Enable(1001);
+			Assert.Equal(0, AccountClientCellInvoker.RandomName(account, 2));
+			Assert.Equal(1, AccountClientCellInvoker.CreateRole(account, new CreateRoleProperty { Name = "苏岩", Occupation = 3, Other = -1 }));
+
+			// The server knows the account entity; its calls reach this execer by entity ID.
+			ViRPCExecerManager serverSide = new ViRPCExecerManager(false);
+			ViEntityType.Register(211, () => new AccountServerExecer());
+			ViOStream enter = new ViOStream();
+			enter.Append((ushort)211);
+			enter.Append(account.ID);
+			serverSide.OnMessage((ushort)ViRPCMessage.ENTITY_ENTER, new ViIStream(enter.Cache, 0, enter.Length));
+			AccountServerExecer execer = (AccountServerExecer)serverSide.GetExecer(1001);
+
+			for (int i = 0; i < 200 && execer.Calls.Count < 2; ++i)
+			{
+				server.Update();
+				ushort flag;
+				ViIStream IS;
+				while (server.GetIStream(out flag, out IS))
+					serverSide.OnMessage(flag, IS);
+				Thread.Sleep(10);
+			}
+			Assert.Equal(new[] { "RandomName(2)", "CreateRole(苏岩, 3, -1)" }, execer.Calls);
+		}
+		finally
+		{
+			GameApplication.Instance.Net.Close();
+			if (server != null) server.Close();
+			listener.Stop();
+			GameApplication.Instance = saved;
+		}
+	}
+}
