@@ -1,7 +1,13 @@
 // Tests of the engine stand-in's frame loop, driven through the game's own scripts.
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
+using ICSharpCode.SharpZipLib.Zip;
 using UnityEngine;
 using Xunit;
 
@@ -140,6 +146,132 @@ namespace Game.Tests
 
             // An object built in code has no such children.
             Assert.Null(new GameObject("plain").transform.Find("Panel"));
+        }
+
+        // ---- WWWDownLoadMng: the expansion-package download, as the game starts it ----
+
+        // The package table (one package of one file list) booted for ViSealedXMLDB, a free port, and
+        // the stand-in server's HTTP part serving www/ under the test's data root.
+        static GameServer.HttpPart ServePackages(out string address, out string www)
+        {
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            www = Path.Combine(EngineHost.DataRoot, "www");
+            Directory.CreateDirectory(Path.Combine(www, "ext"));
+            var http = new GameServer.HttpPart(www, port);
+            http.Start();
+            address = "http://127.0.0.1:" + port + "/ext/";
+            string table = "<Root><ExtensionPackageData ID=\"1\" URL=\"\" FileName=\"Pack1.zip\" Size=\"10\">"
+                         + "<FileList ID=\"1\" FileListName=\"List1.xml\"/></ExtensionPackageData></Root>";
+            ViSealedXMLDB<ExtensionPackagesDatas>.BootDB("ExtensionPackages", name =>
+                new BlobStream { Datas = Encoding.UTF8.GetBytes(table) });
+            // The package folder is kept for the process (ResourceModuleAux caches it): start it empty.
+            Directory.Delete(ResourceModuleAux.ExtensionAssetBundleFullPath, true);
+            Directory.CreateDirectory(ResourceModuleAux.ExtensionAssetBundleFullPath);
+            return http;
+        }
+
+        static void RunUntil(Func<bool> done)
+        {
+            for (int i = 0; i < 300 && !done(); i++)
+            {
+                EngineHost.RunFrame();
+                Thread.Sleep(10);
+            }
+            Assert.True(done());
+        }
+
+        [Fact]
+        public void WWWDownLoadMngDownloadsAndUnzipsAPackageThroughAwakeStartUpdateAndItsCoroutines()
+        {
+            GameServer.HttpPart http = ServePackages(out string address, out string www);
+            try
+            {
+                // The package names its file list with the platform's affix; '#' starts the URL's
+                // fragment, so the request for "Pack1#[..].zip" asks the server for /ext/Pack1.
+                string affix = ResourceDefine.ExtensionPackageAffixWord();
+                MemoryStream zip = new MemoryStream();
+                using (ZipOutputStream z = new ZipOutputStream(zip))
+                {
+                    z.PutNextEntry(new ZipEntry("List1" + affix + ".xml"));
+                    byte[] text = Encoding.UTF8.GetBytes("<FileList/>");
+                    z.Write(text, 0, text.Length);
+                }
+                byte[] package = zip.ToArray();
+                File.WriteAllBytes(Path.Combine(www, "ext", "Pack1"), package);
+                VersionChecker.instance.mExpandPackageAddress = address;
+                string folder = ResourceModuleAux.ExtensionAssetBundleFullPath;
+                string zipPath = folder + "/Pack1" + affix + ".zip";
+
+                Assert.True(WWWDownLoadMng.CheckHttpDownLoad(1));
+                var reported = new List<DownLoadMng.HttpDownLoadStatus>();
+                WWWDownLoadMng.HttpDownLoadCreate(DownLoadMng.DownLoadType.Login, 1, reported.Add);
+
+                // Awake ran on AddComponent (no exception noted), Start not yet: nothing read from the table.
+                WWWDownLoadMng mng = WWWDownLoadMng.SELF;
+                Assert.True(WWWDownLoadMng.IsDownLoading());
+                Assert.Equal(DownLoadMng.ExceptionStatus.Unknown, mng.exStatus);
+                Assert.Equal(DownLoadMng.HttpDownLoadStatus.Unknown, mng.Status);
+                Assert.Equal(0, mng.MaxCount);
+
+                // Frame 1: Start lists the missing package; Update sees Ready and starts the WWW coroutine.
+                EngineHost.RunFrame();
+                Assert.Equal(1, mng.MaxCount);
+                Assert.Equal(DownLoadMng.HttpDownLoadStatus.DownLoadProgress, mng.Status);
+                Assert.Equal(DownLoadMng.ProgressStatus.DownLoad, WWWDownLoadMng.GetProgress(out int cur, out int max, out float progress));
+                Assert.Equal((1, 1, 0f), (cur, max, progress));
+
+                // The coroutine writes the downloaded bytes and marks the manager Ready for the next.
+                RunUntil(() => File.Exists(zipPath));
+                Assert.Equal(package, File.ReadAllBytes(zipPath));
+                Assert.Equal(DownLoadMng.HttpDownLoadStatus.Ready, mng.Status);
+
+                // Update moves on to unzipping (the progress now counts unzips), then to success.
+                var seen = new List<DownLoadMng.ProgressStatus>();
+                RunUntil(() =>
+                {
+                    seen.Add(WWWDownLoadMng.GetProgress(out cur, out max, out progress));
+                    return reported.Count > 0;
+                });
+                Assert.Contains(DownLoadMng.ProgressStatus.UnZip, seen);
+                Assert.Equal(new[] { DownLoadMng.HttpDownLoadStatus.Success }, reported);
+                Assert.Equal(DownLoadMng.ExceptionStatus.Unknown, mng.exStatus);
+                Assert.Equal("<FileList/>", File.ReadAllText(folder + "List1" + affix + ".xml"));
+                Assert.False(File.Exists(zipPath));        // the package zip is removed once unpacked
+                Assert.True(mng == null);                   // and the manager's object destroyed
+                Assert.False(WWWDownLoadMng.IsDownLoading());
+                Assert.False(WWWDownLoadMng.CheckHttpDownLoad(1));
+            }
+            finally
+            {
+                http.Stop();
+            }
+        }
+
+        [Fact]
+        public void WWWDownLoadMngReportsAnExceptionWhenThePackageIsMissing()
+        {
+            GameServer.HttpPart http = ServePackages(out string address, out string www);
+            try
+            {
+                VersionChecker.instance.mExpandPackageAddress = address;
+                var reported = new List<DownLoadMng.HttpDownLoadStatus>();
+                WWWDownLoadMng.HttpDownLoadCreate(DownLoadMng.DownLoadType.Unknown, 1, reported.Add);
+                WWWDownLoadMng mng = WWWDownLoadMng.SELF;
+
+                RunUntil(() => reported.Count > 0);
+                Assert.Equal(new[] { DownLoadMng.HttpDownLoadStatus.Exception }, reported);
+                Assert.Equal(DownLoadMng.ExceptionStatus.WWW, mng.exStatus);
+                Assert.True(mng == null);
+                Assert.Empty(Directory.GetFiles(ResourceModuleAux.ExtensionAssetBundleFullPath));
+                Assert.True(WWWDownLoadMng.CheckHttpDownLoad(1));
+            }
+            finally
+            {
+                http.Stop();
+            }
         }
     }
 }
