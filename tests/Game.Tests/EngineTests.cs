@@ -150,19 +150,18 @@ namespace Game.Tests
 
         // ---- WWWDownLoadMng: the expansion-package download, as the game starts it ----
 
-        // The package table (one package of one file list) booted for ViSealedXMLDB, a free port, and
-        // the stand-in server's HTTP part serving www/ under the test's data root.
-        static GameServer.HttpPart ServePackages(out string address, out string www)
+        static int FreePort()
         {
             var probe = new TcpListener(IPAddress.Loopback, 0);
             probe.Start();
             int port = ((IPEndPoint)probe.LocalEndpoint).Port;
             probe.Stop();
-            www = Path.Combine(EngineHost.DataRoot, "www");
-            Directory.CreateDirectory(Path.Combine(www, "ext"));
-            var http = new GameServer.HttpPart(www, port);
-            http.Start();
-            address = "http://127.0.0.1:" + port + "/ext/";
+            return port;
+        }
+
+        // The package table (one package of one file list) booted for ViSealedXMLDB, its folder emptied.
+        static void BootPackageTable()
+        {
             string table = "<Root><ExtensionPackageData ID=\"1\" URL=\"\" FileName=\"Pack1.zip\" Size=\"10\">"
                          + "<FileList ID=\"1\" FileListName=\"List1.xml\"/></ExtensionPackageData></Root>";
             ViSealedXMLDB<ExtensionPackagesDatas>.BootDB("ExtensionPackages", name =>
@@ -170,6 +169,31 @@ namespace Game.Tests
             // The package folder is kept for the process (ResourceModuleAux caches it): start it empty.
             Directory.Delete(ResourceModuleAux.ExtensionAssetBundleFullPath, true);
             Directory.CreateDirectory(ResourceModuleAux.ExtensionAssetBundleFullPath);
+        }
+
+        // The package: a zip of the file list, named with the platform's affix.
+        static byte[] PackageZip()
+        {
+            MemoryStream zip = new MemoryStream();
+            using (ZipOutputStream z = new ZipOutputStream(zip))
+            {
+                z.PutNextEntry(new ZipEntry("List1" + ResourceDefine.ExtensionPackageAffixWord() + ".xml"));
+                byte[] text = Encoding.UTF8.GetBytes("<FileList/>");
+                z.Write(text, 0, text.Length);
+            }
+            return zip.ToArray();
+        }
+
+        // The stand-in server's HTTP part on a free port, serving www/ under the test's data root.
+        static GameServer.HttpPart ServePackages(out string address, out string www)
+        {
+            int port = FreePort();
+            www = Path.Combine(EngineHost.DataRoot, "www");
+            Directory.CreateDirectory(Path.Combine(www, "ext"));
+            var http = new GameServer.HttpPart(www, port);
+            http.Start();
+            address = "http://127.0.0.1:" + port + "/ext/";
+            BootPackageTable();
             return http;
         }
 
@@ -192,14 +216,7 @@ namespace Game.Tests
                 // The package names its file list with the platform's affix; '#' starts the URL's
                 // fragment, so the request for "Pack1#[..].zip" asks the server for /ext/Pack1.
                 string affix = ResourceDefine.ExtensionPackageAffixWord();
-                MemoryStream zip = new MemoryStream();
-                using (ZipOutputStream z = new ZipOutputStream(zip))
-                {
-                    z.PutNextEntry(new ZipEntry("List1" + affix + ".xml"));
-                    byte[] text = Encoding.UTF8.GetBytes("<FileList/>");
-                    z.Write(text, 0, text.Length);
-                }
-                byte[] package = zip.ToArray();
+                byte[] package = PackageZip();
                 File.WriteAllBytes(Path.Combine(www, "ext", "Pack1"), package);
                 VersionChecker.instance.mExpandPackageAddress = address;
                 string folder = ResourceModuleAux.ExtensionAssetBundleFullPath;
@@ -271,6 +288,58 @@ namespace Game.Tests
             finally
             {
                 http.Stop();
+            }
+        }
+
+        [Fact]
+        public void WWWDownLoadMngWaitsOnAPackageThatIsStillArrivingPastItsTimeOut()
+        {
+            // The manager gives up after 10 s only while nothing has arrived (its WWW's progress is 0).
+            // This server sends half the package, then the rest when released.
+            BootPackageTable();
+            byte[] package = PackageZip();
+            int port = FreePort();
+            var listener = new HttpListener();
+            listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
+            listener.Start();
+            var release = new ManualResetEventSlim();
+            System.Threading.Tasks.Task.Run(() =>
+            {
+                HttpListenerContext context = listener.GetContext();
+                context.Response.ContentLength64 = package.Length;
+                context.Response.OutputStream.Write(package, 0, package.Length / 2);
+                context.Response.OutputStream.Flush();
+                release.Wait();
+                context.Response.OutputStream.Write(package, package.Length / 2, package.Length - package.Length / 2);
+                context.Response.Close();
+            });
+            try
+            {
+                VersionChecker.instance.mExpandPackageAddress = "http://127.0.0.1:" + port + "/ext/";
+                var reported = new List<DownLoadMng.HttpDownLoadStatus>();
+                WWWDownLoadMng.HttpDownLoadCreate(DownLoadMng.DownLoadType.Login, 1, reported.Add);
+                WWWDownLoadMng mng = WWWDownLoadMng.SELF;
+                float progress = 0f;
+                RunUntil(() =>
+                {
+                    WWWDownLoadMng.GetProgress(out int cur, out int max, out progress);
+                    return progress > 0f;
+                });
+                Assert.InRange(progress, 1f, 99f);
+
+                EngineHost.RunFor(11f);
+                Assert.Equal(DownLoadMng.HttpDownLoadStatus.DownLoadProgress, mng.Status);
+                Assert.Empty(reported);
+
+                release.Set();
+                RunUntil(() => reported.Count > 0);
+                Assert.Equal(new[] { DownLoadMng.HttpDownLoadStatus.Success }, reported);
+                Assert.False(WWWDownLoadMng.CheckHttpDownLoad(1));
+            }
+            finally
+            {
+                release.Set();
+                listener.Close();
             }
         }
     }

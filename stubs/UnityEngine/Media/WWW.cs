@@ -1,6 +1,6 @@
 // Stand-in for the Unity engine: WWW and WWWForm. A request really goes out over HTTP (HttpClient;
-// the game's servers are on this machine) or reads a file:// URL; a coroutine that yields it waits
-// until it is done.
+// the game's servers are on this machine) or reads a file:// URL; its progress follows the bytes read;
+// a coroutine that yields it waits until it is done.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -91,13 +91,25 @@ namespace UnityEngine
                 }
                 else
                 {
-                    response = await sClient.GetAsync(uri, mCancel.Token);
+                    response = await sClient.GetAsync(uri, HttpCompletionOption.ResponseHeadersRead, mCancel.Token);
                 }
                 using (response)
                 {
-                    byte[] body = await response.Content.ReadAsByteArrayAsync(mCancel.Token);
+                    // The body is read as it arrives; progress is the part of the announced length read so far.
+                    long length = response.Content.Headers.ContentLength ?? 0;
+                    MemoryStream body = new MemoryStream();
+                    using (Stream stream = await response.Content.ReadAsStreamAsync(mCancel.Token))
+                    {
+                        byte[] buffer = new byte[16384];
+                        int read;
+                        while ((read = await stream.ReadAsync(buffer, 0, buffer.Length, mCancel.Token)) > 0)
+                        {
+                            body.Write(buffer, 0, read);
+                            if (length > 0) mProgress = Math.Min(1f, (float)body.Length / length);
+                        }
+                    }
                     int code = (int)response.StatusCode;
-                    Finish(body, code >= 400 ? code + " " + response.ReasonPhrase : null);
+                    Finish(body.ToArray(), code >= 400 ? code + " " + response.ReasonPhrase : null);
                 }
             }
             catch (Exception e)
