@@ -14,9 +14,28 @@ namespace Game.Tests
         {
             EngineHost.Reset();
             EngineHost.Init(Path.Combine(Path.GetTempPath(), "ngui-tests-" + Guid.NewGuid().ToString("N")));
+            ForgetGameUi();
         }
 
-        public void Dispose() => EngineHost.Reset();
+        public void Dispose()
+        {
+            ForgetGameUi();
+            EngineHost.Reset();
+        }
+
+        // The game fills its window registry (AllWndInstance) and the manager's (cWndManager) static
+        // tables once per run; they are emptied before and after each test so that each starts the UI
+        // afresh and leaves none behind for the next.
+        static void ForgetGameUi()
+        {
+            foreach (string name in new[] { "mWndDict", "mResidentWndGroup", "mNormalWndStack" })
+            {
+                object table = typeof(cWndManager).GetField(name, BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+                table.GetType().GetMethod("Clear").Invoke(table, null);
+            }
+            typeof(cWndManager).GetField("_mInstance", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
+            typeof(AllWndInstance).GetProperty("Instance").SetValue(null, null);
+        }
 
         // The game's popup on a blank prefab placeholder: Start finds its buttons and label by path
         // (blank children), wires the buttons through UIEventListener; a click on "Ok" hides it.
@@ -45,16 +64,9 @@ namespace Game.Tests
 
         // The game's window registry (AllWndInstance) and manager (cWndManager) over blank prefab
         // placeholders. The "UI Root" prefab holds the NGUI root, the UI camera and the anchor the
-        // windows hang under, as the game's prefab does. The manager's tables are static and the game
-        // fills them once per run; they are emptied here so that each test starts the UI afresh.
+        // windows hang under, as the game's prefab does.
         static void StartGameUi()
         {
-            foreach (string name in new[] { "mWndDict", "mResidentWndGroup", "mNormalWndStack" })
-            {
-                object table = typeof(cWndManager).GetField(name, BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
-                table.GetType().GetMethod("Clear").Invoke(table, null);
-            }
-            typeof(cWndManager).GetField("_mInstance", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
             GameObject uiRoot = Resources.Load<GameObject>("UI Root");
             uiRoot.AddComponent<UIRoot>();
             uiRoot.transform.Find("UICamera").gameObject.AddComponent<Camera>();
