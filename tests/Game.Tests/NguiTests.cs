@@ -87,17 +87,20 @@ namespace Game.Tests
             => AllWndInstance.Instance.TouchNoticeWndInstance.WndRootGameobject.transform
                 .Find("Anchors/Desc/Content").GetComponent<UILabel>().text;
 
-        // The login window's register sub-panel on the login prefab's placeholder, its three inputs
-        // being the prefab's UIInput widgets; shown as its controller shows a sub-panel.
+        // The login window's register sub-panel, on the login prefab's placeholder whose three inputs
+        // are the prefab's UIInput widgets. The login window's controller finds its sub-panels on the
+        // prefab as its Open does, and switches to the register panel as the login panel's register
+        // button does; the login panel's own start (server list, model) is the login path's.
         static RegisterWndComponent OpenRegisterPanel()
         {
             GameObject wnd = UnityEngine.Object.Instantiate(Resources.Load<GameObject>("P_LoginWnd"));
-            Transform panel = wnd.transform.Find("RegisterWnd");
             foreach (string field in new[] { "UserName", "Password", "PasswordAgain" })
-                panel.Find("WndTitle/" + field + "/Input").gameObject.AddComponent<UIInput>();
-            RegisterWndComponent comp = panel.gameObject.AddComponent<RegisterWndComponent>();
-            comp.Show();
-            return comp;
+                wnd.transform.Find("RegisterWnd/WndTitle/" + field + "/Input").gameObject.AddComponent<UIInput>();
+            LoginWnd login = AllWndInstance.Instance.LoginWndInstance;
+            login.WndRootGameobject = wnd;
+            login.AddReference();
+            login.OpenSubPanel(login.registerComp.PanelIndex);
+            return login.registerComp;
         }
 
         static void Type(Component panel, string field, string text)
