@@ -1,6 +1,6 @@
 // Stand-in for the Unity engine: blank placeholders for the assets the repo doesn't hold.
 // A placeholder object answers Find of a missing child with a new blank child, and a script added to it
-// gets blank objects for its null serialized GameObject/Component fields.
+// gets blank objects for its null serialized GameObject/Component fields and empty serialized arrays/lists.
 using System;
 using System.Reflection;
 
@@ -50,6 +50,10 @@ namespace UnityEngine
                             GameObject child = NewChild(c.transform, f.Name);
                             f.SetValue(c, ft == typeof(Transform) ? child.transform : child.AddComponent(ft));
                         }
+                        else if (f.GetValue(c) == null && ft.IsArray)
+                            f.SetValue(c, Array.CreateInstance(ft.GetElementType(), 0));
+                        else if (f.GetValue(c) == null && ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(System.Collections.Generic.List<>))
+                            f.SetValue(c, Activator.CreateInstance(ft));
                     }
             }
             finally { s_depth--; }
