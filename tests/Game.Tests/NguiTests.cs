@@ -1,6 +1,7 @@
 // Tests of the NGUI stand-in, driven through the game's own UI classes in the engine's frame loop.
 using System;
 using System.IO;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -13,9 +14,28 @@ namespace Game.Tests
         {
             EngineHost.Reset();
             EngineHost.Init(Path.Combine(Path.GetTempPath(), "ngui-tests-" + Guid.NewGuid().ToString("N")));
+            ForgetGameUi();
         }
 
-        public void Dispose() => EngineHost.Reset();
+        public void Dispose()
+        {
+            ForgetGameUi();
+            EngineHost.Reset();
+        }
+
+        // The game fills its window registry (AllWndInstance) and the manager's (cWndManager) static
+        // tables once per run; they are emptied before and after each test so that each starts the UI
+        // afresh and leaves none behind for the next.
+        static void ForgetGameUi()
+        {
+            foreach (string name in new[] { "mWndDict", "mResidentWndGroup", "mNormalWndStack" })
+            {
+                object table = typeof(cWndManager).GetField(name, BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+                table.GetType().GetMethod("Clear").Invoke(table, null);
+            }
+            typeof(cWndManager).GetField("_mInstance", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
+            typeof(AllWndInstance).GetProperty("Instance").SetValue(null, null);
+        }
 
         // The game's popup on a blank prefab placeholder: Start finds its buttons and label by path
         // (blank children), wires the buttons through UIEventListener; a click on "Ok" hides it.
@@ -40,6 +60,126 @@ namespace Game.Tests
 
             UICamera.Click(wnd.transform.Find("BuySkillPoint/Ok").gameObject);
             Assert.False(wnd.activeSelf);
+        }
+
+        // The game's window registry (AllWndInstance) and manager (cWndManager) over blank prefab
+        // placeholders. The "UI Root" prefab holds the NGUI root, the UI camera and the anchor the
+        // windows hang under, as the game's prefab does.
+        static void StartGameUi()
+        {
+            GameObject uiRoot = Resources.Load<GameObject>("UI Root");
+            uiRoot.AddComponent<UIRoot>();
+            uiRoot.transform.Find("UICamera").gameObject.AddComponent<Camera>();
+            uiRoot.transform.Find("UICamera").gameObject.AddComponent<UICamera>();
+            uiRoot.transform.Find("UICamera/Anchor").gameObject.AddComponent<UIAnchor>();
+            AllWndInstance.Init();
+
+            // The touch-notice window's prefab, handed to its controller as the loader would: its
+            // panel and two labels are widgets the placeholder doesn't hold.
+            GameObject notice = UnityEngine.Object.Instantiate(Resources.Load<GameObject>("P_TouchNoticeWnd"));
+            notice.AddComponent<UIPanel>();
+            notice.transform.Find("Anchors/Desc/Content").gameObject.AddComponent<UILabel>();
+            notice.transform.Find("Anchors/Desc/Title").gameObject.AddComponent<UILabel>();
+            AllWndInstance.Instance.TouchNoticeWndInstance.WndRootGameobject = notice;
+        }
+
+        static string NoticeText()
+            => AllWndInstance.Instance.TouchNoticeWndInstance.WndRootGameobject.transform
+                .Find("Anchors/Desc/Content").GetComponent<UILabel>().text;
+
+        // The login window's register sub-panel, on the login prefab's placeholder whose three inputs
+        // are the prefab's UIInput widgets. The login window's controller finds its sub-panels on the
+        // prefab as its Open does, and switches to the register panel as the login panel's register
+        // button does; the login panel's own start (server list, model) is the login path's.
+        static RegisterWndComponent OpenRegisterPanel()
+        {
+            GameObject wnd = UnityEngine.Object.Instantiate(Resources.Load<GameObject>("P_LoginWnd"));
+            foreach (string field in new[] { "UserName", "Password", "PasswordAgain" })
+                wnd.transform.Find("RegisterWnd/WndTitle/" + field + "/Input").gameObject.AddComponent<UIInput>();
+            LoginWnd login = AllWndInstance.Instance.LoginWndInstance;
+            login.WndRootGameobject = wnd;
+            login.AddReference();
+            login.OpenSubPanel(login.registerComp.PanelIndex);
+            return login.registerComp;
+        }
+
+        static void Type(Component panel, string field, string text)
+            => panel.transform.Find("WndTitle/" + field + "/Input").GetComponent<UIInput>().value = text;
+
+        [Fact]
+        public void RegisterClickWithUnequalPasswordsShowsTheGamesNotice()
+        {
+            StartGameUi();
+            RegisterWndComponent comp = OpenRegisterPanel();
+            Type(comp, "UserName", "player1");
+            Type(comp, "Password", "secret1");
+            Type(comp, "PasswordAgain", "secret2");
+
+            UICamera.Click(comp.transform.Find("WndTitle/ButtonRegister").gameObject);
+
+            Assert.True(AllWndInstance.Instance.TouchNoticeWndInstance.IsOpen());
+            Assert.Equal("[ffffff]两次输入的密码不一致[-]", NoticeText());
+        }
+
+        // The notice pops open with the manager's scale tween (0 to 1 with an overshoot key at 3/4)
+        // and closes itself 1.5 s after its text was set.
+        [Fact]
+        public void RegisterClickWithoutAccountShowsANoticeThatScalesInAndClosesItself()
+        {
+            StartGameUi();
+            RegisterWndComponent comp = OpenRegisterPanel();
+            UICamera.Click(comp.transform.Find("WndTitle/ButtonRegister").gameObject);
+            Assert.Equal("[ffffff]请输入账号[-]", NoticeText());
+
+            TouchNoticeWnd notice = AllWndInstance.Instance.TouchNoticeWndInstance;
+            Transform panel = notice.WndRootGameobject.transform.Find("Anchors");
+            Assert.Equal(0f, panel.localScale.x, 3);
+            EngineHost.RunFor(0.3f * 0.75f);
+            Assert.InRange(panel.localScale.x, 1.2f, 1.31f);
+            EngineHost.RunFor(0.2f);
+            Assert.Equal(1f, panel.localScale.x, 3);
+
+            EngineHost.RunFor(0.9f);
+            Assert.True(notice.IsOpen());
+            EngineHost.RunFor(0.3f);
+            Assert.False(notice.IsOpen());
+        }
+
+        [Fact]
+        public void TapOnTheNoticeBackdropClosesItAtOnce()
+        {
+            StartGameUi();
+            RegisterWndComponent comp = OpenRegisterPanel();
+            UICamera.Click(comp.transform.Find("WndTitle/ButtonRegister").gameObject);
+            TouchNoticeWnd notice = AllWndInstance.Instance.TouchNoticeWndInstance;
+            Assert.True(notice.IsOpen());
+
+            UICamera.Click(notice.WndRootGameobject.transform.Find("BG").gameObject);
+            Assert.False(notice.IsOpen());
+        }
+
+        // The login window's confirm sub-panel, whose widgets are its serialized fields (the
+        // placeholder fills them); its buttons take one click per 0.58 s, as it sets them up.
+        [Fact]
+        public void ConfirmPanelDropsASecondClickWithinItsInterval()
+        {
+            GameObject wnd = UnityEngine.Object.Instantiate(Resources.Load<GameObject>("P_LoginWnd"));
+            LoginWndConfirmWndComp comp = wnd.transform.Find("LoginWndConfirmWnd").gameObject.AddComponent<LoginWndConfirmWndComp>();
+            int oks = 0;
+            comp.SetData("Bind the guest account first?", () => oks++, null, true, "Bind", "Register");
+            comp.Show();
+            Assert.Equal("Bind", comp.LblBtnOk.text);
+            Assert.Equal("绑定提示", comp.LblTitle.text);
+
+            UICamera.Click(comp.BtnOk);
+            Assert.Equal(1, oks);
+            comp.SetData("Bind the guest account first?", () => oks++, null, true);
+            UICamera.Click(comp.BtnOk);
+            Assert.Equal(1, oks);
+
+            EngineHost.RunFor(0.6f);
+            UICamera.Click(comp.BtnOk);
+            Assert.Equal(2, oks);
         }
 
         [Fact]
