@@ -61,8 +61,8 @@ namespace Game.Tests
             Assert.True(done());
         }
 
-        // The start leaves the game's statics filled (the window registry and manager tables, the sound
-        // pool, the application); they are emptied so that the next test starts the game afresh.
+        // The start leaves the game's statics filled (the window registry and manager tables, the audio
+        // clips' readiness, the application); they are emptied so that the next test starts the game afresh.
         static void ForgetGameStart()
         {
             foreach (string name in new[] { "mWndDict", "mResidentWndGroup", "mNormalWndStack" })
@@ -72,7 +72,7 @@ namespace Game.Tests
             }
             typeof(cWndManager).GetField("_mInstance", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
             typeof(AllWndInstance).GetProperty("Instance").SetValue(null, null);
-            typeof(SoundManager).GetField("_mInstance", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
+            AudioClipManager.AudioClipManagerIsWaitReady = true;
             GameApplication.Instance = null;
         }
 
