@@ -12,7 +12,7 @@ namespace XLua
         public delegate byte[] CustomLoader(ref string filepath);
 
         // The bridge's Lua half: the closure that turns a C# function's error return into a Lua
-        // error, the __index/__newindex of wrapped objects and classes, the table helpers and
+        // error, the closure that hands a reflected member's number to its C# function, the __index/__newindex of wrapped objects and classes, the table helpers and
         // the `CS` namespace table.
         const string BridgeSource = @"
 local mark, rawimport = ...
@@ -26,6 +26,9 @@ local function import(name) return check(rawimport(name)) end
 local B = {}
 function B.wrap(f)
     return function(...) return check(f(...)) end
+end
+function B.bind(f, id)
+    return function(...) return f(id, ...) end
 end
 function B.obj_index(methods, getters, base)
     return function(obj, k)

@@ -186,10 +186,7 @@ namespace XLua
                 LuaDLL.Lua.EnsureStack(L, LuaDLL.Lua.LUA_MINSTACK);
                 LoadWrapper(L, type);
                 if (!typeMetaRefs.ContainsKey(type))
-                {
-                    Utils.BeginObjectRegister(type, L, this, 0, 0, 0, 0);
-                    Utils.EndObjectRegister(type, L, this, null, null, null, null, null);
-                }
+                    RegisterObjectByReflection(L, type);
                 reference = typeMetaRefs[type];
             }
             LuaDLL.Lua.lua_getref(L, reference);
@@ -204,18 +201,14 @@ namespace XLua
                 LuaDLL.Lua.EnsureStack(L, LuaDLL.Lua.LUA_MINSTACK);
                 LoadWrapper(L, type);
                 if (!classRefs.ContainsKey(type))
-                {
-                    Utils.BeginClassRegister(type, L, null, 1, 0, 0);
-                    Utils.RegisterObject(L, this, Utils.CLS_IDX, "UnderlyingSystemType", type);
-                    Utils.EndClassRegister(type, L, this);
-                }
+                    RegisterClassByReflection(L, type);
                 reference = classRefs[type];
             }
             LuaDLL.Lua.lua_getref(L, reference);
         }
 
         // Registers the type through its generated wrapper, handed over by DelayWrapLoader or
-        // found by its generated name; a type without one gets no members of its own.
+        // found by its generated name; a type without one is registered by reflection.
         void LoadWrapper(IntPtr L, Type type)
         {
             if (!loading.Add(type))

@@ -210,6 +210,36 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void LuaReachesATypeWithoutAWrapperByReflectionAndReadsTheStartData()
+        {
+            // The player's name as the server writes it, then one more string for an out parameter.
+            ViOStream OS = new ViOStream();
+            StringSerializer.Append(OS, "Hero");
+            StringSerializer.Append(OS, "from the east");
+            PlayerReceiveProperty prop = new PlayerReceiveProperty();
+
+            ViLua.Init();
+            ViLua.luaEnv.Global.Set("prop", prop);
+            ViLua.luaEnv.Global.Set("IS", new ViIStream(OS.Cache, 0, OS.Length));
+            // PlayerName (a ViReceiveDataString) has no generated wrapper: its methods (overloads
+            // by argument count and type), fields and properties come by reflection, its base
+            // types' through the base chain; StringSerializer.Read's out value is a result.
+            object[] results = ViLua.luaEnv.DoString(@"
+                local name = prop.PlayerName
+                name:RegisterTo(1, nil)
+                name:Start(0, IS, nil)
+                local desc = CS.StringSerializer.Read(IS)
+                name.DataBinding = desc
+                local ok, err = pcall(name.Start, name, 'channel', IS, nil)
+                return name.Value, name.ChannelMask, IS.RemainLength, ok, err
+            ", "ViLua");
+            Assert.Equal(new object[] { "Hero", 1L, 0L, false }, results[..4]);
+            Assert.Contains("invalid arguments to", (string)results[4]);
+            Assert.Equal("Hero", prop.PlayerName.Value);
+            Assert.Equal("from the east", prop.PlayerName.DataBinding);
+        }
+
+        [Fact]
         public void AnActionScriptThatIsMissingOrFailsGivesNoAgent()
         {
             string broken = Path.Combine(Application.streamingAssetsPath, "Lua", "Test", "Broken.lua");
