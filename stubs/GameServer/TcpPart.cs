@@ -228,7 +228,9 @@ namespace GameServer
 
         /// <summary>
         /// SELF_CREATE with the property stream the client's own receive-property class reads: its fields
-        /// in order, each whose channels meet the self mask, valued from values by field name.
+        /// in order, each whose channels meet the self mask, valued from values by field name. The
+        /// player's fields get their channel in Lua (Net.PlayerProperty: all the own client's), so all
+        /// of them are sent.
         /// </summary>
         void _Create(Session session, ushort type, ulong ID, string propertyClass, Dictionary<string, string> values)
         {
@@ -238,13 +240,13 @@ namespace GameServer
             OS.Append(type);
             OS.Append(ID);
             if (propertyType != null)
-                _WriteFields(OS, Activator.CreateInstance(propertyType), values);
+                _WriteFields(OS, Activator.CreateInstance(propertyType), values, type == PLAYER_TYPE);
             else
                 _Write(propertyClass + " is not in the game's build: entity " + ID + " starts with no properties");
             session.Client.Send();
         }
 
-        static void _WriteFields(ViOStream OS, object record, Dictionary<string, string> values)
+        static void _WriteFields(ViOStream OS, object record, Dictionary<string, string> values, bool all)
         {
             var types = new List<Type>();
             for (Type t = record.GetType(); t != null && t != typeof(object); t = t.BaseType)
@@ -254,14 +256,13 @@ namespace GameServer
                 {
                     ViReceiveDataNode node = field.GetValue(record) as ViReceiveDataNode;
                     if (node != null)
-                        _WriteNode(OS, node, field.Name, values);
+                        _WriteNode(OS, node, field.Name, values, all || (node.ChannelMask & SELF_MASK) != 0);
                 }
         }
 
-        static void _WriteNode(ViOStream OS, ViReceiveDataNode node, string name, Dictionary<string, string> values)
+        static void _WriteNode(ViOStream OS, ViReceiveDataNode node, string name, Dictionary<string, string> values, bool sent)
         {
             Type valueType = _ValueType(node.GetType());
-            bool sent = (node.ChannelMask & SELF_MASK) != 0;
             if (valueType != null)
             {
                 if (!sent)
@@ -275,9 +276,9 @@ namespace GameServer
                 if (sent)
                     OS.Append((int)0);  // an array, dictionary or set: starts empty
             }
-            else
+            else if (sent)
             {
-                _WriteFields(OS, node, values);
+                _WriteFields(OS, node, values, true);  // a record: its fields have its channels
             }
         }
 
