@@ -1,6 +1,20 @@
--- Net.PlayerCellClientExecer: the cell server's calls to the player that C# hands to Lua.
+-- Net.PlayerCellClientExecer: the cell server's calls to the player that C# hands to Lua, by the
+-- function index of PlayerCellClientMethod; each reads its arguments with the game's serializers.
 PlayerCellClientExecer = {}
 
+local handlers = {
+    -- METHOD_2_OnEnterMainSpace(MainSpaceProperty)
+    [2] = function(player, IS)
+        local spaceInfo = CS.MainSpacePropertySerializer.Read(IS)
+        player:OnEnterMainSpace(spaceInfo)
+    end,
+}
+
 function PlayerCellClientExecer.OnMessage(player, funcIdx, IS)
-    print('PlayerCellClientExecer: no Lua handler for function ' .. tostring(funcIdx))
+    local handler = handlers[funcIdx]
+    if handler == nil then
+        print('PlayerCellClientExecer: no Lua handler for function ' .. tostring(funcIdx))
+        return
+    end
+    handler(player, IS)
 end
