@@ -19,5 +19,11 @@ public static class InResourcesFolderAsset
         "PrefabObject/UI/UIWnd/P_CreateCharacterWnd",
         "PrefabObject/UI/UIWnd/P_ResourceLoadWnd",
         "PrefabObject/UI/UIWnd/P_UIMain",
+        // 主城里主界面同时打开的窗口(AllWndManagerDAL.ActiveMainUI)
+        "PrefabObject/UI/UIWnd/P_PosTipWnd",
+        "PrefabObject/UI/UIWnd/P_UIGuide",
+        "PrefabObject/UI/UIWnd/P_SmallDialogGuideWnd",
+        "PrefabObject/UI/UIWnd/P_BattleDialogGuideWnd",
+        "PrefabObject/UI/UIWnd/P_SmallChatWnd",
     };
 }
