@@ -14,7 +14,8 @@ public class LoginTests : IClassFixture<LoginTests.Started>
 {
 	/// <summary>
 	/// What the start leaves behind at the login window, made once (the windows and the game's
-	/// singletons live for the process, as in the program): the data, GameApplication with Main, the
+	/// singletons live for the process, as in the program): the data, the Lua scripts and ViLua's
+	/// LuaEnv, GameApplication with Main, the
 	/// windows, the camera rig and timers, and what MiscUpdater fetched: the server list naming the
 	/// stand-in's TCP part, started in-process on a free port, and the notices.
 	/// </summary>
@@ -28,7 +29,9 @@ public class LoginTests : IClassFixture<LoginTests.Started>
 			EngineHost.Reset();
 			EngineHost.Init(Path.Combine(Path.GetTempPath(), "login-tests-" + Guid.NewGuid().ToString("N")));
 			_Copy(Path.Combine(AppContext.BaseDirectory, "StreamingAssets", "Data"), Path.Combine(Application.streamingAssetsPath, "Data"));
+			_Copy(Path.Combine(AppContext.BaseDirectory, "StreamingAssets", "Lua"), Path.Combine(Application.streamingAssetsPath, "Lua"));
 			_Copy(Path.Combine(AppContext.BaseDirectory, "Resources"), Path.Combine(Application.dataPath, "Resources"));
+			ViLua.Init();
 			Server = new GameServer.TcpPart(Path.Combine(AppContext.BaseDirectory, "player.txt"), 0);
 			Server.Start();
 			GameApplication.Instance = new GameApplication();
@@ -49,6 +52,8 @@ public class LoginTests : IClassFixture<LoginTests.Started>
 		{
 			GameApplication.Instance.Net.Close();
 			Server.Stop();
+			ViLua.luaEnv.Dispose();
+			ViLua.luaEnv = null;
 			_Forget();
 			EngineHost.Reset();
 		}
@@ -161,6 +166,13 @@ public class LoginTests : IClassFixture<LoginTests.Started>
 		_Until(() => AllWndInstance.Instance.ResourceLoadWndInstance.IsOpen());
 		Assert.Contains("Account.CreateRole(MoChen, 2, 0)", _server.Log);
 		Assert.False(create.IsOpen());
+
+		// The Player entity's start data, read in Lua (Net.PlayerProperty): the typed name, the
+		// account and player.txt's level.
+		_Until(() => Player.LocalPlayer != null);
+		Assert.Equal("MoChen", Player.LocalPlayer.Property.PlayerName.Value);
+		Assert.Equal("tester", Player.LocalPlayer.Property.AccountName.Value);
+		Assert.Equal(1, Player.LocalPlayer.Property.Level.Value);
 	}
 
 	[Fact]
