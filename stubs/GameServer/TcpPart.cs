@@ -190,13 +190,16 @@ namespace GameServer
         }
 
         /// <summary>
-        /// Creates the Player entity with the starting properties and the name, and enters the main space.
+        /// Creates the Player entity with the starting properties and the name, tells it the systems open
+        /// to it (none), and enters the main space.
         /// </summary>
         void _EnterGame(Session session, string roleName)
         {
             session.PlayerID = (ulong)Interlocked.Increment(ref _nextID) + 2000;
             var values = new Dictionary<string, string>(_start) { { "PlayerName", roleName }, { "AccountName", session.Account } };
             _Create(session, PLAYER_TYPE, session.PlayerID, "PlayerReceiveProperty", values);
+            _Exec(session, session.PlayerID, (ushort)PlayerCellClientMethod.METHOD_312_OnOpenSystem).Append((int)0);  // no system open yet
+            session.Client.Send();
             ViOStream OS = _Exec(session, session.PlayerID, (ushort)PlayerCellClientMethod.METHOD_2_OnEnterMainSpace);
             OS.Append(int.Parse(_Value("MainSpaceID", "0")));
             OS.Append(0f);

@@ -8,6 +8,10 @@ local handlers = {
         local spaceInfo = CS.MainSpacePropertySerializer.Read(IS)
         player:OnEnterMainSpace(spaceInfo)
     end,
+    -- METHOD_312_OnOpenSystem(List<Int32>)
+    [312] = function(player, IS)
+        player:OnOpenSystem(CS.Int32Serializer.ReadListInt32(IS))
+    end,
 }
 
 function PlayerCellClientExecer.OnMessage(player, funcIdx, IS)
