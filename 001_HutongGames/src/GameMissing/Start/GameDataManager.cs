@@ -53,6 +53,11 @@ public class GameDataManager
                     BootXMLHashDB(dataType, path);
                     continue;
                 }
+                if (dataType != null && typeof(ViSealedXMLData).IsAssignableFrom(dataType))
+                {
+                    BootXMLDB(dataType, path);
+                    continue;
+                }
                 if (dataType == null || !typeof(ViSealedData).IsAssignableFrom(dataType))
                 {
                     Debug.LogError("GameDataManager,no table type:" + name);
@@ -72,6 +77,16 @@ public class GameDataManager
     {
         Type collectType = dataType.Assembly.GetType(dataType.Name + "Collect");
         Type db = typeof(ViSealedXMLHashDB<,>).MakeGenericType(dataType, collectType);
+        ViIStream.LoadDataCB load = name => new BlobStream { Datas = File.ReadAllBytes(path) };
+        db.GetMethod("BootDB").Invoke(null, new object[] { dataType.Name, load, false });
+    }
+
+    /// <summary>
+    /// 单份XML数据(ViSealedXMLDB&lt;T&gt;)：登记读文件的回调，首次用到时读入
+    /// </summary>
+    static void BootXMLDB(Type dataType, string path)
+    {
+        Type db = typeof(ViSealedXMLDB<>).MakeGenericType(dataType);
         ViIStream.LoadDataCB load = name => new BlobStream { Datas = File.ReadAllBytes(path) };
         db.GetMethod("BootDB").Invoke(null, new object[] { dataType.Name, load, false });
     }
