@@ -148,6 +148,31 @@ namespace Game.Tests
             Assert.Null(new GameObject("plain").transform.Find("Panel"));
         }
 
+        [Fact]
+        public void AnInstantiatedLayoutPrefabWakesItsScriptsWithTheirChildrensComponentsInPlace()
+        {
+            // The main window's layout lists UIMainComponent (whose TaskScript field is an NQuestGuideComponent)
+            // before the quest panel; the panel's Awake reads the TextPrintEffct on its child Talk/TextLabel.
+            string rel = Path.Combine("PrefabObject", "UI", "UIWnd", "P_UIMain.prefab.txt");
+            Directory.CreateDirectory(Path.GetDirectoryName(Path.Combine(Application.dataPath, "Resources", rel)));
+            File.Copy(Path.Combine(AppContext.BaseDirectory, "Resources", rel), Path.Combine(Application.dataPath, "Resources", rel));
+            var awakeFaults = new List<string>();
+            Application.LogCallback onLog = (c, st, type) => { if (st.Contains("NQuestGuideComponent.AddReference")) awakeFaults.Add(c); };
+            Application.logMessageReceived += onLog;
+            GameObject wnd;
+            try { wnd = UnityEngine.Object.Instantiate(Resources.Load<GameObject>("PrefabObject/UI/UIWnd/P_UIMain")); }
+            finally { Application.logMessageReceived -= onLog; }
+
+            Assert.Empty(awakeFaults);
+            NQuestGuideComponent quest = Assert.Single(wnd.GetComponentsInChildren<NQuestGuideComponent>(true));
+            Transform panel = wnd.transform.Find("Anchors/AnchorTopRight/TaskPanel");
+            Assert.Same(panel, quest.transform);
+            Assert.Same(quest, wnd.transform.Find("Anchors").GetComponent<UIMainComponent>().TaskScript);
+            Assert.NotNull(panel.Find("Talk/TextLabel").GetComponent<TextPrintEffct>());
+            Assert.False(panel.Find("Talk").gameObject.activeSelf);        // its Awake hid the talk bubble it found
+            Assert.False(panel.Find("ForcePanel").gameObject.activeSelf);
+        }
+
         // ---- WWWDownLoadMng: the expansion-package download, as the game starts it ----
 
         static int FreePort()

@@ -71,7 +71,11 @@ namespace UnityEngine
             Component c = (Component)Activator.CreateInstance(componentType, true);
             c.m_gameObject = this;
             m_components.Add(c);
-            if (m_placeholder) Placeholders.FillReferences(c);
+            if (m_placeholder)
+            {
+                if (Placeholders.s_pending != null) Placeholders.s_pending.Add(c);
+                else Placeholders.FillReferences(c);
+            }
             if (c is MonoBehaviour mb)
             {
                 EngineHost.Register(mb);

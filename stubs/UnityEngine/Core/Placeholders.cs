@@ -1,6 +1,7 @@
 // Stand-in for the Unity engine: blank placeholders for the assets the repo doesn't hold.
 // A placeholder object answers Find of a missing child with a new blank child, and a script added to it
-// gets blank objects for its null serialized GameObject/Component fields and empty serialized arrays/lists.
+// gets blank objects for its null serialized GameObject/Component fields and empty serialized arrays/lists;
+// in a prefab's layout, a Component field points at the prefab's only component of its type when there is one.
 using System;
 using System.Reflection;
 
@@ -10,6 +11,8 @@ namespace UnityEngine
     {
         const BindingFlags Fields = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
         static int s_depth;
+        // While a prefab's layout is being added, the scripts waiting to have their references filled.
+        internal static System.Collections.Generic.List<Component> s_pending;
 
         // A blank object standing for a prefab (not in the scene until instantiated).
         internal static GameObject NewPrefab(string name)
@@ -26,6 +29,21 @@ namespace UnityEngine
             go.layer = parent.gameObject.layer;
             go.transform.SetParent(parent, false);
             return go;
+        }
+
+        // The one component of type t under tr (null when none or several).
+        static Component Single(Transform tr, Type t)
+        {
+            var held = new System.Collections.Generic.List<Component>();
+            Collect(tr, t, held);
+            return held.Count == 1 ? held[0] : null;
+        }
+
+        static void Collect(Transform tr, Type t, System.Collections.Generic.List<Component> held)
+        {
+            foreach (Component k in tr.gameObject.m_components)
+                if (t.IsInstanceOfType(k) && !k.m_destroyed) held.Add(k);
+            foreach (Transform ch in tr.m_children) Collect(ch, t, held);
         }
 
         internal static bool IsSerialized(FieldInfo f)
@@ -47,6 +65,9 @@ namespace UnityEngine
                             f.SetValue(c, NewChild(c.transform, f.Name));
                         else if (typeof(Component).IsAssignableFrom(ft) && !ft.IsAbstract && !ft.ContainsGenericParameters)
                         {
+                            // In a prefab's layout, the prefab's only component of that type is the one the reference points at.
+                            Component held = c.gameObject.m_isAsset && ft != typeof(Transform) ? Single(c.transform.root, ft) : null;
+                            if (held != null && held != c) { f.SetValue(c, held); continue; }
                             GameObject child = NewChild(c.transform, f.Name);
                             f.SetValue(c, ft == typeof(Transform) ? child.transform : child.AddComponent(ft));
                         }
