@@ -3,7 +3,9 @@
 // overloads), fields and properties (get and set), its class table the public static ones; the
 // base type's members come through the base chain as for wrapped types. An overload is chosen by
 // argument count and the translator's Assignable/GetObject conversions, the first that fits in
-// declaration order; out and ref parameters come back after the return value.
+// declaration order; out and ref parameters come back after the return value, and parameters with
+// a default value may be left off. Calling the class table (CS.T(...)) runs a public constructor,
+// chosen the same way.
 using System;
 using System.Collections.Generic;
 using System.Reflection;
@@ -17,10 +19,11 @@ namespace XLua
         // One entry per registered member: Lua closures carry the entry's number, not the member.
         sealed class ReflectedMember
         {
-            public MethodInfo[] Methods;
+            public MethodBase[] Methods;
             public FieldInfo Field;
             public PropertyInfo Property;
             public bool IsStatic;
+            public bool IsConstructor;
         }
 
         readonly List<ReflectedMember> reflected = new List<ReflectedMember>();
@@ -39,6 +42,9 @@ namespace XLua
         {
             Utils.BeginClassRegister(type, L, null, 1, 0, 0);
             Utils.RegisterObject(L, this, Utils.CLS_IDX, "UnderlyingSystemType", type);
+            ConstructorInfo[] constructors = type.IsAbstract ? new ConstructorInfo[0] : type.GetConstructors();
+            if (type.IsVisible && constructors.Length > 0)
+                RegisterMember(L, Utils.CLS_META_IDX, "__call", CallMethod, new ReflectedMember { Methods = constructors, IsConstructor = true });
             if (type.IsVisible)
                 RegisterMembers(L, type, BindingFlags.Static, Utils.CLS_IDX, Utils.CLS_GETTER_IDX, Utils.CLS_SETTER_IDX);
             Utils.EndClassRegister(type, L, this);
@@ -101,19 +107,20 @@ namespace XLua
             return translator.reflected[(int)LuaDLL.Lua.S(L).ToInteger(1)];
         }
 
-        // (id, self, args...) for an instance method, (id, args...) for a static one.
+        // (id, self, args...) for an instance method, (id, args...) for a static one, (id, class
+        // table, args...) for a constructor.
         static int CallMethod(IntPtr L)
         {
             ObjectTranslator translator;
             ReflectedMember member = MemberAt(L, out translator);
             int first = member.IsStatic ? 2 : 3;
             int given = LuaDLL.Lua.lua_gettop(L) - first + 1;
-            object self = member.IsStatic ? null : translator.FastGetCSObj(L, 2);
+            object self = member.IsStatic || member.IsConstructor ? null : translator.FastGetCSObj(L, 2);
             try
             {
-                foreach (MethodInfo method in member.Methods)
+                foreach (MethodBase method in member.Methods)
                 {
-                    if (!method.IsStatic && !method.DeclaringType.IsInstanceOfType(self))
+                    if (!method.IsStatic && !member.IsConstructor && !method.DeclaringType.IsInstanceOfType(self))
                         continue;
                     ParameterInfo[] parameters = method.GetParameters();
                     if (!translator.Fits(L, parameters, first, given))
@@ -125,12 +132,15 @@ namespace XLua
                         Type p = parameters[i].ParameterType;
                         if (p.IsByRef && parameters[i].IsOut)
                             continue;
-                        args[i] = translator.GetObject(L, luaIndex++, p.IsByRef ? p.GetElementType() : p);
+                        args[i] = luaIndex - first < given
+                            ? translator.GetObject(L, luaIndex++, p.IsByRef ? p.GetElementType() : p)
+                            : parameters[i].DefaultValue;
                     }
-                    object result = method.Invoke(self, args);
+                    ConstructorInfo constructor = method as ConstructorInfo;
+                    object result = constructor != null ? constructor.Invoke(args) : method.Invoke(self, args);
                     int pushed = 0;
                     LuaDLL.Lua.EnsureStack(L, parameters.Length + 1);
-                    if (method.ReturnType != typeof(void))
+                    if (constructor != null || ((MethodInfo)method).ReturnType != typeof(void))
                     {
                         translator.Push(L, result);
                         pushed++;
@@ -153,7 +163,8 @@ namespace XLua
             return LuaDLL.Lua.luaL_error(L, "invalid arguments to " + member.Methods[0].DeclaringType.Name + "." + member.Methods[0].Name + "!");
         }
 
-        // The Lua values from first on match the parameters that are not out, in count and type.
+        // The Lua values from first on match the parameters that are not out, in count and type;
+        // trailing parameters with a default value may be left off.
         bool Fits(IntPtr L, ParameterInfo[] parameters, int first, int given)
         {
             int luaIndex = first;
@@ -161,6 +172,8 @@ namespace XLua
             {
                 Type p = parameter.ParameterType;
                 if (p.IsByRef && parameter.IsOut)
+                    continue;
+                if (luaIndex - first >= given && parameter.IsOptional)
                     continue;
                 if (luaIndex - first >= given || !Assignable(L, luaIndex, p.IsByRef ? p.GetElementType() : p))
                     return false;

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Reflection;
 using System.Text;
 using UnityEngine;
 using XLua;
@@ -162,6 +163,10 @@ namespace Game.Tests
                 Directory.CreateDirectory(Path.GetDirectoryName(target));
                 File.Copy(file, target);
             }
+            // The windows come first, as on the start path: Base.LuaInit builds the Lua views.
+            object windows = typeof(cWndManager).GetField("mWndDict", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+            windows.GetType().GetMethod("Clear").Invoke(windows, null);
+            AllWndInstance.Init();
         }
 
         public void Dispose()
@@ -237,6 +242,18 @@ namespace Game.Tests
             Assert.Contains("invalid arguments to", (string)results[4]);
             Assert.Equal("Hero", prop.PlayerName.Value);
             Assert.Equal("from the east", prop.PlayerName.DataBinding);
+        }
+
+        [Fact]
+        public void TheOnlineRewardViewIsAControllerLuaBuildsByReflectionUnderItsWindowName()
+        {
+            // Base.LuaInit builds it with CS.LuaViewController(...), which has no generated wrapper.
+            ViLua.Init();
+            LuaViewController view = ViLua.GetLuaView("OnlineRewardWnd");
+            Assert.Equal(AllWndInstance.Instance.GetWndModuleEnum("WND_OnLineReward_Lua"), view.mWndModule);
+            Assert.False(view.GetField<bool>("OnLineRedPoint"));
+            view.SetField("OnLineRedPoint", true);
+            Assert.True(view.GetField<bool>("OnLineRedPoint"));
         }
 
         [Fact]

@@ -3,8 +3,11 @@
 -- Read by ViLua.Init as ProjectAVersion.ID (ViLua.VersionID).
 ProjectAVersion = { ID = 1 }
 
--- The Lua views, by window name (ViLua.GetLuaView); none are written in Lua yet.
-LuaView = {}
+-- The Lua views, by window name (ViLua.GetLuaView): controllers built from their scripts
+-- (View.<name>), registered under their window module names as the C# callers open them.
+LuaView = {
+    OnlineRewardWnd = CS.LuaViewController("View.OnlineRewardWnd", "WND_OnLineReward_Lua", "P_OnLineRewardWnd"),
+}
 
 -- One node per PlayMaker LuaAction: the action's own table, falling back to its script's
 -- environment for the hooks and values the script defines.
