@@ -31,13 +31,14 @@ public class LoginTests : IClassFixture<LoginTests.Started>
 			_Copy(Path.Combine(AppContext.BaseDirectory, "StreamingAssets", "Data"), Path.Combine(Application.streamingAssetsPath, "Data"));
 			_Copy(Path.Combine(AppContext.BaseDirectory, "StreamingAssets", "Lua"), Path.Combine(Application.streamingAssetsPath, "Lua"));
 			_Copy(Path.Combine(AppContext.BaseDirectory, "Resources"), Path.Combine(Application.dataPath, "Resources"));
-			ViLua.Init();
 			Server = new GameServer.TcpPart(Path.Combine(AppContext.BaseDirectory, "player.txt"), 0);
 			Server.Start();
 			GameApplication.Instance = new GameApplication();
 			GameApplication.Instance.LoadData();
 			ResourceMoudle.Instance.Init();
 			AllWndInstance.Init();
+			// After the windows, as on the start path: Base.LuaInit builds the Lua views.
+			ViLua.Init();
 			new GameObject("Main").AddComponent<Main>();
 			cWndManager.Instance.ToString();
 			cMainCameraManager.Instance.Init();
