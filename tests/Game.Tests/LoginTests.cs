@@ -10,10 +10,11 @@ using Xunit;
 // login window's own account panel, GameApplication.Login, CellConnect and the Account and Player
 // entities the server creates, as the program joins them once the start has reached the login window.
 [Collection("Engine")]
-public class LoginTests : IClassFixture<LoginTests.Started>
+public class LoginTests : IDisposable
 {
 	/// <summary>
-	/// What the start leaves behind at the login window, made once (the windows and the game's
+	/// What the start leaves behind at the login window, made for each test, since a full login
+	/// leaves the login state for the main city (the windows and the game's
 	/// singletons live for the process, as in the program): the data, the Lua scripts and ViLua's
 	/// LuaEnv, GameApplication with Main, the
 	/// windows, the camera rig and timers, and what MiscUpdater fetched: the server list naming the
@@ -73,6 +74,9 @@ public class LoginTests : IClassFixture<LoginTests.Started>
 			// The singletons whose objects went with the scene: made again by the next start.
 			foreach (Type type in new[] { typeof(cGameChiefDispatcher), typeof(TimeDispatcher), typeof(SoundManager), typeof(NGUIGameObjectPoolManager) })
 				type.GetField("_mInstance", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
+			// The dispatcher's states (a full login moves on to the main city) back to not ready.
+			foreach (string name in new[] { "mCurrentUsedState", "mNextMainState", "mNextState" })
+				typeof(cGameChiefDispatcher).GetField(name, BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, cGameChiefDispatcher.MainState.NOTREADY);
 			// Static references to scene objects the engine has destroyed are let go, as Unity's do.
 			foreach (Type type in typeof(GameApplication).Assembly.GetTypes())
 			{
@@ -103,11 +107,17 @@ public class LoginTests : IClassFixture<LoginTests.Started>
 		}
 	}
 
+	readonly Started _started = new Started();
 	readonly GameServer.TcpPart _server;
 
-	public LoginTests(Started started)
+	public LoginTests()
 	{
-		_server = started.Server;
+		_server = _started.Server;
+	}
+
+	public void Dispose()
+	{
+		_started.Dispose();
 	}
 
 	static void _Until(Func<bool> done)
