@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Reflection;
 using System.Text;
 using UnityEngine;
 using XLua;
@@ -162,13 +163,29 @@ namespace Game.Tests
                 Directory.CreateDirectory(Path.GetDirectoryName(target));
                 File.Copy(file, target);
             }
+            // The windows come first, as on the start path: Base.LuaInit builds the Lua views.
+            ForgetGameUi();
+            AllWndInstance.Init();
         }
 
         public void Dispose()
         {
             ViLua.luaEnv.Dispose();
             ViLua.luaEnv = null;
+            ForgetGameUi();
             EngineHost.Reset();
+        }
+
+        // The window registry and the manager's static tables, emptied so that no test sees another's.
+        static void ForgetGameUi()
+        {
+            foreach (string name in new[] { "mWndDict", "mResidentWndGroup", "mNormalWndStack" })
+            {
+                object table = typeof(cWndManager).GetField(name, BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+                table.GetType().GetMethod("Clear").Invoke(table, null);
+            }
+            typeof(cWndManager).GetField("_mInstance", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
+            typeof(AllWndInstance).GetProperty("Instance").SetValue(null, null);
         }
 
         [Fact]
@@ -237,6 +254,18 @@ namespace Game.Tests
             Assert.Contains("invalid arguments to", (string)results[4]);
             Assert.Equal("Hero", prop.PlayerName.Value);
             Assert.Equal("from the east", prop.PlayerName.DataBinding);
+        }
+
+        [Fact]
+        public void TheOnlineRewardViewIsAControllerLuaBuildsByReflectionUnderItsWindowName()
+        {
+            // Base.LuaInit builds it with CS.LuaViewController(...), which has no generated wrapper.
+            ViLua.Init();
+            LuaViewController view = ViLua.GetLuaView("OnlineRewardWnd");
+            Assert.Equal(AllWndInstance.Instance.GetWndModuleEnum("WND_OnLineReward_Lua"), view.mWndModule);
+            Assert.False(view.GetField<bool>("OnLineRedPoint"));
+            view.SetField("OnLineRedPoint", true);
+            Assert.True(view.GetField<bool>("OnLineRedPoint"));
         }
 
         [Fact]
