@@ -27,3 +27,9 @@ end
 function LuaCreateSpaceProgress(spaceType)
     return nil
 end
+
+-- The next-day login reward (the main window's button): a new player has none to take yet (0).
+TianJiangShenBingHelper = {}
+function TianJiangShenBingHelper.GetRewardState()
+    return 0
+end
