@@ -43,6 +43,12 @@ public class LoginTests : IClassFixture<LoginTests.Started>
 			cMainCameraManager.Instance.Init();
 			TimeDispatcher.Instance.Init();
 			SoundManager.Instance.Init();
+			NGUIGameObjectPoolManager.Instance.Init();
+			MainCityPreLoadingModule.Instance.Init();
+			// The start's dispatcher, at the login state where LoginEnter leaves it: the entered
+			// main space moves it on to the main city.
+			_SetDispatcherState(cGameChiefDispatcher.MainState.LOGINSTATE);
+			cGameChiefDispatcher.Instance.ToString();
 			EngineHost.RunFrame();
 			_SetFetched("serverListInfo", "[{\"server_id\":1,\"name\":\"Loopback\",\"host_out\":\"127.0.0.1\",\"port_cell\":" + Server.Port + ",\"status\":1}]");
 			_SetFetched("noticeInfo", File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "www", "v6", "notice.json")));
@@ -89,6 +95,13 @@ public class LoginTests : IClassFixture<LoginTests.Started>
 				}
 			}
 			GameApplication.Instance = null;
+			_SetDispatcherState(cGameChiefDispatcher.MainState.NOTREADY);
+		}
+
+		static void _SetDispatcherState(cGameChiefDispatcher.MainState state)
+		{
+			foreach (string name in new[] { "mCurrentUsedState", "mNextMainState" })
+				typeof(cGameChiefDispatcher).GetField(name, BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, state);
 		}
 
 		static void _Copy(string from, string to)
@@ -173,6 +186,13 @@ public class LoginTests : IClassFixture<LoginTests.Started>
 		Assert.Equal("MoChen", Player.LocalPlayer.Property.PlayerName.Value);
 		Assert.Equal("tester", Player.LocalPlayer.Property.AccountName.Value);
 		Assert.Equal(1, Player.LocalPlayer.Property.Level.Value);
+
+		// The main city's main window (UIMainWnd, layout P_UIMain), opened as the main space is entered,
+		// shows them on the role's labels.
+		UIMainWnd main = AllWndInstance.Instance.MainWndInstance;
+		_Until(() => main.WndRootGameobject != null);
+		Assert.Equal("MoChen", _Wnd(main, "Anchors/AnchorTopLeft/AnchorFix/RoleInfoContainer/RoleNameLabel").GetComponent<UILabel>().text);
+		Assert.Equal("1", _Wnd(main, "Anchors/AnchorTopLeft/AnchorFix/RoleInfoContainer/RoleLevelLabel").GetComponent<UILabel>().text);
 	}
 
 	[Fact]
