@@ -71,11 +71,13 @@ public class GameDataManager
     }
 
     /// <summary>
-    /// 哈希表(ViSealedXMLHashDB&lt;T, T+"Collect"&gt;)：登记读文件的回调，首次用到时读入
+    /// 哈希表(ViSealedXMLHashDB&lt;T, T 的集合类&gt;)：登记读文件的回调，首次用到时读入
     /// </summary>
     static void BootXMLHashDB(Type dataType, string path)
     {
-        Type collectType = dataType.Assembly.GetType(dataType.Name + "Collect");
+        // 集合类多名为 T+"Collect"，也有另起名字的(OpenFunction 的是 OpenFunctionDataCollect)：按基类找
+        Type collectBase = typeof(ViSealedXMLDataCollectBase<>).MakeGenericType(dataType);
+        Type collectType = Array.Find(dataType.Assembly.GetTypes(), t => t.BaseType == collectBase);
         Type db = typeof(ViSealedXMLHashDB<,>).MakeGenericType(dataType, collectType);
         ViIStream.LoadDataCB load = name => new BlobStream { Datas = File.ReadAllBytes(path) };
         db.GetMethod("BootDB").Invoke(null, new object[] { dataType.Name, load, false });
