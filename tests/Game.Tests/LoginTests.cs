@@ -70,13 +70,7 @@ public class LoginTests : IDisposable
 		// that each test class starts the game afresh.
 		static void _Forget()
 		{
-			foreach (string name in new[] { "mWndDict", "mResidentWndGroup", "mNormalWndStack" })
-			{
-				object table = typeof(cWndManager).GetField(name, BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
-				table.GetType().GetMethod("Clear").Invoke(table, null);
-			}
-			typeof(cWndManager).GetField("_mInstance", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
-			typeof(AllWndInstance).GetProperty("Instance").SetValue(null, null);
+			Game.Tests.NguiTests.ForgetGameUi();
 			// The singletons whose objects went with the scene: made again by the next start.
 			foreach (Type type in new[] { typeof(cGameChiefDispatcher), typeof(TimeDispatcher), typeof(SoundManager), typeof(NGUIGameObjectPoolManager) })
 				type.GetField("_mInstance", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);

@@ -25,8 +25,8 @@ namespace Game.Tests
 
         // The game fills its window registry (AllWndInstance) and the manager's (cWndManager) static
         // tables once per run; they are emptied before and after each test so that each starts the UI
-        // afresh and leaves none behind for the next.
-        static void ForgetGameUi()
+        // afresh and leaves none behind for the next. The other tests that open windows call it too.
+        internal static void ForgetGameUi()
         {
             foreach (string name in new[] { "mWndDict", "mResidentWndGroup", "mNormalWndStack" })
             {

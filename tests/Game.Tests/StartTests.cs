@@ -65,13 +65,7 @@ namespace Game.Tests
         // clips' readiness, the application); they are emptied so that the next test starts the game afresh.
         static void ForgetGameStart()
         {
-            foreach (string name in new[] { "mWndDict", "mResidentWndGroup", "mNormalWndStack" })
-            {
-                object table = typeof(cWndManager).GetField(name, BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
-                table.GetType().GetMethod("Clear").Invoke(table, null);
-            }
-            typeof(cWndManager).GetField("_mInstance", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
-            typeof(AllWndInstance).GetProperty("Instance").SetValue(null, null);
+            NguiTests.ForgetGameUi();
             AudioClipManager.AudioClipManagerIsWaitReady = true;
             GameApplication.Instance = null;
         }

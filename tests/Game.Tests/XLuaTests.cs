@@ -164,7 +164,7 @@ namespace Game.Tests
                 File.Copy(file, target);
             }
             // The windows come first, as on the start path: Base.LuaInit builds the Lua views.
-            ForgetGameUi();
+            NguiTests.ForgetGameUi();
             AllWndInstance.Init();
         }
 
@@ -172,20 +172,8 @@ namespace Game.Tests
         {
             ViLua.luaEnv.Dispose();
             ViLua.luaEnv = null;
-            ForgetGameUi();
+            NguiTests.ForgetGameUi();
             EngineHost.Reset();
-        }
-
-        // The window registry and the manager's static tables, emptied so that no test sees another's.
-        static void ForgetGameUi()
-        {
-            foreach (string name in new[] { "mWndDict", "mResidentWndGroup", "mNormalWndStack" })
-            {
-                object table = typeof(cWndManager).GetField(name, BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
-                table.GetType().GetMethod("Clear").Invoke(table, null);
-            }
-            typeof(cWndManager).GetField("_mInstance", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
-            typeof(AllWndInstance).GetProperty("Instance").SetValue(null, null);
         }
 
         [Fact]
