@@ -1,7 +1,8 @@
 // Stand-in for the Unity engine: blank placeholders for the assets the repo doesn't hold.
 // A placeholder object answers Find of a missing child with a new blank child, and a script added to it
-// gets blank objects for its null serialized GameObject/Component fields and empty serialized arrays/lists;
-// in a prefab's layout, a Component field points at the prefab's only component of its type when there is one.
+// gets objects for its null serialized GameObject/Component fields: its direct child named like the field
+// when there is one, else (in a prefab's layout) the prefab's only component of the field's type, else a new
+// blank child of the field's name; null serialized arrays/lists get empty ones (see PrefabLayouts).
 using System;
 using System.Reflection;
 
@@ -46,6 +47,17 @@ namespace UnityEngine
             foreach (Transform ch in tr.m_children) Collect(ch, t, held);
         }
 
+        static Transform Named(Transform tr, string name)
+        {
+            foreach (Transform ch in tr.m_children)
+                if (ch.name == name && !ch.gameObject.m_destroyed) return ch;
+            return null;
+        }
+
+        // The component of type t on go (its transform for Transform), added when go holds none.
+        internal static Component On(GameObject go, Type t)
+            => t == typeof(Transform) ? go.transform : go.GetComponent(t) ?? go.AddComponent(t);
+
         internal static bool IsSerialized(FieldInfo f)
             => !f.IsStatic && !f.IsInitOnly && !f.IsNotSerialized
                && (f.IsPublic || f.IsDefined(typeof(SerializeField), true));
@@ -61,10 +73,12 @@ namespace UnityEngine
                     {
                         if (!IsSerialized(f) || f.GetValue(c) as Object != null) continue;
                         Type ft = f.FieldType;
+                        Transform named = Named(c.transform, f.Name);
                         if (ft == typeof(GameObject))
-                            f.SetValue(c, NewChild(c.transform, f.Name));
+                            f.SetValue(c, named != null ? named.gameObject : NewChild(c.transform, f.Name));
                         else if (typeof(Component).IsAssignableFrom(ft) && !ft.IsAbstract && !ft.ContainsGenericParameters)
                         {
+                            if (named != null) { f.SetValue(c, On(named.gameObject, ft)); continue; }
                             // In a prefab's layout, the prefab's only component of that type is the one the reference points at.
                             Component held = c.gameObject.m_isAsset && ft != typeof(Transform) ? Single(c.transform.root, ft) : null;
                             if (held != null && held != c) { f.SetValue(c, held); continue; }

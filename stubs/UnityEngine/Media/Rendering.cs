@@ -52,6 +52,7 @@ namespace UnityEngine
         {
             if (mInstanced) return;
             mInstanced = true;
+            mMaterials = (Material[])mMaterials.Clone();   // an instantiated copy shares its prefab's array
             for (int i = 0; i < mMaterials.Length; i++)
             {
                 if (mMaterials[i] != null)

@@ -1,0 +1,83 @@
+using System;
+using System.Collections.Generic;
+using System.Threading;
+using UnityEngine;
+using Xunit;
+
+// The windows past the main city, through the game's own window classes, their prefab layouts
+// (Launcher/Resources) and the game-server stand-in's TCP part in-process (LoginTests.Started): a new
+// role is logged in and created as the login window does it, then the main city's buttons are clicked.
+[Collection("Engine")]
+public class WindowTests : IDisposable
+{
+	readonly LoginTests.Started _started = new LoginTests.Started();
+	readonly List<string> _exceptions = new List<string>();
+
+	public WindowTests()
+	{
+		Application.logMessageReceived += _OnLog;
+	}
+
+	public void Dispose()
+	{
+		Application.logMessageReceived -= _OnLog;
+		_started.Dispose();
+	}
+
+	void _OnLog(string condition, string stackTrace, LogType type)
+	{
+		if (type == LogType.Exception)
+			_exceptions.Add(condition + "\n" + stackTrace);
+	}
+
+	static void _Until(Func<bool> done)
+	{
+		for (int i = 0; i < 400 && !done(); ++i)
+		{
+			EngineHost.RunFrame();
+			Thread.Sleep(5);
+		}
+		Assert.True(done());
+	}
+
+	static Transform _Wnd(ViewController wnd, string path)
+	{
+		return wnd.WndRootGameobject.transform.Find(path);
+	}
+
+	/// <summary>
+	/// The login window's account panel logs in, the create window creates the role, and the main
+	/// city's main window opens.
+	/// </summary>
+	UIMainWnd _EnterMainCity()
+	{
+		LoginWnd login = AllWndInstance.Instance.LoginWndInstance;
+		cWndManager.Instance.OutCallActiveResidentWnd(WndModuleDefine.WNDMODULE.WND_LOGIN);
+		EngineHost.RunFrame();
+		login.OpenSubPanel(login.accountLoginComp.PanelIndex);
+		EngineHost.RunFrame();
+		Transform panel = login.accountLoginComp.transform;
+		panel.Find("WndTitle/UserName/Input").GetComponent<UIInput>().value = "tester";
+		panel.Find("WndTitle/Password/Input").GetComponent<UIInput>().value = "secret";
+		UICamera.Click(panel.Find("WndTitle/ButtonLogin").gameObject);
+		CreateCharacterWnd create = AllWndInstance.Instance.CreateCharacterWndInstance;
+		_Until(() => create.IsOpen() && _started.Server.Log.Contains("Account.RandomName(1)"));
+		_Wnd(create, "CenterPanel/AnchorBottom/InputNameContainer").GetComponent<UIInput>().value = "MoChen";
+		UICamera.Click(_Wnd(create, "CenterPanel/AnchorBottom/BtnOk").gameObject);
+		UIMainWnd main = AllWndInstance.Instance.MainWndInstance;
+		_Until(() => main.IsOpen() && _started.Server.Log.Contains("Player.SpaceLoadFinish()"));
+		return main;
+	}
+
+	[Fact]
+	public void MainWindowShowsAndTheMainCityEntryReportsTheSpaceLoaded()
+	{
+		UIMainWnd main = _EnterMainCity();
+		// Show ran to its end: the pop menu's background is hidden, the expansion-pack button shown
+		// (no current task) and the top-left group's Lua script answers Refresh.
+		Assert.False(_Wnd(main, "Anchors/PopMenus/Root/Background").gameObject.activeSelf);
+		Assert.True(_Wnd(main, "Anchors/AnchorTopLeft/AnchorFix/Table/ExpansionPack").gameObject.activeSelf);
+		Assert.NotNull(_Wnd(main, "Anchors/AnchorTopLeft").GetComponent<LuaComponent>().GetLuaFunction("Refresh"));
+		Assert.Empty(_exceptions);
+	}
+}
