@@ -61,5 +61,10 @@ public static class InResourcesFolderAsset
         "PrefabObject/UI/DynamicUIPrefab/TextProfabParent",
         "PrefabObject/UI/DynamicUIPrefab/WarningTextProfab",
         "PrefabObject/UI/DynamicUIPrefab/WhiteDamage",
+        // 主城: 地图、任务、日常任务、活动、引导的窗口
+        "PrefabObject/UI/UIWnd/P_UIMapWnd",
+        "PrefabObject/UI/UIWnd/P_UITaskMain",
+        "PrefabObject/UI/UIWnd/P_DailyMainTaskWnd",
+        "PrefabObject/UI/UIWnd/P_ActivityNew",
     };
 }

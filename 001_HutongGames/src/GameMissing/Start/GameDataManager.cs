@@ -75,12 +75,15 @@ public class GameDataManager
     /// </summary>
     static void BootXMLHashDB(Type dataType, string path)
     {
-        // 集合类多名为 T+"Collect"，也有另起名字的(OpenFunction 的是 OpenFunctionDataCollect)：按基类找
+        // 集合类多名为 T+"Collect"，也有另起名字的(OpenFunction 的是 OpenFunctionDataCollect)：按基类找。
+        // 一种数据可有几个集合类(DailyMainTaskData 的日常、主线两个)，各读同一文件里自己的元素：每个都登记
         Type collectBase = typeof(ViSealedXMLDataCollectBase<>).MakeGenericType(dataType);
-        Type collectType = Array.Find(dataType.Assembly.GetTypes(), t => t.BaseType == collectBase);
-        Type db = typeof(ViSealedXMLHashDB<,>).MakeGenericType(dataType, collectType);
-        ViIStream.LoadDataCB load = name => new BlobStream { Datas = File.ReadAllBytes(path) };
-        db.GetMethod("BootDB").Invoke(null, new object[] { dataType.Name, load, false });
+        foreach (Type collectType in Array.FindAll(dataType.Assembly.GetTypes(), t => t.BaseType == collectBase))
+        {
+            Type db = typeof(ViSealedXMLHashDB<,>).MakeGenericType(dataType, collectType);
+            ViIStream.LoadDataCB load = name => new BlobStream { Datas = File.ReadAllBytes(path) };
+            db.GetMethod("BootDB").Invoke(null, new object[] { dataType.Name, load, false });
+        }
     }
 
     /// <summary>
