@@ -41,4 +41,28 @@ public class CityTests : IDisposable
 		Assert.Equal(1, ViSealedXMLHashDB<DailyMainTaskData, MainTaskDataCollect>.Datas.Count);
 		Assert.NotEqual(daily.Name, main.Name);
 	}
+
+	/// <summary>
+	/// An activity card is open on its days (1..7 from Monday, "0" none) and, where it names hours,
+	/// within one of its ranges, by the server's clock: Monday 5 Jan 2026, 10:00.
+	/// </summary>
+	[Fact]
+	public void ActivityCardIsOpenOnItsDaysAndHoursByTheServerClock()
+	{
+		long time1970 = ViTimerInstance.Time1970, accumulated = (long)(ViTimerInstance.Time * 100);
+		ViTimerInstance.Start((long)(new DateTime(2026, 1, 5, 10, 0, 0) - new DateTime(1970, 1, 1)).TotalSeconds * ViTickCount.SECOND, 0, 1, 1, 1);
+		try
+		{
+			var activities = new ActivityData();
+			Assert.True(activities.IsOpen(new Activity { OpenDay = "1,3", OpenTime = "0" }));
+			Assert.True(activities.IsOpen(new Activity { OpenDay = "1", OpenTime = "12:00-13:00,09:30-10:30" }));
+			Assert.False(activities.IsOpen(new Activity { OpenDay = "1", OpenTime = "12:00-13:00" }));
+			Assert.False(activities.IsOpen(new Activity { OpenDay = "2,7", OpenTime = "0" }));
+			Assert.False(activities.IsOpen(new Activity { OpenDay = "0", OpenTime = "0" }));
+		}
+		finally
+		{
+			ViTimerInstance.Start(time1970, accumulated, 1, 1, 1);
+		}
+	}
 }
