@@ -63,6 +63,7 @@ public static class InResourcesFolderAsset
         "PrefabObject/UI/DynamicUIPrefab/WhiteDamage",
         // 主城: 地图、任务、日常任务、活动、引导的窗口
         "PrefabObject/UI/UIWnd/P_UIMapWnd",
+        "PrefabObject/UI/UIWnd/UIMapWndAtlas1",
         "PrefabObject/UI/UIWnd/P_UITaskMain",
         "PrefabObject/UI/UIWnd/P_DailyMainTaskWnd",
         "PrefabObject/UI/UIWnd/P_ActivityNew",
