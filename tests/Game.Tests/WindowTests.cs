@@ -80,4 +80,28 @@ public class WindowTests : IDisposable
 		Assert.NotNull(_Wnd(main, "Anchors/AnchorTopLeft").GetComponent<LuaComponent>().GetLuaFunction("Refresh"));
 		Assert.Empty(_exceptions);
 	}
+
+	[Fact]
+	public void BagOpensWithItsTabsAndTitleBarAndBackReturnsToTheMainWindow()
+	{
+		UIMainWnd main = _EnterMainCity();
+		UICamera.Click(_Wnd(main, "Anchors/AnchorBottomRight/AnchorFix/Root/BeiBaoBtn").gameObject);
+		UIBagWnd bag = AllWndInstance.Instance.BagWndInstance;
+		_Until(() => bag.IsOpen());
+		EngineHost.RunFrames(2);
+		Assert.False(_Wnd(main, "Anchors").gameObject.activeInHierarchy);
+		Assert.Equal("Materials", _Wnd(bag, "Anchors/AnchorCenter/TabbedBtn/MaterialBtn/Checkmark/Label").GetComponent<UILabel>().text);
+		// No item yet: the empty pane.
+		Assert.True(_Wnd(bag, "Anchors/AnchorCenter/ContentPanel/Empty").gameObject.activeSelf);
+
+		// The title bar's counters are the layout's children its fields are bound to by name.
+		UITopTitleComp title = bag.Comp.GetComponentInChildren<UITopTitleComp>();
+		Assert.Same(title.transform.Find("_goldGo").gameObject, title._goldGo);
+		Assert.Equal("0", title._goldGo.transform.Find("Label").GetComponent<UILabel>().text);
+		Assert.Equal("0/120", title._tiLiGo.transform.Find("Label").GetComponent<UILabel>().text);
+
+		UICamera.Click(title.BackBtn);
+		_Until(() => !bag.IsOpen() && _Wnd(main, "Anchors").gameObject.activeInHierarchy);
+		Assert.Empty(_exceptions);
+	}
 }

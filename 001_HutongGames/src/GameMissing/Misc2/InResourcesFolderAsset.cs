@@ -28,6 +28,7 @@ public static class InResourcesFolderAsset
         // 各窗口共用的标题栏与角标, 主城之后的窗口
         "PrefabObject/UI/UIWnd/P_UITopTitleWnd",
         "PrefabObject/UI/UIWnd/UICornerMark",
+        "PrefabObject/UI/UIWnd/P_UIBagWnd",
         // 随包发布的动态UI预置(特效等), 与 InnerPackageAssetBundleInfos 所列相同
         "PrefabObject/UI/DynamicUIPrefab/BuffTextProfab",
         "PrefabObject/UI/DynamicUIPrefab/CriticalGreenDamage",
