@@ -1,7 +1,8 @@
 // The Launcher: the host's part of the Unity player, and no more. It sets the data root, builds the
 // start scene (a GameObject holding Client.GameStart), runs the engine stand-in's frame loop at the
 // pace of real time, and feeds it a person's input from a script file or standard input:
-//   click PATH | type PATH TEXT | wait SECONDS | frames N | dump | quit
+//   click PATH | type PATH TEXT | drag PATH DX DY | wait SECONDS | frames N | dump | quit
+// (drag: a touch pressed on PATH moved DX, DY pixels and released, delivered as NGUI delivers a drag)
 // Usage: dotnet run --project Launcher -- [--data DIR] [--script FILE] [--map-host FROM=TO ...]
 // The hosts the game names are pointed at this machine by the map-host lines of launcher.conf
 // beside this file (or --map-host). The game's StreamingAssets (data tables, settings) are copied
@@ -9,6 +10,7 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Globalization;
 using System.IO;
 using System.Text;
 using System.Threading;
@@ -94,6 +96,11 @@ namespace Launcher
                     break;
                 case "click":
                     UICamera.Click(Find(words[1]));
+                    RunFrames(1);
+                    break;
+                case "drag":
+                    string[] delta = words[2].Split(' ', StringSplitOptions.RemoveEmptyEntries);
+                    UICamera.Drag(Find(words[1]), new Vector2(float.Parse(delta[0], CultureInfo.InvariantCulture), float.Parse(delta[1], CultureInfo.InvariantCulture)));
                     RunFrames(1);
                     break;
                 case "type":

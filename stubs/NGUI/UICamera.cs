@@ -6,7 +6,8 @@
 //   UICamera.Press(go, bool)    press or release on go (a press also selects go)
 //   UICamera.Select(go, bool)   selects go (OnSelect(true)), unselecting the object selected before,
 //                               or unselects it
-//   UICamera.Drag(go, delta)    a drag of delta pixels on go: OnDragStart, OnDrag(delta), OnDragEnd
+//   UICamera.Drag(go, delta)    a drag of delta pixels on go: OnPress(true), OnDragStart, OnDrag(delta),
+//                               OnDragEnd, OnPress(false) (a dragged touch gives no click)
 // While a notification runs, UICamera.current, currentTouch (pos, delta, current, pressed),
 // currentTouchID and hoveredObject describe the touch, as the handlers read them. The messages reach
 // the object's components: UIEventListener calls its delegates, UIButton executes its onClick list,
@@ -148,6 +149,7 @@ public class UICamera : MonoBehaviour
 
 	public static void Drag(GameObject go, Vector2 delta)
 	{
+		Press(go, true);
 		BeginTouch(go);
 		mTouch.pressed = go;
 		Notify(go, "OnDragStart", null);
@@ -155,7 +157,7 @@ public class UICamera : MonoBehaviour
 		mTouch.pos += delta;
 		Notify(go, "OnDrag", delta);
 		Notify(go, "OnDragEnd", null);
-		mTouch.pressed = null;
 		EndTouch();
+		Press(go, false);
 	}
 }
