@@ -55,6 +55,7 @@ namespace UnityEngine
             {
                 GameObject prefab = Placeholders.NewPrefab(name);
                 PrefabLayouts.Apply(prefab, path);
+                PrefabData.Loaded(prefab, path);
                 return prefab;
             }
             if (typeof(Component).IsAssignableFrom(type))

@@ -25,5 +25,13 @@ public static class InResourcesFolderAsset
         "PrefabObject/UI/UIWnd/P_SmallDialogGuideWnd",
         "PrefabObject/UI/UIWnd/P_BattleDialogGuideWnd",
         "PrefabObject/UI/UIWnd/P_SmallChatWnd",
+        // PlayMaker 控制器(状态机在同名的 .fsm.txt 里): 技能、Buff、关卡、角色主控制器、剧情
+        "GameLogic/Skill/SkillPrimaryController/Skill_Strike",
+        "PrefabObject/Character/MainController/Manual_MainController",
+        "PrefabObject/Character/MainController/Hero_MainController",
+        "PrefabObject/Character/MainController/AI_MainController",
+        "PrefabObject/Character/MainController/RemoteSlave_MainController",
+        "PrefabObject/Character/NPC/H_Swordsman",
+        "PrefabObject/Character/NPC/M_Bandit",
     };
 }
