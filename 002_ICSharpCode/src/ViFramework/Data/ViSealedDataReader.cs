@@ -6,7 +6,8 @@ using System.Xml;
 /// <summary>
 /// 按字段读一行XML数据：属性名为字段名，数组(ViStaticArray)的元素用空格分开，外键(ViForeignKey32)、
 /// 枚举包装(ViEnum32/ViMask32)的值为整数。没有属性的字段保持默认。
-/// 元素为类的数组(如技能的伤害效果 Effects)写成行的子元素，元素名为字段名，按次序读入数组的各个元素
+/// 元素为类的数组(如技能的伤害效果 Effects)写成行的子元素，元素名为字段名，按次序读入数组的各个元素；
+/// 结构字段(如 ViVector3Struct)也写成名为字段名的子元素
 /// </summary>
 public static class ViSealedDataReader
 {
@@ -31,6 +32,13 @@ public static class ViSealedDataReader
             XmlElement item = node as XmlElement;
             int index = item == null ? -1 : Array.FindIndex(fields, f => f.Name == item.Name);
             object array = index < 0 ? null : fields[index].GetValue(data);
+            if (array != null && array.GetType().IsValueType && !ViArrayParser.IsArray(array.GetType()))
+            {
+                // 结构字段(如触发器的位置 Pos)：子元素的属性为结构的各字段
+                Read(item, array.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance), array);
+                fields[index].SetValue(data, array);
+                continue;
+            }
             if (array == null || !ViArrayParser.IsArray(array.GetType()) || next[index] >= ViArrayParser.GetLength(array))
             {
                 continue;
