@@ -29,11 +29,13 @@ local FIELDS = {
 -- The property table started last: EndProperty and Clear are handed none.
 local current = nil
 
--- Gives every field (and a record's fields) the own client's channel.
+-- Gives every field (and a record's fields) the own client's channel, and binds the name field to
+-- its entity-name record (OnPropertyUpdate hands its name type on with each PlayerName update).
 function PlayerProperty.Register(prop)
     for _, name in ipairs(FIELDS) do
         prop[name]:RegisterTo(1 << OWN_CLIENT, prop)
     end
+    prop.PlayerName.DataBinding = CS.ReceiveDataEntityNameProperty()
 end
 
 function PlayerProperty.StartProperty(prop, channelMask, IS, entity)
