@@ -91,14 +91,15 @@ public class WindowTests : IDisposable
 		EngineHost.RunFrames(2);
 		Assert.False(_Wnd(main, "Anchors").gameObject.activeInHierarchy);
 		Assert.Equal("Materials", _Wnd(bag, "Anchors/AnchorCenter/TabbedBtn/MaterialBtn/Checkmark/Label").GetComponent<UILabel>().text);
-		// No item yet: the empty pane.
+		// No material yet (player.txt's items are not materials): the empty pane.
 		Assert.True(_Wnd(bag, "Anchors/AnchorCenter/ContentPanel/Empty").gameObject.activeSelf);
 
 		// The title bar's counters are the layout's children its fields are bound to by name.
 		UITopTitleComp title = bag.Comp.GetComponentInChildren<UITopTitleComp>();
 		Assert.Same(title.transform.Find("_goldGo").gameObject, title._goldGo);
-		Assert.Equal("0", title._goldGo.transform.Find("Label").GetComponent<UILabel>().text);
-		Assert.Equal("0/120", title._tiLiGo.transform.Find("Label").GetComponent<UILabel>().text);
+		// player.txt's gold and stamina.
+		Assert.Equal("10000", title._goldGo.transform.Find("Label").GetComponent<UILabel>().text);
+		Assert.Equal("100/120", title._tiLiGo.transform.Find("Label").GetComponent<UILabel>().text);
 
 		UICamera.Click(title.BackBtn);
 		_Until(() => !bag.IsOpen() && _Wnd(main, "Anchors").gameObject.activeInHierarchy);
