@@ -26,18 +26,21 @@ public class AIConfigDataDefine
     public const bool Skip_EnemyBlock5_Default = false;
 
     /// <summary>
-    /// Skill type filters: 0 lets every skill type through.
+    /// The skill type each block rolls its skill from (iCharacterControllerBaseInterface.Skill takes
+    /// it): the friend blocks the cure, dispel and buff skills, the enemy blocks the explosion,
+    /// dispel, debuff and harm skills and last the normal attack. A type no skill slot holds (the
+    /// unknown type) gives no skill, and the block falls through.
     /// </summary>
-    public const int SkillTypeFilter_FriendBlock1_Default = 0;
-    public const int SkillTypeFilter_FriendBlock2_Default = 0;
-    public const int SkillTypeFilter_FriendBlock3_Default = 0;
-    public const int SkillTypeFilter_FriendBlock4_Default = 0;
-    public const int SkillTypeFilter_FriendBlock5_Default = 0;
-    public const int SkillTypeFilter_EnemyBlock1_Default = 0;
-    public const int SkillTypeFilter_EnemyBlock2_Default = 0;
-    public const int SkillTypeFilter_EnemyBlock3_Default = 0;
-    public const int SkillTypeFilter_EnemyBlock4_Default = 0;
-    public const int SkillTypeFilter_EnemyBlock5_Default = 0;
+    public const int SkillTypeFilter_FriendBlock1_Default = (int)SkillControllerContextConfigData.SkillType.SKILLTYPE_FRIENDCURESKILL;
+    public const int SkillTypeFilter_FriendBlock2_Default = (int)SkillControllerContextConfigData.SkillType.SKILLTYPE_FRIENDDISPELSKILL;
+    public const int SkillTypeFilter_FriendBlock3_Default = (int)SkillControllerContextConfigData.SkillType.SKILLTYPE_FRIENDBUFFSKILL;
+    public const int SkillTypeFilter_FriendBlock4_Default = (int)SkillControllerContextConfigData.SkillType.SKILLTYPE_UNKOWNSKILL;
+    public const int SkillTypeFilter_FriendBlock5_Default = (int)SkillControllerContextConfigData.SkillType.SKILLTYPE_UNKOWNSKILL;
+    public const int SkillTypeFilter_EnemyBlock1_Default = (int)SkillControllerContextConfigData.SkillType.SKILLTYPE_ENEMYEXPLOSION;
+    public const int SkillTypeFilter_EnemyBlock2_Default = (int)SkillControllerContextConfigData.SkillType.SKILLTYPE_ENEMYDISPELSKILL;
+    public const int SkillTypeFilter_EnemyBlock3_Default = (int)SkillControllerContextConfigData.SkillType.SKILLTYPE_ENEMYDEBUFFSKILL;
+    public const int SkillTypeFilter_EnemyBlock4_Default = (int)SkillControllerContextConfigData.SkillType.SKILLTYPE_ENEMYHARMSKILL;
+    public const int SkillTypeFilter_EnemyBlock5_Default = (int)SkillControllerContextConfigData.SkillType.SKILLTYPE_NORMAL;
 
     public AIAlgorithmDefine.AIType AI = AI_Default;
 

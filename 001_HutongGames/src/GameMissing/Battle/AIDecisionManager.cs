@@ -54,6 +54,13 @@ public class AIDecisionManager
         mSelfControlHeroSkillEnemyTargets[_heroID] = _targetID;
     }
 
+    public static ulong GetSelfControlHeroSkillEnemyTarget(ulong _heroID)
+    {
+        ulong _targetID = 0;
+        mSelfControlHeroSkillEnemyTargets.TryGetValue(_heroID, out _targetID);
+        return _targetID;
+    }
+
     public static void CleanSelfControlHeroSkillEnemyTargets()
     {
         mSelfControlHeroSkillEnemyTargets.Clear();

@@ -21,7 +21,8 @@ public class AIDecisionNodeDefine
         AIDECISION_COMMAND_SkillToPosition,
         AIDECISION_COMMAND_DirectSyncPosition,
         // The members below are named and ordered here, after the ones above, for the construction
-        // parameters of the blocks and processes; no node class exists for them yet.
+        // parameters of the blocks and processes; each kind of a numbered block runs EnemyBlock1-5
+        // then FriendBlock1-5, which AIDecisionNodeSkillBlock counts on.
         AIDECISION_AlgorithmBlockSwitch_EnemyBlock1,
         AIDECISION_AlgorithmBlockSwitch_EnemyBlock2,
         AIDECISION_AlgorithmBlockSwitch_EnemyBlock3,

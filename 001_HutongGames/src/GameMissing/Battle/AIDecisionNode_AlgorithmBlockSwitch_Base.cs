@@ -1,49 +1,14 @@
-using System.Collections.Generic;
-
 /// <summary>
-/// Entry switch of an algorithm block: when Skip holds, the skip branch runs, otherwise the block
-/// itself runs.
+/// Entry switch of an algorithm block: the two-way branch of the skill flow, with the block itself
+/// on the true side and the skip branch on the false side. When Skip holds, the skip branch runs.
 /// </summary>
-public abstract class AIDecisionNode_AlgorithmBlockSwitch_Base : AIDecisionNodeBaseInterface
+public abstract class AIDecisionNode_AlgorithmBlockSwitch_Base : AIDecisionNode_SkillExecConditionBranch_Base
 {
-    public AIDecisionNodeBaseInterface NextNode_SkipAlgorithmBlock;
-    public AIDecisionNodeBaseInterface NextNode_ExecAlgorithmBlock;
-
     protected AIDecisionNode_AlgorithmBlockSwitch_Base() { }
 
     public abstract bool Skip { get; }
 
-    public override void Reset()
-    {
-        NextNode_SkipAlgorithmBlock = null;
-        NextNode_ExecAlgorithmBlock = null;
-        if (null != _linkNodes)
-        {
-            _linkNodes.Clear();
-            _linkNodes = null;
-        }
-        base.Reset();
-    }
-
-    public override List<AIDecisionNodeBaseInterface> Links()
-    {
-        if (null == _linkNodes)
-        {
-            _linkNodes = new List<AIDecisionNodeBaseInterface>();
-            _linkNodes.Add(NextNode_SkipAlgorithmBlock);
-            _linkNodes.Add(NextNode_ExecAlgorithmBlock);
-        }
-        return _linkNodes;
-    }
-
-    public override void DecisionNodeResultProcess()
-    {
-        AIDecisionNodeBaseInterface _next = Skip ? NextNode_SkipAlgorithmBlock : NextNode_ExecAlgorithmBlock;
-        if (null != _next)
-        {
-            Host.ExecAIDecisionNode(_next);
-        }
-    }
+    public override bool Condition { get { return !Skip; } }
 
     public override void SelfConstruction(AIDecisionNodeConstructionParameterBase _nodeDesc)
     {
@@ -53,8 +18,8 @@ public abstract class AIDecisionNode_AlgorithmBlockSwitch_Base : AIDecisionNodeB
         if (null == ConstructionParam)
             return;
 
-        ConstructionLinkNode<AIDecisionNodeBaseInterface, AIDecisionNodeConstructionParameterBase>(ref this.NextNode_SkipAlgorithmBlock, ConstructionParam.NextNode_SkipAlgorithmBlock, ConstructionParam);
-        ConstructionLinkNode<AIDecisionNodeBaseInterface, AIDecisionNodeConstructionParameterBase>(ref this.NextNode_ExecAlgorithmBlock, ConstructionParam.NextNode_ExecAlgorithmBlock, ConstructionParam);
+        ConstructionLinkNode<AIDecisionNodeBaseInterface, AIDecisionNodeConstructionParameterBase>(ref this.NextNode_SkillExecConditionIsFalse, ConstructionParam.NextNode_SkipAlgorithmBlock, ConstructionParam);
+        ConstructionLinkNode<AIDecisionNodeBaseInterface, AIDecisionNodeConstructionParameterBase>(ref this.NextNode_SkillExecConditionIsTrue, ConstructionParam.NextNode_ExecAlgorithmBlock, ConstructionParam);
     }
 }
 

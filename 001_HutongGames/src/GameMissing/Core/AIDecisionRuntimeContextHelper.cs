@@ -2,7 +2,8 @@ using UnityEngine;
 
 /// <summary>
 /// AI上下文的驱动组件: 思考开启后, 每隔AIAIThinkTimeFrameDelta帧(远端从属实体用RemoteSlave的间隔)让上下文思考一次.
-/// 帧间隔由RenderQualityManager按帧率上限和思考时间算出.
+/// 帧间隔由RenderQualityManager按帧率上限和思考时间算出. Every frame it then passes the order the
+/// think left in the context on to the character (ExecAICommand).
 /// </summary>
 public class AIDecisionRuntimeContextHelper : MonoBehaviour
 {
@@ -39,5 +40,6 @@ public class AIDecisionRuntimeContextHelper : MonoBehaviour
         {
             Master.Think();
         }
+        Master.ExecAICommand();
     }
 }
