@@ -68,16 +68,19 @@ public class AIDecisionManager
 
     /// <summary>
     /// Builds one tree from AIDecisionAlgorithmDesc for one context: each node binds to a
-    /// single host, so trees are never shared between characters.
+    /// single host, so trees are never shared between characters; inside the tree a shared
+    /// description is one node.
     /// </summary>
     public AIDecisionNodeBaseInterface CreateAIDecisionThinkTree()
     {
         AIDecisionNodeConstructionParameterBase _desc = AIDecisionAlgorithmDesc.AIAlgorithm;
+        AIDecisionNodeCreater.BeginTree();
         AIDecisionNodeBaseInterface _root = AIDecisionNodeCreater.CreateNode(_desc.Self, _desc.GlobalShareNode);
         if (_root != null)
         {
             _root.SelfConstruction(_desc);
         }
+        AIDecisionNodeCreater.EndTree();
         return _root;
     }
 

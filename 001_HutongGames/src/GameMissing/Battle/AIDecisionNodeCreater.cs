@@ -1,10 +1,40 @@
+using System.Collections.Generic;
+
 /// <summary>
 /// Makes the decision node a construction parameter names by its Self value. Each tree gets its
-/// own nodes, since a node binds to one host.
+/// own nodes, since a node binds to one host; within the tree being built (BeginTree - EndTree) a
+/// shared kind (GlobalShareNode) is made once, and every link to it reaches that node.
 /// </summary>
 public static class AIDecisionNodeCreater
 {
+    private static Dictionary<AIDecisionNodeDefine.AIDecision, AIDecisionNodeBaseInterface> mSharedNodes = null;
+
+    public static void BeginTree()
+    {
+        mSharedNodes = new Dictionary<AIDecisionNodeDefine.AIDecision, AIDecisionNodeBaseInterface>();
+    }
+
+    public static void EndTree()
+    {
+        mSharedNodes = null;
+    }
+
     public static AIDecisionNodeBaseInterface CreateNode(AIDecisionNodeDefine.AIDecision _decision, bool _globalShareNode)
+    {
+        AIDecisionNodeBaseInterface _node = null;
+        if (_globalShareNode && null != mSharedNodes && mSharedNodes.TryGetValue(_decision, out _node))
+        {
+            return _node;
+        }
+        _node = NewNode(_decision);
+        if (_globalShareNode && null != mSharedNodes && null != _node)
+        {
+            mSharedNodes.Add(_decision, _node);
+        }
+        return _node;
+    }
+
+    private static AIDecisionNodeBaseInterface NewNode(AIDecisionNodeDefine.AIDecision _decision)
     {
         switch (_decision)
         {
