@@ -77,6 +77,7 @@ public static class InResourcesFolderAsset
         "PrefabObject/UI/UIWnd/P_DailyMainTaskWnd",
         "PrefabObject/UI/UIWnd/P_ActivityNew",
         "PrefabObject/UI/UIWnd/P_DialogWnd",
+        "PrefabObject/UI/UIWnd/P_DialoguGuideWnd",
         // 主城对话任务 100020 的剧情控制器与其中长老的模型
         "GameLogic/MovieController/100020",
         "PrefabObject/Character/NPC/N_Elder",

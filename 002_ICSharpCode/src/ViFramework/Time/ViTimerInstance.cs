@@ -66,12 +66,17 @@ public static class ViTimerInstance
             // 一级时间轮转完一圈，把二级时间轮的对应格子放下来
             if (_tick % _roll0.Length == 0)
             {
+                // 先取出整格再挂：仍未到期的节点可能挂回同一格，边遍历边挂会一直遍历下去
                 var list1 = _roll1[(_tick / _roll0.Length) % _roll1.Length];
+                _cascade.Clear();
                 list1.BeginIterator();
                 while (!list1.IsEnd())
                 {
-                    var node = list1.CurrentNode.Data;
+                    _cascade.Add(list1.CurrentNode.Data);
                     list1.Next();
+                }
+                foreach (var node in _cascade)
+                {
                     _Attach(node);
                 }
             }
@@ -123,4 +128,5 @@ public static class ViTimerInstance
     private static long _tick;
     private static ViRefList2<ViTimeNodeInterface>[] _roll0;
     private static ViRefList2<ViTimeNodeInterface>[] _roll1;
+    private static readonly System.Collections.Generic.List<ViTimeNodeInterface> _cascade = new System.Collections.Generic.List<ViTimeNodeInterface>();
 }
