@@ -21,6 +21,7 @@ namespace GameServer.Replies
             int space = (int)(trigger / 10000);
             call.Session.Values["MainSpaceID"] = new List<string> { space.ToString() };
             call.Exec("OnEnterMainSpace", new MainSpaceProperty { SpaceID = space, EnterPos = ViVector3.ZERO, NPCList = new List<NPCProperty>() });
+            call.Session.Log("  -> OnExitSpace, OnEnterMainSpace(" + space + ")");
         }
 
         [Reply("FinishMovie")]
