@@ -5,7 +5,7 @@
 //   fsm CHILD [NAME]       starts an FSM: the one of the PlayMakerFSM at CHILD ("." the prefab's root); the
 //                          n-th "fsm" line naming a child goes to its n-th PlayMakerFSM
 //   var TYPE NAME [VALUE]  a variable with its start value; TYPE: float int bool string vector2 vector3 color
-//                          quaternion gameobject object rect material texture
+//                          quaternion gameobject object rect material texture array (an array takes no value)
 //   start STATE            the start state (else the first state)
 //   global EVENT STATE     a transition taken from any state
 //   state NAME             starts a state
@@ -40,7 +40,7 @@ namespace HutongGames.PlayMaker
             { "string", typeof(FsmString) }, { "vector2", typeof(FsmVector2) }, { "vector3", typeof(FsmVector3) },
             { "color", typeof(FsmColor) }, { "quaternion", typeof(FsmQuaternion) }, { "gameobject", typeof(FsmGameObject) },
             { "object", typeof(FsmObject) }, { "rect", typeof(FsmRect) }, { "material", typeof(FsmMaterial) },
-            { "texture", typeof(FsmTexture) },
+            { "texture", typeof(FsmTexture) }, { "array", typeof(FsmArray) },
         };
 
         /// <summary>The FSM file of a prefab, or null when it has none.</summary>

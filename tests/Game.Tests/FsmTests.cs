@@ -18,7 +18,10 @@ namespace Game.Tests
         {
             // The battle's characters and their pools let go while their objects live, as leaving a stage does.
             cCharacterManager.Instance.ReleaseAllCharacter();
+            GameEntityManager.ClearAllLevelBattleEntity();
             PoolManager.Instance.KillAllUnusedPool();
+            GameObjectPoolManager.Instance.ProcessAllDiscardGameObject();
+            GameObjectPoolManager.Instance.ClearAllPool();
             mStarted.Dispose();
         }
 
@@ -43,7 +46,8 @@ namespace Game.Tests
             Assert.True(done());
         }
 
-        // The person's login through the login window's account panel and the create window (LoginTests).
+        // The person's login through the login window's account panel and the create window, into the main city
+        // (LoginTests).
         static void LogIn()
         {
             LoginWnd login = AllWndInstance.Instance.LoginWndInstance;
@@ -59,7 +63,7 @@ namespace Game.Tests
             Until(() => create.IsOpen());
             create.WndRootGameobject.transform.Find("CenterPanel/AnchorBottom/InputNameContainer").GetComponent<UIInput>().value = "Fighter";
             UICamera.Click(create.WndRootGameobject.transform.Find("CenterPanel/AnchorBottom/BtnOk").gameObject);
-            Until(() => Player.LocalPlayer != null);
+            Until(() => Player.LocalPlayer != null && cGameChiefDispatcher.State == cGameChiefDispatcher.MainState.MAINCITYSTATE);
         }
 
         // A monster of either camp: its battle entity as LocalPlayerControler.CreateNPC (internal) makes it, and its
@@ -74,10 +78,11 @@ namespace Game.Tests
                 enemy ? LocalEntityCamp.Camp_LocalEnemy : LocalEntityCamp.Camp_LocalHero, true, false);
         }
 
-        // The skill row that ships (SpellStruct3 10001) pools its controller prefab through the skill context;
-        // fired at an enemy, its main FSM attacks every enemy, and the hit it is told of is confirmed on the target.
-        [Fact]
-        public void TheFiredSkillControllerHitsTheEnemy()
+        // A stage's battle as far as the skills need it: the player logged in, the battle managers up, a bandit of
+        // the enemy camp (1) and one fighting on the hero camp's side (2), born as a level's trigger bears them
+        // (the characters' main controllers are the shipped AI ones), and the dispatcher in the challenge state,
+        // in which damage is dealt and recorded in the level's settle data (whose reset nothing in the repo calls yet).
+        void EnterBattle()
         {
             LogIn();
             ForgetSkillTables();
@@ -88,38 +93,57 @@ namespace Game.Tests
             BuffControllerContextManager.Instance.Init();
             SkillControllerContextManager.Instance.Init();
             cCharacterManager.Instance.ReInit();
+            MainControllerModule.Instance.Init();
             DynamicObjectManager.Instance.Init();
             DynamicEffectManager.Instance.Init();
             HitedColorEffectManager.Instance.Init();
             DummyObjectModuleManager.Instance.Init();
             CommonHelperObjectManager.Instance.Init();
             SpaceSectionUnitManager.Instance.Init();
-            // A bandit of the enemy camp and one fighting on the hero camp's side, born as a level's trigger bears them.
             BearNpc(1ul, Vector3.zero, true);
             BearNpc(2ul, new Vector3(0f, 0f, 2f), false);
-            iCharacterControllerBaseInterface attacker = cCharacterManager.GetCharacterInAllGroup(1ul);
-            iCharacterControllerBaseInterface target = cCharacterManager.GetCharacterInAllGroup(2ul);
-            Assert.NotNull(attacker);
-            Assert.NotNull(target);
-            GameBattleEntity targetEntity = GameEntityManager.Get(2ul);
-            int hp = targetEntity.HP;
-
-            // Damage is dealt in the challenge (battle) state the dispatcher reaches on entering a stage, and
-            // recorded in the level's settle data (whose reset nothing in the repo calls yet).
+            mAttacker = cCharacterManager.GetCharacterInAllGroup(1ul);
+            mTarget = GameEntityManager.Get(2ul);
             LevelSettleDataMoudle.ResetLevelSettleData();
             foreach (string name in new[] { "mCurrentUsedState", "mNextMainState" })
                 typeof(cGameChiefDispatcher).GetField(name, BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, cGameChiefDispatcher.MainState.CHALLENGEMODESTATE);
+        }
+
+        iCharacterControllerBaseInterface mAttacker;
+        GameBattleEntity mTarget;
+
+        // The skill row that ships (SpellStruct3 10001) pools its controller prefab through the skill context;
+        // fired, its main FSM attacks every enemy without physics, and the hit it is told of is confirmed on the
+        // target: damage, and the skill stops.
+        [Fact]
+        public void TheFiredSkillControllerHitsTheEnemy()
+        {
+            EnterBattle();
+            int hp = mTarget.HP;
             SkillControllerContext skill = SkillControllerContextManager.Instance.CreateSkillControllerContext(10001, SkillControllerContextManager.DistributeSkillUniqueID());
-            skill.LoadSkillControllerContextToCharacter(attacker);
-            skill.SetSkillTarget(target.ID);
+            skill.LoadSkillControllerContextToCharacter(mAttacker);
+            skill.SetSkillTarget(mTarget.ID);
             skill.Start(true, false);
             skill.Fired();
-            // The fired event took the main FSM (the prefab's, read from its text) to its attack state at once;
-            // the hit the context reports a frame later is confirmed on the target, and the skill stops.
             Assert.Equal("Attack", skill.GetFsm(SkillFsmIndicator.MainController).ActiveStateName);
             EngineHost.RunFrames(3);
-            Assert.True(targetEntity.HP < hp);
+            Assert.True(mTarget.HP < hp);
             Assert.False(skill.Running);
+        }
+
+        // A skill command to a character goes to its main controller FSM, whose skill state readies and fires the
+        // skill with the variables the command set.
+        [Fact]
+        public void TheMainControllerFiresTheCommandedSkill()
+        {
+            EnterBattle();
+            int hp = mTarget.HP;
+            mAttacker.CommandInterfaceAgent.Attack_AICommand(10001, SkillControllerContextManager.DistributeSkillUniqueID(), mTarget.ID,
+                Vector3.zero, null, 0, false);
+            Assert.Equal("AI_MainController", mAttacker.AcitvedFsmController.FsmName);
+            EngineHost.RunFrames(3);
+            Assert.True(mTarget.HP < hp);
+            Assert.Equal("Idle", mAttacker.AcitvedFsmController.ActiveStateName);
         }
     }
 }
