@@ -25,7 +25,7 @@ public static class InResourcesFolderAsset
         "PrefabObject/UI/UIWnd/P_SmallDialogGuideWnd",
         "PrefabObject/UI/UIWnd/P_BattleDialogGuideWnd",
         "PrefabObject/UI/UIWnd/P_SmallChatWnd",
-        // PlayMaker 控制器(状态机在同名的 .fsm.txt 里): 技能、Buff、关卡、角色主控制器、剧情
+        // PlayMaker 控制器(状态机在同名的 .fsm.txt 里): 技能、角色主控制器、Buff、关卡、剧情, 及战斗角色模型
         "GameLogic/Skill/SkillPrimaryController/Skill_Strike",
         "PrefabObject/Character/MainController/Manual_MainController",
         "PrefabObject/Character/MainController/Hero_MainController",
@@ -33,6 +33,9 @@ public static class InResourcesFolderAsset
         "PrefabObject/Character/MainController/RemoteSlave_MainController",
         "PrefabObject/Character/NPC/H_Swordsman",
         "PrefabObject/Character/NPC/M_Bandit",
+        "GameLogic/Skill/BuffController/Buff_Mark",
+        "GameLogic/LevelMainLogicController/LevelController_1001",
+        "GameLogic/MovieController/10001",
         // 各窗口共用的标题栏与角标, 主城之后的窗口
         "PrefabObject/UI/UIWnd/P_UITopTitleWnd",
         "PrefabObject/UI/UIWnd/UICornerMark",

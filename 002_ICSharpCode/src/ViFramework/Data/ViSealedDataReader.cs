@@ -6,7 +6,8 @@ using System.Xml;
 /// <summary>
 /// 按字段读一行XML数据：属性名为字段名，数组(ViStaticArray)的元素用空格分开，外键(ViForeignKey32)、
 /// 枚举包装(ViEnum32/ViMask32)的值为整数。没有属性的字段保持默认。
-/// 元素为类的数组(如技能的伤害效果 Effects)写成行的子元素，元素名为字段名，按次序读入数组的各个元素
+/// 复合字段写成行的子元素，元素名为字段名：结构(如触发器的坐标 Pos)读入其属性，元素为类的数组(如技能的伤害效果
+/// Effects)按次序读入数组的各个元素
 /// </summary>
 public static class ViSealedDataReader
 {
@@ -30,13 +31,22 @@ public static class ViSealedDataReader
         {
             XmlElement item = node as XmlElement;
             int index = item == null ? -1 : Array.FindIndex(fields, f => f.Name == item.Name);
-            object array = index < 0 ? null : fields[index].GetValue(data);
-            if (array == null || !ViArrayParser.IsArray(array.GetType()) || next[index] >= ViArrayParser.GetLength(array))
+            if (index < 0)
             {
                 continue;
             }
-            object entry = ViArrayParser.GetObject(array, next[index]++);
-            Read(item, entry.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance), entry);
+            object value = fields[index].GetValue(data) ?? Activator.CreateInstance(fields[index].FieldType);
+            if (ViArrayParser.IsArray(value.GetType()))
+            {
+                if (next[index] < ViArrayParser.GetLength(value))
+                {
+                    object entry = ViArrayParser.GetObject(value, next[index]++);
+                    Read(item, entry.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance), entry);
+                }
+                continue;
+            }
+            Read(item, value.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance), value);
+            fields[index].SetValue(data, value);
         }
     }
 
