@@ -144,6 +144,13 @@ namespace Game.Tests
             EngineHost.RunFrames(3);
             Assert.True(mTarget.HP < hp);
             Assert.Equal("Idle", mAttacker.AcitvedFsmController.ActiveStateName);
+
+            // Cast again: the skill's pooled controller, enabled anew, starts its FSM over.
+            hp = mTarget.HP;
+            mAttacker.CommandInterfaceAgent.Attack_AICommand(10001, SkillControllerContextManager.DistributeSkillUniqueID(), mTarget.ID,
+                Vector3.zero, null, 0, false);
+            EngineHost.RunFrames(3);
+            Assert.True(mTarget.HP < hp);
         }
     }
 }
