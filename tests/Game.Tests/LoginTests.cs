@@ -93,6 +93,9 @@ public class LoginTests : IDisposable
 						field.SetValue(null, null);
 				}
 			}
+			// The character templates a test loaded (cCharacterManager.ReInit) are the process's too: emptied,
+			// so that a start without the character pools builds no avatar from them.
+			((System.Collections.IDictionary)typeof(cCharacterManager).GetField("mCharacterConfigDict", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null)).Clear();
 			GameApplication.Instance = null;
 			_SetDispatcherState(cGameChiefDispatcher.MainState.NOTREADY);
 		}
