@@ -1,6 +1,7 @@
 // Stand-in for the Unity engine: colliders, rigidbodies and scene queries. Queries test rays and
 // spheres against the box and sphere colliders that exist, are enabled and sit in active objects, on
-// the layers the mask names; there is no simulation.
+// the layers the mask names, and against the open ground at y = 0 on the navigation layer (the ground
+// the NavMesh stand-in walks on); there is no simulation.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -174,9 +175,19 @@ namespace UnityEngine
                 if (c.Cast(origin, dir, radius, out distance, out point, out normal) && distance <= maxDistance)
                     hits.Add(new RaycastHit { collider = c, point = point, normal = normal, distance = distance });
             }
+            // The open ground the NavMesh stand-in takes the world to be (NavMesh.cs), on the navigation layer the
+            // scenes' ground meshes sit on: the plane y = 0, met from above.
+            int nav = LayerMask.NameToLayer(NavGroundLayer);
+            if ((layerMask & (1 << nav)) != 0 && dir.y < 0f && origin.y - radius >= 0f && (origin.y - radius) / -dir.y <= maxDistance)
+            {
+                float d = (origin.y - radius) / -dir.y;
+                hits.Add(new RaycastHit { point = origin + dir * d - Vector3.up * radius, normal = Vector3.up, distance = d });
+            }
             hits.Sort((a, b) => a.distance.CompareTo(b.distance));
             return hits.ToArray();
         }
+
+        const string NavGroundLayer = "NavLayer";
 
         internal static Vector3 Abs(Vector3 v) { return new Vector3(Mathf.Abs(v.x), Mathf.Abs(v.y), Mathf.Abs(v.z)); }
     }

@@ -84,7 +84,9 @@ public static class InResourcesFolderAsset
         // 主城对话任务 100020 的剧情控制器与其中长老的模型
         "GameLogic/MovieController/100020",
         "PrefabObject/Character/NPC/N_Elder",
-        // 主城里玩家的模型
+        // 主城里玩家的模型, 主城两个场景的关卡控制器
         "PrefabObject/Character/CityEntity/C_Mage",
+        "GameLogic/LevelMainLogicController/LevelController_1",
+        "GameLogic/LevelMainLogicController/LevelController_2",
     };
 }

@@ -52,11 +52,21 @@ public class TriggerMnanager
 		}
 	}
 
+	/// <summary>
+	/// The task's trigger, and the local player sent on the way guide's route to it (TaskBusiness starts
+	/// the guide first): the trigger fires once the player stands idle inside it.
+	/// </summary>
 	public void AddTaskTrigger(int triggerID)
 	{
 		TaskTrigger taskTrigger = this._NewTriggerObject("TaskTrigger_", triggerID).AddComponent<TaskTrigger>();
 		taskTrigger.SetData(ViSealedDB<TriggerObjectStruct>.GetData(triggerID));
 		taskTrigger.IsDoingTask = true;
+		Vector3 pos = Vector3.zero;
+		float radis = 0f;
+		if (cCharacterManager.Player != null && WayGuideManangerN.Instance.TryGetTargetPos(ref pos, ref radis))
+		{
+			cCharacterManager.Player.MoveTo_Unity_ManualCommand(pos);
+		}
 	}
 
 	public void AddTreasureTrigger(int triggerID, DigTreasureTriggerItem.DigTreasureTriggerType type, int eliteID)
