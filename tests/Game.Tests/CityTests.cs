@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Threading;
 using UnityEngine;
 using Xunit;
 
@@ -37,8 +38,8 @@ public class CityTests : IDisposable
 		new GameDataManager().Load1();
 		DailyMainTaskData daily = ViSealedXMLHashDB<DailyMainTaskData, DailyTaskDataCollect>.Data(1);
 		DailyMainTaskData main = ViSealedXMLHashDB<DailyMainTaskData, MainTaskDataCollect>.Data(1);
-		Assert.Equal(1, ViSealedXMLHashDB<DailyMainTaskData, DailyTaskDataCollect>.Datas.Count);
-		Assert.Equal(1, ViSealedXMLHashDB<DailyMainTaskData, MainTaskDataCollect>.Datas.Count);
+		Assert.Single(ViSealedXMLHashDB<DailyMainTaskData, DailyTaskDataCollect>.Datas);
+		Assert.Single(ViSealedXMLHashDB<DailyMainTaskData, MainTaskDataCollect>.Datas);
 		Assert.NotEqual(daily.Name, main.Name);
 	}
 
@@ -63,6 +64,54 @@ public class CityTests : IDisposable
 		finally
 		{
 			ViTimerInstance.Start(time1970, accumulated, 1, 1, 1);
+		}
+	}
+
+	static void _Until(Func<bool> done)
+	{
+		for (int i = 0; i < 400 && !done(); ++i)
+		{
+			EngineHost.RunFrame();
+			Thread.Sleep(5);
+		}
+		Assert.True(done());
+	}
+
+	/// <summary>
+	/// A task row runs by its condition (TaskBusiness.DoTask): a Look task reports itself seen to the
+	/// server; a Talk task sets the way guide on its trigger (Param1) and makes the trigger that plays its
+	/// movie once the player stands in it.
+	/// </summary>
+	[Fact]
+	public void TaskRowRunsByItsCondition()
+	{
+		using (var started = new LoginTests.Started())
+		{
+			LoginWnd login = AllWndInstance.Instance.LoginWndInstance;
+			cWndManager.Instance.OutCallActiveResidentWnd(WndModuleDefine.WNDMODULE.WND_LOGIN);
+			EngineHost.RunFrame();
+			login.OpenSubPanel(login.accountLoginComp.PanelIndex);
+			EngineHost.RunFrame();
+			Transform panel = login.accountLoginComp.transform;
+			panel.Find("WndTitle/UserName/Input").GetComponent<UIInput>().value = "walker";
+			panel.Find("WndTitle/Password/Input").GetComponent<UIInput>().value = "secret";
+			UICamera.Click(panel.Find("WndTitle/ButtonLogin").gameObject);
+			CreateCharacterWnd create = AllWndInstance.Instance.CreateCharacterWndInstance;
+			_Until(() => create.IsOpen() && started.Server.Log.Contains("Account.RandomName(1)"));
+			create.WndRootGameobject.transform.Find("CenterPanel/AnchorBottom/InputNameContainer").GetComponent<UIInput>().value = "Walker";
+			UICamera.Click(create.WndRootGameobject.transform.Find("CenterPanel/AnchorBottom/BtnOk").gameObject);
+			_Until(() => Player.LocalPlayer != null && UIDataMgr.Ins.TaskBusinessData.GetCurrentTask().Count == 2);
+
+			TaskBusiness tasks = UIDataMgr.Ins.TaskBusinessData;
+			tasks.DoTask(new TaskDataStruct { TableData = tasks.GetTask(100030) });
+			_Until(() => started.Server.Log.Contains("Player.FinishLookTask(100030)"));
+
+			TaskDataStruct talk = tasks.GetCurrentTask().Find(t => t.TableData.Condition == "Talk");
+			tasks.DoTask(talk);
+			Assert.Same(talk.TableData, tasks.CurrentTask);
+			Assert.Equal(10101, WayGuideManangerN.Instance.TargetTriggerID);
+			Assert.True(WayGuideManangerN.Instance.IsActive());
+			Assert.NotNull(GameObject.Find("TaskTrigger_10101").GetComponent<TaskTrigger>());
 		}
 	}
 }
