@@ -80,7 +80,7 @@ public class ServerTests : IDisposable
 		_NewPlayer("lists");
 		PlayerReceiveProperty property = Player.LocalPlayer.Property;
 		// Dictionaries of records, keyed as the client looks them up.
-		Assert.Equal(3, property.HeroPropertyList.Count());
+		Assert.Equal(4, property.HeroPropertyList.Count());
 		Assert.Equal(10000005, Player.LocalPlayer.GetHero(10000005).TemplateId.Value);
 		Assert.Equal(5, Player.LocalPlayer.GetItemCount(20002));
 		Assert.Equal(10000, Player.LocalPlayer.JinBi);
@@ -139,7 +139,7 @@ public class ServerTests : IDisposable
 		Assert.Equal(9000, Player.LocalPlayer.JinBi);
 		// The gold changed under the main window's listener (ResValueList's callbacks).
 		Assert.Equal("9000", _MainLabel("AssetContainer/SilverWidget/Label"));
-		Assert.Equal(2, property.HeroPropertyList.Count());
+		Assert.Equal(3, property.HeroPropertyList.Count());
 		// An update of an entry not held changes nothing.
 		session.UpdateEntry("ItemList", ViDataArrayOperator.MOD, 29999, "StackCount=1");
 		session.UpdateEntry("ItemList", ViDataArrayOperator.DEL, 20001, null);

@@ -91,8 +91,8 @@ public class WindowTests : IDisposable
 		EngineHost.RunFrames(2);
 		Assert.False(_Wnd(main, "Anchors").gameObject.activeInHierarchy);
 		Assert.Equal("Materials", _Wnd(bag, "Anchors/AnchorCenter/TabbedBtn/MaterialBtn/Checkmark/Label").GetComponent<UILabel>().text);
-		// No material yet (player.txt's items are not materials): the empty pane.
-		Assert.True(_Wnd(bag, "Anchors/AnchorCenter/ContentPanel/Empty").gameObject.activeSelf);
+		// player.txt's items are listed (HeroTests: their tabs), so not the empty pane.
+		Assert.False(_Wnd(bag, "Anchors/AnchorCenter/ContentPanel/Empty").gameObject.activeSelf);
 
 		// The title bar's counters are the layout's children its fields are bound to by name.
 		UITopTitleComp title = bag.Comp.GetComponentInChildren<UITopTitleComp>();
