@@ -73,6 +73,7 @@ public static class InResourcesFolderAsset
         // 英雄、灵兽、主宰装备、铭文与背包的窗口(及其页签预置、图集)
         "PrefabObject/UI/UIWnd/P_ReHeroList_DaZhuZai",
         "PrefabObject/UI/UIWnd/P_ReHeroMain_DaZhuZai",
+        "PrefabObject/UI/UIWnd/P_UIHeroWingWnd",
         "PrefabObject/UI/UIWnd/P_UIRoleItemIcon",
         "PrefabObject/UI/UIWnd/UIItemGreyAtlas",
         "PrefabObject/UI/UIWnd/UIItemAtlas",
