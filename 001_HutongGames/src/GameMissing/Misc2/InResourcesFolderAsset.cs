@@ -74,6 +74,7 @@ public static class InResourcesFolderAsset
         "PrefabObject/UI/UIWnd/P_ReHeroList_DaZhuZai",
         "PrefabObject/UI/UIWnd/P_ReHeroMain_DaZhuZai",
         "PrefabObject/UI/UIWnd/P_UIHeroWingWnd",
+        "PrefabObject/UI/UIWnd/P_UISellItemWnd",
         "PrefabObject/UI/UIWnd/P_UIRoleItemIcon",
         "PrefabObject/UI/UIWnd/UIItemGreyAtlas",
         "PrefabObject/UI/UIWnd/UIItemAtlas",
