@@ -62,5 +62,17 @@ public static class InResourcesFolderAsset
         "PrefabObject/UI/DynamicUIPrefab/TextProfabParent",
         "PrefabObject/UI/DynamicUIPrefab/WarningTextProfab",
         "PrefabObject/UI/DynamicUIPrefab/WhiteDamage",
+        // 邮件, 聊天, 好友, 排行, 设置与提示框, 头像, 扩展包, 分享
+        "PrefabObject/UI/UIWnd/P_UIMailWnd",
+        "PrefabObject/UI/UIWnd/P_UIMailDataWnd",
+        "PrefabObject/UI/UIWnd/P_UIChatMain",
+        "PrefabObject/UI/UIWnd/P_UIFriendWnd",
+        "PrefabObject/UI/UIWnd/P_UIPlayerListWnd",
+        "PrefabObject/UI/UIWnd/P_UIRankWnd",
+        "PrefabObject/UI/UIWnd/P_PlayerSet_DaZhuZai",
+        "PrefabObject/UI/UIWnd/P_TipCommon_DaZhuZai",
+        "PrefabObject/UI/UIWnd/P_UIChangePlayerIcon_DaZhuZai",
+        "PrefabObject/UI/UIWnd/P_UIExpansionPackWnd",
+        "PrefabObject/UI/UIWnd/P_UIWeiXinShareWnd",
     };
 }

@@ -69,10 +69,13 @@ public class ViTcpClient
 		_packets.Clear();
 	}
 
+	/// <summary>
+	/// Leaves a fresh, unconnected TcpClient behind: ViNet.IsConnected reads TCP.Client after a close.
+	/// </summary>
 	public void Close()
 	{
 		_connected = false;
-		_tcp.Close();
+		_Renew();
 	}
 
 	public void SetToken(List<int> tokenList) { _tokenList = new List<int>(tokenList); }

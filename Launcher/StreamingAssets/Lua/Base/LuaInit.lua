@@ -36,3 +36,8 @@ TianJiangShenBingHelper = {}
 function TianJiangShenBingHelper.GetRewardState()
     return 0
 end
+
+-- Called by UIDataMgr.Clear (exit to the login, logout) after the C# stores are released: the
+-- Lua-side UI data to reset is held by the Lua views the repo doesn't have, so there is none here.
+function CleanUIDataMng()
+end
