@@ -147,14 +147,36 @@ public class ServerTests : IDisposable
 		Assert.Equal(2, Player.LocalPlayer.GetItemCount(20004));
 	}
 
+	/// <summary>
+	/// The rename from the player's profile: the main window's head icon opens it, its rename button
+	/// the rename dialog, whose confirm sends the typed name; the stored name comes back as the name
+	/// property, which the profile and, back in the main city, the main window show.
+	/// </summary>
 	[Fact]
-	public void RenameIsStoredAndComesBackAsTheName()
+	public void RenameFromTheProfileIsStoredAndComesBackAsTheName()
 	{
 		GameServer.Session session = _NewPlayer("rename");
-		PlayerClientCellInvoker.UpdatePlayerName(Player.LocalPlayer, "YeQing");
-		_Until(() => Player.LocalPlayer.Property.PlayerName.Value == "YeQing");
+		UIMainWnd main = AllWndInstance.Instance.MainWndInstance;
+		UICamera.Click(main.WndRootGameobject.transform.Find("Anchors/AnchorTopLeft/AnchorFix/RoleInfoContainer/Icon").gameObject);
+		UIPlayerInfoWnd profile = AllWndInstance.Instance.PlayerInfoWndInstance;
+		_Until(() => profile.IsOpen());
+		Transform self = profile.WndRootGameobject.transform.Find("Anchors/mSelfInfo");
+		Assert.Equal("MoChen", self.Find("mSelfName").GetComponent<UILabel>().text);
+		UICamera.Click(self.Find("mReNameBtn").gameObject);
+		UIChangePlayerNameWnd rename = AllWndInstance.Instance.ChangePlayerNameIns;
+		_Until(() => rename.IsOpen());
+		Transform dialog = rename.WndRootGameobject.transform.Find("Anchors");
+		dialog.Find("_input").GetComponent<UIInput>().value = "YeQing";
+		UICamera.Click(dialog.Find("_sureBtn").gameObject);
+		_Until(() => Player.LocalPlayer.Property.PlayerName.Value == "YeQing" && !rename.IsOpen());
 		Assert.Contains("Player.UpdatePlayerName(YeQing)", _started.Server.Log);
 		Assert.Equal("YeQing", session.Value("PlayerName", null));
+		EngineHost.RunFrames(2);
+		Assert.Equal("YeQing", self.Find("mSelfName").GetComponent<UILabel>().text);
+
+		UICamera.Click(profile.WndRootGameobject.transform.Find("Anchors/P_UITopTitleWnd(Clone)/BackBtn").gameObject);
+		_Until(() => !profile.IsOpen());
+		Assert.Equal("YeQing", _MainLabel("RoleInfoContainer/RoleNameLabel"));
 	}
 
 	[Fact]

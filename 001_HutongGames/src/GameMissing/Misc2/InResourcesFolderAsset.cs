@@ -62,5 +62,8 @@ public static class InResourcesFolderAsset
         "PrefabObject/UI/DynamicUIPrefab/TextProfabParent",
         "PrefabObject/UI/DynamicUIPrefab/WarningTextProfab",
         "PrefabObject/UI/DynamicUIPrefab/WhiteDamage",
+        // 玩家信息与改名(主界面头像)
+        "PrefabObject/UI/UIWnd/P_UIPlayerInfoWnd",
+        "PrefabObject/UI/UIWnd/P_UIChangePlayerName_DaZhuZai",
     };
 }
