@@ -68,14 +68,17 @@ namespace GameServer
         /// </summary>
         public void Exec(string method, params object[] args)
         {
-            MethodInfo target = typeof(Player).GetMethod(method, BindingFlags.Public | BindingFlags.Instance);
-            ParameterInfo[] parameters = target.GetParameters();
-            if (parameters.Length != args.Length)
-                throw new ArgumentException(method + " takes " + parameters.Length + " arguments");
-            ViOStream OS = BeginExec(PlayerID, (ushort)Number(typeof(PlayerCellClientMethod), method));
-            for (int i = 0; i < args.Length; ++i)
-                Wire.Append(OS, parameters[i].ParameterType, args[i]);
-            Client.Send();
+            lock (this)
+            {
+                MethodInfo target = typeof(Player).GetMethod(method, BindingFlags.Public | BindingFlags.Instance);
+                ParameterInfo[] parameters = target.GetParameters();
+                if (parameters.Length != args.Length)
+                    throw new ArgumentException(method + " takes " + parameters.Length + " arguments");
+                ViOStream OS = BeginExec(PlayerID, (ushort)Number(typeof(PlayerCellClientMethod), method));
+                for (int i = 0; i < args.Length; ++i)
+                    Wire.Append(OS, parameters[i].ParameterType, args[i]);
+                Client.Send();
+            }
         }
 
         /// <summary>
@@ -122,13 +125,16 @@ namespace GameServer
         /// </summary>
         public void Update(string field, object value)
         {
-            ViReceiveDataNode node = _Field(field);
-            Type valueType = Wire.ValueType(node.GetType());
-            if (valueType == null)
-                throw new ArgumentException(field + " is not a value");
-            Wire.AppendValue(_BeginUpdate(node), valueType, value);
-            Client.Send();
-            Log("  -> update " + field + " " + Wire.Format(value));
+            lock (this)
+            {
+                ViReceiveDataNode node = _Field(field);
+                Type valueType = Wire.ValueType(node.GetType());
+                if (valueType == null)
+                    throw new ArgumentException(field + " is not a value");
+                Wire.AppendValue(_BeginUpdate(node), valueType, value);
+                Client.Send();
+                Log("  -> update " + field + " " + Wire.Format(value));
+            }
         }
 
         /// <summary>
@@ -139,38 +145,41 @@ namespace GameServer
         /// </summary>
         public void UpdateEntry(string field, ViDataArrayOperator op, object key, string fields)
         {
-            ViReceiveDataNode node = _Field(field);
-            Type keyType, record;
-            if (Wire.Container(node.GetType(), out keyType, out record) == null)
-                throw new ArgumentException(field + " is not a dictionary, set or array");
-            Type indexType = keyType ?? typeof(int);
-            if (op == ViDataArrayOperator.MOD)
+            lock (this)
             {
-                Dictionary<string, string> values;
-                Wire.ParseEntry(fields ?? string.Empty, false, out values);
-                foreach (KeyValuePair<string, string> pair in values)
+                ViReceiveDataNode node = _Field(field);
+                Type keyType, record;
+                if (Wire.Container(node.GetType(), out keyType, out record) == null)
+                    throw new ArgumentException(field + " is not a dictionary, set or array");
+                Type indexType = keyType ?? typeof(int);
+                if (op == ViDataArrayOperator.MOD)
                 {
-                    Type valueType;
-                    ushort slot = Wire.Slot(record, pair.Key, out valueType);
+                    Dictionary<string, string> values;
+                    Wire.ParseEntry(fields ?? string.Empty, false, out values);
+                    foreach (KeyValuePair<string, string> pair in values)
+                    {
+                        Type valueType;
+                        ushort slot = Wire.Slot(record, pair.Key, out valueType);
+                        ViOStream OS = _BeginUpdate(node);
+                        OS.Append((byte)op);
+                        Wire.AppendValue(OS, indexType, key);
+                        OS.Append(slot);
+                        Wire.AppendValue(OS, valueType, pair.Value);
+                        Client.Send();
+                    }
+                }
+                else
+                {
                     ViOStream OS = _BeginUpdate(node);
                     OS.Append((byte)op);
-                    Wire.AppendValue(OS, indexType, key);
-                    OS.Append(slot);
-                    Wire.AppendValue(OS, valueType, pair.Value);
+                    if (op == ViDataArrayOperator.ADD_BACK)
+                        Wire.AppendEntry(OS, keyType, record, (keyType != null ? Wire.Format(key) + " " : string.Empty) + fields);
+                    else if (op == ViDataArrayOperator.DEL)
+                        Wire.AppendValue(OS, indexType, key);
                     Client.Send();
                 }
+                Log("  -> update " + field + " " + op + " " + Wire.Format(key) + (string.IsNullOrEmpty(fields) ? string.Empty : " " + fields));
             }
-            else
-            {
-                ViOStream OS = _BeginUpdate(node);
-                OS.Append((byte)op);
-                if (op == ViDataArrayOperator.ADD_BACK)
-                    Wire.AppendEntry(OS, keyType, record, (keyType != null ? Wire.Format(key) + " " : string.Empty) + fields);
-                else if (op == ViDataArrayOperator.DEL)
-                    Wire.AppendValue(OS, indexType, key);
-                Client.Send();
-            }
-            Log("  -> update " + field + " " + op + " " + Wire.Format(key) + (string.IsNullOrEmpty(fields) ? string.Empty : " " + fields));
         }
 
         /// <summary>
@@ -178,8 +187,11 @@ namespace GameServer
         /// </summary>
         public void Store(string field, object value)
         {
-            Values[field] = new List<string> { Wire.Format(value) };
-            Update(field, value);
+            lock (this)
+            {
+                Values[field] = new List<string> { Wire.Format(value) };
+                Update(field, value);
+            }
         }
     }
 }

@@ -108,12 +108,16 @@ namespace GameServer
                     any = true;
                     try
                     {
-                        if (flag == LOGIN_FLAG)
-                            _OnLogin(session, IS);
-                        else if ((ViRPCMessage)flag == ViRPCMessage.ENTITY_MESSAGE)
-                            _OnEntityMessage(session, IS);
-                        else
-                            _Write("message " + (ViRPCMessage)flag + " (" + IS.RemainLength + " bytes)");
+                        // One sender at a time on the connection's stream (a test may send too).
+                        lock (session)
+                        {
+                            if (flag == LOGIN_FLAG)
+                                _OnLogin(session, IS);
+                            else if ((ViRPCMessage)flag == ViRPCMessage.ENTITY_MESSAGE)
+                                _OnEntityMessage(session, IS);
+                            else
+                                _Write("message " + (ViRPCMessage)flag + " (" + IS.RemainLength + " bytes)");
+                        }
                     }
                     catch (Exception e)
                     {
