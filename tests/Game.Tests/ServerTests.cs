@@ -184,9 +184,12 @@ public class ServerTests : IDisposable
 	{
 		GameServer.Session session = _NewPlayer("rules");
 		PlayerClientCellInvoker.BuyShopItem(Player.LocalPlayer, 1, 2);
+		// An invoker that sends its number by a CS_ALL_MESSAGE name.
+		PlayerClientCellInvoker.SkyBlesslevelUp(Player.LocalPlayer);
 		Player.LocalPlayer.OnGMExec(".SetVip 3");
 		_Until(() => _started.Server.Log.Contains("GM.SetVip(3)"));
 		Assert.Contains("Player.BuyShopItem(1, 2)", _started.Server.Log);
+		Assert.Contains("Player.SkyBlesslevelUp()", _started.Server.Log);
 		Assert.Equal(10000, Player.LocalPlayer.JinBi);
 		Assert.Equal(0, Player.LocalPlayer.Property.VIPLevel.Value);
 	}
