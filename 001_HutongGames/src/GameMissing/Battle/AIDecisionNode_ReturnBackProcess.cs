@@ -53,7 +53,8 @@ public class AIDecisionNode_ReturnBackProcess : AIDecisionNodeBaseInterface
     {
         base.DecisionNodeProcess();
         mNext = NextNode_ContinueFollowStep;
-        if (Host.HeroReturnBackIsReady)
+        // A character outside the formation (HeroPos Inf) has no place to return to.
+        if (Host.HeroReturnBackIsReady || Host.Master.HeroPos == HeroPosEnum.Inf)
             return;
 
         Vector3 Place = HeroPosDAL.Instance.GetPositionByBosEnum(Host.Master.HeroPos);

@@ -2,8 +2,8 @@ using System.Collections.Generic;
 
 /// <summary>
 /// First step of a skill block (EnemyBlock1-5, FriendBlock1-5): rolls the block's skill from the
-/// character's skill slots by the block's skill type (AIConfig SkillTypeFilter) and decides how it
-/// goes on. An enemy close inside the dodge range sends the character to dodge; no usable skill
+/// character's skill slots by the block's skill type (AIConfig SkillTypeFilter), unless AI skill
+/// rolling is off (AIConfigDataDefine.GlobalDisableAIRollSkill), and decides how it goes on. An enemy close inside the dodge range sends the character to dodge; no usable skill
 /// skips the block; a self skill that may run now is cast on the character itself; a skill with no
 /// target filter is cast in place; every other skill goes to the block's target checks.
 /// </summary>
@@ -65,7 +65,7 @@ public class AIDecisionNode_SkillConfirmation : AIDecisionNodeBaseInterface
             return;
         }
 
-        if (false == Host.MasterCanAISkill)
+        if (false == Host.MasterCanAISkill || AIConfigDataDefine.GlobalDisableAIRollSkill)
             return;
 
         int Index = AIDecisionNodeSkillBlock.Index(mSelf, AIDecisionNodeDefine.AIDecision.AIDECISION_SkillConfirmation_EnemyBlock1);
