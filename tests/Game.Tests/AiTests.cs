@@ -12,6 +12,8 @@ namespace Game.Tests
     [Collection("Engine")]
     public class AiTests : IDisposable
     {
+        readonly List<iCharacterControllerBaseInterface> mSpawned = new List<iCharacterControllerBaseInterface>();
+
         public AiTests()
         {
             EngineHost.Reset();
@@ -20,6 +22,14 @@ namespace Game.Tests
 
         public void Dispose()
         {
+            // Leaving the stage: the characters go back to their pools and the entities with them.
+            foreach (iCharacterControllerBaseInterface character in mSpawned)
+            {
+                character.UnbindCharacter();
+                cCharacterManager.Instance.DiscardCharacterInstance(character);
+            }
+            if (mSpawned.Count > 0)
+                GameEntityManager.ClearAllLevelBattleEntity();
             SetDispatcherState(cGameChiefDispatcher.MainState.NOTREADY);
             GameApplication.Instance = null;
             NguiTests.ForgetGameUi();
@@ -62,31 +72,43 @@ namespace Game.Tests
         // A monster and a hero-camp character, made from table rows by the game's own NPC spawn
         // (GameBattleEntity, controller, model, AI context), each left to its AI: the AI helper's
         // frame thinks the tree and passes the order on, and each casts its normal attack at the
-        // other (the character records the skill's export target as it hands the skill to its
-        // main controller).
+        // nearest enemy, the other (the character records the skill's export target as it hands
+        // the skill to its main controller). Then the hero, back in standby, is taunted by a
+        // farther monster (the taunt a mock buff leaves on its battle entity): the taunt check
+        // makes the taunter the enemy blocks' forced target, and the hero turns its attack on it.
         [Fact]
-        public void MonsterAndHeroEachAimTheirSkillAtTheOther()
+        public void EachCampAimsItsSkillAtTheOtherAndATauntRedirectsIt()
         {
             StartBattleSystems();
-            SpawnNpc(501, 2001, 0f, true);
-            SpawnNpc(502, 2002, 2f, false);
-            iCharacterControllerBaseInterface monster = GameWorld.Instance.GetCharacter(501);
-            iCharacterControllerBaseInterface hero = GameWorld.Instance.GetCharacter(502);
+            iCharacterControllerBaseInterface monster = SpawnNpc(501, 2001, 0f, true);
+            iCharacterControllerBaseInterface hero = SpawnNpc(502, 2002, 2f, false);
+            iCharacterControllerBaseInterface taunter = SpawnNpc(503, 2001, 4.5f, true);
             Assert.Equal(LocalEntityCamp.Camp_LocalEnemy, monster.Camp);
             Assert.Equal(LocalEntityCamp.Camp_LocalHero, hero.Camp);
             // A local monster's AI waits for its main controller's AIStopManualCommand.
             monster.StopManualCommand();
 
-            for (int i = 0; i < 60 && (monster.LastSkillExportTarget == 0 || hero.LastSkillExportTarget == 0); i++)
-            {
-                EngineHost.RunFrame();
-            }
-
+            RunFramesUntil(() => monster.LastSkillExportTarget != 0 && hero.LastSkillExportTarget != 0);
             Assert.Equal(1001, monster.AI.AISkill);
             Assert.Equal(hero.ID, monster.LastSkillExportTarget);
             Assert.Equal(1001, hero.AI.AISkill);
             Assert.Equal(monster.ID, hero.LastSkillExportTarget);
-            Assert.Equal(AIState.State.AISTATE_WAIT_EXEC_COMMAND, monster.AI.STATE);
+            Assert.Equal(AIState.State.AISTATE_WAIT_EXEC_COMMAND, hero.AI.STATE);
+
+            GameEntityManager.Get(hero.ID).MockID = taunter.ID;
+            // The main controller's AIEventEnterSTBY once the skill is over.
+            hero.AI_Enter_STBY();
+            RunFramesUntil(() => hero.LastSkillExportTarget == taunter.ID);
+            Assert.Equal(monster.ID, hero.NearestEnemy);
+            Assert.Equal(taunter.ID, hero.LastSkillExportTarget);
+        }
+
+        static void RunFramesUntil(Func<bool> done)
+        {
+            for (int i = 0; i < 60 && !done(); i++)
+            {
+                EngineHost.RunFrame();
+            }
         }
 
         // The tables (a normal attack and two monsters), the data the start loads, and the battle
@@ -116,8 +138,10 @@ namespace Game.Tests
             SimpleObjectPoolManager.Instance.Init();
             GameObjectPoolManager.Instance.Init();
             PoolManager.Instance.Init();
-            // The skill and character tables are loaded again as a data reload does (the start
-            // loads them once).
+            // The skill and character tables are loaded again as a data reload does; the skill
+            // chains the character table adds are taken in once a process (the start's load), so
+            // their table is made again first, as a new process has it.
+            typeof(SkillControllerContextManager).GetField("mValidShillChainDict", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, new Dictionary<int, int[]>());
             SkillControllerContextManager.Instance.ReInitSkillDict();
             cCharacterManager.Instance.ReInit();
             SkillSelectHandlerManager.Instance.Init();
@@ -138,13 +162,17 @@ namespace Game.Tests
         }
 
         // The stage's NPC spawn (LocalPlayerControler.CreateNPC), x in world units.
-        static void SpawnNpc(ulong id, uint template, float x, bool enemyCamp)
+        iCharacterControllerBaseInterface SpawnNpc(ulong id, uint template, float x, bool enemyCamp)
         {
             Type type = typeof(GameWorld).Assembly.GetType("LocalPlayerControler");
             object instance = type.GetProperty("Instance", BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic).GetValue(null);
             var property = new SpaceNpcProperty { ID = id, TemplateID = template, Pos = new ViVector3 { x = x, y = 0, z = 0 } };
             type.GetMethod("CreateNPC", new[] { typeof(SpaceNpcProperty), typeof(bool), typeof(bool), typeof(float), typeof(bool), typeof(bool) })
                 .Invoke(instance, new object[] { property, true, enemyCamp, 0f, false, true });
+            iCharacterControllerBaseInterface character = GameWorld.Instance.GetCharacter(id);
+            Assert.NotNull(character);
+            mSpawned.Add(character);
+            return character;
         }
 
         // The package's content list (built with the game; the repo holds none of its models).
