@@ -125,11 +125,13 @@ namespace Game.Tests
                 + "<Row ID=\"2001\" PrefabName=\"M_AiWolf\" MonsterType=\"1\" MaxHP=\"100\" MoveSpeed=\"300\" Radius=\"50\" Level=\"1\" SkillID=\"1001 0 0 0 0\" MonsterInfo=\"0\" ActionID=\"0\"/>"
                 + "<Row ID=\"2002\" PrefabName=\"M_AiGuard\" MonsterType=\"1\" MaxHP=\"100\" MoveSpeed=\"300\" Radius=\"50\" Level=\"1\" SkillID=\"1001 0 0 0 0\" MonsterInfo=\"0\" ActionID=\"0\"/>"
                 + "</MonsterBasic>");
-            File.WriteAllText(Path.Combine(data, "MissionDatalist.xml"), "<Root/>");
-            File.WriteAllText(Path.Combine(data, "SpaceLevelUp.xml"), "<SpaceLevelUpRoot/>");
-            File.WriteAllText(Path.Combine(data, "HeroSkillData.xml"), "<Root/>");
+            // What a battle entity's creation reads besides, where the shipped data lacks it.
+            foreach (var (name, content) in new[] { ("MissionDatalist", "<Root/>"), ("SpaceLevelUp", "<SpaceLevelUpRoot/>"), ("HeroSkillData", "<Root/>") })
+                if (!File.Exists(Path.Combine(data, name + ".xml")))
+                    File.WriteAllText(Path.Combine(data, name + ".xml"), content);
             string constTable = Path.Combine(data, "ConstValue.xml");
-            File.WriteAllText(constTable, File.ReadAllText(constTable).Replace("</ConstValue>", "<Const name=\"PercentDenominator\" value=\"10000\"/></ConstValue>"));
+            if (!File.ReadAllText(constTable).Contains("\"PercentDenominator\""))
+                File.WriteAllText(constTable, File.ReadAllText(constTable).Replace("</ConstValue>", "<Const name=\"PercentDenominator\" value=\"10000\"/></ConstValue>"));
             GameApplication.Instance = new GameApplication();
             GameApplication.Instance.LoadData();
             ResourceMoudle.Instance.Init();
