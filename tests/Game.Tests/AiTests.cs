@@ -161,6 +161,8 @@ namespace Game.Tests
                                             iCharacterControllerBaseInterface.AI_MainControllerFsmName, iCharacterControllerBaseInterface.RemoteSlave_MainControllerFsmName })
                 InPackage(ResType.T_RoleMainController, name);
             SetDispatcherState(cGameChiefDispatcher.MainState.CHALLENGEMODESTATE);
+            // The battle's start effect turns the AI on once it ends.
+            AIDecisionManager.SetGloabExecAI(true);
         }
 
         // The stage's NPC spawn (LocalPlayerControler.CreateNPC), x in world units.
