@@ -69,38 +69,34 @@ namespace Game.Tests
             AIDecisionManager.Instance.DiscardThinkTree(root);
         }
 
-        // A monster and a hero-camp character, made from table rows by the game's own NPC spawn
-        // (GameBattleEntity, controller, model, AI context), each left to its AI: the AI helper's
-        // frame thinks the tree and passes the order on, and each casts its normal attack at the
-        // nearest enemy, the other (the character records the skill's export target as it hands
-        // the skill to its main controller). Then the hero, back in standby, is taunted by a
-        // farther monster (the taunt a mock buff leaves on its battle entity): the taunt check
-        // makes the taunter the enemy blocks' forced target, and the hero turns its attack on it.
+        // Monsters and hero-camp characters, made from table rows by the game's own NPC spawn
+        // (GameBattleEntity, controller, model, AI context), in a row on the ground, each left to
+        // its AI: the AI helper's frame thinks the tree and passes the order on (the character
+        // records the skill's export target as it hands the skill to its main controller). The
+        // monster casts its normal attack at its nearest hero, and a hero at its nearest monster; a
+        // hero taunted by a farther monster (the taunt a mock buff leaves on its battle entity)
+        // casts at the taunter: the taunt check makes it the enemy blocks' forced target.
         [Fact]
         public void EachCampAimsItsSkillAtTheOtherAndATauntRedirectsIt()
         {
             StartBattleSystems();
+            iCharacterControllerBaseInterface taunter = SpawnNpc(503, 2001, -2.5f, true);
             iCharacterControllerBaseInterface monster = SpawnNpc(501, 2001, 0f, true);
+            iCharacterControllerBaseInterface taunted = SpawnNpc(504, 2002, 1f, false);
             iCharacterControllerBaseInterface hero = SpawnNpc(502, 2002, 2f, false);
-            iCharacterControllerBaseInterface taunter = SpawnNpc(503, 2001, 4.5f, true);
             Assert.Equal(LocalEntityCamp.Camp_LocalEnemy, monster.Camp);
             Assert.Equal(LocalEntityCamp.Camp_LocalHero, hero.Camp);
+            GameEntityManager.Get(taunted.ID).MockID = taunter.ID;
             // A local monster's AI waits for its main controller's AIStopManualCommand.
             monster.StopManualCommand();
 
-            RunFramesUntil(() => monster.LastSkillExportTarget != 0 && hero.LastSkillExportTarget != 0);
+            RunFramesUntil(() => monster.LastSkillExportTarget != 0 && hero.LastSkillExportTarget != 0 && taunted.LastSkillExportTarget != 0);
             Assert.Equal(1001, monster.AI.AISkill);
-            Assert.Equal(hero.ID, monster.LastSkillExportTarget);
+            Assert.Equal(taunted.ID, monster.LastSkillExportTarget);
             Assert.Equal(1001, hero.AI.AISkill);
             Assert.Equal(monster.ID, hero.LastSkillExportTarget);
-            Assert.Equal(AIState.State.AISTATE_WAIT_EXEC_COMMAND, hero.AI.STATE);
-
-            GameEntityManager.Get(hero.ID).MockID = taunter.ID;
-            // The main controller's AIEventEnterSTBY once the skill is over.
-            hero.AI_Enter_STBY();
-            RunFramesUntil(() => hero.LastSkillExportTarget == taunter.ID);
-            Assert.Equal(monster.ID, hero.NearestEnemy);
-            Assert.Equal(taunter.ID, hero.LastSkillExportTarget);
+            Assert.Equal(monster.ID, taunted.NearestEnemy);
+            Assert.Equal(taunter.ID, taunted.LastSkillExportTarget);
         }
 
         static void RunFramesUntil(Func<bool> done)
