@@ -8,6 +8,10 @@ local function ReadList(serializer, typeName, IS)
     local listType = CS.System.Type.GetType('System.Collections.Generic.List`1[[' .. typeName .. ', Assembly-CSharp]]')
     local list = CS.System.Activator.CreateInstance(listType)
     local count = CS.Int32Serializer.ReadInt32(IS)
+    -- As the serializers' own list readers: a count past the stream's end reads as none.
+    if count > IS.RemainLength then
+        count = 0
+    end
     for i = 1, count do
         list:Add(serializer.Read(IS))
     end
