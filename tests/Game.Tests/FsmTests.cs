@@ -1,0 +1,149 @@
+// The PlayMaker controllers the repo lacks, shipped as FSM text beside their prefab layouts
+// (Launcher/Resources/<prefab path>.fsm.txt), run as the game's code loads and drives them.
+using System;
+using System.Reflection;
+using System.Threading;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+    [Collection("Engine")]
+    public class FsmTests : IDisposable
+    {
+        // The game as the start leaves it at the login window (data, windows, timers).
+        readonly LoginTests.Started mStarted = new LoginTests.Started();
+
+        public void Dispose()
+        {
+            // The battle's characters and their pools let go while their objects live, as leaving a stage does.
+            cCharacterManager.Instance.ReleaseAllCharacter();
+            GameEntityManager.ClearAllLevelBattleEntity();
+            PoolManager.Instance.KillAllUnusedPool();
+            GameObjectPoolManager.Instance.ProcessAllDiscardGameObject();
+            GameObjectPoolManager.Instance.ClearAllPool();
+            mStarted.Dispose();
+        }
+
+        // The skill tables are the process's, built by the start's system init when another test ran it: emptied,
+        // so that Init builds them afresh (the chain table, which the character tables' load ends, made again).
+        static void ForgetSkillTables()
+        {
+            foreach (FieldInfo field in typeof(SkillControllerContextManager).GetFields(BindingFlags.Static | BindingFlags.NonPublic))
+                if (field.GetValue(null) is System.Collections.IDictionary table)
+                    table.Clear();
+            typeof(SkillControllerContextManager).GetField("mValidShillChainDict", BindingFlags.Static | BindingFlags.NonPublic)
+                .SetValue(null, new System.Collections.Generic.Dictionary<int, int[]>(new IntCompare()));
+        }
+
+        static void Until(Func<bool> done)
+        {
+            for (int i = 0; i < 400 && !done(); ++i)
+            {
+                EngineHost.RunFrame();
+                Thread.Sleep(5);
+            }
+            Assert.True(done());
+        }
+
+        // The person's login through the login window's account panel and the create window, into the main city
+        // (LoginTests).
+        static void LogIn()
+        {
+            LoginWnd login = AllWndInstance.Instance.LoginWndInstance;
+            cWndManager.Instance.OutCallActiveResidentWnd(WndModuleDefine.WNDMODULE.WND_LOGIN);
+            EngineHost.RunFrame();
+            login.OpenSubPanel(login.accountLoginComp.PanelIndex);
+            EngineHost.RunFrame();
+            Transform panel = login.accountLoginComp.transform;
+            panel.Find("WndTitle/UserName/Input").GetComponent<UIInput>().value = "fighter";
+            panel.Find("WndTitle/Password/Input").GetComponent<UIInput>().value = "secret";
+            UICamera.Click(panel.Find("WndTitle/ButtonLogin").gameObject);
+            CreateCharacterWnd create = AllWndInstance.Instance.CreateCharacterWndInstance;
+            Until(() => create.IsOpen());
+            create.WndRootGameobject.transform.Find("CenterPanel/AnchorBottom/InputNameContainer").GetComponent<UIInput>().value = "Fighter";
+            UICamera.Click(create.WndRootGameobject.transform.Find("CenterPanel/AnchorBottom/BtnOk").gameObject);
+            Until(() => Player.LocalPlayer != null && cGameChiefDispatcher.State == cGameChiefDispatcher.MainState.MAINCITYSTATE);
+        }
+
+        // A monster of either camp: its battle entity as LocalPlayerControler.CreateNPC (internal) makes it, and its
+        // character without AI (the AI's decision nodes are another job).
+        static void BearNpc(ulong id, Vector3 pos, bool enemy)
+        {
+            Type controler = typeof(GameWorld).Assembly.GetType("LocalPlayerControler");
+            object instance = controler.GetProperty("Instance", BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic).GetValue(null);
+            controler.GetMethod("CreateNPC", new[] { typeof(ulong), typeof(MonsterBasic), typeof(bool), typeof(bool), typeof(int) })
+                .Invoke(instance, new object[] { id, ViSealedDB<MonsterBasic>.GetData(20001), enemy, true, 0 });
+            cCharacterManager.Instance.CreateLocalCharacter(id, 20001u, pos, 1f, 0f, 0,
+                enemy ? LocalEntityCamp.Camp_LocalEnemy : LocalEntityCamp.Camp_LocalHero, true, false);
+        }
+
+        // A stage's battle as far as the skills need it: the player logged in, the battle managers up, a bandit of
+        // the enemy camp (1) and one fighting on the hero camp's side (2), born as a level's trigger bears them
+        // (the characters' main controllers are the shipped AI ones), and the dispatcher in the challenge state,
+        // in which damage is dealt and recorded in the level's settle data (whose reset nothing in the repo calls yet).
+        void EnterBattle()
+        {
+            LogIn();
+            ForgetSkillTables();
+            GameObjectPoolManager.Instance.Init();
+            PoolManager.Instance.Init();
+            SimpleObjectPoolManager.Instance.Init();
+            EventDispatcher.Instance.Init();
+            BuffControllerContextManager.Instance.Init();
+            SkillControllerContextManager.Instance.Init();
+            cCharacterManager.Instance.ReInit();
+            MainControllerModule.Instance.Init();
+            DynamicObjectManager.Instance.Init();
+            DynamicEffectManager.Instance.Init();
+            HitedColorEffectManager.Instance.Init();
+            DummyObjectModuleManager.Instance.Init();
+            CommonHelperObjectManager.Instance.Init();
+            SpaceSectionUnitManager.Instance.Init();
+            BearNpc(1ul, Vector3.zero, true);
+            BearNpc(2ul, new Vector3(0f, 0f, 2f), false);
+            mAttacker = cCharacterManager.GetCharacterInAllGroup(1ul);
+            mTarget = GameEntityManager.Get(2ul);
+            LevelSettleDataMoudle.ResetLevelSettleData();
+            foreach (string name in new[] { "mCurrentUsedState", "mNextMainState" })
+                typeof(cGameChiefDispatcher).GetField(name, BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, cGameChiefDispatcher.MainState.CHALLENGEMODESTATE);
+        }
+
+        iCharacterControllerBaseInterface mAttacker;
+        GameBattleEntity mTarget;
+
+        // The skill row that ships (SpellStruct3 10001) pools its controller prefab through the skill context;
+        // fired, its main FSM attacks every enemy without physics, and the hit it is told of is confirmed on the
+        // target: damage, and the skill stops.
+        [Fact]
+        public void TheFiredSkillControllerHitsTheEnemy()
+        {
+            EnterBattle();
+            int hp = mTarget.HP;
+            SkillControllerContext skill = SkillControllerContextManager.Instance.CreateSkillControllerContext(10001, SkillControllerContextManager.DistributeSkillUniqueID());
+            skill.LoadSkillControllerContextToCharacter(mAttacker);
+            skill.SetSkillTarget(mTarget.ID);
+            skill.Start(true, false);
+            skill.Fired();
+            Assert.Equal("Attack", skill.GetFsm(SkillFsmIndicator.MainController).ActiveStateName);
+            EngineHost.RunFrames(3);
+            Assert.True(mTarget.HP < hp);
+            Assert.False(skill.Running);
+        }
+
+        // A skill command to a character goes to its main controller FSM, whose skill state readies and fires the
+        // skill with the variables the command set.
+        [Fact]
+        public void TheMainControllerFiresTheCommandedSkill()
+        {
+            EnterBattle();
+            int hp = mTarget.HP;
+            mAttacker.CommandInterfaceAgent.Attack_AICommand(10001, SkillControllerContextManager.DistributeSkillUniqueID(), mTarget.ID,
+                Vector3.zero, null, 0, false);
+            Assert.Equal("AI_MainController", mAttacker.AcitvedFsmController.FsmName);
+            EngineHost.RunFrames(3);
+            Assert.True(mTarget.HP < hp);
+            Assert.Equal("Idle", mAttacker.AcitvedFsmController.ActiveStateName);
+        }
+    }
+}
