@@ -20,6 +20,11 @@ namespace GameServer
         /// set's or array's entry lines (player.txt's format); server settings by their names.
         /// </summary>
         public readonly Dictionary<string, List<string>> Values;
+        /// <summary>
+        /// Every connection the server has had, this one's included, in order (closed ones stay:
+        /// their accounts are still known).
+        /// </summary>
+        public List<Session> All;
         readonly Action<string> _log;
 
         public Session(ViTcpClient client, Dictionary<string, List<string>> start, Action<string> log)

@@ -98,6 +98,7 @@ namespace GameServer
         void _Serve(ViTcpClient client)
         {
             Session session = new Session(client, _start, _Write);
+            session.All = _sessions;
             lock (_sessions) _sessions.Add(session);
             while (_running && client.Connected)
             {
@@ -148,6 +149,20 @@ namespace GameServer
             if (loginType == (byte)ViRPCLoginType.LOGIN_REGISTER)
             {
                 session.Begin(ViRPCMessage.LOGIN_RESULT).Append((byte)LoginResult.REGISTER_OK);
+                session.Client.Send();
+                return;
+            }
+            // A reconnect (CellConnect after a lost connection) takes up the account's entities again;
+            // the client then sends again what it sent unacknowledged (GameConnect.ReconnectSuccess).
+            Session before = SessionOf(account);
+            if (loginType == (byte)ViRPCLoginType.LOGIN_RECONNECT && before != null && before != session)
+            {
+                session.Account = account;
+                session.AccountID = before.AccountID;
+                session.PlayerID = before.PlayerID;
+                foreach (KeyValuePair<string, List<string>> pair in before.Values)
+                    session.Values[pair.Key] = new List<string>(pair.Value);
+                session.Begin(ViRPCMessage.LOGIN_RESULT).Append((byte)LoginResult.RECONNECT_SUCCESS);
                 session.Client.Send();
                 return;
             }
