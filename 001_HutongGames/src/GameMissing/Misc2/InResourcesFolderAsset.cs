@@ -61,5 +61,11 @@ public static class InResourcesFolderAsset
         "PrefabObject/UI/DynamicUIPrefab/TextProfabParent",
         "PrefabObject/UI/DynamicUIPrefab/WarningTextProfab",
         "PrefabObject/UI/DynamicUIPrefab/WhiteDamage",
+        // 商店, 抽卡, 充值, 首充, VIP
+        "PrefabObject/UI/UIWnd/P_UIShopWnd",
+        "PrefabObject/UI/UIWnd/P_UIChouKaWnd",
+        "PrefabObject/UI/UIWnd/P_UIRechargeWnd",
+        "PrefabObject/UI/UIWnd/P_UIFirstChargeWnd",
+        "PrefabObject/UI/UIWnd/P_UIVipWnd",
     };
 }

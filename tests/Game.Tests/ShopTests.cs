@@ -1,0 +1,90 @@
+using System;
+using System.Collections.Generic;
+using System.Threading;
+using UnityEngine;
+using Xunit;
+
+// The shop and the recharge window, through the game's own window classes, their prefab layouts
+// (Launcher/Resources), the tables (Launcher/StreamingAssets/Data) and the game-server stand-in's TCP
+// part in-process (LoginTests.Started): a new role enters the main city, then its buttons are clicked.
+[Collection("Engine")]
+public class ShopTests : IDisposable
+{
+	readonly LoginTests.Started _started = new LoginTests.Started();
+	readonly List<string> _exceptions = new List<string>();
+
+	public ShopTests()
+	{
+		Application.logMessageReceived += _OnLog;
+	}
+
+	public void Dispose()
+	{
+		Application.logMessageReceived -= _OnLog;
+		_started.Dispose();
+	}
+
+	void _OnLog(string condition, string stackTrace, LogType type)
+	{
+		if (type == LogType.Exception)
+			_exceptions.Add(condition + "\n" + stackTrace);
+	}
+
+	static void _Until(Func<bool> done)
+	{
+		for (int i = 0; i < 400 && !done(); ++i)
+		{
+			EngineHost.RunFrame();
+			Thread.Sleep(5);
+		}
+		Assert.True(done());
+	}
+
+	static Transform _Wnd(ViewController wnd, string path)
+	{
+		return wnd.WndRootGameobject.transform.Find(path);
+	}
+
+	UIMainWnd _EnterMainCity()
+	{
+		LoginWnd login = AllWndInstance.Instance.LoginWndInstance;
+		cWndManager.Instance.OutCallActiveResidentWnd(WndModuleDefine.WNDMODULE.WND_LOGIN);
+		EngineHost.RunFrame();
+		login.OpenSubPanel(login.accountLoginComp.PanelIndex);
+		EngineHost.RunFrame();
+		Transform panel = login.accountLoginComp.transform;
+		panel.Find("WndTitle/UserName/Input").GetComponent<UIInput>().value = "buyer";
+		panel.Find("WndTitle/Password/Input").GetComponent<UIInput>().value = "secret";
+		UICamera.Click(panel.Find("WndTitle/ButtonLogin").gameObject);
+		CreateCharacterWnd create = AllWndInstance.Instance.CreateCharacterWndInstance;
+		_Until(() => create.IsOpen() && _started.Server.Log.Contains("Account.RandomName(1)"));
+		_Wnd(create, "CenterPanel/AnchorBottom/InputNameContainer").GetComponent<UIInput>().value = "MoChen";
+		UICamera.Click(_Wnd(create, "CenterPanel/AnchorBottom/BtnOk").gameObject);
+		UIMainWnd main = AllWndInstance.Instance.MainWndInstance;
+		_Until(() => main.IsOpen() && _started.Server.Log.Contains("Player.SpaceLoadFinish()"));
+		return main;
+	}
+
+	[Fact]
+	public void RechargeWindowListsThePayDataRowsAndABuyWithoutTheSdkShowsTheNoticeAndSendsNothing()
+	{
+		UIMainWnd main = _EnterMainCity();
+		UICamera.Click(_Wnd(main, "Anchors/AnchorTopRight/PanelRoot/Root/ReChargeBtn").gameObject);
+		UIRechargeWnd recharge = AllWndInstance.Instance.RechargeWnd;
+		// The list fills its cells in a coroutine.
+		_Until(() => recharge.IsOpen() && _Wnd(recharge, "Anchors/payPanel/gc/Item_1/Name")?.GetComponent<UILabel>().text != "");
+		// One cell a PayData row, in the table's order: its name, diamonds and price (PayMoney in cents).
+		Assert.Equal("60 Diamonds", _Wnd(recharge, "Anchors/payPanel/gc/Item_0/Name").GetComponent<UILabel>().text);
+		Assert.Equal("300", _Wnd(recharge, "Anchors/payPanel/gc/Item_1/Value").GetComponent<UILabel>().text);
+		Assert.Equal("30", _Wnd(recharge, "Anchors/payPanel/gc/Item_1/BuyBtn/Label").GetComponent<UILabel>().text);
+
+		// No SDK on this device: the buy shows the client's notice and asks the server for no order.
+		UICamera.Click(_Wnd(recharge, "Anchors/payPanel/gc/Item_0/BuyBtn").gameObject);
+		_Until(() => AllWndInstance.Instance.TouchNoticeWndInstance.IsOpen());
+		Assert.DoesNotContain(_started.Server.Log, line => line.Contains("PlayerRequestChargeList"));
+
+		UICamera.Click(recharge.Comp.GetComponentInChildren<UITopTitleComp>().BackBtn);
+		_Until(() => !recharge.IsOpen() && _Wnd(main, "Anchors").gameObject.activeInHierarchy);
+		Assert.Empty(_exceptions);
+	}
+}
