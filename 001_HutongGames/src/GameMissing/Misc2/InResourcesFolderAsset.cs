@@ -76,5 +76,11 @@ public static class InResourcesFolderAsset
         // 玩家信息与改名(主界面头像)
         "PrefabObject/UI/UIWnd/P_UIPlayerInfoWnd",
         "PrefabObject/UI/UIWnd/P_UIChangePlayerName_DaZhuZai",
+        // 商店, 抽卡, 充值, 首充, VIP
+        "PrefabObject/UI/UIWnd/P_UIShopWnd",
+        "PrefabObject/UI/UIWnd/P_UIChouKaWnd",
+        "PrefabObject/UI/UIWnd/P_UIRechargeWnd",
+        "PrefabObject/UI/UIWnd/P_UIFirstChargeWnd",
+        "PrefabObject/UI/UIWnd/P_UIVipWnd",
     };
 }
