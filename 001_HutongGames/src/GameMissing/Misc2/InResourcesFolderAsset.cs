@@ -99,6 +99,10 @@ public static class InResourcesFolderAsset
         "PrefabObject/UI/UIWnd/P_ReHeroMain_DaZhuZai",
         "PrefabObject/UI/UIWnd/P_UIHeroWingWnd",
         "PrefabObject/UI/UIWnd/P_UISellItemWnd",
+        "PrefabObject/UI/UIWnd/P_UIBeastMain",
+        // the beasts' models: blank (art the repo doesn't hold)
+        "PrefabObject/Character/NPC/M_FireWolf",
+        "PrefabObject/Character/NPC/M_IceBear",
         "PrefabObject/UI/UIWnd/P_UIRoleItemIcon",
         "PrefabObject/UI/UIWnd/UIItemGreyAtlas",
         "PrefabObject/UI/UIWnd/UIItemAtlas",
