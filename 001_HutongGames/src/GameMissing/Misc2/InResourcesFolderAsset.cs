@@ -100,6 +100,7 @@ public static class InResourcesFolderAsset
         "PrefabObject/UI/UIWnd/P_UIHeroWingWnd",
         "PrefabObject/UI/UIWnd/P_UISellItemWnd",
         "PrefabObject/UI/UIWnd/P_UIBeastMain",
+        "PrefabObject/UI/UIWnd/P_UIMasterWnd",
         // the beasts' models: blank (art the repo doesn't hold)
         "PrefabObject/Character/NPC/M_FireWolf",
         "PrefabObject/Character/NPC/M_IceBear",
@@ -111,5 +112,7 @@ public static class InResourcesFolderAsset
         "PrefabObject/UI/UIWnd/UISkillAtlas",
         "PrefabObject/UI/UIWnd/UISkillGreyAtlas",
         "PrefabObject/UI/UIWnd/UICommonAtlas",
+        "PrefabObject/UI/UIWnd/UIDominateEquipAtlas",
+        "PrefabObject/UI/UIWnd/UIMasterWndAtlas",
     };
 }
