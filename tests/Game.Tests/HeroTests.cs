@@ -1,0 +1,177 @@
+using System;
+using System.Collections.Generic;
+using System.Threading;
+using UnityEngine;
+using Xunit;
+
+// Heroes and the bag through the game's own windows, their prefab layouts (Launcher/Resources), the data
+// tables and the game-server stand-in's TCP part in-process (LoginTests.Started), with player.txt's start
+// data: a new role enters the main city and the main window's buttons are clicked as a person does.
+[Collection("Engine")]
+public class HeroTests : IDisposable
+{
+	readonly LoginTests.Started _started = new LoginTests.Started();
+	readonly List<string> _exceptions = new List<string>();
+
+	public HeroTests()
+	{
+		Application.logMessageReceived += _OnLog;
+	}
+
+	public void Dispose()
+	{
+		Application.logMessageReceived -= _OnLog;
+		_started.Dispose();
+	}
+
+	void _OnLog(string condition, string stackTrace, LogType type)
+	{
+		if (type == LogType.Exception)
+			_exceptions.Add(condition + "\n" + stackTrace);
+	}
+
+	static void _Until(Func<bool> done)
+	{
+		for (int i = 0; i < 400 && !done(); ++i)
+		{
+			EngineHost.RunFrame();
+			Thread.Sleep(5);
+		}
+		Assert.True(done());
+	}
+
+	static void _Frames(int count)
+	{
+		for (int i = 0; i < count; ++i)
+		{
+			EngineHost.RunFrame();
+			Thread.Sleep(5);
+		}
+	}
+
+	static Transform _Wnd(ViewController wnd, string path)
+	{
+		return wnd.WndRootGameobject.transform.Find(path);
+	}
+
+	// A filled row of the hero list by its name (the hero's NameID), or null: looked up among the
+	// panel's rows without Find, which on a laid-out prefab answers a missing path with a blank child.
+	static Transform _Row(ReHeroListWnd list, string name)
+	{
+		Transform gc = _Wnd(list, "Anchors/Center/HeroPanel/gc");
+		for (int i = 0; i < gc.childCount; ++i)
+			if (gc.GetChild(i).name == name)
+				return gc.GetChild(i);
+		return null;
+	}
+
+	/// <summary>
+	/// The login window's account panel logs in, the create window creates the role, and the main
+	/// city's main window opens.
+	/// </summary>
+	internal static UIMainWnd EnterMainCity(LoginTests.Started started)
+	{
+		LoginWnd login = AllWndInstance.Instance.LoginWndInstance;
+		cWndManager.Instance.OutCallActiveResidentWnd(WndModuleDefine.WNDMODULE.WND_LOGIN);
+		EngineHost.RunFrame();
+		login.OpenSubPanel(login.accountLoginComp.PanelIndex);
+		EngineHost.RunFrame();
+		Transform panel = login.accountLoginComp.transform;
+		panel.Find("WndTitle/UserName/Input").GetComponent<UIInput>().value = "tester";
+		panel.Find("WndTitle/Password/Input").GetComponent<UIInput>().value = "secret";
+		UICamera.Click(panel.Find("WndTitle/ButtonLogin").gameObject);
+		CreateCharacterWnd create = AllWndInstance.Instance.CreateCharacterWndInstance;
+		_Until(() => create.IsOpen() && started.Server.Log.Contains("Account.RandomName(1)"));
+		_Wnd(create, "CenterPanel/AnchorBottom/InputNameContainer").GetComponent<UIInput>().value = "MoChen";
+		UICamera.Click(_Wnd(create, "CenterPanel/AnchorBottom/BtnOk").gameObject);
+		UIMainWnd main = AllWndInstance.Instance.MainWndInstance;
+		_Until(() => main.IsOpen() && started.Server.Log.Contains("Player.SpaceLoadFinish()"));
+		return main;
+	}
+
+	ReHeroListWnd _OpenHeroList()
+	{
+		UIMainWnd main = EnterMainCity(_started);
+		UICamera.Click(_Wnd(main, "Anchors/AnchorBottomRight/AnchorFix/Root/HeroBtn").gameObject);
+		ReHeroListWnd list = AllWndInstance.Instance.ReHeroListIns;
+		// The rows are filled at the end of the frame after the list shows.
+		_Until(() => list.IsOpen() && _Row(list, "2310001") != null);
+		return list;
+	}
+
+	[Fact]
+	public void HeroListShowsTheOwnedHeroesAndTheUnownedOnesWithChips()
+	{
+		ReHeroListWnd list = _OpenHeroList();
+		// The Knight is owned (player.txt's HeroPropertyList): its row shows the rune slots.
+		Transform knight = _Row(list, "2310001").Find("Normal");
+		Assert.True(knight.Find("ItemsContainer").gameObject.activeSelf);
+		Assert.False(knight.Find("JinDuContainer").gameObject.activeSelf);
+		// The Priest isn't owned but has a chip item: listed with its chips over the count it needs.
+		Transform priest = _Row(list, "2310002").Find("Normal");
+		Assert.True(priest.Find("JinDuContainer").gameObject.activeSelf);
+		Assert.Equal("5/10", priest.Find("JinDuContainer/LblJinDuNum").GetComponent<UILabel>().text);
+		// A hero neither owned nor with a chip (the battle tests' Swordsman) isn't listed.
+		List<ReHero> heroes = UIDataMgr.Ins.HeroDataMgr.HeroInfoList;
+		Assert.Contains(heroes, hero => hero.Hero.ID == 1001 && hero.IsOwn);
+		Assert.Contains(heroes, hero => hero.Hero.ID == 1002 && !hero.IsOwn);
+		Assert.DoesNotContain(heroes, hero => hero.Hero.ID == 10000101);
+		Assert.Empty(_exceptions);
+	}
+
+	[Fact]
+	public void BagSortsTheItemsIntoTheirTabsByViewType()
+	{
+		UIMainWnd main = EnterMainCity(_started);
+		UICamera.Click(_Wnd(main, "Anchors/AnchorBottomRight/AnchorFix/Root/BeiBaoBtn").gameObject);
+		UIBagWnd bag = AllWndInstance.Instance.BagWndInstance;
+		_Until(() => bag.IsOpen());
+		_Frames(5);
+		// The fragments tab lists the hero chips (m_viewType 3), one cell a stack.
+		UICamera.Click(_Wnd(bag, "Anchors/AnchorCenter/TabbedBtn/FragmentBtn").gameObject);
+		_Frames(5);
+		Assert.Equal(new List<int> { 20105, 20107, 20108 }, _Shown(bag));
+		// The consumables tab lists the usable exp potion (m_viewType 2) and no chip.
+		UICamera.Click(_Wnd(bag, "Anchors/AnchorCenter/TabbedBtn/ConsumptionBtn").gameObject);
+		_Frames(5);
+		Assert.Equal(new List<int> { 20001 }, _Shown(bag));
+		Assert.Empty(_exceptions);
+	}
+
+	// The templates of the bag's shown item cells, sorted.
+	static List<int> _Shown(UIBagWnd bag)
+	{
+		var ids = new List<int>();
+		Transform gc = _Wnd(bag, "Anchors/AnchorCenter/ContentPanel/Content/ItemPanel/gc");
+		for (int i = 0; i < gc.childCount; ++i)
+		{
+			Transform icon = gc.GetChild(i).Find("P_UIRoleItemIcon");
+			if (gc.GetChild(i).gameObject.activeSelf && icon != null && icon.gameObject.activeSelf)
+				ids.Add(icon.GetComponent<UIItemTempleteData>().Id);
+		}
+		ids.Sort();
+		return ids;
+	}
+
+	[Fact]
+	public void WingActivationWithoutTheMaterialsShowsTheNoticeAndSendsNothing()
+	{
+		ReHeroListWnd list = _OpenHeroList();
+		// The rows drop in one after another before they take clicks.
+		_Until(() => _Row(list, "2310001").gameObject.activeInHierarchy);
+		UICamera.Click(_Row(list, "2310001").gameObject);
+		ReHeroMainWnd main = AllWndInstance.Instance.ReHeroMainIns;
+		_Until(() => main.IsOpen());
+		UICamera.Click(_Wnd(main, "Anchors/HeroWingBtn").gameObject);
+		UIHeroWingWnd wing = AllWndInstance.Instance.HeroWingWnd;
+		_Until(() => wing.IsOpen());
+		// The Knight's first wing star needs 10 runes (HeroWingData); player.txt gives 3.
+		UICamera.Click(_Wnd(wing, "Anchors/ActiveComp/BtnActive").gameObject);
+		TouchNoticeWnd notice = AllWndInstance.Instance.TouchNoticeWndInstance;
+		_Until(() => notice.IsOpen());
+		Assert.Equal("[ffffff]Not enough materials[-]", _Wnd(notice, "Anchors/Desc/Content").GetComponent<UILabel>().text);
+		_Frames(10);
+		Assert.DoesNotContain(_started.Server.Log, line => line.StartsWith("Player.HeroStarUpWing"));
+		Assert.Empty(_exceptions);
+	}
+}
