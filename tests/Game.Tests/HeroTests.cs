@@ -131,10 +131,10 @@ public class HeroTests : IDisposable
 		UICamera.Click(_Wnd(bag, "Anchors/AnchorCenter/TabbedBtn/FragmentBtn").gameObject);
 		_Frames(5);
 		Assert.Equal(new List<int> { 20105, 20107, 20108 }, _Shown(bag));
-		// The consumables tab lists the usable exp potion (m_viewType 2) and no chip.
+		// The consumables tab lists the exp potion and the gold bag (m_viewType 2) and no chip.
 		UICamera.Click(_Wnd(bag, "Anchors/AnchorCenter/TabbedBtn/ConsumptionBtn").gameObject);
 		_Frames(5);
-		Assert.Equal(new List<int> { 20001 }, _Shown(bag));
+		Assert.Equal(new List<int> { 20001, 20003 }, _Shown(bag));
 		Assert.Empty(_exceptions);
 	}
 

@@ -99,6 +99,7 @@ public static class InResourcesFolderAsset
         "PrefabObject/UI/UIWnd/P_ReHeroMain_DaZhuZai",
         "PrefabObject/UI/UIWnd/P_UIHeroWingWnd",
         "PrefabObject/UI/UIWnd/P_UISellItemWnd",
+        "PrefabObject/UI/UIWnd/P_UIUseItemWnd",
         "PrefabObject/UI/UIWnd/P_UIBeastMain",
         "PrefabObject/UI/UIWnd/P_UIMasterWnd",
         "PrefabObject/UI/UIWnd/P_UISelfPlateWnd",

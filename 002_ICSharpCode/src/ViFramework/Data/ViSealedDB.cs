@@ -73,6 +73,14 @@ public static class ViSealedDB<T> where T : ViSealedData, new()
 
     private static List<T> _datas = new List<T>();
     private static Dictionary<int, int> _idIndex = new Dictionary<int, int>();
-    private static T _defaultData = new T();
+    private static T _defaultData = _NewDefault();
+
+    //默认行同一行没有属性的数据
+    static T _NewDefault()
+    {
+        T data = new T();
+        ViSealedDataReader.Read(new XmlDocument().CreateElement("Row"), ViSealedDataAssisstant.GetFeilds(typeof(T)), data);
+        return data;
+    }
     private static bool _loaded = false;
 }

@@ -18,6 +18,11 @@ public static class ViSealedDataReader
             XmlAttribute attribute = element.Attributes[field.Name];
             if (attribute == null)
             {
+                // 二进制表的行每列都有: 没有属性的外键、枚举包装同样有, 值为0
+                if (field.GetValue(data) == null && !field.FieldType.IsArray && field.FieldType.GetField("Value", ViSealedDataAssisstant.BindingFlag) != null)
+                {
+                    field.SetValue(data, Activator.CreateInstance(field.FieldType));
+                }
                 continue;
             }
             object value = Parse(field.FieldType, attribute.Value);
