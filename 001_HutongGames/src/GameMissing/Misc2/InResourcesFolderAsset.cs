@@ -98,6 +98,8 @@ public static class InResourcesFolderAsset
         "PrefabObject/UI/UIWnd/P_ReHeroList_DaZhuZai",
         "PrefabObject/UI/UIWnd/P_ReHeroMain_DaZhuZai",
         "PrefabObject/UI/UIWnd/P_UIHeroWingWnd",
+        "PrefabObject/UI/UIWnd/P_UIHeroWakeUpWnd",
+        "PrefabObject/UI/UIWnd/P_HeroZhuanJi_DaZhuZai",
         "PrefabObject/UI/UIWnd/P_UISellItemWnd",
         "PrefabObject/UI/UIWnd/P_UIUseItemWnd",
         "PrefabObject/UI/UIWnd/P_UIBeastMain",
