@@ -105,6 +105,7 @@ public static class InResourcesFolderAsset
         "PrefabObject/UI/UIWnd/P_UIBeastMain",
         "PrefabObject/UI/UIWnd/P_UIMasterWnd",
         "PrefabObject/UI/UIWnd/P_UISelfPlateWnd",
+        "PrefabObject/UI/UIWnd/P_UIPlateGongMingWnd",
         // the beasts' models: blank (art the repo doesn't hold)
         "PrefabObject/Character/NPC/M_FireWolf",
         "PrefabObject/Character/NPC/M_IceBear",
