@@ -1,6 +1,7 @@
 // The game-server stand-in's replies for heroes, beasts, master gear, inscriptions and the bag (not the
-// real server's code). Only what the person chooses is stored as asked and sent back as the entry the
-// client reads: a hero's mounted wing, an inscription put on or taken off. Everything these windows ask
+// real server's code). Only what the person chooses is stored as asked and sent back as the entry or
+// field the client reads: a hero's mounted wing, the beast ridden and the beasts sent to fight, an
+// inscription put on or taken off. Everything these windows ask
 // that the server decides by its rules (LevelUpHero, LevelUpServantStar, CombineServant, SaleItem,
 // UseItem, DominateBeastLevelUp, SkyBlesslevelUp, ...) has no reply here: it stays logged with its
 // decoded arguments and unanswered.
@@ -30,6 +31,40 @@ namespace GameServer.Replies
         static void InscriptionPutOff(PlayerCall call)
         {
             _StoreEntryFields(call, "InscriptionItemList", call.Arg<int>(0), "PutOnType=0 PutOnSlot=0");
+        }
+
+        // UIBeastMainComp's ride button: the beast ridden (the type argument is always 0).
+        [Reply("DominateBeastMount")]
+        static void DominateBeastMount(PlayerCall call)
+        {
+            _StoreRecordField(call, "DominateCommonProperty", "BeastMount", call.Arg<int>(0));
+        }
+
+        // UIBeastSkillSetting's save: the beasts sent to fight, in their three places (0: none).
+        [Reply("DominateBeastFight")]
+        static void DominateBeastFight(PlayerCall call)
+        {
+            List<int> beasts = call.Arg<List<int>>(0);
+            for (int i = 0; i < 3; ++i)
+                _StoreRecordField(call, "DominateCommonProperty", "BeastFightList.Element" + i, i < beasts.Count ? beasts[i] : 0);
+        }
+
+        // Keeps a field of one of the player's records (player.txt's Record.Field line) and sends it
+        // back: the record's property index, the field's slot in the record, its value.
+        static void _StoreRecordField(PlayerCall call, string record, string field, object value)
+        {
+            Session session = call.Session;
+            session.Values[record + "." + field] = new List<string> { Wire.Format(value) };
+            var node = (ViReceiveDataNode)typeof(PlayerReceiveProperty).GetField(record).GetValue(new PlayerReceiveProperty());
+            System.Type valueType;
+            ushort slot = Wire.Slot(node.GetType(), field, out valueType);
+            ViOStream OS = session.Begin(ViRPCMessage.PROPERTY_UPDATE);
+            OS.Append(session.PlayerID);
+            OS.Append((byte)node.PropertyIndex);
+            OS.Append(slot);
+            Wire.AppendValue(OS, valueType, value);
+            session.Client.Send();
+            session.Log("  -> update " + record + "." + field + " " + Wire.Format(value));
         }
 
         // Keeps the named fields in the entry's start line (when the player holds the entry) and sends

@@ -39,10 +39,14 @@ public abstract class ViReceiveDataNode : ViReceiveProperty
 	public virtual void End(ViEntity entity) { }
 
 	/// <summary>
-	/// A record's update names the child slot first, then the child reads its part.
+	/// A record's update names the child slot first, then the child reads its part. A record that is
+	/// one of the entity's fields (DominateCommonProperty ...) slots its children in itself, as an
+	/// element of a container does (StartByArray), before its first update.
 	/// </summary>
 	public virtual bool OnUpdate(byte channel, ViIStream IS, ViEntity entity)
 	{
+		if (PropertyCount == 0)
+			StartByArray();
 		ushort idx;
 		IS.Read(out idx);
 		return OnUpdate(idx, channel, IS, entity);
