@@ -87,4 +87,29 @@ public class ShopTests : IDisposable
 		_Until(() => !recharge.IsOpen() && _Wnd(main, "Anchors").gameObject.activeInHierarchy);
 		Assert.Empty(_exceptions);
 	}
+
+	[Fact]
+	public void ShopListsItsTabsAndGoodsAndBuysOnlyWhatThePlayerCanAfford()
+	{
+		UIMainWnd main = _EnterMainCity();
+		UICamera.Click(_Wnd(main, "Anchors/AnchorTopRight/PanelRoot/Root/ShopBtn").gameObject);
+		UIShopWnd shop = AllWndInstance.Instance.ShopWndInstance;
+		const string goods = "Anchors/AnchorCenter/ShopPanel/ItemPanel/gc/";
+		// The goods fill in a coroutine: the gold shop's two, in slot order, with their prices.
+		_Until(() => shop.IsOpen() && _Wnd(shop, goods + "Item_1/ItemBtn/Cost/Value")?.GetComponent<UILabel>().text == "50000");
+		Assert.Equal("Diamond Shop", _Wnd(shop, "Anchors/tabContainer/Tab1/Checkmark/Label").GetComponent<UILabel>().text);
+		Assert.Equal("1000", _Wnd(shop, goods + "Item_0/ItemBtn/Cost/Value").GetComponent<UILabel>().text);
+
+		// 50000 gold with player.txt's 10000: the client's notice, and no request.
+		UICamera.Click(_Wnd(shop, goods + "Item_1/ItemBtn/SellBtn").gameObject);
+		TouchNoticeWnd notice = AllWndInstance.Instance.TouchNoticeWndInstance;
+		_Until(() => notice.IsOpen());
+		Assert.Contains("Not enough gold", _Wnd(notice, "Anchors/Desc/Content").GetComponent<UILabel>().text);
+		Assert.DoesNotContain(_started.Server.Log, line => line.Contains("BuyShopItem"));
+
+		// 1000 gold: the request names the shop type and the slot.
+		UICamera.Click(_Wnd(shop, goods + "Item_0/ItemBtn/SellBtn").gameObject);
+		_Until(() => _started.Server.Log.Contains("Player.BuyShopItem(1, 1)"));
+		Assert.Empty(_exceptions);
+	}
 }
