@@ -61,5 +61,14 @@ public static class InResourcesFolderAsset
         "PrefabObject/UI/DynamicUIPrefab/TextProfabParent",
         "PrefabObject/UI/DynamicUIPrefab/WarningTextProfab",
         "PrefabObject/UI/DynamicUIPrefab/WhiteDamage",
+        // PvE关卡: 章节、布阵、战斗、结算、任务与扫荡窗口
+        "PrefabObject/UI/UIWnd/P_UILevelChapter",
+        "PrefabObject/UI/UIWnd/P_UIShangZhengWnd",
+        "PrefabObject/UI/UIWnd/P_DialogWnd",
+        "PrefabObject/UI/UIWnd/P_BattleWnd",
+        "PrefabObject/UI/UIWnd/P_BattleMonstersTipWnd",
+        "PrefabObject/UI/UIWnd/P_UIShowBattleResultWnd",
+        "PrefabObject/UI/UIWnd/P_UITaskWnd",
+        "PrefabObject/UI/UIWnd/P_UISaoDangWnd",
     };
 }
