@@ -79,5 +79,6 @@ public static class InResourcesFolderAsset
         "PrefabObject/UI/UIWnd/P_UIShowBattleResultWnd",
         "PrefabObject/UI/UIWnd/P_UITaskWnd",
         "PrefabObject/UI/UIWnd/P_UISaoDangWnd",
+        "GameLogic/LevelMainLogicController/LevelController_1001",
     };
 }
