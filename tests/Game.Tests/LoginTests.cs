@@ -74,6 +74,9 @@ public class LoginTests : IDisposable
 			// The singletons whose objects went with the scene: made again by the next start.
 			foreach (Type type in new[] { typeof(cGameChiefDispatcher), typeof(TimeDispatcher), typeof(SoundManager), typeof(NGUIGameObjectPoolManager) })
 				type.GetField("_mInstance", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
+			// The characters' table, which the start's system init builds (not run here): emptied, so
+			// that a test that built it leaves no town player to the next start's main city.
+			((System.Collections.IDictionary)typeof(cCharacterManager).GetField("mCharacterConfigDict", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null)).Clear();
 			// The dispatcher's states (a full login moves on to the main city) back to not ready.
 			foreach (string name in new[] { "mCurrentUsedState", "mNextMainState", "mNextState" })
 				typeof(cGameChiefDispatcher).GetField(name, BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, cGameChiefDispatcher.MainState.NOTREADY);

@@ -79,6 +79,11 @@ public static class InResourcesFolderAsset
         "PrefabObject/UI/UIWnd/P_UIShowBattleResultWnd",
         "PrefabObject/UI/UIWnd/P_UITaskWnd",
         "PrefabObject/UI/UIWnd/P_UISaoDangWnd",
+        "PrefabObject/UI/UIWnd/P_AimTargetWnd",
         "GameLogic/LevelMainLogicController/LevelController_1001",
+        "PrefabObject/UI/UIWnd/P_UIRoleItemIcon",
+        "PrefabObject/UI/UIWnd/UICommonGrayAtlas",
+        "PrefabObject/Character/CityEntity/H_Swordsman",
+        "PrefabObject/Character/UIShowModel/H_Swordsman",
     };
 }

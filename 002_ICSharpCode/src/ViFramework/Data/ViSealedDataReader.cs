@@ -28,6 +28,13 @@ public static class ViSealedDataReader
         int[] next = new int[fields.Length];
         foreach (XmlNode node in element.ChildNodes)
         {
+            // 类字段(如英雄的战斗属性 BattleAtt)写成名为字段名的子元素，子元素的属性为它的各字段
+            FieldInfo record = Array.Find(fields, f => f.Name == node.Name && f.FieldType.IsClass && f.FieldType != typeof(string) && !ViArrayParser.IsArray(f.FieldType));
+            if (node is XmlElement && record != null && record.GetValue(data) != null)
+            {
+                Read((XmlElement)node, record.FieldType.GetFields(BindingFlags.Public | BindingFlags.Instance), record.GetValue(data));
+                continue;
+            }
             XmlElement item = node as XmlElement;
             int index = item == null ? -1 : Array.FindIndex(fields, f => f.Name == item.Name);
             object array = index < 0 ? null : fields[index].GetValue(data);
