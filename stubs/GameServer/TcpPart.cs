@@ -2,7 +2,9 @@
 // own wire format through the game's classes (ViTcpClient around each accepted socket, ViOStream/ViIStream,
 // the ViRPCMessage flags): accepts the login CellConnect sends, creates the Account entity, answers
 // RandomName with a name and CreateRole by creating the Player entity with the name the client sent and
-// the starting properties of player.txt, enters the main space, and logs every RPC it receives by name.
+// the starting properties of player.txt, tells it its open systems, enters the main space, answers a
+// register (login type 1) REGISTER_OK, and hands every Player RPC and GM command to PlayerCall, which
+// logs it by name with its arguments and runs its reply, if any (Replies/).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -96,6 +98,7 @@ namespace GameServer
         void _Serve(ViTcpClient client)
         {
             Session session = new Session(client, _start, _Write);
+            session.All = _sessions;
             lock (_sessions) _sessions.Add(session);
             while (_running && client.Connected)
             {
@@ -108,12 +111,16 @@ namespace GameServer
                     any = true;
                     try
                     {
-                        if (flag == LOGIN_FLAG)
-                            _OnLogin(session, IS);
-                        else if ((ViRPCMessage)flag == ViRPCMessage.ENTITY_MESSAGE)
-                            _OnEntityMessage(session, IS);
-                        else
-                            _Write("message " + (ViRPCMessage)flag + " (" + IS.RemainLength + " bytes)");
+                        // One sender at a time on the connection's stream (a test may send too).
+                        lock (session)
+                        {
+                            if (flag == LOGIN_FLAG)
+                                _OnLogin(session, IS);
+                            else if ((ViRPCMessage)flag == ViRPCMessage.ENTITY_MESSAGE)
+                                _OnEntityMessage(session, IS);
+                            else
+                                _Write("message " + (ViRPCMessage)flag + " (" + IS.RemainLength + " bytes)");
+                        }
                     }
                     catch (Exception e)
                     {
@@ -142,6 +149,20 @@ namespace GameServer
             if (loginType == (byte)ViRPCLoginType.LOGIN_REGISTER)
             {
                 session.Begin(ViRPCMessage.LOGIN_RESULT).Append((byte)LoginResult.REGISTER_OK);
+                session.Client.Send();
+                return;
+            }
+            // A reconnect (CellConnect after a lost connection) takes up the account's entities again;
+            // the client then sends again what it sent unacknowledged (GameConnect.ReconnectSuccess).
+            Session before = SessionOf(account);
+            if (loginType == (byte)ViRPCLoginType.LOGIN_RECONNECT && before != null && before != session)
+            {
+                session.Account = account;
+                session.AccountID = before.AccountID;
+                session.PlayerID = before.PlayerID;
+                foreach (KeyValuePair<string, List<string>> pair in before.Values)
+                    session.Values[pair.Key] = new List<string>(pair.Value);
+                session.Begin(ViRPCMessage.LOGIN_RESULT).Append((byte)LoginResult.RECONNECT_SUCCESS);
                 session.Client.Send();
                 return;
             }

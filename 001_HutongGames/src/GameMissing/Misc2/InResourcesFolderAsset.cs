@@ -25,7 +25,7 @@ public static class InResourcesFolderAsset
         "PrefabObject/UI/UIWnd/P_SmallDialogGuideWnd",
         "PrefabObject/UI/UIWnd/P_BattleDialogGuideWnd",
         "PrefabObject/UI/UIWnd/P_SmallChatWnd",
-        // PlayMaker 控制器(状态机在同名的 .fsm.txt 里): 技能、Buff、关卡、角色主控制器、剧情
+        // PlayMaker 控制器(状态机在同名的 .fsm.txt 里): 技能、角色主控制器、Buff、关卡、剧情, 及战斗角色模型
         "GameLogic/Skill/SkillPrimaryController/Skill_Strike",
         "PrefabObject/Character/MainController/Manual_MainController",
         "PrefabObject/Character/MainController/Hero_MainController",
@@ -33,6 +33,9 @@ public static class InResourcesFolderAsset
         "PrefabObject/Character/MainController/RemoteSlave_MainController",
         "PrefabObject/Character/NPC/H_Swordsman",
         "PrefabObject/Character/NPC/M_Bandit",
+        "GameLogic/Skill/BuffController/Buff_Mark",
+        "GameLogic/LevelMainLogicController/LevelController_1001",
+        "GameLogic/MovieController/10001",
         // 各窗口共用的标题栏与角标, 主城之后的窗口
         "PrefabObject/UI/UIWnd/P_UITopTitleWnd",
         "PrefabObject/UI/UIWnd/UICornerMark",
@@ -85,5 +88,38 @@ public static class InResourcesFolderAsset
         "PrefabObject/UI/UIWnd/UICommonGrayAtlas",
         "PrefabObject/Character/CityEntity/H_Swordsman",
         "PrefabObject/Character/UIShowModel/H_Swordsman",
+        // 邮件, 聊天, 好友, 排行, 设置与提示框, 头像, 扩展包, 分享
+        "PrefabObject/UI/UIWnd/P_UIMailWnd",
+        "PrefabObject/UI/UIWnd/P_UIMailDataWnd",
+        "PrefabObject/UI/UIWnd/P_UIChatMain",
+        "PrefabObject/UI/UIWnd/P_UIFriendWnd",
+        "PrefabObject/UI/UIWnd/P_UIPlayerListWnd",
+        "PrefabObject/UI/UIWnd/P_UIRankWnd",
+        "PrefabObject/UI/UIWnd/P_PlayerSet_DaZhuZai",
+        "PrefabObject/UI/UIWnd/P_TipCommon_DaZhuZai",
+        "PrefabObject/UI/UIWnd/P_UIChangePlayerIcon_DaZhuZai",
+        "PrefabObject/UI/UIWnd/P_UIExpansionPackWnd",
+        "PrefabObject/UI/UIWnd/P_UIWeiXinShareWnd",
+        // 玩家信息与改名(主界面头像)
+        "PrefabObject/UI/UIWnd/P_UIPlayerInfoWnd",
+        "PrefabObject/UI/UIWnd/P_UIChangePlayerName_DaZhuZai",
+        // 商店, 抽卡, 充值, 首充, VIP
+        "PrefabObject/UI/UIWnd/P_UIShopWnd",
+        "PrefabObject/UI/UIWnd/P_UIChouKaWnd",
+        "PrefabObject/UI/UIWnd/P_UIRechargeWnd",
+        "PrefabObject/UI/UIWnd/P_UIFirstChargeWnd",
+        "PrefabObject/UI/UIWnd/P_UIVipWnd",
+        // 英雄、灵兽、主宰装备、铭文与背包的窗口(及其页签预置、图集)
+        "PrefabObject/UI/UIWnd/P_ReHeroList_DaZhuZai",
+        "PrefabObject/UI/UIWnd/P_ReHeroMain_DaZhuZai",
+        "PrefabObject/UI/UIWnd/P_UIHeroWingWnd",
+        "PrefabObject/UI/UIWnd/P_UIRoleItemIcon",
+        "PrefabObject/UI/UIWnd/UIItemGreyAtlas",
+        "PrefabObject/UI/UIWnd/UIItemAtlas",
+        "PrefabObject/UI/UIWnd/UICommonGrayAtlas",
+        "PrefabObject/UI/UIWnd/UIHeroNewGray",
+        "PrefabObject/UI/UIWnd/UISkillAtlas",
+        "PrefabObject/UI/UIWnd/UISkillGreyAtlas",
+        "PrefabObject/UI/UIWnd/UICommonAtlas",
     };
 }
