@@ -113,6 +113,12 @@ public static class InResourcesFolderAsset
         "PrefabObject/UI/UIWnd/P_ReHeroList_DaZhuZai",
         "PrefabObject/UI/UIWnd/P_ReHeroMain_DaZhuZai",
         "PrefabObject/UI/UIWnd/P_UIHeroWingWnd",
+        "PrefabObject/UI/UIWnd/P_UISellItemWnd",
+        "PrefabObject/UI/UIWnd/P_UIBeastMain",
+        "PrefabObject/UI/UIWnd/P_UIMasterWnd",
+        // the beasts' models: blank (art the repo doesn't hold)
+        "PrefabObject/Character/NPC/M_FireWolf",
+        "PrefabObject/Character/NPC/M_IceBear",
         "PrefabObject/UI/UIWnd/P_UIRoleItemIcon",
         "PrefabObject/UI/UIWnd/UIItemGreyAtlas",
         "PrefabObject/UI/UIWnd/UIItemAtlas",
@@ -121,5 +127,7 @@ public static class InResourcesFolderAsset
         "PrefabObject/UI/UIWnd/UISkillAtlas",
         "PrefabObject/UI/UIWnd/UISkillGreyAtlas",
         "PrefabObject/UI/UIWnd/UICommonAtlas",
+        "PrefabObject/UI/UIWnd/UIDominateEquipAtlas",
+        "PrefabObject/UI/UIWnd/UIMasterWndAtlas",
     };
 }
