@@ -1,0 +1,137 @@
+using System;
+using System.Threading;
+using UnityEngine;
+using Xunit;
+
+// Account management and the social windows against the stand-in server's TCP part started in-process
+// (the start at the login window, as LoginTests leaves it): the register panel's result, and a chat line
+// sent from the chat window and relayed back into it.
+[Collection("Engine")]
+public class SocialTests : IDisposable
+{
+	readonly LoginTests.Started _started = new LoginTests.Started();
+
+	public SocialTests()
+	{
+		// Main lives on past the main city's scene load, as on the dispatcher's own object in the
+		// program (cGameChiefDispatcher.SysInitEnter).
+		UnityEngine.Object.DontDestroyOnLoad(GameObject.Find("Main"));
+	}
+
+	public void Dispose()
+	{
+		_started.Dispose();
+	}
+
+	static void _Until(Func<bool> done)
+	{
+		for (int i = 0; i < 400 && !done(); ++i)
+		{
+			EngineHost.RunFrame();
+			Thread.Sleep(5);
+		}
+		Assert.True(done());
+	}
+
+	static string _Notice()
+	{
+		return AllWndInstance.Instance.TouchNoticeWndInstance.WndRootGameobject.transform.Find("Anchors/Desc/Content").GetComponent<UILabel>().text;
+	}
+
+	/// <summary>
+	/// A new account's player, logged in from the account panel and created with a name, in the main
+	/// city.
+	/// </summary>
+	static void _NewPlayer(string name)
+	{
+		LoginWnd login = AllWndInstance.Instance.LoginWndInstance;
+		cWndManager.Instance.OutCallActiveResidentWnd(WndModuleDefine.WNDMODULE.WND_LOGIN);
+		EngineHost.RunFrame();
+		login.OpenSubPanel(login.accountLoginComp.PanelIndex);
+		EngineHost.RunFrame();
+		Transform account = login.accountLoginComp.transform;
+		account.Find("WndTitle/UserName/Input").GetComponent<UIInput>().value = name;
+		account.Find("WndTitle/Password/Input").GetComponent<UIInput>().value = "secret";
+		UICamera.Click(account.Find("WndTitle/ButtonLogin").gameObject);
+		_Until(() => Account.Instance != null && AllWndInstance.Instance.CreateCharacterWndInstance.IsOpen());
+		AccountClientCellInvoker.CreateRole(Account.Instance, new CreateRoleProperty { Name = "MoChen", Occupation = 2 });
+		_Until(() => Player.LocalPlayer != null && AllWndInstance.Instance.SmallChatWndIns.IsOpen());
+	}
+
+	/// <summary>
+	/// The login window's register button opens the register panel; its own check refuses a repeated
+	/// password that differs, sending nothing; a register the server answers REGISTER_OK shows the
+	/// registered notice and leads back to the login panel.
+	/// </summary>
+	[Fact]
+	public void RegisterPanelChecksThePasswordsThenRegistersAndGoesBackToTheLogin()
+	{
+		LoginWnd login = AllWndInstance.Instance.LoginWndInstance;
+		cWndManager.Instance.OutCallActiveResidentWnd(WndModuleDefine.WNDMODULE.WND_LOGIN);
+		EngineHost.RunFrame();
+		UICamera.Click(login.loginComp.transform.Find("FunBtns/RegisterButton").gameObject);
+		Transform panel = login.registerComp.transform;
+		Assert.True(panel.gameObject.activeInHierarchy);
+		panel.Find("WndTitle/UserName/Input").GetComponent<UIInput>().value = "fresh";
+		panel.Find("WndTitle/Password/Input").GetComponent<UIInput>().value = "secret";
+		panel.Find("WndTitle/PasswordAgain/Input").GetComponent<UIInput>().value = "secrets";
+		UICamera.Click(panel.Find("WndTitle/ButtonRegister").gameObject);
+		_Until(() => AllWndInstance.Instance.TouchNoticeWndInstance.IsOpen());
+		Assert.Contains("两次输入的密码不一致", _Notice());
+
+		panel.Find("WndTitle/PasswordAgain/Input").GetComponent<UIInput>().value = "secret";
+		UICamera.Click(panel.Find("WndTitle/ButtonRegister").gameObject);
+		_Until(() => _Notice().Contains(ViSealedDB<UITextStruct>.Data(168).Name));
+		Assert.Equal(new[] { "Login(fresh, ******, 1, " + SystemInfo.deviceUniqueIdentifier + ", , 0)" }, _started.Server.Log.ToArray());
+		Assert.True(login.loginComp.gameObject.activeInHierarchy);
+		Assert.False(panel.gameObject.activeInHierarchy);
+	}
+
+	/// <summary>
+	/// The main city's chat strip opens the chat window on the world channel; an empty line is refused
+	/// with the client's notice; a typed line goes to the server, which relays it to the sender, and
+	/// the world channel's list shows it as the player's own line.
+	/// </summary>
+	[Fact]
+	public void ChatLineSentFromTheChatWindowComesBackIntoIt()
+	{
+		_NewPlayer("talker");
+		UICamera.Click(AllWndInstance.Instance.SmallChatWndIns.WndRootGameobject.transform.Find("AnchorBottomLeft/ChatContainer/bgObj").gameObject);
+		UIChatMainWnd chat = AllWndInstance.Instance.ChatMainWndIns;
+		_Until(() => chat.IsOpen());
+		Transform window = chat.WndRootGameobject.transform.Find("Anchor-BottomLeft");
+		UICamera.Click(window.Find("sendBtn").gameObject);
+		_Until(() => AllWndInstance.Instance.TouchNoticeWndInstance.IsOpen());
+		Assert.Contains(ViSealedDB<UITextStruct>.Data(80073).Name, _Notice());
+
+		window.Find("faceInput").GetComponent<UIInput>().value = "hello all";
+		UICamera.Click(window.Find("sendBtn").gameObject);
+		Transform world = window.Find("mainObj/sv1/table");
+		_Until(() => world.childCount == 1);
+		Assert.Contains("Player.ReqChat(0, 1, hello all)", _started.Server.Log);
+		Assert.DoesNotContain(_started.Server.Log, line => line.StartsWith("Player.ReqChat(0, 1, )"));
+		Transform line = world.GetChild(0);
+		Assert.Equal("Template_Own(Clone)", line.name);
+		Assert.Equal("hello all", line.Find("faceLabel").GetComponent<FaceLabel>().text);
+		Assert.Contains("[World]", line.Find("channgeName").GetComponent<UILabel>().text);
+		Assert.Equal(string.Empty, window.Find("faceInput").GetComponent<UIInput>().value);
+	}
+
+	/// <summary>
+	/// The settings' exit leaves the main city for the login and logs the account out: the client drops
+	/// the connection before it sends LogOut, finds it down, reconnects and sends again what went
+	/// unacknowledged, so the stand-in, which takes the account up again on the reconnect, gets it.
+	/// </summary>
+	[Fact]
+	public void SettingsExitLeavesTheMainCityAndTheLogOutArrives()
+	{
+		_NewPlayer("leaver");
+		UICamera.Click(AllWndInstance.Instance.MainWndInstance.WndRootGameobject.transform.Find("Anchors/AnchorTopRight/SystemSetBtn").gameObject);
+		UIPlayerSetWnd settings = AllWndInstance.Instance.PlayerSetIns;
+		_Until(() => settings.IsOpen());
+		UICamera.Click(settings.WndRootGameobject.transform.Find("Anchors/_exitBtn").gameObject);
+		_Until(() => _started.Server.Log.Contains("Account.LogOut()"));
+		Assert.False(AllWndInstance.Instance.MainWndInstance.IsOpen());
+		Assert.Contains("Login(leaver, ******, " + (byte)ViRPCLoginType.LOGIN_RECONNECT + ", " + SystemInfo.deviceUniqueIdentifier + ", , 0)", _started.Server.Log);
+	}
+}
