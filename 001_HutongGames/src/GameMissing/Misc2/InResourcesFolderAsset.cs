@@ -73,6 +73,21 @@ public static class InResourcesFolderAsset
         "PrefabObject/UI/DynamicUIPrefab/TextProfabParent",
         "PrefabObject/UI/DynamicUIPrefab/WarningTextProfab",
         "PrefabObject/UI/DynamicUIPrefab/WhiteDamage",
+        // PvE关卡: 章节、布阵、战斗、结算、任务与扫荡窗口
+        "PrefabObject/UI/UIWnd/P_UILevelChapter",
+        "PrefabObject/UI/UIWnd/P_UIShangZhengWnd",
+        "PrefabObject/UI/UIWnd/P_DialogWnd",
+        "PrefabObject/UI/UIWnd/P_BattleWnd",
+        "PrefabObject/UI/UIWnd/P_BattleMonstersTipWnd",
+        "PrefabObject/UI/UIWnd/P_UIShowBattleResultWnd",
+        "PrefabObject/UI/UIWnd/P_UITaskWnd",
+        "PrefabObject/UI/UIWnd/P_UISaoDangWnd",
+        "PrefabObject/UI/UIWnd/P_AimTargetWnd",
+        "GameLogic/LevelMainLogicController/LevelController_1001",
+        "PrefabObject/UI/UIWnd/P_UIRoleItemIcon",
+        "PrefabObject/UI/UIWnd/UICommonGrayAtlas",
+        "PrefabObject/Character/CityEntity/H_Swordsman",
+        "PrefabObject/Character/UIShowModel/H_Swordsman",
         // 邮件, 聊天, 好友, 排行, 设置与提示框, 头像, 扩展包, 分享
         "PrefabObject/UI/UIWnd/P_UIMailWnd",
         "PrefabObject/UI/UIWnd/P_UIMailDataWnd",
@@ -98,6 +113,12 @@ public static class InResourcesFolderAsset
         "PrefabObject/UI/UIWnd/P_ReHeroList_DaZhuZai",
         "PrefabObject/UI/UIWnd/P_ReHeroMain_DaZhuZai",
         "PrefabObject/UI/UIWnd/P_UIHeroWingWnd",
+        "PrefabObject/UI/UIWnd/P_UISellItemWnd",
+        "PrefabObject/UI/UIWnd/P_UIBeastMain",
+        "PrefabObject/UI/UIWnd/P_UIMasterWnd",
+        // the beasts' models: blank (art the repo doesn't hold)
+        "PrefabObject/Character/NPC/M_FireWolf",
+        "PrefabObject/Character/NPC/M_IceBear",
         "PrefabObject/UI/UIWnd/P_UIRoleItemIcon",
         "PrefabObject/UI/UIWnd/UIItemGreyAtlas",
         "PrefabObject/UI/UIWnd/UIItemAtlas",
@@ -106,5 +127,7 @@ public static class InResourcesFolderAsset
         "PrefabObject/UI/UIWnd/UISkillAtlas",
         "PrefabObject/UI/UIWnd/UISkillGreyAtlas",
         "PrefabObject/UI/UIWnd/UICommonAtlas",
+        "PrefabObject/UI/UIWnd/UIDominateEquipAtlas",
+        "PrefabObject/UI/UIWnd/UIMasterWndAtlas",
     };
 }
