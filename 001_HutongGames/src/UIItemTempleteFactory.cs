@@ -373,9 +373,12 @@ class UIItemTempleteFactory
         return go.transform.Find("P_UIItemIcon/SuiPianIcon").GetComponent<UISprite>();
     }
 
+    /// <summary>
+    /// Also on an icon CreateItemTemplete has just hidden (its deferred Refresh shows it again).
+    /// </summary>
     public static UIEnitityStarsComponent GetStarsComponent(UnityEngine.GameObject go)
     {
-        return go.GetComponentInChildren<UIEnitityStarsComponent>();
+        return go.GetComponentInChildren<UIEnitityStarsComponent>(true);
     }
 
     public static string GetItemName(UnityEngine.Transform trans)
