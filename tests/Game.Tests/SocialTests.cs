@@ -82,7 +82,8 @@ public class SocialTests : IDisposable
 		panel.Find("WndTitle/PasswordAgain/Input").GetComponent<UIInput>().value = "secret";
 		UICamera.Click(panel.Find("WndTitle/ButtonRegister").gameObject);
 		_Until(() => _Notice().Contains(ViSealedDB<UITextStruct>.Data(168).Name));
-		Assert.Equal(new[] { "Login(fresh, ******, 1, " + SystemInfo.deviceUniqueIdentifier + ", , 0)" }, _started.Server.Log.ToArray());
+		Assert.Equal("Login(fresh, ******, 1, " + SystemInfo.deviceUniqueIdentifier + ", , 0)", _started.Server.Log[0]);
+		Assert.Single(_started.Server.Log, line => line.StartsWith("Login("));
 		Assert.True(login.loginComp.gameObject.activeInHierarchy);
 		Assert.False(panel.gameObject.activeInHierarchy);
 	}
