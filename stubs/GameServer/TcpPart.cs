@@ -3,8 +3,9 @@
 // the ViRPCMessage flags): accepts the login CellConnect sends, creates the Account entity, answers
 // RandomName with a name and CreateRole by creating the Player entity with the name the client sent and
 // the starting properties of player.txt, tells it its open systems, enters the main space, answers a
-// register (login type 1) REGISTER_OK and a reconnect (type 5) RECONNECT_SUCCESS on the account's entities, and hands every Player RPC and GM command to PlayerCall, which
-// logs it by name with its arguments and runs its reply, if any (Replies/).
+// register (login type 1) REGISTER_OK and a reconnect (type 5) RECONNECT_SUCCESS on the account's
+// entities, and hands every Player RPC and GM command to PlayerCall, which logs it by name with its
+// arguments and runs its reply, if any (Replies/).
 using System;
 using System.Collections.Generic;
 using System.IO;
