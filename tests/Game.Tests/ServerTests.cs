@@ -80,7 +80,7 @@ public class ServerTests : IDisposable
 		_NewPlayer("lists");
 		PlayerReceiveProperty property = Player.LocalPlayer.Property;
 		// Dictionaries of records, keyed as the client looks them up.
-		Assert.Equal(3, property.HeroPropertyList.Count());
+		Assert.Equal(4, property.HeroPropertyList.Count());
 		Assert.Equal(10000005, Player.LocalPlayer.GetHero(10000005).TemplateId.Value);
 		Assert.Equal(5, Player.LocalPlayer.GetItemCount(20002));
 		Assert.Equal(10000, Player.LocalPlayer.JinBi);
@@ -139,7 +139,7 @@ public class ServerTests : IDisposable
 		Assert.Equal(9000, Player.LocalPlayer.JinBi);
 		// The gold changed under the main window's listener (ResValueList's callbacks).
 		Assert.Equal("9000", _MainLabel("AssetContainer/SilverWidget/Label"));
-		Assert.Equal(2, property.HeroPropertyList.Count());
+		Assert.Equal(3, property.HeroPropertyList.Count());
 		// An update of an entry not held changes nothing.
 		session.UpdateEntry("ItemList", ViDataArrayOperator.MOD, 29999, "StackCount=1");
 		session.UpdateEntry("ItemList", ViDataArrayOperator.DEL, 20001, null);
@@ -147,14 +147,36 @@ public class ServerTests : IDisposable
 		Assert.Equal(2, Player.LocalPlayer.GetItemCount(20004));
 	}
 
+	/// <summary>
+	/// The rename from the player's profile: the main window's head icon opens it, its rename button
+	/// the rename dialog, whose confirm sends the typed name; the stored name comes back as the name
+	/// property, which the profile and, back in the main city, the main window show.
+	/// </summary>
 	[Fact]
-	public void RenameIsStoredAndComesBackAsTheName()
+	public void RenameFromTheProfileIsStoredAndComesBackAsTheName()
 	{
 		GameServer.Session session = _NewPlayer("rename");
-		PlayerClientCellInvoker.UpdatePlayerName(Player.LocalPlayer, "YeQing");
-		_Until(() => Player.LocalPlayer.Property.PlayerName.Value == "YeQing");
+		UIMainWnd main = AllWndInstance.Instance.MainWndInstance;
+		UICamera.Click(main.WndRootGameobject.transform.Find("Anchors/AnchorTopLeft/AnchorFix/RoleInfoContainer/Icon").gameObject);
+		UIPlayerInfoWnd profile = AllWndInstance.Instance.PlayerInfoWndInstance;
+		_Until(() => profile.IsOpen());
+		Transform self = profile.WndRootGameobject.transform.Find("Anchors/mSelfInfo");
+		Assert.Equal("MoChen", self.Find("mSelfName").GetComponent<UILabel>().text);
+		UICamera.Click(self.Find("mReNameBtn").gameObject);
+		UIChangePlayerNameWnd rename = AllWndInstance.Instance.ChangePlayerNameIns;
+		_Until(() => rename.IsOpen());
+		Transform dialog = rename.WndRootGameobject.transform.Find("Anchors");
+		dialog.Find("_input").GetComponent<UIInput>().value = "YeQing";
+		UICamera.Click(dialog.Find("_sureBtn").gameObject);
+		_Until(() => Player.LocalPlayer.Property.PlayerName.Value == "YeQing" && !rename.IsOpen());
 		Assert.Contains("Player.UpdatePlayerName(YeQing)", _started.Server.Log);
 		Assert.Equal("YeQing", session.Value("PlayerName", null));
+		EngineHost.RunFrames(2);
+		Assert.Equal("YeQing", self.Find("mSelfName").GetComponent<UILabel>().text);
+
+		UICamera.Click(profile.WndRootGameobject.transform.Find("Anchors/P_UITopTitleWnd(Clone)/BackBtn").gameObject);
+		_Until(() => !profile.IsOpen());
+		Assert.Equal("YeQing", _MainLabel("RoleInfoContainer/RoleNameLabel"));
 	}
 
 	[Fact]
@@ -162,9 +184,12 @@ public class ServerTests : IDisposable
 	{
 		GameServer.Session session = _NewPlayer("rules");
 		PlayerClientCellInvoker.BuyShopItem(Player.LocalPlayer, 1, 2);
+		// An invoker that sends its number by a CS_ALL_MESSAGE name.
+		PlayerClientCellInvoker.SkyBlesslevelUp(Player.LocalPlayer);
 		Player.LocalPlayer.OnGMExec(".SetVip 3");
 		_Until(() => _started.Server.Log.Contains("GM.SetVip(3)"));
 		Assert.Contains("Player.BuyShopItem(1, 2)", _started.Server.Log);
+		Assert.Contains("Player.SkyBlesslevelUp()", _started.Server.Log);
 		Assert.Equal(10000, Player.LocalPlayer.JinBi);
 		Assert.Equal(0, Player.LocalPlayer.Property.VIPLevel.Value);
 	}
