@@ -155,6 +155,9 @@ namespace Launcher
             var line = new StringBuilder(new string(' ', depth * 2)).Append(t.name);
             UILabel label = t.GetComponent<UILabel>();
             if (label != null) line.Append(" \"").Append(label.text).Append('"');
+            // A bar (an HP bar, a progress bar) shows how full it is.
+            UISlider bar = t.GetComponent<UISlider>();
+            if (bar != null) line.Append(" [").Append(bar.value.ToString("0.##", System.Globalization.CultureInfo.InvariantCulture)).Append(']');
             Console.WriteLine(line);
             for (int i = 0; i < t.childCount; i++) Dump(t.GetChild(i), depth + 1);
         }

@@ -24,9 +24,9 @@ public class PassiveSkillHandler : iSimpleManagedObjectInterface
     /// the pool from this list.
     /// </summary>
     private List<PassiveSkillCell> BindPassiveSkillCells = new List<PassiveSkillCell>();
-    // TAB_PASSIVESKILLTRIGGERTYPE的值为17个顺序递增连续的枚举
-    // 所以这里用次数组表示17个触发时机
-    private bool[] BindPassiveSkillTriggerTypeIsValidFlag = new bool[17];
+    // TAB_PASSIVESKILLTRIGGERTYPE的值为顺序递增连续的枚举
+    // 所以这里用次数组表示每个触发时机(伤害输出的三个时机也在其中)
+    private bool[] BindPassiveSkillTriggerTypeIsValidFlag = new bool[(int)PassiveSkillStruct.TriggerTypeEnum.TTF_TRIGGERTYPE_MAX];
 
     // 每当触发一个被动技前的时候，程序会根据参与的时机事件检索已经绑定到此角色身上的被动技，并筛选出可以施放的有效被动技
     // 使用此Dict可以控制当相关时机发生的时候，判断可以执行的被动技

@@ -95,16 +95,29 @@ namespace GameServer.Replies
             call.Exec("OnEnterBattleSpace", property);
         }
 
-        // A HeroPropertyList entry as player.txt writes it: its key, then Field=value of the hero's own fields.
+        // A HeroPropertyList entry as player.txt writes it: its key, then Field=value of the hero's own fields
+        // (a fixed list's element as Field.N=value, e.g. the learned skill slots SpellList.0=1).
         static HeroProperty _Hero(string entry)
         {
             object hero = new HeroProperty();
             foreach (string word in entry.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries))
             {
                 int eq = word.IndexOf('=');
-                var field = eq > 0 ? typeof(HeroProperty).GetField(word.Substring(0, eq)) : null;
-                if (field != null && field.FieldType.IsPrimitive)
+                if (eq <= 0)
+                    continue;
+                string[] path = word.Substring(0, eq).Split('.');
+                var field = typeof(HeroProperty).GetField(path[0]);
+                if (field == null)
+                    continue;
+                if (path.Length == 1 && field.FieldType.IsPrimitive)
                     field.SetValue(hero, Wire.Convert(word.Substring(eq + 1), field.FieldType));
+                else if (path.Length == 2 && field.FieldType.GetField("Element" + path[1]) != null)
+                {
+                    object list = field.GetValue(hero);
+                    var element = field.FieldType.GetField("Element" + path[1]);
+                    element.SetValue(list, Wire.Convert(word.Substring(eq + 1), element.FieldType));
+                    field.SetValue(hero, list);
+                }
             }
             return (HeroProperty)hero;
         }

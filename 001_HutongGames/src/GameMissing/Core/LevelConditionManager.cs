@@ -270,6 +270,8 @@ public class LevelConditionManager : MonoBehaviour
         go.transform.parent = cGameChiefDispatcher.Instance.MainRoot.transform;
         SELF = go.AddComponent<LevelConditionManager>();
         SELF.enabled = true;
+        // 新关卡的结算数据(输出统计, 英雄与敌人的结算记录)从零开始.
+        LevelSettleDataMoudle.ResetLevelSettleData();
 
         if (!go.activeSelf)
         {

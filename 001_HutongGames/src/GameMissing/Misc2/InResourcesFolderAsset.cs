@@ -83,6 +83,7 @@ public static class InResourcesFolderAsset
         "PrefabObject/UI/UIWnd/P_UITaskWnd",
         "PrefabObject/UI/UIWnd/P_UISaoDangWnd",
         "PrefabObject/UI/UIWnd/P_AimTargetWnd",
+        "PrefabObject/UI/UIWnd/P_DamageDigiWnd",
         "GameLogic/LevelMainLogicController/LevelController_1001",
         "PrefabObject/UI/UIWnd/P_UIRoleItemIcon",
         "PrefabObject/UI/UIWnd/UICommonGrayAtlas",
