@@ -1,0 +1,168 @@
+// The PvE stage's battle as the client runs it by itself: the hero the stand-in sends casts at the level's
+// monster as the battle window's skill button does, the game's damage formula takes the monster's HP, and the
+// level's condition check settles the level and reports it to the server.
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+using System.Threading;
+using TLProtocol.Data;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+    [Collection("Engine")]
+    public class StageTests : IDisposable
+    {
+        // The game as the start leaves it at the login window (data, windows, timers, the stand-in server).
+        readonly LoginTests.Started mStarted = new LoginTests.Started();
+
+        const ulong Knight = 4ul, Bandit = 10010101ul;
+
+        public void Dispose()
+        {
+            cCharacterManager.Instance.ReleaseAllCharacter();
+            GameEntityManager.ClearAllLevelBattleEntity();
+            PoolManager.Instance.KillAllUnusedPool();
+            GameObjectPoolManager.Instance.ProcessAllDiscardGameObject();
+            GameObjectPoolManager.Instance.ClearAllPool();
+            LevelConditionManager.ResetLevelCondition();
+            mStarted.Dispose();
+        }
+
+        // The game's classes the tests reach that the assembly keeps internal.
+        static Type Game(string name) => typeof(GameWorld).Assembly.GetType(name);
+
+        static void Until(Func<bool> done)
+        {
+            for (int i = 0; i < 400 && !done(); ++i)
+            {
+                EngineHost.RunFrame();
+                Thread.Sleep(5);
+            }
+            Assert.True(done());
+        }
+
+        // Stage 1001 entered as the stand-in answers StartBattleSpace: the player logged in (its Knight has learned
+        // its first skill slot), the battle's managers up, the Knight as the server's battle group gives it and in
+        // the person's hands, the stage's bandit born in the enemy camp as the level's trigger bears it, and the
+        // dispatcher in the challenge state with the damage constants read as the stage's enter does.
+        void EnterStage()
+        {
+            LoginWnd login = AllWndInstance.Instance.LoginWndInstance;
+            cWndManager.Instance.OutCallActiveResidentWnd(WndModuleDefine.WNDMODULE.WND_LOGIN);
+            EngineHost.RunFrame();
+            login.OpenSubPanel(login.accountLoginComp.PanelIndex);
+            EngineHost.RunFrame();
+            Transform panel = login.accountLoginComp.transform;
+            panel.Find("WndTitle/UserName/Input").GetComponent<UIInput>().value = "stager";
+            panel.Find("WndTitle/Password/Input").GetComponent<UIInput>().value = "secret";
+            UICamera.Click(panel.Find("WndTitle/ButtonLogin").gameObject);
+            CreateCharacterWnd create = AllWndInstance.Instance.CreateCharacterWndInstance;
+            Until(() => create.IsOpen());
+            create.WndRootGameobject.transform.Find("CenterPanel/AnchorBottom/InputNameContainer").GetComponent<UIInput>().value = "Stager";
+            UICamera.Click(create.WndRootGameobject.transform.Find("CenterPanel/AnchorBottom/BtnOk").gameObject);
+            Until(() => Player.LocalPlayer != null && cGameChiefDispatcher.State == cGameChiefDispatcher.MainState.MAINCITYSTATE);
+
+            foreach (FieldInfo field in typeof(SkillControllerContextManager).GetFields(BindingFlags.Static | BindingFlags.NonPublic))
+                if (field.GetValue(null) is System.Collections.IDictionary table)
+                    table.Clear();
+            typeof(SkillControllerContextManager).GetField("mValidShillChainDict", BindingFlags.Static | BindingFlags.NonPublic)
+                .SetValue(null, new Dictionary<int, int[]>(new IntCompare()));
+            GameObjectPoolManager.Instance.Init();
+            PoolManager.Instance.Init();
+            SimpleObjectPoolManager.Instance.Init();
+            EventDispatcher.Instance.Init();
+            BuffControllerContextManager.Instance.Init();
+            SkillControllerContextManager.Instance.Init();
+            cCharacterManager.Instance.ReInit();
+            MainControllerModule.Instance.Init();
+            DynamicObjectManager.Instance.Init();
+            DynamicEffectManager.Instance.Init();
+            HitedColorEffectManager.Instance.Init();
+            DummyObjectModuleManager.Instance.Init();
+            CommonHelperObjectManager.Instance.Init();
+            SpaceSectionUnitManager.Instance.Init();
+            AIDecisionManager.Instance.Init();
+
+            cGameChiefDispatcher.mSpaceDataID = 1001;
+            GameWorld.SetToLocalGameMode();
+            InputSystemManager.DisableManualInput = false;
+            Game("BattleDamageHelper").GetMethod("InitSkillParameter").Invoke(null, null);
+            LevelConditionManager.ResetLevelCondition();
+            LevelSettleDataMoudle.ResetLevelSettleData();
+            foreach (string name in new[] { "mCurrentUsedState", "mNextMainState" })
+                typeof(cGameChiefDispatcher).GetField(name, BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, cGameChiefDispatcher.MainState.CHALLENGEMODESTATE);
+
+            BattleGroupStruct group = new BattleGroupStruct();
+            group.PlayerID = (long)Player.LocalPlayerID;
+            HeroProperty knight = new HeroProperty { ID = (long)Knight, TemplateId = 1001, Level = 0, Star = 1, Rank = 1 };
+            knight.SpellList.Element0 = 1;
+            group.HeroInfo.HeroList = new List<HeroProperty> { knight };
+            group.HeroInfo.HeroAttr = new List<BattleAttrList>();
+            group.HeroInfo.DominateAttr.List = new List<BattleAttr>();
+            group.MonsterList = new List<BattleMonster>();
+            object controler = Game("LocalPlayerControler").GetProperty("Instance", BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic).GetValue(null);
+            BattleSpaceProperty space = new BattleSpaceProperty { SpaceID = 1001, BattleType = 220, Param = 1001, HeroGroupList = new List<BattleGroupStruct> { group } };
+            controler.GetType().GetField("BattleSpaceInfo").SetValue(controler, space);
+            controler.GetType().GetMethod("SetBattleHeroEntitys").Invoke(controler, new object[] { group, true, Faction.LocalHero, 0,
+                LocalEntityControlMode.LECM_LOCALMASTER, LocalEntityCommandSyncMode.LCCSM_ONLYLOCAL });
+            cCharacterManager.Instance.CreateLocalCharacter(Knight, 1001u, Vector3.zero, 1f, 0f, 0, LocalEntityCamp.Camp_LocalHero, true, true);
+            cCharacterManager.Instance.SwitchManualToLocalEntity(Knight);
+
+            controler.GetType().GetMethod("CreateNPC", new[] { typeof(ulong), typeof(MonsterBasic), typeof(bool), typeof(bool), typeof(int) })
+                .Invoke(controler, new object[] { Bandit, ViSealedDB<MonsterBasic>.GetData(20001), true, true, 0 });
+            cCharacterManager.Instance.CreateLocalCharacter(Bandit, 20001u, new Vector3(0f, 0f, 2f), 1f, 0f, 0, LocalEntityCamp.Camp_LocalEnemy, true, false);
+
+            // The battle window, with a button for each of the Knight's skills.
+            cWndManager.Instance.OutCallActiveResidentWnd(WndModuleDefine.WNDMODULE.WND_Battle);
+            EngineHost.RunFrame();
+        }
+
+        // The person presses the battle window's button of skill 10001 (UISkillCDTemplate, named by the skill),
+        // which fires the skill through the hero in their hands.
+        static void Cast()
+        {
+            GameObject button = AllWndInstance.Instance.BattleWndInstance.WndRootGameobject.transform
+                .Find("Anchors/AnchorBottomRight/BottomsUP/" + (int.MaxValue - 10001)).gameObject;
+            UICamera.Click(button);
+            EngineHost.RunFrames(3);
+        }
+
+        // The Knight's cast of skill 10001 (its damage effect: 100) picks the bandit as its target and takes 100
+        // of its 500 HP: the bandit has no defence, so with the stage's defence constant nothing is taken off. The
+        // button fires on its press and again on its click, so a click takes 200.
+        [Fact]
+        public void TheHerosCastTakesTheSkillsDamageFromTheMonster()
+        {
+            EnterStage();
+            GameBattleEntity bandit = GameEntityManager.Get(Bandit);
+            Assert.Equal(500, bandit.HP);
+            Cast();
+            Assert.Equal(300, bandit.HP);
+            Cast();
+            Assert.Equal(100, bandit.HP);
+        }
+
+        // With the level's FSM events (its condition check started, every enemy born, the auto-victory settle), the
+        // check settles nothing while the bandit lives, settles the level as won once it is dead, and the settle
+        // sends the win to the server (FinishBattle, until it answers).
+        [Fact]
+        public void TheLevelIsWonOnceEveryBornEnemyIsDeadAndTheWinIsSent()
+        {
+            EnterStage();
+            LevelMainLogicModule.StartLevelCondition();
+            LevelMainLogicModule.AllEnemyIsBornedEvent();
+            LevelMainLogicModule.LevelAutoVictorySettleEvent();
+            LevelConditionManager.Ticker();
+            Assert.False(LevelConditionManager.LevelIsVictory);
+
+            for (int i = 0; i < 3; ++i)
+                Cast();
+            Until(() => LevelConditionManager.EnemyAllDeath);
+            LevelConditionManager.Ticker();
+            Assert.True(LevelConditionManager.LevelIsVictory);
+            Until(() => mStarted.Server.Log.Exists(line => line.StartsWith("Player.FinishBattle({IsWin=1")));
+        }
+    }
+}
