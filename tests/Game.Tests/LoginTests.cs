@@ -77,6 +77,8 @@ public class LoginTests : IDisposable
 			// The characters' table, which the start's system init builds (not run here): emptied, so
 			// that a test that built it leaves no town player to the next start's main city.
 			((System.Collections.IDictionary)typeof(cCharacterManager).GetField("mCharacterConfigDict", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null)).Clear();
+			// The local player of an earlier login: the next login's player is waited on afresh.
+			typeof(GameApplication).Assembly.GetType("LocalPlayerControler").GetField("_instance", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
 			// The dispatcher's states (a full login moves on to the main city) back to not ready.
 			foreach (string name in new[] { "mCurrentUsedState", "mNextMainState", "mNextState" })
 				typeof(cGameChiefDispatcher).GetField(name, BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, cGameChiefDispatcher.MainState.NOTREADY);
