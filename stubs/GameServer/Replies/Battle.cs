@@ -59,13 +59,16 @@ namespace GameServer.Replies
         }
 
         // The sweep window's buttons: the battle type, the mission, the rounds; each round brings nothing.
+        // The reply is logged, as the window shows a row a round.
         [Reply("SweepBattleSpace")]
         static void SweepBattleSpace(PlayerCall call)
         {
             var rounds = new List<RewardProperty>();
             for (int i = 0; i < call.Arg<ushort>(2); ++i)
                 rounds.Add(new RewardProperty { RewardList = new List<ConsumeItems>() });
-            call.Exec("OnSweepMission", call.Arg<uint>(1), rounds, new RewardProperty { RewardList = new List<ConsumeItems>() });
+            var append = new RewardProperty { RewardList = new List<ConsumeItems>() };
+            call.Session.Log("  -> OnSweepMission(" + call.Arg<uint>(1) + ", " + Wire.Format(rounds) + ", " + Wire.Format(append) + ")");
+            call.Exec("OnSweepMission", call.Arg<uint>(1), rounds, append);
         }
 
         static void _Enter(PlayerCall call, int space, short battleType, int param, List<int> templates)
