@@ -1,6 +1,6 @@
 // The PvE stage's battle as the client runs it by itself: the hero the stand-in sends casts at the level's
 // monster as the battle window's skill button does, the game's damage formula takes the monster's HP, and the
-// level's condition check settles the level and reports it to the server.
+// level's condition check settles the level and reports it to the server; the sweep of a cleared mission.
 using System;
 using System.Collections.Generic;
 using System.Reflection;
@@ -43,11 +43,8 @@ namespace Game.Tests
             Assert.True(done());
         }
 
-        // Stage 1001 entered as the stand-in answers StartBattleSpace: the player logged in (its Knight has learned
-        // its first skill slot), the battle's managers up, the Knight as the server's battle group gives it and in
-        // the person's hands, the stage's bandit born in the enemy camp as the level's trigger bears it, and the
-        // dispatcher in the challenge state with the damage constants read as the stage's enter does.
-        void EnterStage()
+        // The person's login as the README's script does it, on to the main city.
+        void Login()
         {
             LoginWnd login = AllWndInstance.Instance.LoginWndInstance;
             cWndManager.Instance.OutCallActiveResidentWnd(WndModuleDefine.WNDMODULE.WND_LOGIN);
@@ -63,6 +60,15 @@ namespace Game.Tests
             create.WndRootGameobject.transform.Find("CenterPanel/AnchorBottom/InputNameContainer").GetComponent<UIInput>().value = "Stager";
             UICamera.Click(create.WndRootGameobject.transform.Find("CenterPanel/AnchorBottom/BtnOk").gameObject);
             Until(() => Player.LocalPlayer != null && cGameChiefDispatcher.State == cGameChiefDispatcher.MainState.MAINCITYSTATE);
+        }
+
+        // Stage 1001 entered as the stand-in answers StartBattleSpace: the player logged in (its Knight has learned
+        // its first skill slot), the battle's managers up, the Knight as the server's battle group gives it and in
+        // the person's hands, the stage's bandit born in the enemy camp as the level's trigger bears it, and the
+        // dispatcher in the challenge state with the damage constants read as the stage's enter does.
+        void EnterStage()
+        {
+            Login();
 
             foreach (FieldInfo field in typeof(SkillControllerContextManager).GetFields(BindingFlags.Static | BindingFlags.NonPublic))
                 if (field.GetValue(null) is System.Collections.IDictionary table)
@@ -163,6 +169,33 @@ namespace Game.Tests
             LevelConditionManager.Ticker();
             Assert.True(LevelConditionManager.LevelIsVictory);
             Until(() => mStarted.Server.Log.Exists(line => line.StartsWith("Player.FinishBattle({IsWin=1")));
+        }
+
+        // The sweep of a mission cleared with three stars (player.txt): the main window's menu button opens the
+        // mission window, the chapter its missions, and the mission's sweep button opens the sweep window on the
+        // mission and asks the server for one round (the once button's sweep), its buttons held until the answer.
+        [Fact]
+        public void TheMissionsSweepButtonOpensTheSweepWindowAndAsksForARound()
+        {
+            Login();
+            UICamera.Click(AllWndInstance.Instance.MainWndInstance.WndRootGameobject.transform
+                .Find("Anchors/AnchorBottomRight/AnchorFix/Root/MenuBtn").gameObject);
+            UITaskWnd task = AllWndInstance.Instance.TaskWndInstance;
+            Until(() => task.IsOpen());
+            // The lists' cards (a chapter, a mission) take clicks once the list has filled them, a frame after.
+            List<GameObject> chapters = task.WndRootGameobject.transform.Find("Anchors/chapter/chapterPanel").GetComponent<UIDragPanelOptimise>().Gc.controlList;
+            Until(() => chapters.Count > 0 && chapters[0].GetComponent<UIEventListener>()?.onClick != null);
+            UICamera.Click(chapters[0]);
+            List<GameObject> missions = task.WndRootGameobject.transform.Find("Anchors/mission/missionPanel").GetComponent<UIDragPanelOptimise>().Gc.controlList;
+            Until(() => missions.Count > 0 && missions[0].GetComponent<TaskRoot>().saoDangBtn.GetComponent<UIEventListener>()?.onClick != null);
+            GameObject sweep = missions[0].GetComponent<TaskRoot>().saoDangBtn;
+            Assert.True(sweep.activeInHierarchy);
+            UICamera.Click(sweep);
+            Until(() => mStarted.Server.Log.Contains("Player.SweepBattleSpace(200, 10101, 1)"));
+            Transform window = AllWndInstance.Instance.SaoDangWndInstance.Comp.transform;
+            Assert.True(AllWndInstance.Instance.SaoDangWndInstance.IsOpen());
+            Assert.Equal("1-1 The bandit", window.Find("AnchorCenter/Title/LabelTitle").GetComponent<UILabel>().text);
+            Assert.False(window.Find("AnchorCenter/SaoDangYiBtn").GetComponent<UIButton>().isEnabled);
         }
     }
 }
