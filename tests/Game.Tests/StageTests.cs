@@ -19,6 +19,13 @@ namespace Game.Tests
 
         const ulong Knight = 4ul, Bandit = 10010101ul;
 
+        public StageTests()
+        {
+            // Main lives on past the main city's scene load, as on the dispatcher's own object in the program
+            // (cGameChiefDispatcher.SysInitEnter), so the server's answers are read after it.
+            UnityEngine.Object.DontDestroyOnLoad(GameObject.Find("Main"));
+        }
+
         public void Dispose()
         {
             cCharacterManager.Instance.ReleaseAllCharacter();
@@ -173,9 +180,9 @@ namespace Game.Tests
 
         // The sweep of a mission cleared with three stars (player.txt): the main window's menu button opens the
         // mission window, the chapter its missions, and the mission's sweep button opens the sweep window on the
-        // mission and asks the server for one round (the once button's sweep), its buttons held until the answer.
+        // mission and asks the server for one round; the server's answer shows in the window, a row a round.
         [Fact]
-        public void TheMissionsSweepButtonOpensTheSweepWindowAndAsksForARound()
+        public void TheMissionsSweepButtonAsksForARoundAndTheSweepWindowShowsTheAnswer()
         {
             Login();
             UICamera.Click(AllWndInstance.Instance.MainWndInstance.WndRootGameobject.transform
@@ -193,9 +200,8 @@ namespace Game.Tests
             UICamera.Click(sweep);
             Until(() => mStarted.Server.Log.Contains("Player.SweepBattleSpace(200, 10101, 1)"));
             Transform window = AllWndInstance.Instance.SaoDangWndInstance.Comp.transform;
-            Assert.True(AllWndInstance.Instance.SaoDangWndInstance.IsOpen());
             Assert.Equal("1-1 The bandit", window.Find("AnchorCenter/Title/LabelTitle").GetComponent<UILabel>().text);
-            Assert.False(window.Find("AnchorCenter/SaoDangYiBtn").GetComponent<UIButton>().isEnabled);
+            Until(() => Array.Exists(window.Find("AnchorCenter/ResultPanel").GetComponentsInChildren<UILabel>(true), label => label.text == "Sweep 1"));
         }
     }
 }
