@@ -2,12 +2,14 @@ using System;
 
 /// <summary>
 /// The connection to a battle room (Player.OnRoomIP): logs in with the room token, hands the room's
+/// calls on the local player to the player's room execer (PlayerRoomClientMethod) and its other
 /// packets to the RPC manager, and from StartBattle to FinishBattle expects the room's pings
 /// (Player.OnRoomPing); a ping that does not come in time starts a reconnect.
 /// </summary>
 public class RoomConnect : GameConnect
 {
     private int _token;
+    private PlayerRoomClientExecer _execer = PlayerRoomClientExecer.Create();
 
     public RoomConnect()
     {
@@ -32,6 +34,7 @@ public class RoomConnect : GameConnect
 
     public override void OnConnect()
     {
+        _execer.SetEntity(Player.LocalPlayer);
         _net.Client.ResetSendStream(CellConnect.LOGIN_FLAG);
         _net.OS.Append(Player.LocalPlayerID);
         _net.OS.Append(_token);
@@ -44,7 +47,20 @@ public class RoomConnect : GameConnect
         ushort flag;
         ViIStream IS;
         while (_net.GetIStream(out flag, out IS))
-            GameApplication.Instance.RPCManager.OnMessage(flag, IS);
+        {
+            // The room calls the player by the room's own numbering, not the cell's.
+            if ((ViRPCMessage)flag == ViRPCMessage.ENTITY_EXEC)
+            {
+                ulong ID;
+                ushort funcID;
+                IS.Read(out ID);
+                IS.Read(out funcID);
+                if (ID == _execer.ID())
+                    _execer.OnMessage(funcID, IS);
+            }
+            else
+                GameApplication.Instance.RPCManager.OnMessage(flag, IS);
+        }
     }
 
     /// <summary>

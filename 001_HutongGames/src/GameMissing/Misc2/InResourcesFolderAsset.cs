@@ -93,5 +93,14 @@ public static class InResourcesFolderAsset
         "PrefabObject/UI/UIWnd/P_UIRechargeWnd",
         "PrefabObject/UI/UIWnd/P_UIFirstChargeWnd",
         "PrefabObject/UI/UIWnd/P_UIVipWnd",
+        // 三界赤魔(天兽)：主界面、上阵、战斗指令与结算的窗口
+        "PrefabObject/UI/UIWnd/P_UISkyMonsterWnd",
+        "PrefabObject/UI/UIWnd/P_UISkyMonsterShangZhenWnd",
+        "PrefabObject/UI/UIWnd/P_SkyMonsterCommandWnd",
+        "PrefabObject/UI/UIWnd/P_UISkyMonsterResultWnd",
+        "PrefabObject/Character/NPC/M_SkyMonster",
+        "PrefabObject/Character/UIShowModel/M_SkyMonster",
+        // 通用确认框(三界赤魔匹配前的网络提示)
+        "PrefabObject/UI/UIWnd/P_TipCommon_DaZhuZai",
     };
 }

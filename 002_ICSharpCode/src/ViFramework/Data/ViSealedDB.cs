@@ -5,7 +5,7 @@ using System.Xml;
 
 /// <summary>
 /// 数据表。每个类型一张表，LoadContent读入XML：根节点下每个元素为一行，属性名为字段名(见ViSealedDataReader)。
-/// Data(ID)找不到时返回共用的默认行
+/// Data(ID)找不到时返回共用的默认行；GetData(ID)找不到时返回null(调用处多以null判断有无此行)
 /// </summary>
 public static class ViSealedDB<T> where T : ViSealedData, new()
 {
@@ -24,8 +24,12 @@ public static class ViSealedDB<T> where T : ViSealedData, new()
         return _defaultData;
     }
     public static T Data(uint ID) { return Data((int)ID); }
-    public static T GetData(int ID) { return Data(ID); }
-    public static T GetData(uint ID) { return Data((int)ID); }
+    public static T GetData(int ID)
+    {
+        int index;
+        return _idIndex.TryGetValue(ID, out index) ? _datas[index] : null;
+    }
+    public static T GetData(uint ID) { return GetData((int)ID); }
 
     public static bool HasData(int ID) { return _idIndex.ContainsKey(ID); }
     public static bool HasData(uint ID) { return HasData((int)ID); }
