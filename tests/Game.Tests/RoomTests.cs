@@ -78,4 +78,30 @@ public class RoomTests : IDisposable
 		Assert.Contains("Login(" + session.PlayerID + ", " + room.Token + ")", _room.Log);
 		Assert.Equal(new List<string> { "MoChen" }, names.GetValue(controler));
 	}
+
+	/// <summary>
+	/// The roll after a won battle (the battle result's countdown asks for it): the stand-in has dropped
+	/// nothing, so the roll comes back over, without winner; the roll window shows the room's member and
+	/// its back leaves for the main space.
+	/// </summary>
+	[Fact]
+	public void RollAfterTheBattleIsOverWithoutWinnerAndItsBackLeavesForTheMainSpace()
+	{
+		_NewPlayer("roll");
+		SkyMonsterModel model = UIDataMgr.Ins.SkyMonsterModel;
+		model.ReqStartGVEMatch(eSkyMonsterGroupType.NORMAL_SKY_MONSTER, 1);
+		_Until(() => model.RoomDetailInfo.List != null);
+		PlayerClientCellInvoker.ChangeRoomHero(Player.LocalPlayer, 10000004);
+		_Until(() => model.GetRoomMemberClientForSelf().HeroInfo.TemplateId == 10000004);
+		PlayerClientCellInvoker.ReadyRoll(Player.LocalPlayer);
+		UISkyMonsterResultWnd result = AllWndInstance.Instance.SkyMonsterResultWnd;
+		_Until(() => result.IsOpen());
+		Assert.Equal(1, model.RollDetailInfo.State);
+		Assert.Equal(0, model.RollDetailInfo.List[0].Result);
+		Transform anchors = result.WndRootGameobject.transform.Find("Anchors");
+		Assert.Equal("MoChen", anchors.Find("m_Grid/Role0/RoleName").GetComponent<UILabel>().text);
+		UICamera.Click(anchors.Find("m_BtnGoBack").gameObject);
+		_Until(() => _started.Server.Log.Contains("Player.GotoSpace(0)"));
+		Assert.False(result.IsOpen());
+	}
 }
