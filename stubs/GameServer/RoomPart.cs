@@ -6,11 +6,12 @@
 // enters the space (OnEnterGVESpace). Each call the client then sends (PlayerClientRoomInvoker, decoded
 // by the invoker method's parameters and logged as "Room.Name(args)") goes back to it as the room call
 // it reads (PlayerRoomClientMethod): its positions, casts, summons, flags and aoyi points as they came,
-// its load as everyone's (the room's only member), and its hits as the HP changes they make on the
-// monster the room entered the space with (the client's own damage values, on that monster's HP as the
-// space gives it). When the client's hits have taken that HP to nothing, the room clears the space (won,
-// no rewards). While the battle runs it pings the client. It decides no damage, commands no monster
-// and gives no reward of its own.
+// its load as everyone's (the room's only member: all loaded, then, once the count-down the client plays
+// is over, the battle's start), and its hits as the HP changes they make on the monster the room entered
+// the space with (the client's own damage values, on that monster's HP as the space gives it). When the
+// client's hits have taken that HP to nothing, the room clears the space (won, no rewards). While the
+// battle runs it pings the client. It decides no damage, commands no monster and gives no reward of its
+// own.
 using System;
 using System.Collections.Generic;
 using System.Net;
@@ -35,6 +36,8 @@ namespace GameServer
         public ulong BossIndex;
         public ViTcpClient Client;
         public bool Battle;
+        // When the battle starts (all loaded and the count-down over), and the next ping.
+        public DateTime StartAt = DateTime.MaxValue, PingAt = DateTime.MaxValue;
 
         public RoomMemberClient Member
         {
@@ -49,6 +52,8 @@ namespace GameServer
         const ushort LOGIN_FLAG = 0;
         // Milliseconds between the room's pings once the battle runs (the client waits 30 s for one).
         const int PING_SPAN = 10000;
+        // Milliseconds of the count-down the client plays once all have loaded (UIBattleDAL's FX_CountDown).
+        const int COUNT_DOWN = 5000;
 
         /// <summary>
         /// The room part the cell's match opens rooms in, once started.
@@ -78,7 +83,7 @@ namespace GameServer
             _running = true;
             Running = this;
             new Thread(_Accept) { IsBackground = true }.Start();
-            new Thread(_Ping) { IsBackground = true }.Start();
+            new Thread(_Tick) { IsBackground = true }.Start();
         }
 
         public void Stop()
@@ -218,8 +223,11 @@ namespace GameServer
                         break;
                     }
                 case PlayerClientRoomMethod.METHOD_2_SpaceLoadFinish:
-                    // The room's only member has loaded: everyone has, the first time.
+                    // The room's only member has loaded: everyone has, the first time; the battle
+                    // starts after the count-down.
                     room.Battle = true;
+                    room.StartAt = DateTime.Now.AddMilliseconds(COUNT_DOWN);
+                    room.PingAt = DateTime.Now.AddMilliseconds(PING_SPAN);
                     _Exec(room, "OnAllLoadFinish", (sbyte)0);
                     break;
                 case PlayerClientRoomMethod.METHOD_3_FireSkill:
@@ -286,24 +294,41 @@ namespace GameServer
             for (int i = 0; i < args.Length; ++i)
                 Wire.Append(room.Client.OS, parameters[i].ParameterType, args[i]);
             room.Client.Send();
-            _Write("  -> " + method);
+            var shown = new List<string>();
+            foreach (object arg in args)
+                shown.Add(Wire.Format(arg));
+            string line = "  -> " + method + "(" + string.Join(", ", shown) + ")";
+            _Write(line.Length > 200 ? line.Substring(0, 200) + " ..." : line);
         }
 
         /// <summary>
-        /// Pings the client of every room whose battle runs.
+        /// Starts the battle of every room whose count-down is over and pings the client of every room
+        /// whose battle runs.
         /// </summary>
-        void _Ping()
+        void _Tick()
         {
             while (_running)
             {
-                Thread.Sleep(PING_SPAN);
+                Thread.Sleep(100);
                 List<Room> rooms;
                 lock (_rooms) rooms = new List<Room>(_rooms.Values);
                 foreach (Room room in rooms)
                     if (room.Battle && room.Client != null && room.Client.Connected)
                         lock (room.Client)
                         {
-                            try { _Exec(room, "OnRoomPing", DateTimeOffset.UtcNow.ToUnixTimeMilliseconds() / 10); }
+                            try
+                            {
+                                if (DateTime.Now >= room.StartAt)
+                                {
+                                    room.StartAt = DateTime.MaxValue;
+                                    _Exec(room, "OnAllLoadFinish", (sbyte)1);
+                                }
+                                if (DateTime.Now >= room.PingAt)
+                                {
+                                    room.PingAt = DateTime.Now.AddMilliseconds(PING_SPAN);
+                                    _Exec(room, "OnRoomPing", DateTimeOffset.UtcNow.ToUnixTimeMilliseconds() / 10);
+                                }
+                            }
                             catch (Exception e) { _Write("failed: " + e.Message); }
                         }
             }

@@ -105,7 +105,8 @@ namespace GameServer.Replies
                 BattleType = (short)IntercationType.BATTLE_GVE,
                 Param = room.Detail.GroupType,
                 BossHP = room.BossHP,
-                MonsterLevel = 1,
+                // 0: the boss has its MonsterBasic row's values (SkyMonsterBossHP is its MaxHP there).
+                MonsterLevel = 0,
                 HeroGroupList = new List<BattleGroupStruct> { group },
             };
             call.Exec("OnRoomIP", host, (ushort)RoomPart.Running.Port, room.Token);

@@ -2,7 +2,8 @@ using UnityEngine;
 
 /// <summary>
 /// Hands each bound character its space section unit (the cells around it that other characters
-/// stand in) from a simple pool, and holds the parent object of the units' calculation helpers.
+/// stand in) from a simple pool, holds the parent object of the units' calculation helpers, and fills the
+/// section cells' center table once at the start.
 /// </summary>
 public class SpaceSectionUnitManager
 {
@@ -12,6 +13,7 @@ public class SpaceSectionUnitManager
     public static GameObject Root = null;
 
     private static SpaceSectionUnitManager _mInstance = null;
+    private static bool _cellCentersReady = false;
 
     public static SpaceSectionUnitManager Instance
     {
@@ -30,6 +32,13 @@ public class SpaceSectionUnitManager
         Root = new GameObject();
         UnityLayerAndTags.ProcessLogicGameObjectSetting(Root, "SpaceSectionUnitManager");
         Root.transform.parent = cGameChiefDispatcher.Instance.SystemChiefDispatcher.transform;
+        // The section cells' centers, looked up by every unit, are worked out once (the table takes
+        // them once only) with the root as scratch transform.
+        if (!_cellCentersReady)
+        {
+            SectionCell.InitLookUpTable(Root.transform);
+            _cellCentersReady = true;
+        }
     }
 
     public SpaceSectionUnit BindSpaceSectionUnit(iCharacterControllerBaseInterface _character)

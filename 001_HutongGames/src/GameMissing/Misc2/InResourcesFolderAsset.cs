@@ -113,6 +113,7 @@ public static class InResourcesFolderAsset
         "PrefabObject/UI/UIWnd/P_UISkyMonsterShangZhenWnd",
         "PrefabObject/UI/UIWnd/P_SkyMonsterCommandWnd",
         "PrefabObject/UI/UIWnd/P_UISkyMonsterResultWnd",
+        "PrefabObject/UI/UIWnd/P_UIEffect",
         "PrefabObject/Character/NPC/M_SkyMonster",
         "PrefabObject/Character/UIShowModel/M_SkyMonster",
         // 英雄、灵兽、主宰装备、铭文与背包的窗口(及其页签预置、图集)
