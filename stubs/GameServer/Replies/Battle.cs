@@ -97,7 +97,7 @@ namespace GameServer.Replies
 
         // A HeroPropertyList entry as player.txt writes it: its key, then Field=value of the hero's own fields
         // (a fixed list's element as Field.N=value, e.g. the learned skill slots SpellList.0=1).
-        static HeroProperty _Hero(string entry)
+        internal static HeroProperty _Hero(string entry)
         {
             object hero = new HeroProperty();
             foreach (string word in entry.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries))

@@ -47,7 +47,8 @@ namespace GameServer.Replies
             call.Exec("OnRoomDetail", detail);
         }
 
-        // The line-up's hero (UISkyMonsterShangZhenComp): the hero of the player's with that template.
+        // The line-up's hero (UISkyMonsterShangZhenComp): the hero of the player's with that template, as
+        // player.txt gives it (its learned skill slots too).
         [Reply("ChangeRoomHero")]
         static void ChangeRoomHero(PlayerCall call)
         {
@@ -57,13 +58,11 @@ namespace GameServer.Replies
             int template = call.Arg<int>(0);
             foreach (string line in call.Session.Entries("HeroPropertyList"))
             {
-                Dictionary<string, string> fields;
-                Wire.ParseEntry(line, true, out fields);
-                string text;
-                if (fields.TryGetValue("TemplateId", out text) && int.Parse(text) == template)
+                HeroProperty hero = Battle._Hero(line);
+                if (hero.TemplateId == template)
                 {
                     RoomMemberClient member = room.Member;
-                    member.HeroInfo = _Blank(_Record<HeroProperty>(fields));
+                    member.HeroInfo = _Blank(hero);
                     room.Member = member;
                 }
             }
@@ -133,21 +132,6 @@ namespace GameServer.Replies
             if (room == null)
                 call.Session.Log("  no room for the player");
             return room;
-        }
-
-        /// <summary>
-        /// A protocol struct with the fields named (Field=value), the rest zero.
-        /// </summary>
-        static T _Record<T>(Dictionary<string, string> fields)
-        {
-            object record = default(T);
-            foreach (KeyValuePair<string, string> pair in fields)
-            {
-                FieldInfo field = typeof(T).GetField(pair.Key);
-                if (field != null)
-                    field.SetValue(record, Wire.Convert(pair.Value, field.FieldType));
-            }
-            return (T)record;
         }
 
         /// <summary>
