@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Reflection;
 using System.Threading;
 using TLProtocol.Data;
 using UnityEngine;
@@ -17,12 +18,15 @@ public class RoomTests : IDisposable
 	public RoomTests()
 	{
 		UnityEngine.Object.DontDestroyOnLoad(GameObject.Find("Main"));
+		// A space's enter runs once at a time: an earlier test's room battle entered one.
+		cGameChiefDispatcher.ChallengeEnterProcessIsRuning = false;
 		_room.Start();
 	}
 
 	public void Dispose()
 	{
 		GameApplication.Instance.RoomConn.ForceDisconnect();
+		GameEntityManager.ClearAllLevelBattleEntity();
 		_room.Stop();
 		_started.Dispose();
 	}
@@ -55,6 +59,50 @@ public class RoomTests : IDisposable
 	}
 
 	/// <summary>
+	/// The sky-monster match's room, from the line-up's calls (the Archer, ready) to the client taking its space.
+	/// </summary>
+	GameServer.Room _InRoom(string account)
+	{
+		GameServer.Session session = _NewPlayer(account);
+		SkyMonsterModel model = UIDataMgr.Ins.SkyMonsterModel;
+		model.ReqStartGVEMatch(eSkyMonsterGroupType.NORMAL_SKY_MONSTER, 1);
+		_Until(() => model.RoomDetailInfo.List != null);
+		PlayerClientCellInvoker.ChangeRoomHero(Player.LocalPlayer, 10000006);
+		_Until(() => model.GetRoomMemberClientForSelf().HeroInfo.TemplateId == 10000006);
+		PlayerClientCellInvoker.ChangeRoomState(Player.LocalPlayer, (sbyte)eSkyMonsterPlayerState.eReady);
+		GameServer.Room room = null;
+		// The client has taken the room's space (its enter has begun).
+		_Until(() => (room = _room.RoomOf(session.PlayerID)) != null && cGameChiefDispatcher.ChallengeEnterProcessIsRuning);
+		return room;
+	}
+
+	/// <summary>
+	/// A hit the client sends through its room invoker (the room's boss struck for 100 by the Archer's
+	/// skill) comes back through RoomConnect as the HP it leaves the boss, on the HP the room entered the
+	/// space with: the client's boss takes it.
+	/// </summary>
+	[Fact]
+	public void TheClientsHitComesBackAsTheBossHP()
+	{
+		GameServer.Room room = _InRoom("hitter");
+		// The boss as the battle's load makes it (its character table built, and the damage display's
+		// switches set, as the start does; the skill chains' table as the skill manager's start leaves it).
+		typeof(SkillControllerContextManager).GetField("mValidShillChainDict", BindingFlags.Static | BindingFlags.NonPublic)
+			.SetValue(null, new Dictionary<int, int[]>(new IntCompare()));
+		cCharacterManager.Instance.ReInit();
+		DamageDisplayHelper.DamageUIEffectDisplayConfig = new bool[0x20];
+		object controler = typeof(Player).Assembly.GetType("LocalPlayerControler").GetProperty("Instance").GetValue(null);
+		controler.GetType().GetMethod("CreateNPC", new[] { typeof(ulong), typeof(MonsterBasic), typeof(bool), typeof(bool), typeof(int) })
+			.Invoke(controler, new object[] { room.BossIndex, ViSealedDB<MonsterBasic>.GetData(room.Detail.BossID), true, true, 0 });
+		GameBattleEntity boss = GameEntityManager.Get(room.BossIndex);
+		Assert.Equal(300, boss.HP);
+		var hit = new BattleHitProperty { ID = 1, Type = 1, SrcID = 3, TarID = room.BossIndex, SkillID = 10002, SkillLevel = 1, Flag = 1025, Value = 100 };
+		PlayerClientRoomInvoker.BattleHitList(Player.LocalPlayer, new List<BattleHitProperty> { hit });
+		_Until(() => boss.HP == 200);
+		Assert.Contains(_room.Log, line => line.StartsWith("BattleHitList([{ID=1, Type=1, SrcID=3, TarID=" + room.BossIndex));
+	}
+
+	/// <summary>
 	/// The sky-monster match's room from the line-up's calls: the client logs in to the room with its
 	/// ID and the room's token, and the room's first call (entering its space, with the room's names)
 	/// reaches the player through RoomConnect and the shipped Lua.
@@ -62,20 +110,11 @@ public class RoomTests : IDisposable
 	[Fact]
 	public void MatchedPlayerLogsInToTheRoomAndEntersItsSpace()
 	{
-		GameServer.Session session = _NewPlayer("room");
-		SkyMonsterModel model = UIDataMgr.Ins.SkyMonsterModel;
-		model.ReqStartGVEMatch(eSkyMonsterGroupType.NORMAL_SKY_MONSTER, 1);
-		_Until(() => model.RoomDetailInfo.List != null);
-		PlayerClientCellInvoker.ChangeRoomState(Player.LocalPlayer, (sbyte)eSkyMonsterPlayerState.eUnready);
-		_Until(() => model.GetRoomMemberClientForSelf().State == (sbyte)eSkyMonsterPlayerState.eUnready);
-		PlayerClientCellInvoker.ChangeRoomHero(Player.LocalPlayer, 10000004);
-		_Until(() => model.GetRoomMemberClientForSelf().HeroInfo.TemplateId == 10000004);
-		PlayerClientCellInvoker.ChangeRoomState(Player.LocalPlayer, (sbyte)eSkyMonsterPlayerState.eReady);
+		GameServer.Room room = _InRoom("room");
 		object controler = typeof(Player).Assembly.GetType("LocalPlayerControler").GetProperty("Instance").GetValue(null);
 		var names = controler.GetType().GetField("OnlineGVEPlayerNames");
-		GameServer.Room room = null;
-		_Until(() => (room = _room.RoomOf(session.PlayerID)) != null && GameApplication.Instance.IsRoomConnect() && names.GetValue(controler) != null);
-		Assert.Contains("Login(" + session.PlayerID + ", " + room.Token + ")", _room.Log);
+		_Until(() => GameApplication.Instance.IsRoomConnect() && names.GetValue(controler) != null);
+		Assert.Contains("Login(" + room.PlayerID + ", " + room.Token + ")", _room.Log);
 		Assert.Equal(new List<string> { "MoChen" }, names.GetValue(controler));
 	}
 
