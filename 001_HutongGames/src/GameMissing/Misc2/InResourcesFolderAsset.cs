@@ -73,6 +73,20 @@ public static class InResourcesFolderAsset
         "PrefabObject/UI/DynamicUIPrefab/TextProfabParent",
         "PrefabObject/UI/DynamicUIPrefab/WarningTextProfab",
         "PrefabObject/UI/DynamicUIPrefab/WhiteDamage",
+        // 玩家信息与改名(主界面头像)
+        "PrefabObject/UI/UIWnd/P_UIPlayerInfoWnd",
+        "PrefabObject/UI/UIWnd/P_UIChangePlayerName_DaZhuZai",
+        // 英雄、灵兽、主宰装备、铭文与背包的窗口(及其页签预置、图集)
+        "PrefabObject/UI/UIWnd/P_ReHeroList_DaZhuZai",
+        "PrefabObject/UI/UIWnd/P_ReHeroMain_DaZhuZai",
+        "PrefabObject/UI/UIWnd/NewInfoForReHeroMain",
+        "PrefabObject/UI/UIWnd/LevelUpForReHeroMain",
+        "PrefabObject/UI/UIWnd/ZhuJiForReHeroMain",
+        "PrefabObject/UI/UIWnd/P_UIRoleItemIcon",
+        "PrefabObject/UI/UIWnd/UIItemGreyAtlas",
+        "PrefabObject/UI/UIWnd/UIItemAtlas",
+        "PrefabObject/UI/UIWnd/UICommonGrayAtlas",
+        "PrefabObject/UI/UIWnd/UIHeroNewGray",
         // 主城: 地图、任务、日常任务、活动、引导的窗口
         "PrefabObject/UI/UIWnd/P_UIMapWnd",
         "PrefabObject/UI/UIWnd/UIMapWndAtlas1",
@@ -124,6 +138,14 @@ public static class InResourcesFolderAsset
         "PrefabObject/UI/UIWnd/P_UIRechargeWnd",
         "PrefabObject/UI/UIWnd/P_UIFirstChargeWnd",
         "PrefabObject/UI/UIWnd/P_UIVipWnd",
+        // 三界赤魔(天兽)：主界面、上阵、战斗指令与结算的窗口
+        "PrefabObject/UI/UIWnd/P_UISkyMonsterWnd",
+        "PrefabObject/UI/UIWnd/P_UISkyMonsterShangZhenWnd",
+        "PrefabObject/UI/UIWnd/P_SkyMonsterCommandWnd",
+        "PrefabObject/UI/UIWnd/P_UISkyMonsterResultWnd",
+        "PrefabObject/UI/UIWnd/P_UIEffect",
+        "PrefabObject/Character/NPC/M_SkyMonster",
+        "PrefabObject/Character/UIShowModel/M_SkyMonster",
         // 英雄、灵兽、主宰装备、铭文与背包的窗口(及其页签预置、图集)
         "PrefabObject/UI/UIWnd/P_ReHeroList_DaZhuZai",
         "PrefabObject/UI/UIWnd/P_ReHeroMain_DaZhuZai",
