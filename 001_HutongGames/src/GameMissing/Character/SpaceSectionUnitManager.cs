@@ -13,6 +13,9 @@ public class SpaceSectionUnitManager
 
     private static SpaceSectionUnitManager _mInstance = null;
 
+    /// The section cells' centre table is static: filled once a process.
+    private static bool mLookUpTableReady = false;
+
     public static SpaceSectionUnitManager Instance
     {
         get
@@ -30,6 +33,11 @@ public class SpaceSectionUnitManager
         Root = new GameObject();
         UnityLayerAndTags.ProcessLogicGameObjectSetting(Root, "SpaceSectionUnitManager");
         Root.transform.parent = cGameChiefDispatcher.Instance.SystemChiefDispatcher.transform;
+        if (!mLookUpTableReady)
+        {
+            SectionCell.InitLookUpTable(Root.transform);
+            mLookUpTableReady = true;
+        }
     }
 
     public SpaceSectionUnit BindSpaceSectionUnit(iCharacterControllerBaseInterface _character)
