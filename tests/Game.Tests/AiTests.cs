@@ -87,8 +87,7 @@ namespace Game.Tests
             Assert.Equal(LocalEntityCamp.Camp_LocalEnemy, monster.Camp);
             Assert.Equal(LocalEntityCamp.Camp_LocalHero, hero.Camp);
             GameEntityManager.Get(taunted.ID).MockID = taunter.ID;
-            // A local monster's AI waits for its main controller's AIStopManualCommand.
-            monster.StopManualCommand();
+            // Nothing starts the monsters' AI here: their main controller hands them to it.
 
             RunFramesUntil(() => monster.LastSkillExportTarget != 0 && hero.LastSkillExportTarget != 0 && taunted.LastSkillExportTarget != 0);
             Assert.Equal(1001, monster.AI.AISkill);
