@@ -72,14 +72,15 @@ namespace GameServer.Replies
         }
 
         // A running activity's window asks for its details by the entry's index (LuckyWheelMng,
-        // UIMasterSupremacyComponent, UIMasterElementComponent): the detail of the entry's type.
+        // UIMasterSupremacyComponent, UIMasterElementComponent): the detail of the entry's type, the
+        // supremacy contest's day as player.txt holds it (ZhuZaiZhengBaDaily).
         [Reply("GetOperateActivityInfo")]
         static void GetOperateActivityInfo(PlayerCall call)
         {
             switch (_ActivityType(call, call.Arg<int>(0)))
             {
                 case 106: call.Exec("OnLuckyWheelDetail", Blank<LuckyWheelDetail>()); break;
-                case 103: call.Exec("OnZhuZaiZhengBaDetail", Blank<ZhuZaiZhengBaDailyInfo>()); break;
+                case 103: call.Exec("OnZhuZaiZhengBaDetail", Parse<ZhuZaiZhengBaDailyInfo>(call.Session.Value("ZhuZaiZhengBaDaily", string.Empty))); break;
                 case 108: call.Exec("OnElementBattleDetail", Blank<ElementBattleDetail>()); break;
             }
         }

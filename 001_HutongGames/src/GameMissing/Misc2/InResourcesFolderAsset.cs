@@ -79,5 +79,7 @@ public static class InResourcesFolderAsset
         // 玩法: 活动玩法窗口(竞技场/天梯/远征/试炼/狩猎/群英赛/元素/灵藏, 幸运转盘/八日/主宰争霸/幻兽骑乘)
         "PrefabObject/UI/UIWnd/P_UILuckyWheelWnd",
         "PrefabObject/UI/UIWnd/P_UIEightDay",
+        "PrefabObject/UI/UIWnd/P_UIMasterSupremacyWnd",
+        "PrefabObject/UI/UIWnd/P_UIMonsterRide",
     };
 }
