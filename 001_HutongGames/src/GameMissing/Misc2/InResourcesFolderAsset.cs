@@ -73,6 +73,18 @@ public static class InResourcesFolderAsset
         "PrefabObject/UI/DynamicUIPrefab/TextProfabParent",
         "PrefabObject/UI/DynamicUIPrefab/WarningTextProfab",
         "PrefabObject/UI/DynamicUIPrefab/WhiteDamage",
+        // 邮件, 聊天, 好友, 排行, 设置与提示框, 头像, 扩展包, 分享
+        "PrefabObject/UI/UIWnd/P_UIMailWnd",
+        "PrefabObject/UI/UIWnd/P_UIMailDataWnd",
+        "PrefabObject/UI/UIWnd/P_UIChatMain",
+        "PrefabObject/UI/UIWnd/P_UIFriendWnd",
+        "PrefabObject/UI/UIWnd/P_UIPlayerListWnd",
+        "PrefabObject/UI/UIWnd/P_UIRankWnd",
+        "PrefabObject/UI/UIWnd/P_PlayerSet_DaZhuZai",
+        "PrefabObject/UI/UIWnd/P_TipCommon_DaZhuZai",
+        "PrefabObject/UI/UIWnd/P_UIChangePlayerIcon_DaZhuZai",
+        "PrefabObject/UI/UIWnd/P_UIExpansionPackWnd",
+        "PrefabObject/UI/UIWnd/P_UIWeiXinShareWnd",
         // 玩家信息与改名(主界面头像)
         "PrefabObject/UI/UIWnd/P_UIPlayerInfoWnd",
         "PrefabObject/UI/UIWnd/P_UIChangePlayerName_DaZhuZai",
@@ -81,5 +93,23 @@ public static class InResourcesFolderAsset
         "PrefabObject/UI/UIWnd/P_UIEightDay",
         "PrefabObject/UI/UIWnd/P_UIMasterSupremacyWnd",
         "PrefabObject/UI/UIWnd/P_UIMonsterRide",
+        // 商店, 抽卡, 充值, 首充, VIP
+        "PrefabObject/UI/UIWnd/P_UIShopWnd",
+        "PrefabObject/UI/UIWnd/P_UIChouKaWnd",
+        "PrefabObject/UI/UIWnd/P_UIRechargeWnd",
+        "PrefabObject/UI/UIWnd/P_UIFirstChargeWnd",
+        "PrefabObject/UI/UIWnd/P_UIVipWnd",
+        // 英雄、灵兽、主宰装备、铭文与背包的窗口(及其页签预置、图集)
+        "PrefabObject/UI/UIWnd/P_ReHeroList_DaZhuZai",
+        "PrefabObject/UI/UIWnd/P_ReHeroMain_DaZhuZai",
+        "PrefabObject/UI/UIWnd/P_UIHeroWingWnd",
+        "PrefabObject/UI/UIWnd/P_UIRoleItemIcon",
+        "PrefabObject/UI/UIWnd/UIItemGreyAtlas",
+        "PrefabObject/UI/UIWnd/UIItemAtlas",
+        "PrefabObject/UI/UIWnd/UICommonGrayAtlas",
+        "PrefabObject/UI/UIWnd/UIHeroNewGray",
+        "PrefabObject/UI/UIWnd/UISkillAtlas",
+        "PrefabObject/UI/UIWnd/UISkillGreyAtlas",
+        "PrefabObject/UI/UIWnd/UICommonAtlas",
     };
 }
