@@ -30,16 +30,18 @@ namespace GameServer.Replies
                 call.Exec("OnEnterMainSpace", main);
                 return;
             }
-            _Enter(call, (int)space, 0, 0, null);
+            call.Exec("OnEnterBattleSpace", Enter(call, (int)space, 0, 0, null));
         }
 
         // The formation's go button: the battle type, the formation (hero templates), the stage (Param1).
         [Reply("StartBattleSpace")]
         static void StartBattleSpace(PlayerCall call)
         {
+            if (Modes.StartBattleSpace(call))
+                return;
             BattleForm form = call.Arg<BattleForm>(1);
             int param = call.Arg<int>(3);
-            _Enter(call, param, call.Arg<short>(0), param, form.HeroList);
+            call.Exec("OnEnterBattleSpace", Enter(call, param, call.Arg<short>(0), param, form.HeroList));
         }
 
         // The client's own settle data, sent until answered: its star comes back, with no reward.
@@ -55,6 +57,8 @@ namespace GameServer.Replies
             result.Star = check.Star;
             result.Rewards.RewardList = new List<ConsumeItems>();
             result.HeroBattleResult = new List<HeroBattleRecord>();
+            if (entered != null && Modes.FinishBattle(call, entered[0], result))
+                return;
             call.Exec("OnClearSpace", result);
         }
 
@@ -68,7 +72,8 @@ namespace GameServer.Replies
             call.Exec("OnSweepMission", call.Arg<uint>(1), rounds, new RewardProperty { RewardList = new List<ConsumeItems>() });
         }
 
-        static void _Enter(PlayerCall call, int space, short battleType, int param, List<int> templates)
+        // The stage entered as asked (the game modes' too, Modes.cs), kept for its finish.
+        internal static BattleSpaceProperty Enter(PlayerCall call, int space, short battleType, int param, List<int> templates)
         {
             BattleGroupStruct group = new BattleGroupStruct();
             group.PlayerID = (long)call.Session.PlayerID;
@@ -92,11 +97,11 @@ namespace GameServer.Replies
             property.Param = param;
             property.HeroGroupList = new List<BattleGroupStruct> { group };
             _entered.AddOrUpdate(call.Session, new[] { property });
-            call.Exec("OnEnterBattleSpace", property);
+            return property;
         }
 
         // A HeroPropertyList entry as player.txt writes it: its key, then Field=value of the hero's own fields.
-        static HeroProperty _Hero(string entry)
+        internal static HeroProperty _Hero(string entry)
         {
             object hero = new HeroProperty();
             foreach (string word in entry.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries))

@@ -5,6 +5,7 @@
 using System;
 using System.Collections.Generic;
 using System.Reflection;
+using TLProtocol.Data;
 
 namespace GameServer.Replies
 {
@@ -98,5 +99,176 @@ namespace GameServer.Replies
                 festival.ChestList.Add(Parse<EightDayChestDataInfoProperty>(line));
             call.Exec("OnFesttivalEightDay", festival);
         }
+
+        #region battle modes
+
+        /// <summary>
+        /// The latest connection of each account that has a player, in the order they came.
+        /// </summary>
+        static List<Session> _Known(Session session)
+        {
+            var known = new List<Session>();
+            lock (session.All)
+                foreach (Session other in session.All)
+                    if (other.PlayerID != 0)
+                    {
+                        known.RemoveAll(s => s.Account == other.Account);
+                        known.Add(other);
+                    }
+            return known;
+        }
+
+        static int _Int(Session session, string field)
+        {
+            int value;
+            return int.TryParse(session.Value(field, "0"), out value) ? value : 0;
+        }
+
+        /// <summary>
+        /// The space a battle mode is fought in, by its battle type (IntercationType): player.txt's
+        /// ModeSpace lines (the type, then the space); 0 where the server holds none.
+        /// </summary>
+        static int _ModeSpace(Session session, int battleType)
+        {
+            foreach (string line in session.Entries("ModeSpace"))
+            {
+                string[] pair = line.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+                if (pair.Length == 2 && pair[0] == battleType.ToString())
+                    return int.Parse(pair[1]);
+            }
+            return 0;
+        }
+
+        // The arena's opponents (ArenaData.RequestArenaBaseInfo): the accounts the stand-in knows, the
+        // player among them, ranked in the order they came; their power is the server's to work out.
+        [Reply("SelectPvpTargets")]
+        static void SelectPvpTargets(PlayerCall call)
+        {
+            var targets = new List<AckPvpTargetProperty>();
+            foreach (Session s in _Known(call.Session))
+            {
+                var heroes = new List<HeroBaseProperty>();
+                foreach (string entry in s.Entries("HeroPropertyList"))
+                    heroes.Add(Parse<HeroBaseProperty>(entry));
+                var info = new PlayerBasePorperty
+                {
+                    PlayerID = (long)s.PlayerID,
+                    ShowID = _Int(s, "Avartar"),
+                    PlayerName = s.Value("PlayerName", string.Empty),
+                    Level = _Int(s, "Level"),
+                    VipLv = (short)_Int(s, "VIPLevel"),
+                    GuildName = string.Empty,
+                    HeroList = heroes.GetRange(0, Math.Min(4, heroes.Count)),
+                };
+                targets.Add(new AckPvpTargetProperty { Info = info, PvpRank = (uint)targets.Count + 1 });
+            }
+            call.Exec("OnSelectPvpTargets", targets.Find(t => t.Info.PlayerID == (long)call.Session.PlayerID), targets);
+        }
+
+        // A defence line-up (the formation's save for the arena's defence, the ladder ...): stored as
+        // asked under its form type, as the player's SpaceServantPropertyList entry the client reads.
+        [Reply("SaveDefenceForm")]
+        static void SaveDefenceForm(PlayerCall call)
+        {
+            short type = call.Arg<short>(0);
+            BattleForm form = call.Arg<BattleForm>(1);
+            string fields = "TemplateId=" + type + " BeastID=" + form.BeastID;
+            for (int i = 0; i < form.HeroList.Count; ++i)
+                fields += " Servants." + i + "=" + form.HeroList[i];
+            List<string> lines;
+            if (!call.Session.Values.TryGetValue("SpaceServantPropertyList", out lines))
+                call.Session.Values["SpaceServantPropertyList"] = lines = new List<string>();
+            lines.RemoveAll(line => line.StartsWith(type + " "));
+            lines.Add(type + " " + fields);
+            call.UpdateEntry("SpaceServantPropertyList", ViDataArrayOperator.ADD_BACK, (int)type, fields);
+        }
+
+        // The formation's go button of a battle mode (its battle type, the formation, the mode's
+        // parameter: the arena's rank, the trial's level, the hunt's campaign ...): the mode's space
+        // (ModeSpace) with the player's heroes of the formation. Other types are the PvE stage's.
+        internal static bool StartBattleSpace(PlayerCall call)
+        {
+            short type = call.Arg<short>(0);
+            int space = _ModeSpace(call.Session, type);
+            if (space == 0)
+                return false;
+            BattleSpaceProperty property = Battle.Enter(call, space, type, call.Arg<int>(3), call.Arg<BattleForm>(1).HeroList);
+            if (type == (short)IntercationType.BATTLE_ARENA)
+                property.HeroGroupList.Add(_Defence(call.Session, call.Arg<int>(3)));
+            if (type == (short)IntercationType.BATTLE_EXPEDITION)
+                call.Exec("OnEnterExpeditionSpace", property, new List<HeroHP>(), 0);
+            else
+                call.Exec("OnEnterBattleSpace", property);
+            return true;
+        }
+
+        /// <summary>
+        /// The arena opponent of that rank (SelectPvpTargets' order) as the battle's NPC group (no
+        /// player ID): the heroes of its defence line-up (form 202), else its first four; their IDs
+        /// the opponent's own, under its player ID, so they are not the player's.
+        /// </summary>
+        static BattleGroupStruct _Defence(Session session, int rank)
+        {
+            List<Session> known = _Known(session);
+            Session target = rank >= 1 && rank <= known.Count ? known[rank - 1] : session;
+            var defence = new List<int>();
+            foreach (string line in target.Entries("SpaceServantPropertyList"))
+            {
+                Dictionary<string, string> fields;
+                if (Wire.ParseEntry(line, true, out fields) == ((int)IntercationType.BATTLE_ARENA_DEFENCE).ToString())
+                    foreach (KeyValuePair<string, string> field in fields)
+                        if (field.Key.StartsWith("Servants."))
+                            defence.Add(int.Parse(field.Value));
+            }
+            BattleGroupStruct group = Blank<BattleGroupStruct>();
+            foreach (string entry in target.Entries("HeroPropertyList"))
+            {
+                HeroProperty hero = Battle._Hero(entry);
+                hero.ID += (long)target.PlayerID * 100;
+                if (defence.Count > 0 ? defence.Contains(hero.TemplateId) : group.HeroInfo.HeroList.Count < 4)
+                    group.HeroInfo.HeroList.Add(hero);
+            }
+            return group;
+        }
+
+        // The ladder's challenge (UILadderReadyComponent): the next floor of the player's TowerInfo, in
+        // the ladder's space, with the heroes of the formation.
+        [Reply("StartTower")]
+        static void StartTower(PlayerCall call)
+        {
+            short floor = (short)(_Int(call.Session, "TowerInfo.TodayFloor") + 1);
+            short type = (short)IntercationType.BATTLE_TOWER;
+            BattleSpaceProperty property = Battle.Enter(call, _ModeSpace(call.Session, type), type, floor, call.Arg<BattleForm>(0).HeroList);
+            call.Exec("OnEnterTowerSpace", property, new TowerSpaceInfo { Floor = floor, HeroHPList = new List<HeroHP>(), BuffPercent = new List<short>() });
+        }
+
+        // A battle mode's finish (FinishBattle, Battle.cs): the mode's own clear call with the client's
+        // result and no reward; ranks, scores and floors stay as they were (the server's rules move them).
+        internal static bool FinishBattle(PlayerCall call, BattleSpaceProperty entered, FinishSpaceResult result)
+        {
+            switch ((IntercationType)entered.BattleType)
+            {
+                case IntercationType.BATTLE_ARENA:
+                    uint rank = (uint)Math.Max(0, _Known(call.Session).FindIndex(s => s.Account == call.Session.Account) + 1);
+                    call.Exec("OnArenaClearSpace", new ArenaFinishSpaceResult
+                    {
+                        SpaceResult = result, MyOldRank = rank, MyNewRank = rank,
+                        TargetOldRank = (uint)entered.Param, TargetNewRank = (uint)entered.Param, HistoryNewRankReward = Blank<ConsumeItems>(),
+                    });
+                    return true;
+                case IntercationType.BATTLE_TOWER:
+                    call.Exec("OnFinishTowerSpace", (short)entered.Param, 0, (sbyte)0, new List<sbyte>(), (int)result.Star);
+                    return true;
+                case IntercationType.BATTLE_EXPEDITION:
+                    call.Exec("OnExpeditionClearSpace", new ExpeditionFinishSpaceResult { IsWin = (sbyte)(result.Star > 0 ? 1 : 0), SelfHeroHP = new List<sbyte>() });
+                    return true;
+                case IntercationType.BATTLE_ELEMENT_BATTLE:
+                    call.Exec("OnElementClearSpace", new ElementSpaceResult());
+                    return true;
+            }
+            return false;
+        }
+
+        #endregion
     }
 }
