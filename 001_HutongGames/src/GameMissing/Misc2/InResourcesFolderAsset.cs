@@ -109,6 +109,8 @@ public static class InResourcesFolderAsset
         "PrefabObject/UI/UIWnd/P_UIMasterSupremacyWnd",
         "PrefabObject/UI/UIWnd/P_UIMonsterRide",
         "PrefabObject/UI/UIWnd/P_Arena_DaZhuZai",
+        "PrefabObject/UI/UIWnd/P_UILadderWnd",
+        "PrefabObject/UI/UIWnd/P_UILadderReadyWnd",
         // 商店, 抽卡, 充值, 首充, VIP
         "PrefabObject/UI/UIWnd/P_UIShopWnd",
         "PrefabObject/UI/UIWnd/P_UIChouKaWnd",
