@@ -111,6 +111,8 @@ public static class InResourcesFolderAsset
         "PrefabObject/UI/UIWnd/P_Arena_DaZhuZai",
         "PrefabObject/UI/UIWnd/P_UILadderWnd",
         "PrefabObject/UI/UIWnd/P_UILadderReadyWnd",
+        "PrefabObject/UI/UIWnd/P_UIMonsterHuntWnd",
+        "PrefabObject/Character/UIShowModel/M_Bandit",
         // 商店, 抽卡, 充值, 首充, VIP
         "PrefabObject/UI/UIWnd/P_UIShopWnd",
         "PrefabObject/UI/UIWnd/P_UIChouKaWnd",
