@@ -1,0 +1,78 @@
+using System;
+using System.Collections.Generic;
+using System.Threading;
+using UnityEngine;
+using Xunit;
+
+// The game modes, through the game's own classes, their prefab layouts (Launcher/Resources), the tables
+// (Launcher/StreamingAssets/Data) and the game-server stand-in's TCP part in-process (LoginTests.Started):
+// a new role enters the main city, then the modes' cards are listed.
+[Collection("Engine")]
+public class ModeTests : IDisposable
+{
+	readonly LoginTests.Started _started = new LoginTests.Started();
+	readonly List<string> _exceptions = new List<string>();
+
+	public ModeTests()
+	{
+		Application.logMessageReceived += _OnLog;
+	}
+
+	public void Dispose()
+	{
+		Application.logMessageReceived -= _OnLog;
+		_started.Dispose();
+	}
+
+	void _OnLog(string condition, string stackTrace, LogType type)
+	{
+		if (type == LogType.Exception)
+			_exceptions.Add(condition + "\n" + stackTrace);
+	}
+
+	static void _Until(Func<bool> done)
+	{
+		for (int i = 0; i < 400 && !done(); ++i)
+		{
+			EngineHost.RunFrame();
+			Thread.Sleep(5);
+		}
+		Assert.True(done());
+	}
+
+	void _EnterMainCity()
+	{
+		LoginWnd login = AllWndInstance.Instance.LoginWndInstance;
+		cWndManager.Instance.OutCallActiveResidentWnd(WndModuleDefine.WNDMODULE.WND_LOGIN);
+		EngineHost.RunFrame();
+		login.OpenSubPanel(login.accountLoginComp.PanelIndex);
+		EngineHost.RunFrame();
+		Transform panel = login.accountLoginComp.transform;
+		panel.Find("WndTitle/UserName/Input").GetComponent<UIInput>().value = "fighter";
+		panel.Find("WndTitle/Password/Input").GetComponent<UIInput>().value = "secret";
+		UICamera.Click(panel.Find("WndTitle/ButtonLogin").gameObject);
+		_Until(() => Account.Instance != null && AllWndInstance.Instance.CreateCharacterWndInstance.IsOpen());
+		AccountClientCellInvoker.CreateRole(Account.Instance, new CreateRoleProperty { Name = "MoChen", Occupation = 2 });
+		_Until(() => Player.LocalPlayer != null && AllWndInstance.Instance.MainWndInstance.WndRootGameobject != null);
+	}
+
+	[Fact]
+	public void EachTabListsItsCardsTheOpenOnesFirstACardWhoseTaskThePlayerLacksLast()
+	{
+		_EnterMainCity();
+		ActivityData activities = UIDataMgr.Ins.ActivityDataNew;
+		activities.Init();
+		var cards = new List<Activity>();
+		// Tab one (ID / 10000 = 1): the trial, monster hunt and ladder, all behind task 1001, which the
+		// start player has done.
+		activities.CurTab = ActivityTab.tabOne;
+		activities.GetActivitys(ref cards);
+		Assert.Equal(new[] { 10001, 10005, 10008 }, cards.ConvertAll(c => c.Id).ToArray());
+		// Tab two: the arena and 7v7 open, the expedition (task 100050, not done) sorted after them.
+		activities.CurTab = ActivityTab.tabTwo;
+		activities.GetActivitys(ref cards);
+		Assert.Equal(new[] { 20001, 20008, 20002 }, cards.ConvertAll(c => c.Id).ToArray());
+		Assert.False(Player.LocalPlayer.Property.FinishTask.Contain(new ViStreamInt32(cards[2].NeedTask)));
+		Assert.Empty(_exceptions);
+	}
+}
