@@ -73,6 +73,20 @@ public static class InResourcesFolderAsset
         "PrefabObject/UI/DynamicUIPrefab/TextProfabParent",
         "PrefabObject/UI/DynamicUIPrefab/WarningTextProfab",
         "PrefabObject/UI/DynamicUIPrefab/WhiteDamage",
+        // 主城: 地图、任务、日常任务、活动、引导的窗口
+        "PrefabObject/UI/UIWnd/P_UIMapWnd",
+        "PrefabObject/UI/UIWnd/UIMapWndAtlas1",
+        "PrefabObject/UI/UIWnd/P_UITaskMain",
+        "PrefabObject/UI/UIWnd/P_DailyMainTaskWnd",
+        "PrefabObject/UI/UIWnd/P_ActivityNew",
+        "PrefabObject/UI/UIWnd/P_DialogWnd",
+        "PrefabObject/UI/UIWnd/P_DialoguGuideWnd",
+        // 主城对话任务 100020 的剧情控制器与其中长老的模型
+        "GameLogic/MovieController/100020",
+        "PrefabObject/Character/NPC/N_Elder",
+        // 主城两个场景的关卡控制器
+        "GameLogic/LevelMainLogicController/LevelController_1",
+        "GameLogic/LevelMainLogicController/LevelController_2",
         // PvE关卡: 章节、布阵、战斗、结算、任务与扫荡窗口
         "PrefabObject/UI/UIWnd/P_UILevelChapter",
         "PrefabObject/UI/UIWnd/P_UIShangZhengWnd",
@@ -83,6 +97,7 @@ public static class InResourcesFolderAsset
         "PrefabObject/UI/UIWnd/P_UITaskWnd",
         "PrefabObject/UI/UIWnd/P_UISaoDangWnd",
         "PrefabObject/UI/UIWnd/P_AimTargetWnd",
+        "PrefabObject/UI/UIWnd/P_DamageDigiWnd",
         "GameLogic/LevelMainLogicController/LevelController_1001",
         "PrefabObject/UI/UIWnd/P_UIRoleItemIcon",
         "PrefabObject/UI/UIWnd/UICommonGrayAtlas",
@@ -123,6 +138,17 @@ public static class InResourcesFolderAsset
         "PrefabObject/UI/UIWnd/P_ReHeroList_DaZhuZai",
         "PrefabObject/UI/UIWnd/P_ReHeroMain_DaZhuZai",
         "PrefabObject/UI/UIWnd/P_UIHeroWingWnd",
+        "PrefabObject/UI/UIWnd/P_UIHeroWakeUpWnd",
+        "PrefabObject/UI/UIWnd/P_HeroZhuanJi_DaZhuZai",
+        "PrefabObject/UI/UIWnd/P_UISellItemWnd",
+        "PrefabObject/UI/UIWnd/P_UIUseItemWnd",
+        "PrefabObject/UI/UIWnd/P_UIBeastMain",
+        "PrefabObject/UI/UIWnd/P_UIMasterWnd",
+        "PrefabObject/UI/UIWnd/P_UISelfPlateWnd",
+        "PrefabObject/UI/UIWnd/P_UIPlateGongMingWnd",
+        // the beasts' models: blank (art the repo doesn't hold)
+        "PrefabObject/Character/NPC/M_FireWolf",
+        "PrefabObject/Character/NPC/M_IceBear",
         "PrefabObject/UI/UIWnd/P_UIRoleItemIcon",
         "PrefabObject/UI/UIWnd/UIItemGreyAtlas",
         "PrefabObject/UI/UIWnd/UIItemAtlas",
@@ -131,5 +157,7 @@ public static class InResourcesFolderAsset
         "PrefabObject/UI/UIWnd/UISkillAtlas",
         "PrefabObject/UI/UIWnd/UISkillGreyAtlas",
         "PrefabObject/UI/UIWnd/UICommonAtlas",
+        "PrefabObject/UI/UIWnd/UIDominateEquipAtlas",
+        "PrefabObject/UI/UIWnd/UIMasterWndAtlas",
     };
 }
