@@ -63,11 +63,12 @@ public class ModeTests : IDisposable
 		ActivityData activities = UIDataMgr.Ins.ActivityDataNew;
 		activities.Init();
 		var cards = new List<Activity>();
-		// Tab one (ID / 10000 = 1): the trial, monster hunt and ladder, all behind task 1001, which the
-		// start player has done.
+		// Tab one (ID / 10000 = 1): the trial, monster hunt and ladder, all behind task 1001, and the main
+		// city's card 10007 behind task 100010; the start player has done both, and among open cards the
+		// lower NeedTask comes first.
 		activities.CurTab = ActivityTab.tabOne;
 		activities.GetActivitys(ref cards);
-		Assert.Equal(new[] { 10001, 10005, 10008 }, cards.ConvertAll(c => c.Id).ToArray());
+		Assert.Equal(new[] { 10001, 10005, 10008, 10007 }, cards.ConvertAll(c => c.Id).ToArray());
 		// Tab two: the arena and 7v7 open, the expedition (task 100050, not done) sorted after them.
 		activities.CurTab = ActivityTab.tabTwo;
 		activities.GetActivitys(ref cards);
