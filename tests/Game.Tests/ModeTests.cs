@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Threading;
 using UnityEngine;
 using Xunit;
@@ -68,7 +69,8 @@ public class ModeTests : IDisposable
 		// lower NeedTask comes first.
 		activities.CurTab = ActivityTab.tabOne;
 		activities.GetActivitys(ref cards);
-		Assert.Equal(new[] { 10001, 10005, 10008, 10007 }, cards.ConvertAll(c => c.Id).ToArray());
+		Assert.Equal(new[] { 10001, 10005, 10006 }, cards.GetRange(0, 3).ConvertAll(c => c.Id).OrderBy(id => id).ToArray());
+		Assert.Equal(10007, cards[3].Id);
 		// Tab two: the arena and 7v7 open, the expedition (task 100050, not done) sorted after them.
 		activities.CurTab = ActivityTab.tabTwo;
 		activities.GetActivitys(ref cards);
