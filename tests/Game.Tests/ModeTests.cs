@@ -78,4 +78,25 @@ public class ModeTests : IDisposable
 		Assert.False(Player.LocalPlayer.Property.FinishTask.Contain(new ViStreamInt32(cards[2].NeedTask)));
 		Assert.Empty(_exceptions);
 	}
+
+	// The monster hunt's card opens the hunt window, whose hunt button opens the formation for the hunt's battle
+	// (FormationWndInstance.SetMonsterHuntData): its go button sends StartBattleSpace with that type and the chosen
+	// hunt's campaign. (The go button also reads the city character's position, which the tests' start does not
+	// make; the Launcher's run in README Start takes it on into the battle.)
+	[Fact]
+	public void TheHuntsCardOpensTheFormationForTheHuntsBattle()
+	{
+		_EnterMainCity();
+		Transform main = AllWndInstance.Instance.MainWndInstance.WndRootGameobject.transform;
+		UICamera.Click(main.Find("Anchors/AnchorBottomRight/AnchorFix/Root/ActivityBtn").gameObject);
+		_Until(() => AllWndInstance.Instance.ActivityNew.IsOpen());
+		UICamera.Click(AllWndInstance.Instance.ActivityNew.WndRootGameobject.transform.Find("Anchors/_view/_parent/10005/GotoBtn").gameObject);
+		_Until(() => AllWndInstance.Instance.MonsterHuntWndInstance.IsOpen());
+		EngineHost.RunFrames(3);
+		UICamera.Click(AllWndInstance.Instance.MonsterHuntWndInstance.WndRootGameobject.transform.Find("Anchors/huntBtn").gameObject);
+		_Until(() => AllWndInstance.Instance.FormationWndInstance.IsOpen());
+		Assert.Equal(IntercationType.BATTLE_HUNTER, AllWndInstance.Instance.FormationWndInstance.formationType);
+		Assert.Equal(1, UIDataMgr.Ins.MonsterHuntData.CurHunterCampaign.ID);
+		Assert.Empty(_exceptions);
+	}
 }
