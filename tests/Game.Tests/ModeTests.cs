@@ -71,11 +71,12 @@ public class ModeTests : IDisposable
 		activities.GetActivitys(ref cards);
 		Assert.Equal(new[] { 10001, 10005, 10006 }, cards.GetRange(0, 3).ConvertAll(c => c.Id).OrderBy(id => id).ToArray());
 		Assert.Equal(10007, cards[3].Id);
-		// Tab two: the arena and 7v7 open, the expedition (task 100050, not done) sorted after them.
+		// Tab two: the arena, the sky monster and 7v7 open, the expedition (task 100050, not done) after them.
 		activities.CurTab = ActivityTab.tabTwo;
 		activities.GetActivitys(ref cards);
-		Assert.Equal(new[] { 20001, 20008, 20002 }, cards.ConvertAll(c => c.Id).ToArray());
-		Assert.False(Player.LocalPlayer.Property.FinishTask.Contain(new ViStreamInt32(cards[2].NeedTask)));
+		Assert.Equal(new[] { 20001, 20007, 20008 }, cards.GetRange(0, 3).ConvertAll(c => c.Id).OrderBy(id => id).ToArray());
+		Assert.Equal(20002, cards[3].Id);
+		Assert.False(Player.LocalPlayer.Property.FinishTask.Contain(new ViStreamInt32(cards[3].NeedTask)));
 		Assert.Empty(_exceptions);
 	}
 
