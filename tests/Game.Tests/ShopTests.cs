@@ -45,30 +45,10 @@ public class ShopTests : IDisposable
 		return wnd.WndRootGameobject.transform.Find(path);
 	}
 
-	UIMainWnd _EnterMainCity()
-	{
-		LoginWnd login = AllWndInstance.Instance.LoginWndInstance;
-		cWndManager.Instance.OutCallActiveResidentWnd(WndModuleDefine.WNDMODULE.WND_LOGIN);
-		EngineHost.RunFrame();
-		login.OpenSubPanel(login.accountLoginComp.PanelIndex);
-		EngineHost.RunFrame();
-		Transform panel = login.accountLoginComp.transform;
-		panel.Find("WndTitle/UserName/Input").GetComponent<UIInput>().value = "buyer";
-		panel.Find("WndTitle/Password/Input").GetComponent<UIInput>().value = "secret";
-		UICamera.Click(panel.Find("WndTitle/ButtonLogin").gameObject);
-		CreateCharacterWnd create = AllWndInstance.Instance.CreateCharacterWndInstance;
-		_Until(() => create.IsOpen() && _started.Server.Log.Contains("Account.RandomName(1)"));
-		_Wnd(create, "CenterPanel/AnchorBottom/InputNameContainer").GetComponent<UIInput>().value = "MoChen";
-		UICamera.Click(_Wnd(create, "CenterPanel/AnchorBottom/BtnOk").gameObject);
-		UIMainWnd main = AllWndInstance.Instance.MainWndInstance;
-		_Until(() => main.IsOpen() && _started.Server.Log.Contains("Player.SpaceLoadFinish()"));
-		return main;
-	}
-
 	[Fact]
 	public void RechargeWindowListsThePayDataRowsAndABuyWithoutTheSdkShowsTheNoticeAndSendsNothing()
 	{
-		UIMainWnd main = _EnterMainCity();
+		UIMainWnd main = HeroTests.EnterMainCity(_started);
 		UICamera.Click(_Wnd(main, "Anchors/AnchorTopRight/PanelRoot/Root/ReChargeBtn").gameObject);
 		UIRechargeWnd recharge = AllWndInstance.Instance.RechargeWnd;
 		// The list fills its cells in a coroutine.
@@ -91,7 +71,7 @@ public class ShopTests : IDisposable
 	[Fact]
 	public void ShopListsItsTabsAndGoodsAndBuysOnlyWhatThePlayerCanAfford()
 	{
-		UIMainWnd main = _EnterMainCity();
+		UIMainWnd main = HeroTests.EnterMainCity(_started);
 		UICamera.Click(_Wnd(main, "Anchors/AnchorTopRight/PanelRoot/Root/ShopBtn").gameObject);
 		UIShopWnd shop = AllWndInstance.Instance.ShopWndInstance;
 		const string goods = "Anchors/AnchorCenter/ShopPanel/ItemPanel/gc/";

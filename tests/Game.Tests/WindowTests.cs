@@ -45,34 +45,10 @@ public class WindowTests : IDisposable
 		return wnd.WndRootGameobject.transform.Find(path);
 	}
 
-	/// <summary>
-	/// The login window's account panel logs in, the create window creates the role, and the main
-	/// city's main window opens.
-	/// </summary>
-	UIMainWnd _EnterMainCity()
-	{
-		LoginWnd login = AllWndInstance.Instance.LoginWndInstance;
-		cWndManager.Instance.OutCallActiveResidentWnd(WndModuleDefine.WNDMODULE.WND_LOGIN);
-		EngineHost.RunFrame();
-		login.OpenSubPanel(login.accountLoginComp.PanelIndex);
-		EngineHost.RunFrame();
-		Transform panel = login.accountLoginComp.transform;
-		panel.Find("WndTitle/UserName/Input").GetComponent<UIInput>().value = "tester";
-		panel.Find("WndTitle/Password/Input").GetComponent<UIInput>().value = "secret";
-		UICamera.Click(panel.Find("WndTitle/ButtonLogin").gameObject);
-		CreateCharacterWnd create = AllWndInstance.Instance.CreateCharacterWndInstance;
-		_Until(() => create.IsOpen() && _started.Server.Log.Contains("Account.RandomName(1)"));
-		_Wnd(create, "CenterPanel/AnchorBottom/InputNameContainer").GetComponent<UIInput>().value = "MoChen";
-		UICamera.Click(_Wnd(create, "CenterPanel/AnchorBottom/BtnOk").gameObject);
-		UIMainWnd main = AllWndInstance.Instance.MainWndInstance;
-		_Until(() => main.IsOpen() && _started.Server.Log.Contains("Player.SpaceLoadFinish()"));
-		return main;
-	}
-
 	[Fact]
 	public void MainWindowShowsAndTheMainCityEntryReportsTheSpaceLoaded()
 	{
-		UIMainWnd main = _EnterMainCity();
+		UIMainWnd main = HeroTests.EnterMainCity(_started);
 		// Show ran to its end: the pop menu's background is hidden, the expansion-pack button shown
 		// (no current task) and the top-left group's Lua script answers Refresh.
 		Assert.False(_Wnd(main, "Anchors/PopMenus/Root/Background").gameObject.activeSelf);
@@ -84,7 +60,7 @@ public class WindowTests : IDisposable
 	[Fact]
 	public void BagOpensWithItsTabsAndTitleBarAndBackReturnsToTheMainWindow()
 	{
-		UIMainWnd main = _EnterMainCity();
+		UIMainWnd main = HeroTests.EnterMainCity(_started);
 		UICamera.Click(_Wnd(main, "Anchors/AnchorBottomRight/AnchorFix/Root/BeiBaoBtn").gameObject);
 		UIBagWnd bag = AllWndInstance.Instance.BagWndInstance;
 		_Until(() => bag.IsOpen());
