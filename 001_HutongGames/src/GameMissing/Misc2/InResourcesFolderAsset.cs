@@ -142,6 +142,7 @@ public static class InResourcesFolderAsset
         "PrefabObject/UI/UIWnd/P_UILadderReadyWnd",
         "PrefabObject/UI/UIWnd/P_UIMonsterHuntWnd",
         "PrefabObject/Character/UIShowModel/M_Bandit",
+        "GameLogic/LevelMainLogicController/LevelController_2001",
         // 商店, 抽卡, 充值, 首充, VIP
         "PrefabObject/UI/UIWnd/P_UIShopWnd",
         "PrefabObject/UI/UIWnd/P_UIChouKaWnd",
