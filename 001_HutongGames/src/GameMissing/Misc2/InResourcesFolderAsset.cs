@@ -104,7 +104,6 @@ public static class InResourcesFolderAsset
         // PvE关卡: 章节、布阵、战斗、结算、任务与扫荡窗口
         "PrefabObject/UI/UIWnd/P_UILevelChapter",
         "PrefabObject/UI/UIWnd/P_UIShangZhengWnd",
-        "PrefabObject/UI/UIWnd/P_DialogWnd",
         "PrefabObject/UI/UIWnd/P_BattleWnd",
         "PrefabObject/UI/UIWnd/P_BattleMonstersTipWnd",
         "PrefabObject/UI/UIWnd/P_UIShowBattleResultWnd",
@@ -112,9 +111,6 @@ public static class InResourcesFolderAsset
         "PrefabObject/UI/UIWnd/P_UISaoDangWnd",
         "PrefabObject/UI/UIWnd/P_AimTargetWnd",
         "PrefabObject/UI/UIWnd/P_DamageDigiWnd",
-        "GameLogic/LevelMainLogicController/LevelController_1001",
-        "PrefabObject/UI/UIWnd/P_UIRoleItemIcon",
-        "PrefabObject/UI/UIWnd/UICommonGrayAtlas",
         "PrefabObject/Character/CityEntity/H_Swordsman",
         "PrefabObject/Character/UIShowModel/H_Swordsman",
         // 邮件, 聊天, 好友, 排行, 设置与提示框, 头像, 扩展包, 分享
@@ -129,9 +125,6 @@ public static class InResourcesFolderAsset
         "PrefabObject/UI/UIWnd/P_UIChangePlayerIcon_DaZhuZai",
         "PrefabObject/UI/UIWnd/P_UIExpansionPackWnd",
         "PrefabObject/UI/UIWnd/P_UIWeiXinShareWnd",
-        // 玩家信息与改名(主界面头像)
-        "PrefabObject/UI/UIWnd/P_UIPlayerInfoWnd",
-        "PrefabObject/UI/UIWnd/P_UIChangePlayerName_DaZhuZai",
         // 玩法: 活动玩法窗口(竞技场/天梯/远征/试炼/狩猎/群英赛/元素/灵藏, 幸运转盘/八日/主宰争霸/幻兽骑乘)
         "PrefabObject/UI/UIWnd/P_UILuckyWheelWnd",
         "PrefabObject/UI/UIWnd/P_UIEightDay",
@@ -157,9 +150,7 @@ public static class InResourcesFolderAsset
         "PrefabObject/UI/UIWnd/P_UIEffect",
         "PrefabObject/Character/NPC/M_SkyMonster",
         "PrefabObject/Character/UIShowModel/M_SkyMonster",
-        // 英雄、灵兽、主宰装备、铭文与背包的窗口(及其页签预置、图集)
-        "PrefabObject/UI/UIWnd/P_ReHeroList_DaZhuZai",
-        "PrefabObject/UI/UIWnd/P_ReHeroMain_DaZhuZai",
+        // 英雄的其余窗口, 灵兽、主宰装备、铭文与背包的窗口(及其图集)
         "PrefabObject/UI/UIWnd/P_UIHeroWingWnd",
         "PrefabObject/UI/UIWnd/P_UIHeroWakeUpWnd",
         "PrefabObject/UI/UIWnd/P_HeroZhuanJi_DaZhuZai",
@@ -172,11 +163,6 @@ public static class InResourcesFolderAsset
         // the beasts' models: blank (art the repo doesn't hold)
         "PrefabObject/Character/NPC/M_FireWolf",
         "PrefabObject/Character/NPC/M_IceBear",
-        "PrefabObject/UI/UIWnd/P_UIRoleItemIcon",
-        "PrefabObject/UI/UIWnd/UIItemGreyAtlas",
-        "PrefabObject/UI/UIWnd/UIItemAtlas",
-        "PrefabObject/UI/UIWnd/UICommonGrayAtlas",
-        "PrefabObject/UI/UIWnd/UIHeroNewGray",
         "PrefabObject/UI/UIWnd/UISkillAtlas",
         "PrefabObject/UI/UIWnd/UISkillGreyAtlas",
         "PrefabObject/UI/UIWnd/UICommonAtlas",
