@@ -67,16 +67,6 @@ public class CityTests : IDisposable
 		}
 	}
 
-	static void _Until(Func<bool> done)
-	{
-		for (int i = 0; i < 400 && !done(); ++i)
-		{
-			EngineHost.RunFrame();
-			Thread.Sleep(5);
-		}
-		Assert.True(done());
-	}
-
 	/// <summary>
 	/// A task row runs by its condition (TaskBusiness.DoTask): a Look task reports itself seen to the
 	/// server; a Talk task sets the way guide on its trigger (Param1) and makes the trigger that plays its
@@ -97,14 +87,14 @@ public class CityTests : IDisposable
 			panel.Find("WndTitle/Password/Input").GetComponent<UIInput>().value = "secret";
 			UICamera.Click(panel.Find("WndTitle/ButtonLogin").gameObject);
 			CreateCharacterWnd create = AllWndInstance.Instance.CreateCharacterWndInstance;
-			_Until(() => create.IsOpen() && started.Server.Log.Contains("Account.RandomName(1)"));
+			LoginTests.Until(() => create.IsOpen() && started.Server.Log.Contains("Account.RandomName(1)"));
 			create.WndRootGameobject.transform.Find("CenterPanel/AnchorBottom/InputNameContainer").GetComponent<UIInput>().value = "Walker";
 			UICamera.Click(create.WndRootGameobject.transform.Find("CenterPanel/AnchorBottom/BtnOk").gameObject);
-			_Until(() => Player.LocalPlayer != null && UIDataMgr.Ins.TaskBusinessData.GetCurrentTask().Count == 2);
+			LoginTests.Until(() => Player.LocalPlayer != null && UIDataMgr.Ins.TaskBusinessData.GetCurrentTask().Count == 2);
 
 			TaskBusiness tasks = UIDataMgr.Ins.TaskBusinessData;
 			tasks.DoTask(new TaskDataStruct { TableData = tasks.GetTask(100030) });
-			_Until(() => started.Server.Log.Contains("Player.FinishLookTask(100030)"));
+			LoginTests.Until(() => started.Server.Log.Contains("Player.FinishLookTask(100030)"));
 
 			TaskDataStruct talk = tasks.GetCurrentTask().Find(t => t.TableData.Condition == "Talk");
 			tasks.DoTask(talk);

@@ -36,16 +36,6 @@ namespace Game.Tests
                 .SetValue(null, new System.Collections.Generic.Dictionary<int, int[]>(new IntCompare()));
         }
 
-        static void Until(Func<bool> done)
-        {
-            for (int i = 0; i < 400 && !done(); ++i)
-            {
-                EngineHost.RunFrame();
-                Thread.Sleep(5);
-            }
-            Assert.True(done());
-        }
-
         // The person's login through the login window's account panel and the create window, into the main city
         // (LoginTests).
         static void LogIn()
@@ -60,10 +50,10 @@ namespace Game.Tests
             panel.Find("WndTitle/Password/Input").GetComponent<UIInput>().value = "secret";
             UICamera.Click(panel.Find("WndTitle/ButtonLogin").gameObject);
             CreateCharacterWnd create = AllWndInstance.Instance.CreateCharacterWndInstance;
-            Until(() => create.IsOpen());
+            LoginTests.Until(() => create.IsOpen());
             create.WndRootGameobject.transform.Find("CenterPanel/AnchorBottom/InputNameContainer").GetComponent<UIInput>().value = "Fighter";
             UICamera.Click(create.WndRootGameobject.transform.Find("CenterPanel/AnchorBottom/BtnOk").gameObject);
-            Until(() => Player.LocalPlayer != null && cGameChiefDispatcher.State == cGameChiefDispatcher.MainState.MAINCITYSTATE);
+            LoginTests.Until(() => Player.LocalPlayer != null && cGameChiefDispatcher.State == cGameChiefDispatcher.MainState.MAINCITYSTATE);
         }
 
         // A monster of either camp: its battle entity as LocalPlayerControler.CreateNPC (internal) makes it, and its

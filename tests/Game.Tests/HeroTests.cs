@@ -30,16 +30,6 @@ public class HeroTests : IDisposable
 			_exceptions.Add(condition + "\n" + stackTrace);
 	}
 
-	static void _Until(Func<bool> done)
-	{
-		for (int i = 0; i < 400 && !done(); ++i)
-		{
-			EngineHost.RunFrame();
-			Thread.Sleep(5);
-		}
-		Assert.True(done());
-	}
-
 	static void _Frames(int count)
 	{
 		for (int i = 0; i < count; ++i)
@@ -81,11 +71,11 @@ public class HeroTests : IDisposable
 		panel.Find("WndTitle/Password/Input").GetComponent<UIInput>().value = "secret";
 		UICamera.Click(panel.Find("WndTitle/ButtonLogin").gameObject);
 		CreateCharacterWnd create = AllWndInstance.Instance.CreateCharacterWndInstance;
-		_Until(() => create.IsOpen() && started.Server.Log.Contains("Account.RandomName(1)"));
+		LoginTests.Until(() => create.IsOpen() && started.Server.Log.Contains("Account.RandomName(1)"));
 		_Wnd(create, "CenterPanel/AnchorBottom/InputNameContainer").GetComponent<UIInput>().value = "MoChen";
 		UICamera.Click(_Wnd(create, "CenterPanel/AnchorBottom/BtnOk").gameObject);
 		UIMainWnd main = AllWndInstance.Instance.MainWndInstance;
-		_Until(() => main.IsOpen() && started.Server.Log.Contains("Player.SpaceLoadFinish()"));
+		LoginTests.Until(() => main.IsOpen() && started.Server.Log.Contains("Player.SpaceLoadFinish()"));
 		return main;
 	}
 
@@ -95,7 +85,7 @@ public class HeroTests : IDisposable
 		UICamera.Click(_Wnd(main, "Anchors/AnchorBottomRight/AnchorFix/Root/HeroBtn").gameObject);
 		ReHeroListWnd list = AllWndInstance.Instance.ReHeroListIns;
 		// The rows are filled at the end of the frame after the list shows.
-		_Until(() => list.IsOpen() && _Row(list, "2310001") != null);
+		LoginTests.Until(() => list.IsOpen() && _Row(list, "2310001") != null);
 		return list;
 	}
 
@@ -125,7 +115,7 @@ public class HeroTests : IDisposable
 		UIMainWnd main = EnterMainCity(_started);
 		UICamera.Click(_Wnd(main, "Anchors/AnchorBottomRight/AnchorFix/Root/BeiBaoBtn").gameObject);
 		UIBagWnd bag = AllWndInstance.Instance.BagWndInstance;
-		_Until(() => bag.IsOpen());
+		LoginTests.Until(() => bag.IsOpen());
 		_Frames(5);
 		// The fragments tab lists the hero chips (m_viewType 3), one cell a stack.
 		UICamera.Click(_Wnd(bag, "Anchors/AnchorCenter/TabbedBtn/FragmentBtn").gameObject);
@@ -158,17 +148,17 @@ public class HeroTests : IDisposable
 	{
 		ReHeroListWnd list = _OpenHeroList();
 		// The rows drop in one after another before they take clicks.
-		_Until(() => _Row(list, "2310001").gameObject.activeInHierarchy);
+		LoginTests.Until(() => _Row(list, "2310001").gameObject.activeInHierarchy);
 		UICamera.Click(_Row(list, "2310001").gameObject);
 		ReHeroMainWnd main = AllWndInstance.Instance.ReHeroMainIns;
-		_Until(() => main.IsOpen());
+		LoginTests.Until(() => main.IsOpen());
 		UICamera.Click(_Wnd(main, "Anchors/HeroWingBtn").gameObject);
 		UIHeroWingWnd wing = AllWndInstance.Instance.HeroWingWnd;
-		_Until(() => wing.IsOpen());
+		LoginTests.Until(() => wing.IsOpen());
 		// The Knight's first wing star needs 10 runes (HeroWingData); player.txt gives 3.
 		UICamera.Click(_Wnd(wing, "Anchors/ActiveComp/BtnActive").gameObject);
 		TouchNoticeWnd notice = AllWndInstance.Instance.TouchNoticeWndInstance;
-		_Until(() => notice.IsOpen());
+		LoginTests.Until(() => notice.IsOpen());
 		Assert.Equal("[ffffff]Not enough materials[-]", _Wnd(notice, "Anchors/Desc/Content").GetComponent<UILabel>().text);
 		_Frames(10);
 		Assert.DoesNotContain(_started.Server.Log, line => line.StartsWith("Player.HeroStarUpWing"));

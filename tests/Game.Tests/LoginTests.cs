@@ -132,7 +132,10 @@ public class LoginTests : IDisposable
 		_started.Dispose();
 	}
 
-	static void _Until(Func<bool> done)
+	/// <summary>
+	/// Runs frames (a few ms apart, so the stand-in's replies arrive) until done holds, at most 400.
+	/// </summary>
+	internal static void Until(Func<bool> done)
 	{
 		for (int i = 0; i < 400 && !done(); ++i)
 		{
@@ -177,22 +180,22 @@ public class LoginTests : IDisposable
 		_Type(panel, "WndTitle/UserName/Input", "tester");
 		_Type(panel, "WndTitle/Password/Input", "secret");
 		UICamera.Click(panel.transform.Find("WndTitle/ButtonLogin").gameObject);
-		_Until(() => Account.Instance != null && AllWndInstance.Instance.CreateCharacterWndInstance.IsOpen());
+		Until(() => Account.Instance != null && AllWndInstance.Instance.CreateCharacterWndInstance.IsOpen());
 		Assert.Contains("Login(tester, ******, 4, " + SystemInfo.deviceUniqueIdentifier + ", , 0)", _server.Log);
 		Assert.False(AllWndInstance.Instance.LoginWndInstance.IsOpen());
 
 		// The name the server chose comes back into the input; the player types another and creates.
 		CreateCharacterWnd create = AllWndInstance.Instance.CreateCharacterWndInstance;
-		_Until(() => _server.Log.Contains("Account.RandomName(1)"));
+		Until(() => _server.Log.Contains("Account.RandomName(1)"));
 		_Wnd(create, "CenterPanel/AnchorBottom/InputNameContainer").GetComponent<UIInput>().value = "MoChen";
 		UICamera.Click(_Wnd(create, "CenterPanel/AnchorBottom/BtnOk").gameObject);
-		_Until(() => AllWndInstance.Instance.ResourceLoadWndInstance.IsOpen());
+		Until(() => AllWndInstance.Instance.ResourceLoadWndInstance.IsOpen());
 		Assert.Contains("Account.CreateRole(MoChen, 2, 0)", _server.Log);
 		Assert.False(create.IsOpen());
 
 		// The Player entity's start data, read in Lua (Net.PlayerProperty): the typed name, the
 		// account and player.txt's level.
-		_Until(() => Player.LocalPlayer != null);
+		Until(() => Player.LocalPlayer != null);
 		Assert.Equal("MoChen", Player.LocalPlayer.Property.PlayerName.Value);
 		Assert.Equal("tester", Player.LocalPlayer.Property.AccountName.Value);
 		Assert.Equal(1, Player.LocalPlayer.Property.Level.Value);
@@ -200,7 +203,7 @@ public class LoginTests : IDisposable
 		// The main city's main window (UIMainWnd, layout P_UIMain), opened as the main space is entered,
 		// shows them on the role's labels.
 		UIMainWnd main = AllWndInstance.Instance.MainWndInstance;
-		_Until(() => main.WndRootGameobject != null);
+		Until(() => main.WndRootGameobject != null);
 		Assert.Equal("MoChen", _Wnd(main, "Anchors/AnchorTopLeft/AnchorFix/RoleInfoContainer/RoleNameLabel").GetComponent<UILabel>().text);
 		Assert.Equal("1", _Wnd(main, "Anchors/AnchorTopLeft/AnchorFix/RoleInfoContainer/RoleLevelLabel").GetComponent<UILabel>().text);
 	}

@@ -31,16 +31,6 @@ public class ModeTests : IDisposable
 			_exceptions.Add(condition + "\n" + stackTrace);
 	}
 
-	static void _Until(Func<bool> done)
-	{
-		for (int i = 0; i < 400 && !done(); ++i)
-		{
-			EngineHost.RunFrame();
-			Thread.Sleep(5);
-		}
-		Assert.True(done());
-	}
-
 	void _EnterMainCity()
 	{
 		LoginWnd login = AllWndInstance.Instance.LoginWndInstance;
@@ -52,9 +42,9 @@ public class ModeTests : IDisposable
 		panel.Find("WndTitle/UserName/Input").GetComponent<UIInput>().value = "fighter";
 		panel.Find("WndTitle/Password/Input").GetComponent<UIInput>().value = "secret";
 		UICamera.Click(panel.Find("WndTitle/ButtonLogin").gameObject);
-		_Until(() => Account.Instance != null && AllWndInstance.Instance.CreateCharacterWndInstance.IsOpen());
+		LoginTests.Until(() => Account.Instance != null && AllWndInstance.Instance.CreateCharacterWndInstance.IsOpen());
 		AccountClientCellInvoker.CreateRole(Account.Instance, new CreateRoleProperty { Name = "MoChen", Occupation = 2 });
-		_Until(() => Player.LocalPlayer != null && AllWndInstance.Instance.MainWndInstance.WndRootGameobject != null);
+		LoginTests.Until(() => Player.LocalPlayer != null && AllWndInstance.Instance.MainWndInstance.WndRootGameobject != null);
 	}
 
 	[Fact]
@@ -90,12 +80,12 @@ public class ModeTests : IDisposable
 		_EnterMainCity();
 		Transform main = AllWndInstance.Instance.MainWndInstance.WndRootGameobject.transform;
 		UICamera.Click(main.Find("Anchors/AnchorBottomRight/AnchorFix/Root/ActivityBtn").gameObject);
-		_Until(() => AllWndInstance.Instance.ActivityNew.IsOpen());
+		LoginTests.Until(() => AllWndInstance.Instance.ActivityNew.IsOpen());
 		UICamera.Click(AllWndInstance.Instance.ActivityNew.WndRootGameobject.transform.Find("Anchors/_view/_parent/10005/GotoBtn").gameObject);
-		_Until(() => AllWndInstance.Instance.MonsterHuntWndInstance.IsOpen());
+		LoginTests.Until(() => AllWndInstance.Instance.MonsterHuntWndInstance.IsOpen());
 		EngineHost.RunFrames(3);
 		UICamera.Click(AllWndInstance.Instance.MonsterHuntWndInstance.WndRootGameobject.transform.Find("Anchors/huntBtn").gameObject);
-		_Until(() => AllWndInstance.Instance.FormationWndInstance.IsOpen());
+		LoginTests.Until(() => AllWndInstance.Instance.FormationWndInstance.IsOpen());
 		Assert.Equal(IntercationType.BATTLE_HUNTER, AllWndInstance.Instance.FormationWndInstance.formationType);
 		Assert.Equal(1, UIDataMgr.Ins.MonsterHuntData.CurHunterCampaign.ID);
 		Assert.Empty(_exceptions);

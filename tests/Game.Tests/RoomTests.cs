@@ -31,16 +31,6 @@ public class RoomTests : IDisposable
 		_started.Dispose();
 	}
 
-	static void _Until(Func<bool> done)
-	{
-		for (int i = 0; i < 400 && !done(); ++i)
-		{
-			EngineHost.RunFrame();
-			Thread.Sleep(5);
-		}
-		Assert.True(done());
-	}
-
 	/// <summary>
 	/// A new account's player, created with a name, in the main city.
 	/// </summary>
@@ -52,9 +42,9 @@ public class RoomTests : IDisposable
 		login.OpenSubPanel(login.accountLoginComp.PanelIndex);
 		EngineHost.RunFrame();
 		GameApplication.Instance.Login(account, "secret", 4, SystemInfo.deviceUniqueIdentifier, string.Empty, 0);
-		_Until(() => Account.Instance != null && AllWndInstance.Instance.CreateCharacterWndInstance.IsOpen());
+		LoginTests.Until(() => Account.Instance != null && AllWndInstance.Instance.CreateCharacterWndInstance.IsOpen());
 		AccountClientCellInvoker.CreateRole(Account.Instance, new CreateRoleProperty { Name = "MoChen", Occupation = 2 });
-		_Until(() => Player.LocalPlayer != null && Player.LocalPlayer.Property.AccountName.Value == account && AllWndInstance.Instance.MainWndInstance.WndRootGameobject != null);
+		LoginTests.Until(() => Player.LocalPlayer != null && Player.LocalPlayer.Property.AccountName.Value == account && AllWndInstance.Instance.MainWndInstance.WndRootGameobject != null);
 		return _started.Server.SessionOf(account);
 	}
 
@@ -66,13 +56,13 @@ public class RoomTests : IDisposable
 		GameServer.Session session = _NewPlayer(account);
 		SkyMonsterModel model = UIDataMgr.Ins.SkyMonsterModel;
 		model.ReqStartGVEMatch(eSkyMonsterGroupType.NORMAL_SKY_MONSTER, 1);
-		_Until(() => model.RoomDetailInfo.List != null);
+		LoginTests.Until(() => model.RoomDetailInfo.List != null);
 		PlayerClientCellInvoker.ChangeRoomHero(Player.LocalPlayer, 10000006);
-		_Until(() => model.GetRoomMemberClientForSelf().HeroInfo.TemplateId == 10000006);
+		LoginTests.Until(() => model.GetRoomMemberClientForSelf().HeroInfo.TemplateId == 10000006);
 		PlayerClientCellInvoker.ChangeRoomState(Player.LocalPlayer, (sbyte)eSkyMonsterPlayerState.eReady);
 		GameServer.Room room = null;
 		// The client has taken the room's space (its enter has begun).
-		_Until(() => (room = _room.RoomOf(session.PlayerID)) != null && cGameChiefDispatcher.ChallengeEnterProcessIsRuning);
+		LoginTests.Until(() => (room = _room.RoomOf(session.PlayerID)) != null && cGameChiefDispatcher.ChallengeEnterProcessIsRuning);
 		return room;
 	}
 
@@ -98,7 +88,7 @@ public class RoomTests : IDisposable
 		Assert.Equal(300, boss.HP);
 		var hit = new BattleHitProperty { ID = 1, Type = 1, SrcID = 3, TarID = room.BossIndex, SkillID = 10002, SkillLevel = 1, Flag = 1025, Value = 100 };
 		PlayerClientRoomInvoker.BattleHitList(Player.LocalPlayer, new List<BattleHitProperty> { hit });
-		_Until(() => boss.HP == 200);
+		LoginTests.Until(() => boss.HP == 200);
 		Assert.Contains(_room.Log, line => line.StartsWith("BattleHitList([{ID=1, Type=1, SrcID=3, TarID=" + room.BossIndex));
 	}
 
@@ -113,7 +103,7 @@ public class RoomTests : IDisposable
 		GameServer.Room room = _InRoom("room");
 		object controler = typeof(Player).Assembly.GetType("LocalPlayerControler").GetProperty("Instance").GetValue(null);
 		var names = controler.GetType().GetField("OnlineGVEPlayerNames");
-		_Until(() => GameApplication.Instance.IsRoomConnect() && names.GetValue(controler) != null);
+		LoginTests.Until(() => GameApplication.Instance.IsRoomConnect() && names.GetValue(controler) != null);
 		Assert.Contains("Login(" + room.PlayerID + ", " + room.Token + ")", _room.Log);
 		Assert.Equal(new List<string> { "MoChen" }, names.GetValue(controler));
 	}
@@ -129,18 +119,18 @@ public class RoomTests : IDisposable
 		_NewPlayer("roll");
 		SkyMonsterModel model = UIDataMgr.Ins.SkyMonsterModel;
 		model.ReqStartGVEMatch(eSkyMonsterGroupType.NORMAL_SKY_MONSTER, 1);
-		_Until(() => model.RoomDetailInfo.List != null);
+		LoginTests.Until(() => model.RoomDetailInfo.List != null);
 		PlayerClientCellInvoker.ChangeRoomHero(Player.LocalPlayer, 10000004);
-		_Until(() => model.GetRoomMemberClientForSelf().HeroInfo.TemplateId == 10000004);
+		LoginTests.Until(() => model.GetRoomMemberClientForSelf().HeroInfo.TemplateId == 10000004);
 		PlayerClientCellInvoker.ReadyRoll(Player.LocalPlayer);
 		UISkyMonsterResultWnd result = AllWndInstance.Instance.SkyMonsterResultWnd;
-		_Until(() => result.IsOpen());
+		LoginTests.Until(() => result.IsOpen());
 		Assert.Equal(1, model.RollDetailInfo.State);
 		Assert.Equal(0, model.RollDetailInfo.List[0].Result);
 		Transform anchors = result.WndRootGameobject.transform.Find("Anchors");
 		Assert.Equal("MoChen", anchors.Find("m_Grid/Role0/RoleName").GetComponent<UILabel>().text);
 		UICamera.Click(anchors.Find("m_BtnGoBack").gameObject);
-		_Until(() => _started.Server.Log.Contains("Player.GotoSpace(0)"));
+		LoginTests.Until(() => _started.Server.Log.Contains("Player.GotoSpace(0)"));
 		Assert.False(result.IsOpen());
 	}
 }

@@ -26,16 +26,6 @@ public class ServerTests : IDisposable
 		_started.Dispose();
 	}
 
-	static void _Until(Func<bool> done)
-	{
-		for (int i = 0; i < 400 && !done(); ++i)
-		{
-			EngineHost.RunFrame();
-			Thread.Sleep(5);
-		}
-		Assert.True(done());
-	}
-
 	/// <summary>
 	/// The account panel's login with the account typed, as a person does it.
 	/// </summary>
@@ -63,9 +53,9 @@ public class ServerTests : IDisposable
 	GameServer.Session _NewPlayer(string account)
 	{
 		_Login(account, 4);
-		_Until(() => Account.Instance != null && AllWndInstance.Instance.CreateCharacterWndInstance.IsOpen());
+		LoginTests.Until(() => Account.Instance != null && AllWndInstance.Instance.CreateCharacterWndInstance.IsOpen());
 		AccountClientCellInvoker.CreateRole(Account.Instance, new CreateRoleProperty { Name = "MoChen", Occupation = 2 });
-		_Until(() => Player.LocalPlayer != null && Player.LocalPlayer.Property.AccountName.Value == account && AllWndInstance.Instance.MainWndInstance.WndRootGameobject != null);
+		LoginTests.Until(() => Player.LocalPlayer != null && Player.LocalPlayer.Property.AccountName.Value == account && AllWndInstance.Instance.MainWndInstance.WndRootGameobject != null);
 		return _started.Server.SessionOf(account);
 	}
 
@@ -115,7 +105,7 @@ public class ServerTests : IDisposable
 			TargetName = "Boss", SunShineScore = 42, TaskList = new List<CommonActivityInfo>(),
 			RankReward = new List<ZhengBaRankReward>(), RoundReward = new List<RewardProperty>(),
 		});
-		_Until(() => UIDataMgr.Ins.UIMasterData.ZhuZaiZhengBaDailyInfo.TargetName == "Boss");
+		LoginTests.Until(() => UIDataMgr.Ins.UIMasterData.ZhuZaiZhengBaDailyInfo.TargetName == "Boss");
 		Assert.Equal(7, UIDataMgr.Ins.UISevenVSSevenDataMgr.SevenBattleDetail.SelfRank);
 		Assert.Equal(1234, UIDataMgr.Ins.UISevenVSSevenDataMgr.SevenBattleDetail.SelfRankValue);
 		Assert.Equal("Rival", UIDataMgr.Ins.ArenaDataNew.PvpReports[0].Name);
@@ -133,7 +123,7 @@ public class ServerTests : IDisposable
 		session.UpdateEntry("ResValueList", ViDataArrayOperator.MOD, 1, "Value=9000");
 		session.UpdateEntry("HeroPropertyList", ViDataArrayOperator.DEL, 10000006, null);
 		session.UpdateEntry("FinishTask", ViDataArrayOperator.ADD_BACK, 1002, null);
-		_Until(() => property.FinishTask.Contain(new ViStreamInt32(1002)));
+		LoginTests.Until(() => property.FinishTask.Contain(new ViStreamInt32(1002)));
 		Assert.Equal(3, property.HeroBlessLevel.Value);
 		Assert.Equal(2, Player.LocalPlayer.GetItemCount(20004));
 		Assert.Equal(9000, Player.LocalPlayer.JinBi);
@@ -143,7 +133,7 @@ public class ServerTests : IDisposable
 		// An update of an entry not held changes nothing.
 		session.UpdateEntry("ItemList", ViDataArrayOperator.MOD, 29999, "StackCount=1");
 		session.UpdateEntry("ItemList", ViDataArrayOperator.DEL, 20001, null);
-		_Until(() => Player.LocalPlayer.GetItemCount(20001) == 0);
+		LoginTests.Until(() => Player.LocalPlayer.GetItemCount(20001) == 0);
 		Assert.Equal(2, Player.LocalPlayer.GetItemCount(20004));
 	}
 
@@ -159,23 +149,23 @@ public class ServerTests : IDisposable
 		UIMainWnd main = AllWndInstance.Instance.MainWndInstance;
 		UICamera.Click(main.WndRootGameobject.transform.Find("Anchors/AnchorTopLeft/AnchorFix/RoleInfoContainer/Icon").gameObject);
 		UIPlayerInfoWnd profile = AllWndInstance.Instance.PlayerInfoWndInstance;
-		_Until(() => profile.IsOpen());
+		LoginTests.Until(() => profile.IsOpen());
 		Transform self = profile.WndRootGameobject.transform.Find("Anchors/mSelfInfo");
 		Assert.Equal("MoChen", self.Find("mSelfName").GetComponent<UILabel>().text);
 		UICamera.Click(self.Find("mReNameBtn").gameObject);
 		UIChangePlayerNameWnd rename = AllWndInstance.Instance.ChangePlayerNameIns;
-		_Until(() => rename.IsOpen());
+		LoginTests.Until(() => rename.IsOpen());
 		Transform dialog = rename.WndRootGameobject.transform.Find("Anchors");
 		dialog.Find("_input").GetComponent<UIInput>().value = "YeQing";
 		UICamera.Click(dialog.Find("_sureBtn").gameObject);
-		_Until(() => Player.LocalPlayer.Property.PlayerName.Value == "YeQing" && !rename.IsOpen());
+		LoginTests.Until(() => Player.LocalPlayer.Property.PlayerName.Value == "YeQing" && !rename.IsOpen());
 		Assert.Contains("Player.UpdatePlayerName(YeQing)", _started.Server.Log);
 		Assert.Equal("YeQing", session.Value("PlayerName", null));
 		EngineHost.RunFrames(2);
 		Assert.Equal("YeQing", self.Find("mSelfName").GetComponent<UILabel>().text);
 
 		UICamera.Click(profile.WndRootGameobject.transform.Find("Anchors/P_UITopTitleWnd(Clone)/BackBtn").gameObject);
-		_Until(() => !profile.IsOpen());
+		LoginTests.Until(() => !profile.IsOpen());
 		Assert.Equal("YeQing", _MainLabel("RoleInfoContainer/RoleNameLabel"));
 	}
 
@@ -187,7 +177,7 @@ public class ServerTests : IDisposable
 		// An invoker that sends its number by a CS_ALL_MESSAGE name.
 		PlayerClientCellInvoker.SkyBlesslevelUp(Player.LocalPlayer);
 		Player.LocalPlayer.OnGMExec(".SetVip 3");
-		_Until(() => _started.Server.Log.Contains("GM.SetVip(3)"));
+		LoginTests.Until(() => _started.Server.Log.Contains("GM.SetVip(3)"));
 		Assert.Contains("Player.BuyShopItem(1, 2)", _started.Server.Log);
 		Assert.Contains("Player.SkyBlesslevelUp()", _started.Server.Log);
 		Assert.Equal(10000, Player.LocalPlayer.JinBi);
@@ -198,7 +188,7 @@ public class ServerTests : IDisposable
 	public void RegisterIsAnsweredRegisterOk()
 	{
 		_Login("newcomer", (byte)ViRPCLoginType.LOGIN_REGISTER);
-		_Until(() => AllWndInstance.Instance.TouchNoticeWndInstance.IsOpen());
+		LoginTests.Until(() => AllWndInstance.Instance.TouchNoticeWndInstance.IsOpen());
 		Assert.Contains("Login(newcomer, ******, 1, " + SystemInfo.deviceUniqueIdentifier + ", , 0)", _started.Server.Log);
 		Assert.True(AllWndInstance.Instance.LoginWndInstance.IsOpen());
 		Assert.False(AllWndInstance.Instance.CreateCharacterWndInstance.IsOpen());

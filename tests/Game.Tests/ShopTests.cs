@@ -30,16 +30,6 @@ public class ShopTests : IDisposable
 			_exceptions.Add(condition + "\n" + stackTrace);
 	}
 
-	static void _Until(Func<bool> done)
-	{
-		for (int i = 0; i < 400 && !done(); ++i)
-		{
-			EngineHost.RunFrame();
-			Thread.Sleep(5);
-		}
-		Assert.True(done());
-	}
-
 	static Transform _Wnd(ViewController wnd, string path)
 	{
 		return wnd.WndRootGameobject.transform.Find(path);
@@ -52,7 +42,7 @@ public class ShopTests : IDisposable
 		UICamera.Click(_Wnd(main, "Anchors/AnchorTopRight/PanelRoot/Root/ReChargeBtn").gameObject);
 		UIRechargeWnd recharge = AllWndInstance.Instance.RechargeWnd;
 		// The list fills its cells in a coroutine.
-		_Until(() => recharge.IsOpen() && _Wnd(recharge, "Anchors/payPanel/gc/Item_1/Name")?.GetComponent<UILabel>().text != "");
+		LoginTests.Until(() => recharge.IsOpen() && _Wnd(recharge, "Anchors/payPanel/gc/Item_1/Name")?.GetComponent<UILabel>().text != "");
 		// One cell a PayData row, in the table's order: its name, diamonds and price (PayMoney in cents).
 		Assert.Equal("60 Diamonds", _Wnd(recharge, "Anchors/payPanel/gc/Item_0/Name").GetComponent<UILabel>().text);
 		Assert.Equal("300", _Wnd(recharge, "Anchors/payPanel/gc/Item_1/Value").GetComponent<UILabel>().text);
@@ -60,11 +50,11 @@ public class ShopTests : IDisposable
 
 		// No SDK on this device: the buy shows the client's notice and asks the server for no order.
 		UICamera.Click(_Wnd(recharge, "Anchors/payPanel/gc/Item_0/BuyBtn").gameObject);
-		_Until(() => AllWndInstance.Instance.TouchNoticeWndInstance.IsOpen());
+		LoginTests.Until(() => AllWndInstance.Instance.TouchNoticeWndInstance.IsOpen());
 		Assert.DoesNotContain(_started.Server.Log, line => line.Contains("PlayerRequestChargeList"));
 
 		UICamera.Click(recharge.Comp.GetComponentInChildren<UITopTitleComp>().BackBtn);
-		_Until(() => !recharge.IsOpen() && _Wnd(main, "Anchors").gameObject.activeInHierarchy);
+		LoginTests.Until(() => !recharge.IsOpen() && _Wnd(main, "Anchors").gameObject.activeInHierarchy);
 		Assert.Empty(_exceptions);
 	}
 
@@ -76,20 +66,20 @@ public class ShopTests : IDisposable
 		UIShopWnd shop = AllWndInstance.Instance.ShopWndInstance;
 		const string goods = "Anchors/AnchorCenter/ShopPanel/ItemPanel/gc/";
 		// The goods fill in a coroutine: the gold shop's two, in slot order, with their prices.
-		_Until(() => shop.IsOpen() && _Wnd(shop, goods + "Item_1/ItemBtn/Cost/Value")?.GetComponent<UILabel>().text == "50000");
+		LoginTests.Until(() => shop.IsOpen() && _Wnd(shop, goods + "Item_1/ItemBtn/Cost/Value")?.GetComponent<UILabel>().text == "50000");
 		Assert.Equal("Diamond Shop", _Wnd(shop, "Anchors/tabContainer/Tab1/Checkmark/Label").GetComponent<UILabel>().text);
 		Assert.Equal("1000", _Wnd(shop, goods + "Item_0/ItemBtn/Cost/Value").GetComponent<UILabel>().text);
 
 		// 50000 gold with player.txt's 10000: the client's notice, and no request.
 		UICamera.Click(_Wnd(shop, goods + "Item_1/ItemBtn/SellBtn").gameObject);
 		TouchNoticeWnd notice = AllWndInstance.Instance.TouchNoticeWndInstance;
-		_Until(() => notice.IsOpen());
+		LoginTests.Until(() => notice.IsOpen());
 		Assert.Contains("Not enough gold", _Wnd(notice, "Anchors/Desc/Content").GetComponent<UILabel>().text);
 		Assert.DoesNotContain(_started.Server.Log, line => line.Contains("BuyShopItem"));
 
 		// 1000 gold: the request names the shop type and the slot.
 		UICamera.Click(_Wnd(shop, goods + "Item_0/ItemBtn/SellBtn").gameObject);
-		_Until(() => _started.Server.Log.Contains("Player.BuyShopItem(1, 1)"));
+		LoginTests.Until(() => _started.Server.Log.Contains("Player.BuyShopItem(1, 1)"));
 		Assert.Empty(_exceptions);
 	}
 }

@@ -23,16 +23,6 @@ public class SocialTests : IDisposable
 		_started.Dispose();
 	}
 
-	static void _Until(Func<bool> done)
-	{
-		for (int i = 0; i < 400 && !done(); ++i)
-		{
-			EngineHost.RunFrame();
-			Thread.Sleep(5);
-		}
-		Assert.True(done());
-	}
-
 	static string _Notice()
 	{
 		return AllWndInstance.Instance.TouchNoticeWndInstance.WndRootGameobject.transform.Find("Anchors/Desc/Content").GetComponent<UILabel>().text;
@@ -53,9 +43,9 @@ public class SocialTests : IDisposable
 		account.Find("WndTitle/UserName/Input").GetComponent<UIInput>().value = name;
 		account.Find("WndTitle/Password/Input").GetComponent<UIInput>().value = "secret";
 		UICamera.Click(account.Find("WndTitle/ButtonLogin").gameObject);
-		_Until(() => Account.Instance != null && AllWndInstance.Instance.CreateCharacterWndInstance.IsOpen());
+		LoginTests.Until(() => Account.Instance != null && AllWndInstance.Instance.CreateCharacterWndInstance.IsOpen());
 		AccountClientCellInvoker.CreateRole(Account.Instance, new CreateRoleProperty { Name = "MoChen", Occupation = 2 });
-		_Until(() => Player.LocalPlayer != null && AllWndInstance.Instance.SmallChatWndIns.IsOpen());
+		LoginTests.Until(() => Player.LocalPlayer != null && AllWndInstance.Instance.SmallChatWndIns.IsOpen());
 	}
 
 	/// <summary>
@@ -76,12 +66,12 @@ public class SocialTests : IDisposable
 		panel.Find("WndTitle/Password/Input").GetComponent<UIInput>().value = "secret";
 		panel.Find("WndTitle/PasswordAgain/Input").GetComponent<UIInput>().value = "secrets";
 		UICamera.Click(panel.Find("WndTitle/ButtonRegister").gameObject);
-		_Until(() => AllWndInstance.Instance.TouchNoticeWndInstance.IsOpen());
+		LoginTests.Until(() => AllWndInstance.Instance.TouchNoticeWndInstance.IsOpen());
 		Assert.Contains("两次输入的密码不一致", _Notice());
 
 		panel.Find("WndTitle/PasswordAgain/Input").GetComponent<UIInput>().value = "secret";
 		UICamera.Click(panel.Find("WndTitle/ButtonRegister").gameObject);
-		_Until(() => _Notice().Contains(ViSealedDB<UITextStruct>.Data(168).Name));
+		LoginTests.Until(() => _Notice().Contains(ViSealedDB<UITextStruct>.Data(168).Name));
 		Assert.Equal("Login(fresh, ******, 1, " + SystemInfo.deviceUniqueIdentifier + ", , 0)", _started.Server.Log[0]);
 		Assert.Single(_started.Server.Log, line => line.StartsWith("Login("));
 		Assert.True(login.loginComp.gameObject.activeInHierarchy);
@@ -99,16 +89,16 @@ public class SocialTests : IDisposable
 		_NewPlayer("talker");
 		UICamera.Click(AllWndInstance.Instance.SmallChatWndIns.WndRootGameobject.transform.Find("AnchorBottomLeft/ChatContainer/bgObj").gameObject);
 		UIChatMainWnd chat = AllWndInstance.Instance.ChatMainWndIns;
-		_Until(() => chat.IsOpen());
+		LoginTests.Until(() => chat.IsOpen());
 		Transform window = chat.WndRootGameobject.transform.Find("Anchor-BottomLeft");
 		UICamera.Click(window.Find("sendBtn").gameObject);
-		_Until(() => AllWndInstance.Instance.TouchNoticeWndInstance.IsOpen());
+		LoginTests.Until(() => AllWndInstance.Instance.TouchNoticeWndInstance.IsOpen());
 		Assert.Contains(ViSealedDB<UITextStruct>.Data(80073).Name, _Notice());
 
 		window.Find("faceInput").GetComponent<UIInput>().value = "hello all";
 		UICamera.Click(window.Find("sendBtn").gameObject);
 		Transform world = window.Find("mainObj/sv1/table");
-		_Until(() => world.childCount == 1);
+		LoginTests.Until(() => world.childCount == 1);
 		Assert.Contains("Player.ReqChat(0, 1, hello all)", _started.Server.Log);
 		Assert.DoesNotContain(_started.Server.Log, line => line.StartsWith("Player.ReqChat(0, 1, )"));
 		Transform line = world.GetChild(0);
@@ -129,9 +119,9 @@ public class SocialTests : IDisposable
 		_NewPlayer("leaver");
 		UICamera.Click(AllWndInstance.Instance.MainWndInstance.WndRootGameobject.transform.Find("Anchors/AnchorTopRight/SystemSetBtn").gameObject);
 		UIPlayerSetWnd settings = AllWndInstance.Instance.PlayerSetIns;
-		_Until(() => settings.IsOpen());
+		LoginTests.Until(() => settings.IsOpen());
 		UICamera.Click(settings.WndRootGameobject.transform.Find("Anchors/_exitBtn").gameObject);
-		_Until(() => _started.Server.Log.Contains("Account.LogOut()"));
+		LoginTests.Until(() => _started.Server.Log.Contains("Account.LogOut()"));
 		Assert.False(AllWndInstance.Instance.MainWndInstance.IsOpen());
 		Assert.Contains("Login(leaver, ******, " + (byte)ViRPCLoginType.LOGIN_RECONNECT + ", " + SystemInfo.deviceUniqueIdentifier + ", , 0)", _started.Server.Log);
 	}

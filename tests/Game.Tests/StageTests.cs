@@ -40,16 +40,6 @@ namespace Game.Tests
         // The game's classes the tests reach that the assembly keeps internal.
         static Type Game(string name) => typeof(GameWorld).Assembly.GetType(name);
 
-        static void Until(Func<bool> done)
-        {
-            for (int i = 0; i < 400 && !done(); ++i)
-            {
-                EngineHost.RunFrame();
-                Thread.Sleep(5);
-            }
-            Assert.True(done());
-        }
-
         // The person's login as the README's script does it, on to the main city.
         void Login()
         {
@@ -63,10 +53,10 @@ namespace Game.Tests
             panel.Find("WndTitle/Password/Input").GetComponent<UIInput>().value = "secret";
             UICamera.Click(panel.Find("WndTitle/ButtonLogin").gameObject);
             CreateCharacterWnd create = AllWndInstance.Instance.CreateCharacterWndInstance;
-            Until(() => create.IsOpen());
+            LoginTests.Until(() => create.IsOpen());
             create.WndRootGameobject.transform.Find("CenterPanel/AnchorBottom/InputNameContainer").GetComponent<UIInput>().value = "Stager";
             UICamera.Click(create.WndRootGameobject.transform.Find("CenterPanel/AnchorBottom/BtnOk").gameObject);
-            Until(() => Player.LocalPlayer != null && cGameChiefDispatcher.State == cGameChiefDispatcher.MainState.MAINCITYSTATE);
+            LoginTests.Until(() => Player.LocalPlayer != null && cGameChiefDispatcher.State == cGameChiefDispatcher.MainState.MAINCITYSTATE);
         }
 
         // Stage 1001 entered as the stand-in answers StartBattleSpace: the player logged in (its Knight has learned
@@ -172,10 +162,10 @@ namespace Game.Tests
 
             for (int i = 0; i < 3; ++i)
                 Cast();
-            Until(() => LevelConditionManager.EnemyAllDeath);
+            LoginTests.Until(() => LevelConditionManager.EnemyAllDeath);
             LevelConditionManager.Ticker();
             Assert.True(LevelConditionManager.LevelIsVictory);
-            Until(() => mStarted.Server.Log.Exists(line => line.StartsWith("Player.FinishBattle({IsWin=1")));
+            LoginTests.Until(() => mStarted.Server.Log.Exists(line => line.StartsWith("Player.FinishBattle({IsWin=1")));
         }
 
         // The sweep of a mission cleared with three stars (player.txt): the main window's menu button opens the
@@ -188,20 +178,20 @@ namespace Game.Tests
             UICamera.Click(AllWndInstance.Instance.MainWndInstance.WndRootGameobject.transform
                 .Find("Anchors/AnchorBottomRight/AnchorFix/Root/MenuBtn").gameObject);
             UITaskWnd task = AllWndInstance.Instance.TaskWndInstance;
-            Until(() => task.IsOpen());
+            LoginTests.Until(() => task.IsOpen());
             // The lists' cards (a chapter, a mission) take clicks once the list has filled them, a frame after.
             List<GameObject> chapters = task.WndRootGameobject.transform.Find("Anchors/chapter/chapterPanel").GetComponent<UIDragPanelOptimise>().Gc.controlList;
-            Until(() => chapters.Count > 0 && chapters[0].GetComponent<UIEventListener>()?.onClick != null);
+            LoginTests.Until(() => chapters.Count > 0 && chapters[0].GetComponent<UIEventListener>()?.onClick != null);
             UICamera.Click(chapters[0]);
             List<GameObject> missions = task.WndRootGameobject.transform.Find("Anchors/mission/missionPanel").GetComponent<UIDragPanelOptimise>().Gc.controlList;
-            Until(() => missions.Count > 0 && missions[0].GetComponent<TaskRoot>().saoDangBtn.GetComponent<UIEventListener>()?.onClick != null);
+            LoginTests.Until(() => missions.Count > 0 && missions[0].GetComponent<TaskRoot>().saoDangBtn.GetComponent<UIEventListener>()?.onClick != null);
             GameObject sweep = missions[0].GetComponent<TaskRoot>().saoDangBtn;
             Assert.True(sweep.activeInHierarchy);
             UICamera.Click(sweep);
-            Until(() => mStarted.Server.Log.Contains("Player.SweepBattleSpace(200, 10101, 1)"));
+            LoginTests.Until(() => mStarted.Server.Log.Contains("Player.SweepBattleSpace(200, 10101, 1)"));
             Transform window = AllWndInstance.Instance.SaoDangWndInstance.Comp.transform;
             Assert.Equal("1-1 The bandit", window.Find("AnchorCenter/Title/LabelTitle").GetComponent<UILabel>().text);
-            Until(() => Array.Exists(window.Find("AnchorCenter/ResultPanel").GetComponentsInChildren<UILabel>(true), label => label.text == "Sweep 1"));
+            LoginTests.Until(() => Array.Exists(window.Find("AnchorCenter/ResultPanel").GetComponentsInChildren<UILabel>(true), label => label.text == "Sweep 1"));
         }
     }
 }

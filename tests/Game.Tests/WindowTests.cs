@@ -30,16 +30,6 @@ public class WindowTests : IDisposable
 			_exceptions.Add(condition + "\n" + stackTrace);
 	}
 
-	static void _Until(Func<bool> done)
-	{
-		for (int i = 0; i < 400 && !done(); ++i)
-		{
-			EngineHost.RunFrame();
-			Thread.Sleep(5);
-		}
-		Assert.True(done());
-	}
-
 	static Transform _Wnd(ViewController wnd, string path)
 	{
 		return wnd.WndRootGameobject.transform.Find(path);
@@ -63,7 +53,7 @@ public class WindowTests : IDisposable
 		UIMainWnd main = HeroTests.EnterMainCity(_started);
 		UICamera.Click(_Wnd(main, "Anchors/AnchorBottomRight/AnchorFix/Root/BeiBaoBtn").gameObject);
 		UIBagWnd bag = AllWndInstance.Instance.BagWndInstance;
-		_Until(() => bag.IsOpen());
+		LoginTests.Until(() => bag.IsOpen());
 		EngineHost.RunFrames(2);
 		Assert.False(_Wnd(main, "Anchors").gameObject.activeInHierarchy);
 		Assert.Equal("Materials", _Wnd(bag, "Anchors/AnchorCenter/TabbedBtn/MaterialBtn/Checkmark/Label").GetComponent<UILabel>().text);
@@ -78,7 +68,7 @@ public class WindowTests : IDisposable
 		Assert.Equal("100/120", title._tiLiGo.transform.Find("Label").GetComponent<UILabel>().text);
 
 		UICamera.Click(title.BackBtn);
-		_Until(() => !bag.IsOpen() && _Wnd(main, "Anchors").gameObject.activeInHierarchy);
+		LoginTests.Until(() => !bag.IsOpen() && _Wnd(main, "Anchors").gameObject.activeInHierarchy);
 		Assert.Empty(_exceptions);
 	}
 }
