@@ -69,15 +69,9 @@ namespace GameServer
                 session.Log(prefix + name + "(" + TcpPart.Hex(IS) + ")");
                 return;
             }
-            ParameterInfo[] parameters = invoker.GetParameters();
-            var args = new object[parameters.Length - 1];
-            var shown = new List<string>();
-            for (int i = 1; i < parameters.Length; ++i)
-            {
-                args[i - 1] = Wire.Read(IS, parameters[i].ParameterType);
-                shown.Add(Wire.Format(args[i - 1]));
-            }
-            session.Log(prefix + name + "(" + string.Join(", ", shown) + ")");
+            string shown;
+            object[] args = Wire.ReadArgs(IS, invoker, out shown);
+            session.Log(prefix + name + "(" + shown + ")");
             Action<PlayerCall> reply;
             if (_replies.TryGetValue(name, out reply))
                 reply(new PlayerCall(session, name, args));

@@ -205,15 +205,9 @@ namespace GameServer
                 _Write(name + "(" + TcpPart.Hex(IS) + ")");
                 return;
             }
-            ParameterInfo[] parameters = invoker.GetParameters();
-            var args = new object[parameters.Length - 1];
-            var shown = new List<string>();
-            for (int i = 1; i < parameters.Length; ++i)
-            {
-                args[i - 1] = Wire.Read(IS, parameters[i].ParameterType);
-                shown.Add(Wire.Format(args[i - 1]));
-            }
-            _Write(name + "(" + string.Join(", ", shown) + ")");
+            string shown;
+            object[] args = Wire.ReadArgs(IS, invoker, out shown);
+            _Write(name + "(" + shown + ")");
             switch ((PlayerClientRoomMethod)func)
             {
                 case PlayerClientRoomMethod.METHOD_1_SyncPos:

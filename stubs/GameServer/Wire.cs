@@ -46,6 +46,24 @@ namespace GameServer
             return args[1];
         }
 
+        /// <summary>
+        /// The arguments of an invoker's call (its parameters after the entity, in order), and the way
+        /// the log shows them: "a, b, ...".
+        /// </summary>
+        public static object[] ReadArgs(ViIStream IS, MethodInfo invoker, out string shown)
+        {
+            ParameterInfo[] parameters = invoker.GetParameters();
+            var args = new object[parameters.Length - 1];
+            var texts = new List<string>();
+            for (int i = 1; i < parameters.Length; ++i)
+            {
+                args[i - 1] = Read(IS, parameters[i].ParameterType);
+                texts.Add(Format(args[i - 1]));
+            }
+            shown = string.Join(", ", texts);
+            return args;
+        }
+
         public static void Append(ViOStream OS, Type type, object value)
         {
             MethodInfo append = _Serializer(type).GetMethod("Append", new[] { typeof(ViOStream), type });
