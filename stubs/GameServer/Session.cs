@@ -47,6 +47,31 @@ namespace GameServer
             return Values.TryGetValue(name, out lines) && lines.Count > 0 ? lines[lines.Count - 1] : otherwise;
         }
 
+        /// <summary>
+        /// A value's current number, or 0.
+        /// </summary>
+        public int Int(string name)
+        {
+            int value;
+            return int.TryParse(Value(name, "0"), out value) ? value : 0;
+        }
+
+        /// <summary>
+        /// The latest connection of each account that has a player, in the order they came.
+        /// </summary>
+        public List<Session> Known()
+        {
+            var known = new List<Session>();
+            lock (All)
+                foreach (Session other in All)
+                    if (other.PlayerID != 0)
+                    {
+                        known.RemoveAll(s => s.Account == other.Account);
+                        known.Add(other);
+                    }
+            return known;
+        }
+
         public IList<string> Entries(string name)
         {
             List<string> lines;

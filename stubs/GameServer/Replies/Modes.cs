@@ -103,28 +103,6 @@ namespace GameServer.Replies
         #region battle modes
 
         /// <summary>
-        /// The latest connection of each account that has a player, in the order they came.
-        /// </summary>
-        static List<Session> _Known(Session session)
-        {
-            var known = new List<Session>();
-            lock (session.All)
-                foreach (Session other in session.All)
-                    if (other.PlayerID != 0)
-                    {
-                        known.RemoveAll(s => s.Account == other.Account);
-                        known.Add(other);
-                    }
-            return known;
-        }
-
-        static int _Int(Session session, string field)
-        {
-            int value;
-            return int.TryParse(session.Value(field, "0"), out value) ? value : 0;
-        }
-
-        /// <summary>
         /// The space a battle mode is fought in, by its battle type (IntercationType): player.txt's
         /// ModeSpace lines (the type, then the space); 0 where the server holds none.
         /// </summary>
@@ -145,7 +123,7 @@ namespace GameServer.Replies
         static void SelectPvpTargets(PlayerCall call)
         {
             var targets = new List<AckPvpTargetProperty>();
-            foreach (Session s in _Known(call.Session))
+            foreach (Session s in call.Session.Known())
             {
                 var heroes = new List<HeroBaseProperty>();
                 foreach (string entry in s.Entries("HeroPropertyList"))
@@ -153,10 +131,10 @@ namespace GameServer.Replies
                 var info = new PlayerBasePorperty
                 {
                     PlayerID = (long)s.PlayerID,
-                    ShowID = _Int(s, "Avartar"),
+                    ShowID = s.Int("Avartar"),
                     PlayerName = s.Value("PlayerName", string.Empty),
-                    Level = _Int(s, "Level"),
-                    VipLv = (short)_Int(s, "VIPLevel"),
+                    Level = s.Int("Level"),
+                    VipLv = (short)s.Int("VIPLevel"),
                     GuildName = string.Empty,
                     HeroList = heroes.GetRange(0, Math.Min(4, heroes.Count)),
                 };
@@ -209,7 +187,7 @@ namespace GameServer.Replies
         /// </summary>
         static BattleGroupStruct _Defence(Session session, int rank)
         {
-            List<Session> known = _Known(session);
+            List<Session> known = session.Known();
             Session target = rank >= 1 && rank <= known.Count ? known[rank - 1] : session;
             var defence = new List<int>();
             foreach (string line in target.Entries("SpaceServantPropertyList"))
@@ -236,7 +214,7 @@ namespace GameServer.Replies
         [Reply("StartTower")]
         static void StartTower(PlayerCall call)
         {
-            short floor = (short)(_Int(call.Session, "TowerInfo.TodayFloor") + 1);
+            short floor = (short)(call.Session.Int("TowerInfo.TodayFloor") + 1);
             short type = (short)IntercationType.BATTLE_TOWER;
             BattleSpaceProperty property = Battle.Enter(call, _ModeSpace(call.Session, type), type, floor, call.Arg<BattleForm>(0).HeroList);
             call.Exec("OnEnterTowerSpace", property, new TowerSpaceInfo { Floor = floor, HeroHPList = new List<HeroHP>(), BuffPercent = new List<short>() });
@@ -249,7 +227,7 @@ namespace GameServer.Replies
             switch ((IntercationType)entered.BattleType)
             {
                 case IntercationType.BATTLE_ARENA:
-                    uint rank = (uint)Math.Max(0, _Known(call.Session).FindIndex(s => s.Account == call.Session.Account) + 1);
+                    uint rank = (uint)Math.Max(0, call.Session.Known().FindIndex(s => s.Account == call.Session.Account) + 1);
                     call.Exec("OnArenaClearSpace", new ArenaFinishSpaceResult
                     {
                         SpaceResult = result, MyOldRank = rank, MyNewRank = rank,

@@ -16,28 +16,6 @@ namespace GameServer.Replies
         const sbyte PRIVATE_CHANNEL = 3;
 
         /// <summary>
-        /// The latest connection of each account that has a player, in the order they came.
-        /// </summary>
-        static List<Session> _Known(Session session)
-        {
-            var known = new List<Session>();
-            lock (session.All)
-                foreach (Session other in session.All)
-                    if (other.PlayerID != 0)
-                    {
-                        known.RemoveAll(s => s.Account == other.Account);
-                        known.Add(other);
-                    }
-            return known;
-        }
-
-        static int _Int(Session session, string field)
-        {
-            int value;
-            return int.TryParse(session.Value(field, "0"), out value) ? value : 0;
-        }
-
-        /// <summary>
         /// The player as the lists show a player: online, or offline since now.
         /// </summary>
         static GlobalPlayerBriefProperty _Brief(Session session)
@@ -46,9 +24,9 @@ namespace GameServer.Replies
             {
                 PlayerID = session.PlayerID,
                 Name = session.Value("PlayerName", string.Empty),
-                Level = (uint)_Int(session, "Level"),
-                ServantTemplateID = (uint)_Int(session, "Avartar"),
-                VIP = (byte)_Int(session, "VIPLevel"),
+                Level = (uint)session.Int("Level"),
+                ServantTemplateID = (uint)session.Int("Avartar"),
+                VIP = (byte)session.Int("VIPLevel"),
                 OffLineTime = session.Client.Connected ? 0 : DateTimeOffset.UtcNow.ToUnixTimeMilliseconds() / 10,
             };
         }
@@ -70,7 +48,7 @@ namespace GameServer.Replies
                 GuildName = string.Empty,
             };
             var lines = new List<ChatProperty> { line };
-            foreach (Session other in _Known(call.Session))
+            foreach (Session other in call.Session.Known())
                 if (other.Client.Connected && (other.Account == call.Session.Account || channel != PRIVATE_CHANNEL || other.PlayerID == target))
                     other.Exec("OnChat", lines);
         }
@@ -80,7 +58,7 @@ namespace GameServer.Replies
         static void FriendFriendList(PlayerCall call)
         {
             var players = new List<FriendBaseProperty>();
-            foreach (Session other in _Known(call.Session))
+            foreach (Session other in call.Session.Known())
                 if (other.Account != call.Session.Account)
                     players.Add(new FriendBaseProperty { Info = _Brief(other), GuildName = string.Empty });
             call.Exec("OnFriendListReply", players);
@@ -94,8 +72,8 @@ namespace GameServer.Replies
         {
             sbyte type = call.Arg<sbyte>(0);
             short begin = call.Arg<short>(1);
-            var known = _Known(call.Session);
-            Func<Session, int> value = s => type == (sbyte)RankType.RANK_LEVEL ? _Int(s, "Level") : 0;
+            var known = call.Session.Known();
+            Func<Session, int> value = s => type == (sbyte)RankType.RANK_LEVEL ? s.Int("Level") : 0;
             known.Sort((l, r) => value(r).CompareTo(value(l)));
             short self = (short)(known.FindIndex(s => s.Account == call.Session.Account) + 1);
             if (type == (sbyte)RankType.RANK_HERO)
@@ -127,8 +105,8 @@ namespace GameServer.Replies
             {
                 PlayerID = (long)session.PlayerID,
                 PlayerName = session.Value("PlayerName", string.Empty),
-                Level = _Int(session, "Level"),
-                VipLv = (short)_Int(session, "VIPLevel"),
+                Level = session.Int("Level"),
+                VipLv = (short)session.Int("VIPLevel"),
                 GuildName = string.Empty,
                 HeroList = new List<HeroBaseProperty>(),
             };
