@@ -16,24 +16,8 @@ namespace Game.Tests
 
         public void Dispose()
         {
-            // The battle's characters and their pools let go while their objects live, as leaving a stage does.
-            cCharacterManager.Instance.ReleaseAllCharacter();
-            GameEntityManager.ClearAllLevelBattleEntity();
-            PoolManager.Instance.KillAllUnusedPool();
-            GameObjectPoolManager.Instance.ProcessAllDiscardGameObject();
-            GameObjectPoolManager.Instance.ClearAllPool();
+            LoginTests.LeaveBattle();
             mStarted.Dispose();
-        }
-
-        // The skill tables are the process's, built by the start's system init when another test ran it: emptied,
-        // so that Init builds them afresh (the chain table, which the character tables' load ends, made again).
-        static void ForgetSkillTables()
-        {
-            foreach (FieldInfo field in typeof(SkillControllerContextManager).GetFields(BindingFlags.Static | BindingFlags.NonPublic))
-                if (field.GetValue(null) is System.Collections.IDictionary table)
-                    table.Clear();
-            typeof(SkillControllerContextManager).GetField("mValidShillChainDict", BindingFlags.Static | BindingFlags.NonPublic)
-                .SetValue(null, new System.Collections.Generic.Dictionary<int, int[]>(new IntCompare()));
         }
 
         // The person's login through the login window's account panel and the create window, into the main city
@@ -75,21 +59,7 @@ namespace Game.Tests
         void EnterBattle()
         {
             LogIn();
-            ForgetSkillTables();
-            GameObjectPoolManager.Instance.Init();
-            PoolManager.Instance.Init();
-            SimpleObjectPoolManager.Instance.Init();
-            EventDispatcher.Instance.Init();
-            BuffControllerContextManager.Instance.Init();
-            SkillControllerContextManager.Instance.Init();
-            cCharacterManager.Instance.ReInit();
-            MainControllerModule.Instance.Init();
-            DynamicObjectManager.Instance.Init();
-            DynamicEffectManager.Instance.Init();
-            HitedColorEffectManager.Instance.Init();
-            DummyObjectModuleManager.Instance.Init();
-            CommonHelperObjectManager.Instance.Init();
-            SpaceSectionUnitManager.Instance.Init();
+            LoginTests.StartBattleManagers();
             BearNpc(1ul, Vector3.zero, true);
             BearNpc(2ul, new Vector3(0f, 0f, 2f), false);
             mAttacker = cCharacterManager.GetCharacterInAllGroup(1ul);

@@ -74,11 +74,24 @@ public class LoginTests : IDisposable
 			// The singletons whose objects went with the scene: made again by the next start.
 			foreach (Type type in new[] { typeof(cGameChiefDispatcher), typeof(TimeDispatcher), typeof(SoundManager), typeof(NGUIGameObjectPoolManager) })
 				type.GetField("_mInstance", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
+			// The hero-skill index, built once from the skill tables an earlier test loaded.
+			Type attributes = typeof(GameApplication).Assembly.GetType("AttributeControler");
+			attributes.GetField("_instance", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, Activator.CreateInstance(attributes, true));
+			// The characters and effects to preload, which an earlier test's battle listed.
+			PreLoadingExecutor.ClearAll();
+			((System.Collections.IDictionary)typeof(PreLoadingModuleBase).GetField("_PreRoleList", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null)).Clear();
+			// The windows to reopen in the main city, which an earlier test's battle left.
+			PageTurnMgr.CurPage.Clear();
+			// The UI pools, whose prefabs and objects went with the scene.
+			((System.Collections.IDictionary)typeof(NGUIGameObjectPoolManager).GetField("mGameObjectPoolDict", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null)).Clear();
 			// The characters' table, which the start's system init builds (not run here): emptied, so
 			// that a test that built it leaves no town player to the next start's main city.
 			((System.Collections.IDictionary)typeof(cCharacterManager).GetField("mCharacterConfigDict", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null)).Clear();
 			// The local player of an earlier login: the next login's player is waited on afresh.
 			typeof(GameApplication).Assembly.GetType("LocalPlayerControler").GetField("_instance", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
+			// Its town character too, which a test that built the characters' table left.
+			typeof(cCharacterManager).GetField("mPlayerController", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
+			cCharacterManager.Manual = null;
 			// The dispatcher's states (a full login moves on to the main city) back to not ready.
 			foreach (string name in new[] { "mCurrentUsedState", "mNextMainState", "mNextState" })
 				typeof(cGameChiefDispatcher).GetField(name, BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, cGameChiefDispatcher.MainState.NOTREADY);
@@ -130,6 +143,49 @@ public class LoginTests : IDisposable
 	public void Dispose()
 	{
 		_started.Dispose();
+	}
+
+	/// <summary>
+	/// The battle's managers, as the start's system init makes them (not run in tests). The skill tables are the
+	/// process's, filled by an earlier test's init: emptied first, so that Init builds them afresh (the chain
+	/// table, which the character tables' load ends, made again).
+	/// </summary>
+	internal static void StartBattleManagers()
+	{
+		foreach (FieldInfo field in typeof(SkillControllerContextManager).GetFields(BindingFlags.Static | BindingFlags.NonPublic))
+			if (field.GetValue(null) is System.Collections.IDictionary table)
+				table.Clear();
+		typeof(SkillControllerContextManager).GetField("mValidShillChainDict", BindingFlags.Static | BindingFlags.NonPublic)
+			.SetValue(null, new Dictionary<int, int[]>(new IntCompare()));
+		GameObjectPoolManager.Instance.Init();
+		PoolManager.Instance.Init();
+		SimpleObjectPoolManager.Instance.Init();
+		EventDispatcher.Instance.Init();
+		BuffControllerContextManager.Instance.Init();
+		SkillControllerContextManager.Instance.Init();
+		cCharacterManager.Instance.ReInit();
+		MainControllerModule.Instance.Init();
+		DynamicObjectManager.Instance.Init();
+		DynamicEffectManager.Instance.Init();
+		HitedColorEffectManager.Instance.Init();
+		DummyObjectModuleManager.Instance.Init();
+		CommonHelperObjectManager.Instance.Init();
+		SpaceSectionUnitManager.Instance.Init();
+		AIDecisionManager.Instance.Init();
+	}
+
+	/// <summary>
+	/// The battle's characters and their pools let go while their objects live, as leaving a stage does.
+	/// </summary>
+	internal static void LeaveBattle()
+	{
+		cCharacterManager.Instance.DestoryLocalPlayer();
+		cCharacterManager.Instance.ReleaseAllCharacter();
+		GameEntityManager.ClearAllLevelBattleEntity();
+		PoolManager.Instance.KillAllUnusedPool();
+		GameObjectPoolManager.Instance.ProcessAllDiscardGameObject();
+		GameObjectPoolManager.Instance.ClearAllPool();
+		LevelConditionManager.ResetLevelCondition();
 	}
 
 	/// <summary>

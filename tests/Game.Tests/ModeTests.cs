@@ -22,6 +22,7 @@ public class ModeTests : IDisposable
 	public void Dispose()
 	{
 		Application.logMessageReceived -= _OnLog;
+		LoginTests.LeaveBattle();
 		_started.Dispose();
 	}
 
@@ -71,13 +72,20 @@ public class ModeTests : IDisposable
 	}
 
 	// The monster hunt's card opens the hunt window, whose hunt button opens the formation for the hunt's battle
-	// (FormationWndInstance.SetMonsterHuntData): its go button sends StartBattleSpace with that type and the chosen
-	// hunt's campaign. (The go button also reads the city character's position, which the tests' start does not
-	// make; the Launcher's run in README Start takes it on into the battle.)
+	// (FormationWndInstance.SetMonsterHuntData); a hero picked, its go button sends StartBattleSpace with that type
+	// and the hunt's campaign, and the stand-in's answer (the hunt's space in player.txt's ModeSpace) takes the
+	// client into the hunt's challenge. The battle's managers are made first, as the start's system init does.
 	[Fact]
-	public void TheHuntsCardOpensTheFormationForTheHuntsBattle()
+	public void TheHuntsCardLeadsThroughTheFormationIntoTheHuntsBattle()
 	{
+		UnityEngine.Object.DontDestroyOnLoad(GameObject.Find("Main"));
+		LoginTests.StartBattleManagers();
+		ChallengePreLoadingModule.Instance.Init();
+		LevelMainLogicModule.Instance.Init();
+		MovieControllerModule.Instance.Init();
+		cWndManager.Instance.OutCallActiveResidentWnd(WndModuleDefine.WNDMODULE.WND_RolesHeadBarManager);
 		_EnterMainCity();
+		LoginTests.Until(() => cCharacterManager.Player != null);
 		Transform main = AllWndInstance.Instance.MainWndInstance.WndRootGameobject.transform;
 		UICamera.Click(main.Find("Anchors/AnchorBottomRight/AnchorFix/Root/ActivityBtn").gameObject);
 		LoginTests.Until(() => AllWndInstance.Instance.ActivityNew.IsOpen());
@@ -87,7 +95,13 @@ public class ModeTests : IDisposable
 		UICamera.Click(AllWndInstance.Instance.MonsterHuntWndInstance.WndRootGameobject.transform.Find("Anchors/huntBtn").gameObject);
 		LoginTests.Until(() => AllWndInstance.Instance.FormationWndInstance.IsOpen());
 		Assert.Equal(IntercationType.BATTLE_HUNTER, AllWndInstance.Instance.FormationWndInstance.formationType);
-		Assert.Equal(1, UIDataMgr.Ins.MonsterHuntData.CurHunterCampaign.ID);
+		Transform formation = AllWndInstance.Instance.FormationWndInstance.WndRootGameobject.transform;
+		EngineHost.RunFrames(3);
+		UICamera.Click(formation.Find("Anchors/heroPanel/gc/Item_0").gameObject);
+		EngineHost.RunFrames(3);
+		UICamera.Click(formation.Find("Anchors/goBtn").gameObject);
+		LoginTests.Until(() => cGameChiefDispatcher.State == cGameChiefDispatcher.MainState.CHALLENGEMODESTATE);
+		Assert.Equal(1001, cGameChiefDispatcher.mSpaceDataID);
 		Assert.Empty(_exceptions);
 	}
 }

@@ -26,7 +26,7 @@ public class RoomTests : IDisposable
 	public void Dispose()
 	{
 		GameApplication.Instance.RoomConn.ForceDisconnect();
-		GameEntityManager.ClearAllLevelBattleEntity();
+		LoginTests.LeaveBattle();
 		_room.Stop();
 		_started.Dispose();
 	}

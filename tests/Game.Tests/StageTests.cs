@@ -28,12 +28,7 @@ namespace Game.Tests
 
         public void Dispose()
         {
-            cCharacterManager.Instance.ReleaseAllCharacter();
-            GameEntityManager.ClearAllLevelBattleEntity();
-            PoolManager.Instance.KillAllUnusedPool();
-            GameObjectPoolManager.Instance.ProcessAllDiscardGameObject();
-            GameObjectPoolManager.Instance.ClearAllPool();
-            LevelConditionManager.ResetLevelCondition();
+            LoginTests.LeaveBattle();
             mStarted.Dispose();
         }
 
@@ -67,26 +62,7 @@ namespace Game.Tests
         {
             Login();
 
-            foreach (FieldInfo field in typeof(SkillControllerContextManager).GetFields(BindingFlags.Static | BindingFlags.NonPublic))
-                if (field.GetValue(null) is System.Collections.IDictionary table)
-                    table.Clear();
-            typeof(SkillControllerContextManager).GetField("mValidShillChainDict", BindingFlags.Static | BindingFlags.NonPublic)
-                .SetValue(null, new Dictionary<int, int[]>(new IntCompare()));
-            GameObjectPoolManager.Instance.Init();
-            PoolManager.Instance.Init();
-            SimpleObjectPoolManager.Instance.Init();
-            EventDispatcher.Instance.Init();
-            BuffControllerContextManager.Instance.Init();
-            SkillControllerContextManager.Instance.Init();
-            cCharacterManager.Instance.ReInit();
-            MainControllerModule.Instance.Init();
-            DynamicObjectManager.Instance.Init();
-            DynamicEffectManager.Instance.Init();
-            HitedColorEffectManager.Instance.Init();
-            DummyObjectModuleManager.Instance.Init();
-            CommonHelperObjectManager.Instance.Init();
-            SpaceSectionUnitManager.Instance.Init();
-            AIDecisionManager.Instance.Init();
+            LoginTests.StartBattleManagers();
 
             cGameChiefDispatcher.mSpaceDataID = 1001;
             GameWorld.SetToLocalGameMode();
