@@ -134,6 +134,7 @@ public static class InResourcesFolderAsset
         "PrefabObject/UI/UIWnd/P_UILadderWnd",
         "PrefabObject/UI/UIWnd/P_UILadderReadyWnd",
         "PrefabObject/UI/UIWnd/P_UIMonsterHuntWnd",
+        "PrefabObject/UI/UIWnd/P_UIRuleDescriptionWnd",
         "PrefabObject/Character/UIShowModel/M_Bandit",
         "GameLogic/LevelMainLogicController/LevelController_2001",
         // 商店, 抽卡, 充值, 首充, VIP
