@@ -22,7 +22,7 @@ namespace GameServer.Replies
         /// nested struct's as Field.Sub=value, a list's elements as Field.0=value or Field.0.Sub=value
         /// (Wire.ParseEntry's pairs); what the line leaves out is blank.
         /// </summary>
-        static T Parse<T>(string line)
+        internal static T Parse<T>(string line)
         {
             Dictionary<string, string> fields;
             Wire.ParseEntry(line, false, out fields);

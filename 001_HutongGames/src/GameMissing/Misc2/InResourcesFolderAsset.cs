@@ -169,5 +169,7 @@ public static class InResourcesFolderAsset
         "PrefabObject/UI/UIWnd/UICommonAtlas",
         "PrefabObject/UI/UIWnd/UIDominateEquipAtlas",
         "PrefabObject/UI/UIWnd/UIMasterWndAtlas",
+        // 群英赛(7v7)的窗口
+        "PrefabObject/UI/UIWnd/P_UISevenVSSevenWnd",
     };
 }
