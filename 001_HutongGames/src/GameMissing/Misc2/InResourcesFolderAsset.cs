@@ -136,6 +136,7 @@ public static class InResourcesFolderAsset
         "PrefabObject/UI/UIWnd/P_UIMonsterHuntWnd",
         "PrefabObject/UI/UIWnd/P_UIRuleDescriptionWnd",
         "PrefabObject/UI/UIWnd/P_UITrial_DaZhuZai",
+        "PrefabObject/UI/UIWnd/P_UITrilReward_DaZhuZai",
         "PrefabObject/Character/UIShowModel/M_Bandit",
         "GameLogic/LevelMainLogicController/LevelController_2001",
         // 商店, 抽卡, 充值, 首充, VIP
