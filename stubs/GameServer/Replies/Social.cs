@@ -66,7 +66,7 @@ namespace GameServer.Replies
 
         // A board (RankType) from its begin: the accounts the stand-in knows, by the value the board
         // names. The stand-in holds only the level; the other values (power, arena, strength, ladder,
-        // beasts) are the server's to work out, and are 0 here.
+        // beasts, the 7v7 scores) are the server's to work out, and are 0 here.
         [Reply("ReqRankInfo")]
         static void ReqRankInfo(PlayerCall call)
         {
@@ -88,6 +88,18 @@ namespace GameServer.Replies
                 foreach (Session s in known)
                     beasts.Add(new PlayerBeastRank { Info = _Base(s), Value = value(s), BeastList = new List<DominateBeastProperty>() });
                 call.Exec("OnPlayerBeastRankInfo", new PlayerBeastRankList { RankType = type, AllRank = (short)beasts.Count, Begin = begin, List = beasts, SelfRank = self });
+                return;
+            }
+            if (type == (sbyte)RankType.RANK_SEVEN_BATTLE_TIAN || type == (sbyte)RankType.RANK_SEVEN_BATTLE_DI)
+            {
+                // The 7v7 sky and ground boards (Player.OnGlobalPlayerRank): the scores are the server's.
+                var ranks = new List<GlobalPlayerRank>();
+                foreach (Session s in known)
+                    ranks.Add(new GlobalPlayerRank { Info = new GlobalPlayerInfo { Info = _Base(s), ServerName = string.Empty }, Value = value(s), Append = string.Empty });
+                call.Exec("OnGlobalPlayerRank", new GlobalPlayerRankList
+                {
+                    RankType = type, AllRank = (short)ranks.Count, Begin = begin, List = ranks, SelfRank = self, SelfValue = value(call.Session),
+                });
                 return;
             }
             var players = new List<PlayerRank>();

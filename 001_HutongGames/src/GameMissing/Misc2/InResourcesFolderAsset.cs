@@ -173,5 +173,6 @@ public static class InResourcesFolderAsset
         "PrefabObject/UI/UIWnd/UIMasterWndAtlas",
         // 群英赛(7v7)的窗口
         "PrefabObject/UI/UIWnd/P_UISevenVSSevenWnd",
+        "PrefabObject/UI/UIWnd/P_UISkyRankWnd",
     };
 }
