@@ -65,15 +65,17 @@ namespace GameServer.Replies
         }
 
         // A board (RankType) from its begin: the accounts the stand-in knows, by the value the board
-        // names. The stand-in holds only the level; the other values (power, arena, strength, ladder,
-        // beasts, the 7v7 scores) are the server's to work out, and are 0 here.
+        // names. The stand-in holds the level and each account's 7v7 score (its SevenBattle line); the
+        // other values (power, arena, strength, ladder, beasts) are the server's to work out, and are 0 here.
         [Reply("ReqRankInfo")]
         static void ReqRankInfo(PlayerCall call)
         {
             sbyte type = call.Arg<sbyte>(0);
             short begin = call.Arg<short>(1);
             var known = call.Session.Known();
-            Func<Session, int> value = s => type == (sbyte)RankType.RANK_LEVEL ? s.Int("Level") : 0;
+            bool seven = type == (sbyte)RankType.RANK_SEVEN_BATTLE_TIAN || type == (sbyte)RankType.RANK_SEVEN_BATTLE_DI;
+            Func<Session, int> value = s => type == (sbyte)RankType.RANK_LEVEL ? s.Int("Level")
+                : seven ? Modes.Parse<SevenBattleDetail>(s.Value("SevenBattle", string.Empty)).SelfRankValue : 0;
             known.Sort((l, r) => value(r).CompareTo(value(l)));
             short self = (short)(known.FindIndex(s => s.Account == call.Session.Account) + 1);
             if (type == (sbyte)RankType.RANK_HERO)
@@ -90,9 +92,9 @@ namespace GameServer.Replies
                 call.Exec("OnPlayerBeastRankInfo", new PlayerBeastRankList { RankType = type, AllRank = (short)beasts.Count, Begin = begin, List = beasts, SelfRank = self });
                 return;
             }
-            if (type == (sbyte)RankType.RANK_SEVEN_BATTLE_TIAN || type == (sbyte)RankType.RANK_SEVEN_BATTLE_DI)
+            if (seven)
             {
-                // The 7v7 sky and ground boards (Player.OnGlobalPlayerRank): the scores are the server's.
+                // The 7v7 sky and ground boards (Player.OnGlobalPlayerRank).
                 var ranks = new List<GlobalPlayerRank>();
                 foreach (Session s in known)
                     ranks.Add(new GlobalPlayerRank { Info = new GlobalPlayerInfo { Info = _Base(s), ServerName = string.Empty }, Value = value(s), Append = string.Empty });
