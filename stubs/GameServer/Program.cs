@@ -1,5 +1,5 @@
 // A plain stand-in for the game's servers on loopback (not the real servers): an HTTP part that serves
-// the files start-up fetches (www/ beside this file), and a TCP part speaking the game's own wire format.
+// the files start-up fetches (www/ beside this file), a TCP part speaking the game's own wire format,
 // and a room part for the room battles (RoomPart.cs).
 // Usage: dotnet run --project stubs/GameServer -- [--http PORT] [--tcp PORT] [--room PORT]
 using System;

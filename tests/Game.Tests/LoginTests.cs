@@ -146,6 +146,25 @@ public class LoginTests : IDisposable
 	}
 
 	/// <summary>
+	/// A new account's player through the login window's account panel, created with a name, in the main city.
+	/// </summary>
+	internal static void EnterMainCity(string account)
+	{
+		LoginWnd login = AllWndInstance.Instance.LoginWndInstance;
+		cWndManager.Instance.OutCallActiveResidentWnd(WndModuleDefine.WNDMODULE.WND_LOGIN);
+		EngineHost.RunFrame();
+		login.OpenSubPanel(login.accountLoginComp.PanelIndex);
+		EngineHost.RunFrame();
+		Transform panel = login.accountLoginComp.transform;
+		panel.Find("WndTitle/UserName/Input").GetComponent<UIInput>().value = account;
+		panel.Find("WndTitle/Password/Input").GetComponent<UIInput>().value = "secret";
+		UICamera.Click(panel.Find("WndTitle/ButtonLogin").gameObject);
+		Until(() => Account.Instance != null && AllWndInstance.Instance.CreateCharacterWndInstance.IsOpen());
+		AccountClientCellInvoker.CreateRole(Account.Instance, new CreateRoleProperty { Name = "MoChen", Occupation = 2 });
+		Until(() => Player.LocalPlayer != null && AllWndInstance.Instance.MainWndInstance.WndRootGameobject != null);
+	}
+
+	/// <summary>
 	/// The battle's managers, as the start's system init makes them (not run in tests). The skill tables are the
 	/// process's, filled by an earlier test's init: emptied first, so that Init builds them afresh (the chain
 	/// table, which the character tables' load ends, made again).

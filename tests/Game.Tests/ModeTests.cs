@@ -32,26 +32,10 @@ public class ModeTests : IDisposable
 			_exceptions.Add(condition + "\n" + stackTrace);
 	}
 
-	void _EnterMainCity()
-	{
-		LoginWnd login = AllWndInstance.Instance.LoginWndInstance;
-		cWndManager.Instance.OutCallActiveResidentWnd(WndModuleDefine.WNDMODULE.WND_LOGIN);
-		EngineHost.RunFrame();
-		login.OpenSubPanel(login.accountLoginComp.PanelIndex);
-		EngineHost.RunFrame();
-		Transform panel = login.accountLoginComp.transform;
-		panel.Find("WndTitle/UserName/Input").GetComponent<UIInput>().value = "fighter";
-		panel.Find("WndTitle/Password/Input").GetComponent<UIInput>().value = "secret";
-		UICamera.Click(panel.Find("WndTitle/ButtonLogin").gameObject);
-		LoginTests.Until(() => Account.Instance != null && AllWndInstance.Instance.CreateCharacterWndInstance.IsOpen());
-		AccountClientCellInvoker.CreateRole(Account.Instance, new CreateRoleProperty { Name = "MoChen", Occupation = 2 });
-		LoginTests.Until(() => Player.LocalPlayer != null && AllWndInstance.Instance.MainWndInstance.WndRootGameobject != null);
-	}
-
 	[Fact]
 	public void EachTabListsItsCardsTheOpenOnesFirstACardWhoseTaskThePlayerLacksLast()
 	{
-		_EnterMainCity();
+		LoginTests.EnterMainCity("fighter");
 		ActivityData activities = UIDataMgr.Ins.ActivityDataNew;
 		activities.Init();
 		var cards = new List<Activity>();
@@ -84,7 +68,7 @@ public class ModeTests : IDisposable
 		LevelMainLogicModule.Instance.Init();
 		MovieControllerModule.Instance.Init();
 		cWndManager.Instance.OutCallActiveResidentWnd(WndModuleDefine.WNDMODULE.WND_RolesHeadBarManager);
-		_EnterMainCity();
+		LoginTests.EnterMainCity("fighter");
 		LoginTests.Until(() => cCharacterManager.Player != null);
 		Transform main = AllWndInstance.Instance.MainWndInstance.WndRootGameobject.transform;
 		UICamera.Click(main.Find("Anchors/AnchorBottomRight/AnchorFix/Root/ActivityBtn").gameObject);

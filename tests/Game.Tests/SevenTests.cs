@@ -37,18 +37,7 @@ public class SevenTests : IDisposable
 	{
 		// Main (the network's pump) lives on past the main city's scene load, as in the program.
 		UnityEngine.Object.DontDestroyOnLoad(GameObject.Find("Main"));
-		LoginWnd login = AllWndInstance.Instance.LoginWndInstance;
-		cWndManager.Instance.OutCallActiveResidentWnd(WndModuleDefine.WNDMODULE.WND_LOGIN);
-		EngineHost.RunFrame();
-		login.OpenSubPanel(login.accountLoginComp.PanelIndex);
-		EngineHost.RunFrame();
-		Transform panel = login.accountLoginComp.transform;
-		panel.Find("WndTitle/UserName/Input").GetComponent<UIInput>().value = "seven";
-		panel.Find("WndTitle/Password/Input").GetComponent<UIInput>().value = "secret";
-		UICamera.Click(panel.Find("WndTitle/ButtonLogin").gameObject);
-		LoginTests.Until(() => Account.Instance != null && AllWndInstance.Instance.CreateCharacterWndInstance.IsOpen());
-		AccountClientCellInvoker.CreateRole(Account.Instance, new CreateRoleProperty { Name = "MoChen", Occupation = 2 });
-		LoginTests.Until(() => Player.LocalPlayer != null && AllWndInstance.Instance.MainWndInstance.WndRootGameobject != null);
+		LoginTests.EnterMainCity("seven");
 
 		UICamera.Click(AllWndInstance.Instance.MainWndInstance.WndRootGameobject.transform.Find("Anchors/AnchorBottomRight/AnchorFix/Root/ActivityBtn").gameObject);
 		LoginTests.Until(() => AllWndInstance.Instance.ActivityNew.IsOpen());

@@ -35,18 +35,7 @@ public class TrialTests : IDisposable
 	[Fact]
 	public void TheTrialsCardOpensItsTypesTrialAndItsChallengeTheFormationForThatType()
 	{
-		LoginWnd login = AllWndInstance.Instance.LoginWndInstance;
-		cWndManager.Instance.OutCallActiveResidentWnd(WndModuleDefine.WNDMODULE.WND_LOGIN);
-		EngineHost.RunFrame();
-		login.OpenSubPanel(login.accountLoginComp.PanelIndex);
-		EngineHost.RunFrame();
-		Transform panel = login.accountLoginComp.transform;
-		panel.Find("WndTitle/UserName/Input").GetComponent<UIInput>().value = "trialist";
-		panel.Find("WndTitle/Password/Input").GetComponent<UIInput>().value = "secret";
-		UICamera.Click(panel.Find("WndTitle/ButtonLogin").gameObject);
-		LoginTests.Until(() => Account.Instance != null && AllWndInstance.Instance.CreateCharacterWndInstance.IsOpen());
-		AccountClientCellInvoker.CreateRole(Account.Instance, new CreateRoleProperty { Name = "MoChen", Occupation = 2 });
-		LoginTests.Until(() => Player.LocalPlayer != null && AllWndInstance.Instance.MainWndInstance.WndRootGameobject != null);
+		LoginTests.EnterMainCity("trialist");
 
 		Transform main = AllWndInstance.Instance.MainWndInstance.WndRootGameobject.transform;
 		UICamera.Click(main.Find("Anchors/AnchorBottomRight/AnchorFix/Root/ActivityBtn").gameObject);
