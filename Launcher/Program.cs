@@ -130,11 +130,33 @@ namespace Launcher
             }
         }
 
+        // The object a person's input names: the active object named by the path's first part, then its
+        // children as they stand (the engine's Find would make a missing child up inside a placeholder).
         static GameObject Find(string path)
         {
-            GameObject go = GameObject.Find(path);
-            if (go == null) throw new ArgumentException("no active object at " + path);
-            return go;
+            string[] parts = path.Trim('/').Split('/');
+            GameObject first = GameObject.Find(parts[0]);
+            bool there = false;
+            Transform found = first != null ? Walk(first.transform, parts, 1, ref there) : null;
+            if (found == null) throw new ArgumentException((there ? "no active object at " : "no object at ") + path);
+            return found.gameObject;
+        }
+
+        static Transform Walk(Transform t, string[] parts, int next, ref bool there)
+        {
+            if (next == parts.Length)
+            {
+                there = true;
+                return t.gameObject.activeInHierarchy ? t : null;
+            }
+            for (int i = 0; i < t.childCount; i++)
+            {
+                Transform child = t.GetChild(i);
+                if (child.name != parts[next]) continue;
+                Transform found = Walk(child, parts, next + 1, ref there);
+                if (found != null) return found;
+            }
+            return null;
         }
 
         // One frame every step of real time, so that sockets and HTTP answers arrive as they would.
