@@ -36,7 +36,8 @@ public class UISpriteData
 
 public class UIAtlas : MonoBehaviour
 {
-	[SerializeField] Material material;
+	// An atlas holds one blank material, as a renderer does (the grey and white copies take its properties).
+	[SerializeField] Material material = new Material((Shader)null);
 	[SerializeField] List<UISpriteData> mSprites = new List<UISpriteData>();
 
 	public Material spriteMaterial { get { return material; } set { material = value; } }
