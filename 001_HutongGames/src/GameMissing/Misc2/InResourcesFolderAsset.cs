@@ -174,5 +174,8 @@ public static class InResourcesFolderAsset
         // 群英赛(7v7)的窗口
         "PrefabObject/UI/UIWnd/P_UISevenVSSevenWnd",
         "PrefabObject/UI/UIWnd/P_UISkyRankWnd",
+        // 功能预览, 钱庄 (issue 34)
+        "PrefabObject/UI/UIWnd/P_UIFunctionViewWnd",
+        "PrefabObject/UI/UIWnd/P_UIBank",
     };
 }
