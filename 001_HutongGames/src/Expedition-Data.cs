@@ -60,7 +60,7 @@ public class ExpeditionBoxSection
 /// <summary>
 /// 所有宝箱随机信息
 /// </summary>
-[XmlType("ExpeditionBoxEventData")]
+[XmlType("ExpeditionBoxEvent")]
 public class ExpeditionBoxEventSection
 {
     [XmlElement(ElementName = "ExpeditionBoxEventData")] public ExpeditionBoxEventData[] ExpeditionBoxEventDatas;

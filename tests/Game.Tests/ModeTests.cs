@@ -50,7 +50,7 @@ public class ModeTests : IDisposable
 		activities.CurTab = ActivityTab.tabTwo;
 		activities.GetActivitys(ref cards);
 		Assert.Equal(new[] { 20001, 20007, 20008 }, cards.GetRange(0, 3).ConvertAll(c => c.Id).OrderBy(id => id).ToArray());
-		Assert.Equal(20002, cards[3].Id);
+		Assert.Equal(20003, cards[3].Id);
 		Assert.False(Player.LocalPlayer.Property.FinishTask.Contain(new ViStreamInt32(cards[3].NeedTask)));
 		Assert.Empty(_exceptions);
 	}

@@ -148,8 +148,12 @@ namespace GameServer.Replies
         [Reply("SaveDefenceForm")]
         static void SaveDefenceForm(PlayerCall call)
         {
-            short type = call.Arg<short>(0);
-            BattleForm form = call.Arg<BattleForm>(1);
+            StoreForm(call, call.Arg<short>(0), call.Arg<BattleForm>(1));
+        }
+
+        // A line-up stored as asked under its form type (the defence's, the expedition's fight, Expedition.cs).
+        internal static void StoreForm(PlayerCall call, short type, BattleForm form)
+        {
             string fields = "TemplateId=" + type + " BeastID=" + form.BeastID;
             for (int i = 0; i < form.HeroList.Count; ++i)
                 fields += " Servants." + i + "=" + form.HeroList[i];
@@ -174,7 +178,7 @@ namespace GameServer.Replies
             if (type == (short)IntercationType.BATTLE_ARENA)
                 property.HeroGroupList.Add(_Defence(call.Session, call.Arg<int>(3)));
             if (type == (short)IntercationType.BATTLE_EXPEDITION)
-                call.Exec("OnEnterExpeditionSpace", property, new List<HeroHP>(), 0);
+                Expedition.Enter(call, property, call.Arg<BattleForm>(1));
             else
                 call.Exec("OnEnterBattleSpace", property);
             return true;
@@ -238,7 +242,7 @@ namespace GameServer.Replies
                     call.Exec("OnFinishTowerSpace", (short)entered.Param, 0, (sbyte)0, new List<sbyte>(), (int)result.Star);
                     return true;
                 case IntercationType.BATTLE_EXPEDITION:
-                    call.Exec("OnExpeditionClearSpace", new ExpeditionFinishSpaceResult { IsWin = (sbyte)(result.Star > 0 ? 1 : 0), SelfHeroHP = new List<sbyte>() });
+                    Expedition.Finish(call, result);
                     return true;
                 case IntercationType.BATTLE_ELEMENT_BATTLE:
                     call.Exec("OnElementClearSpace", new ElementSpaceResult());

@@ -174,5 +174,7 @@ public static class InResourcesFolderAsset
         // 群英赛(7v7)的窗口
         "PrefabObject/UI/UIWnd/P_UISevenVSSevenWnd",
         "PrefabObject/UI/UIWnd/P_UISkyRankWnd",
+        // 远征的窗口 (issue 32)
+        "PrefabObject/UI/UIWnd/P_UIExpeditionWnd",
     };
 }
