@@ -177,5 +177,7 @@ public static class InResourcesFolderAsset
         // 功能预览, 钱庄 (issue 34)
         "PrefabObject/UI/UIWnd/P_UIFunctionViewWnd",
         "PrefabObject/UI/UIWnd/P_UIBank",
+        // 远征的窗口 (issue 32)
+        "PrefabObject/UI/UIWnd/P_UIExpeditionWnd",
     };
 }
