@@ -174,5 +174,8 @@ public static class InResourcesFolderAsset
         // 群英赛(7v7)的窗口
         "PrefabObject/UI/UIWnd/P_UISevenVSSevenWnd",
         "PrefabObject/UI/UIWnd/P_UISkyRankWnd",
+        // issue 39: the modes' windows' buttons: the hunt's boss show; the arena's hero show, its record and reward
+        // windows and the opponent's details
+        "GameLogic/Skill/SkillShowController/20001_UIShow",
     };
 }
