@@ -175,7 +175,10 @@ public static class InResourcesFolderAsset
         "PrefabObject/UI/UIWnd/P_UISevenVSSevenWnd",
         "PrefabObject/UI/UIWnd/P_UISkyRankWnd",
         // issue 39: the modes' windows' buttons: the hunt's boss show; the arena's hero show, its record and reward
-        // windows and the opponent's details
+        // windows
         "GameLogic/Skill/SkillShowController/20001_UIShow",
+        "GameLogic/Skill/SkillShowController/10000004_UIShow",
+        "PrefabObject/UI/UIWnd/P_AgainstTheRecord_DaZhuZai",
+        "PrefabObject/UI/UIWnd/P_ArenaReward_DaZhuZai",
     };
 }
