@@ -665,8 +665,9 @@ public class UIArenaMainCpt : BaseSubPanelComp
 
     private void OnClickShowInfo(GameObject go)
     {
-        // The parent object name must be the plain index of the opponent in ArenaPlayerList.
-        int index = int.Parse(go.transform.parent.name);
+        // The parent item name has the form "prefix_index", as for ShowInfoPanel: "Item_3" picks
+        // ArenaPlayerList[3].
+        int index = System.Convert.ToInt32(go.transform.parent.name.Split('_')[1]);
         UIDataMgr.Ins.ArenaDataNew.CurArenaPlayer = UIDataMgr.Ins.ArenaDataNew.ArenaPlayerList[index];
 
         SoundManager.Instance.PlayButtonClickSound();

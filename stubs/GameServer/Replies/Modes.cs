@@ -161,6 +161,40 @@ namespace GameServer.Replies
             call.UpdateEntry("SpaceServantPropertyList", ViDataArrayOperator.ADD_BACK, (int)type, fields);
         }
 
+        // A player's details (the arena's opponent, UIArenaMainCpt.OnClickShowInfo): the account the request
+        // names among those the stand-in knows, as it holds it (name, level, VIP, avatar, heroes, saved line-ups
+        // with their heroes; power and ranks are the server's to work out), for the window the request names.
+        [Reply("ShowOtherDetail")]
+        static void ShowOtherDetail(PlayerCall call)
+        {
+            Session target = call.Session.Known().Find(s => s.PlayerID == call.Arg<ulong>(0));
+            if (target == null)
+                return;
+            var heroes = new List<HeroProperty>();
+            foreach (string entry in target.Entries("HeroPropertyList"))
+                heroes.Add(Battle._Hero(entry));
+            var forms = new List<BaseFormation>();
+            foreach (string line in target.Entries("SpaceServantPropertyList"))
+            {
+                Dictionary<string, string> fields;
+                var form = new BaseFormation { Type = int.Parse(Wire.ParseEntry(line, true, out fields)), HeroList = new List<HeroBaseProperty>() };
+                foreach (KeyValuePair<string, string> field in fields)
+                    if (field.Key.StartsWith("Servants."))
+                        foreach (string entry in target.Entries("HeroPropertyList"))
+                            if (Battle._Hero(entry).TemplateId == int.Parse(field.Value))
+                                form.HeroList.Add(Parse<HeroBaseProperty>(entry));
+                forms.Add(form);
+            }
+            BattleHeroInfo info = Blank<BattleHeroInfo>();
+            info.HeroList = heroes;
+            call.Exec("OnShowOtherDetail", call.Arg<short>(1), new OtherDetailProperty
+            {
+                PlayerID = (long)target.PlayerID, Name = target.Value("PlayerName", string.Empty), Level = target.Int("Level"),
+                VipLevel = (short)target.Int("VIPLevel"), GuildName = string.Empty, PlayerDesc = string.Empty,
+                Avartar = target.Int("Avartar"), HeroInfo = info, FormationList = forms, RankList = new List<int>(),
+            });
+        }
+
         // The formation's go button of a battle mode (its battle type, the formation, the mode's
         // parameter: the arena's rank, the trial's level, the hunt's campaign ...): the mode's space
         // (ModeSpace) with the player's heroes of the formation. Other types are the PvE stage's.

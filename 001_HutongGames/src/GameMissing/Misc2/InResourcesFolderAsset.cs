@@ -175,10 +175,11 @@ public static class InResourcesFolderAsset
         "PrefabObject/UI/UIWnd/P_UISevenVSSevenWnd",
         "PrefabObject/UI/UIWnd/P_UISkyRankWnd",
         // issue 39: the modes' windows' buttons: the hunt's boss show; the arena's hero show, its record and reward
-        // windows
+        // windows and the opponent's details
         "GameLogic/Skill/SkillShowController/20001_UIShow",
         "GameLogic/Skill/SkillShowController/10000004_UIShow",
         "PrefabObject/UI/UIWnd/P_AgainstTheRecord_DaZhuZai",
         "PrefabObject/UI/UIWnd/P_ArenaReward_DaZhuZai",
+        "PrefabObject/UI/UIWnd/P_UIOtherPlayerInfo_DaZhuZai",
     };
 }
