@@ -251,7 +251,7 @@ public class UILuckyWheelScoreCpt : MonoBehaviour
         }
         else
         {
-            UICommon.ShowMessage("没有奖励可以领取");
+            UICommon.ShowMessage(357);
         }
     }
 }
