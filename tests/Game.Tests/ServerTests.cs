@@ -85,7 +85,7 @@ public class ServerTests : IDisposable
 		// A set.
 		Assert.True(property.FinishTask.Contain(new ViStreamInt32(1001)));
 		// The open systems, a list of values read in Lua into Player.OnOpenSystem.
-		Assert.Equal(new List<int> { 1, 2, 3, 5, 6 }, UIDataMgr.Ins.OpenFunctionData.FunctionControlList);
+		Assert.Equal(new List<int> { 1, 2, 3, 4, 5, 6 }, UIDataMgr.Ins.OpenFunctionData.FunctionControlList);
 		// The main window's asset bar shows the diamonds and gold.
 		Assert.Equal("500", _MainLabel("AssetContainer/GoldWidget/Label"));
 		Assert.Equal("10000", _MainLabel("AssetContainer/SilverWidget/Label"));

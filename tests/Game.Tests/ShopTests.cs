@@ -40,6 +40,11 @@ public class ShopTests : IDisposable
 	{
 		UIMainWnd main = HeroTests.EnterMainCity(_started);
 		UICamera.Click(_Wnd(main, "Anchors/AnchorTopRight/PanelRoot/Root/ReChargeBtn").gameObject);
+		// With the first charge open (player.txt's system 4) and no charge yet, the button opens the first-charge
+		// window; its charge button switches to the recharge window.
+		UIFirstChargeWnd first = AllWndInstance.Instance.FirstChargeWnd;
+		LoginTests.Until(() => first.IsOpen());
+		UICamera.Click(first.Comp.chargeBtn);
 		UIRechargeWnd recharge = AllWndInstance.Instance.RechargeWnd;
 		// The list fills its cells in a coroutine.
 		LoginTests.Until(() => recharge.IsOpen() && _Wnd(recharge, "Anchors/payPanel/gc/Item_1/Name")?.GetComponent<UILabel>().text != "");
