@@ -82,7 +82,7 @@ namespace GameServer.Replies
             {
                 case 106: call.Exec("OnLuckyWheelDetail", Blank<LuckyWheelDetail>()); break;
                 case 103: call.Exec("OnZhuZaiZhengBaDetail", Parse<ZhuZaiZhengBaDailyInfo>(call.Session.Value("ZhuZaiZhengBaDaily", string.Empty))); break;
-                case 108: call.Exec("OnElementBattleDetail", Blank<ElementBattleDetail>()); break;
+                case 108: Element.Detail(call); break;
             }
         }
 
@@ -241,7 +241,7 @@ namespace GameServer.Replies
                     call.Exec("OnExpeditionClearSpace", new ExpeditionFinishSpaceResult { IsWin = (sbyte)(result.Star > 0 ? 1 : 0), SelfHeroHP = new List<sbyte>() });
                     return true;
                 case IntercationType.BATTLE_ELEMENT_BATTLE:
-                    call.Exec("OnElementClearSpace", new ElementSpaceResult());
+                    Element.ClearSpace(call, entered);
                     return true;
             }
             return false;

@@ -174,5 +174,8 @@ public static class InResourcesFolderAsset
         // 群英赛(7v7)的窗口
         "PrefabObject/UI/UIWnd/P_UISevenVSSevenWnd",
         "PrefabObject/UI/UIWnd/P_UISkyRankWnd",
+        // 主宰争霸的等待窗口, 元素争霸的窗口 (issue 35)
+        "PrefabObject/UI/UIWnd/P_UIMasterSupremacyWaitWnd",
+        "PrefabObject/UI/UIWnd/P_UIMasterElementWnd",
     };
 }

@@ -1,0 +1,37 @@
+// The game-server stand-in's replies for the element contest (not the real server's code): the contest as
+// the server holds it (player.txt's ElementBattle line) for a running type-108 entry, and its fight's clear
+// with the client's own score. The tasks' refresh, accept and claim, the challenges' buy, the ranks, the
+// sweep and the rewards are the server's to decide: RefreshElementTask, AcceptElementTask, GainElementTask,
+// GetElementRank ... stay logged only.
+using System.Collections.Generic;
+using TLProtocol.Data;
+
+namespace GameServer.Replies
+{
+    static class Element
+    {
+        // The element window (UIMasterElementComponent) asks for its detail by the entry's index
+        // (GetOperateActivityInfo, Modes.cs): the contest's element, heroes, rule and rewards.
+        internal static void Detail(PlayerCall call)
+        {
+            call.Exec("OnElementBattleDetail", Modes.Parse<ElementBattleDetail>(call.Session.Value("ElementBattle", string.Empty)));
+        }
+
+        // The element fight's finish (FinishBattle, Battle.cs): the score the client counted (its kills'
+        // score, sent as LeftEnergy under the space's TransKey), the player's best as it holds it
+        // (ActivityRankValue 105, RANK_ELEMENT_KILLNUM) and no gold.
+        internal static void ClearSpace(PlayerCall call, BattleSpaceProperty entered)
+        {
+            CheckBattleResult check = call.Arg<CheckBattleResult>(0);
+            int best = 0;
+            foreach (string line in call.Session.Entries("ActivityRankValue"))
+            {
+                Dictionary<string, string> fields;
+                string value;
+                if (Wire.ParseEntry(line, true, out fields) == "105" && fields.TryGetValue("Value", out value))
+                    best = int.Parse(value);
+            }
+            call.Exec("OnElementClearSpace", new ElementSpaceResult { Score = check.LeftEnergy ^ entered.TransKey, MaxScore = best, Gold = 0 });
+        }
+    }
+}
