@@ -1,0 +1,85 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+using Xunit;
+
+// The main city's supremacy button, through the game's own classes, the windows' prefab layouts, the
+// tables and the game-server stand-in's TCP part in-process (LoginTests.Started): a new role enters the
+// main city; the player's operate-activity entries come from the server, the server time from the game's
+// clock.
+[Collection("Engine")]
+public class SupremacyTests : IDisposable
+{
+	readonly LoginTests.Started _started = new LoginTests.Started();
+	readonly List<string> _exceptions = new List<string>();
+
+	public SupremacyTests()
+	{
+		Application.logMessageReceived += _OnLog;
+	}
+
+	public void Dispose()
+	{
+		Application.logMessageReceived -= _OnLog;
+		_started.Dispose();
+	}
+
+	void _OnLog(string condition, string stackTrace, LogType type)
+	{
+		if (type == LogType.Exception)
+			_exceptions.Add(condition + "\n" + stackTrace);
+	}
+
+	static void _SetServerTime(long time1970)
+	{
+		ViTimerInstance.Start(time1970, (long)Math.Round(ViTimerInstance.Time * 100), 0, 0, 0);
+	}
+
+	static void _Click(ViewController wnd, string path)
+	{
+		UICamera.Click(wnd.WndRootGameobject.transform.Find(path).gameObject);
+	}
+
+	// The button opens the supremacy contest while its type-103 entry runs; once that is over, a type-108
+	// entry's element contest: its waiting window within the preview days (ConstValue ElementPreviewTime)
+	// before its start, the element window after it.
+	[Fact]
+	public void TheButtonOpensTheRunningSupremacyElseTheElementContestOrItsWaitingWindowByTheServerTime()
+	{
+		UnityEngine.Object.DontDestroyOnLoad(GameObject.Find("Main"));
+		LoginTests.EnterMainCity("supremacy");
+		UIMainWnd main = AllWndInstance.Instance.MainWndInstance;
+		const string button = "Anchors/AnchorTopLeft/Root/ZhuZaiZhengBaBtn";
+
+		// player.txt's entry 2: the supremacy contest (103), running until 400000000000.
+		_Click(main, button);
+		UIMasterSupremacyWnd supremacy = AllWndInstance.Instance.MasterSupremacyWnd;
+		LoginTests.Until(() => supremacy.IsOpen());
+		_Click(supremacy, "Anchors/P_UITopTitleWnd(Clone)/BackBtn");
+		LoginTests.Until(() => !supremacy.IsOpen());
+
+		// The server adds an element contest (108) starting after the supremacy's finish.
+		const long start = 500000000000, day = ViTickCount.DAY;
+		_started.Server.SessionOf("supremacy").UpdateEntry("OperateActivityList", ViDataArrayOperator.ADD_BACK, 3,
+			"Index=3 Type=108 Name=\"Element\" StartTime=" + start + " FinishTime=" + (start + 10 * day));
+		LoginTests.Until(() => UIDataMgr.Ins.UIMasterData.TryGetElementOperateActivityBase());
+
+		// A day before its start, the supremacy over: the waiting window.
+		_SetServerTime(start - day);
+		_Click(main, button);
+		UIMasterSupremacyWaitWnd wait = AllWndInstance.Instance.MasterSupremacyWaitWnd;
+		LoginTests.Until(() => wait.IsOpen());
+		Assert.False(supremacy.IsOpen());
+		_Click(wait, "Anchors/backBtn");
+		LoginTests.Until(() => !wait.IsOpen());
+
+		// A day after its start: the element window, which asks the server for the contest.
+		_SetServerTime(start + day);
+		_Click(main, button);
+		UIMasterElementWnd element = AllWndInstance.Instance.MasterElementWnd;
+		LoginTests.Until(() => element.IsOpen());
+		Assert.False(wait.IsOpen() || supremacy.IsOpen());
+		LoginTests.Until(() => _started.Server.Log.Contains("Player.GetOperateActivityInfo(3)"));
+		Assert.Empty(_exceptions);
+	}
+}
