@@ -186,5 +186,8 @@ public static class InResourcesFolderAsset
         "PrefabObject/UI/UIWnd/P_AgainstTheRecord_DaZhuZai",
         "PrefabObject/UI/UIWnd/P_ArenaReward_DaZhuZai",
         "PrefabObject/UI/UIWnd/P_UIOtherPlayerInfo_DaZhuZai",
+        // 主宰争霸的等待窗口, 元素争霸的窗口 (issue 35)
+        "PrefabObject/UI/UIWnd/P_UIMasterSupremacyWaitWnd",
+        "PrefabObject/UI/UIWnd/P_UIMasterElementWnd",
     };
 }
