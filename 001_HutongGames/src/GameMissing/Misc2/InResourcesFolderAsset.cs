@@ -174,5 +174,12 @@ public static class InResourcesFolderAsset
         // 群英赛(7v7)的窗口
         "PrefabObject/UI/UIWnd/P_UISevenVSSevenWnd",
         "PrefabObject/UI/UIWnd/P_UISkyRankWnd",
+        // 登录、玩家信息、好友与排行、任务与战斗里的窗口: 系统公告、升级、签名、玩家查看、战斗退出提示、章节宝箱预览
+        "PrefabObject/UI/UIWnd/P_UISystemMessageWnd",
+        "PrefabObject/UI/UIWnd/P_UIPlayerLevelUpWnd",
+        "PrefabObject/UI/UIWnd/P_UICreateTeamWnd",
+        "PrefabObject/UI/UIWnd/P_UIPlayerCheckWnd",
+        "PrefabObject/UI/UIWnd/P_MessageTipWnd",
+        "PrefabObject/UI/UIWnd/P_UIGetStoryTreasureBoxWnd",
     };
 }
