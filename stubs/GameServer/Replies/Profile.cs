@@ -10,5 +10,13 @@ namespace GameServer.Replies
         {
             call.Store("PlayerName", call.Arg<string>(0));
         }
+
+        // The signature editor's confirm (UICreateTeamComponent, opened by the profile's sign button): the
+        // new signature.
+        [Reply("SetSelfDesc")]
+        static void SetSelfDesc(PlayerCall call)
+        {
+            call.Store("PlayerDesc", call.Arg<string>(0));
+        }
     }
 }
