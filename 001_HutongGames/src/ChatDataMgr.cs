@@ -369,9 +369,9 @@ public class ChatDataMgr
                 }
                 mChatInfos.RemoveAt(mChatInfos.Count - 1);
             }
-            if (info.chatChannel == EChatChannel.eTeam)
+            if (channel == EChatChannel.eTeam)
             {
-                // Team messages are also recorded in the world list. The recursion goes through
+                // Team messages are also recorded in the world list. That push goes through
                 // PushMainUIMsg again, so the same info can appear twice in the main-screen feed.
                 PushMsg(info, EChatChannel.eWorld);
             }

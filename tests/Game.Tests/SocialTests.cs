@@ -109,6 +109,28 @@ public class SocialTests : IDisposable
 	}
 
 	/// <summary>
+	/// A line sent on the team tab comes back from the server as a team line: the team channel's list
+	/// holds it, and so does the world channel's (ChatDataMgr records a team line in both).
+	/// </summary>
+	[Fact]
+	public void TeamLineShowsInTheTeamAndWorldLists()
+	{
+		_NewPlayer("teamer");
+		UICamera.Click(AllWndInstance.Instance.SmallChatWndIns.WndRootGameobject.transform.Find("AnchorBottomLeft/ChatContainer/bgObj").gameObject);
+		UIChatMainWnd chat = AllWndInstance.Instance.ChatMainWndIns;
+		LoginTests.Until(() => chat.IsOpen());
+		Transform window = chat.WndRootGameobject.transform.Find("Anchor-BottomLeft");
+		UICamera.Click(window.Find("tabGc/Tab6").gameObject);
+		window.Find("faceInput").GetComponent<UIInput>().value = "team up";
+		UICamera.Click(window.Find("sendBtn").gameObject);
+		ChatDataMgr data = UIDataMgr.Ins.ChatData;
+		LoginTests.Until(() => data.GetChatInfosByChannel(EChatChannel.eTeam).Count == 1);
+		Assert.Contains("Player.ReqChat(0, 6, team up)", _started.Server.Log);
+		Assert.Equal("team up", Assert.Single(data.GetChatInfosByChannel(EChatChannel.eWorld)).content);
+		Assert.Equal(1, window.Find("mainObj/sv6/table").childCount);
+	}
+
+	/// <summary>
 	/// The settings' exit leaves the main city for the login and logs the account out: the client drops
 	/// the connection before it sends LogOut, finds it down, reconnects and sends again what went
 	/// unacknowledged, so the stand-in, which takes the account up again on the reconnect, gets it.
