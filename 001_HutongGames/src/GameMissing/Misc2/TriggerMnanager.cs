@@ -54,12 +54,15 @@ public class TriggerMnanager
 
 	/// <summary>
 	/// The task's trigger, and the local player sent on the way guide's route to it (TaskBusiness starts
-	/// the guide first): the trigger fires once the player stands idle inside it.
+	/// the guide first): the trigger fires once the player stands idle inside it. The current task stays
+	/// current after it is done, and each main-city load sets up its trigger again (MainCitySpace); a task
+	/// whose Param1 names no trigger (a Look task's 0) gets the table's default row, ID 0, which TaskTrigger
+	/// leaves idle.
 	/// </summary>
 	public void AddTaskTrigger(int triggerID)
 	{
 		TaskTrigger taskTrigger = this._NewTriggerObject("TaskTrigger_", triggerID).AddComponent<TaskTrigger>();
-		taskTrigger.SetData(ViSealedDB<TriggerObjectStruct>.GetData(triggerID));
+		taskTrigger.SetData(ViSealedDB<TriggerObjectStruct>.Data(triggerID));
 		taskTrigger.IsDoingTask = true;
 		Vector3 pos = Vector3.zero;
 		float radis = 0f;
