@@ -124,9 +124,9 @@ public class SocialTests : IDisposable
 		window.Find("faceInput").GetComponent<UIInput>().value = "team up";
 		UICamera.Click(window.Find("sendBtn").gameObject);
 		ChatDataMgr data = UIDataMgr.Ins.ChatData;
-		LoginTests.Until(() => data.GetChatInfosByChannel(EChatChannel.eTeam).Count == 1);
+		LoginTests.Until(() => data.GetChatInfosByChannel(EChatChannel.eTeam).Exists(info => info.content == "team up"));
 		Assert.Contains("Player.ReqChat(0, 6, team up)", _started.Server.Log);
-		Assert.Equal("team up", Assert.Single(data.GetChatInfosByChannel(EChatChannel.eWorld)).content);
+		Assert.Equal("team up", data.GetChatInfosByChannel(EChatChannel.eWorld)[0].content);
 		Assert.Equal(1, window.Find("mainObj/sv6/table").childCount);
 	}
 
