@@ -872,9 +872,9 @@ public class NQuestGuideComponent : MonoBehaviour
                 _ClearCDOnClick(null);
                 return ;
             }
-            // A manual dig starts only when the dig state is ReadyForDig or END_DIGGING; in any
-            // other state the click does nothing.
-            if (LingZangMgr.Instance.CurDigState == LingZangMgr.CurDigStateType.BEGIN_DIG
+            // A manual dig starts only when no dig runs (NONE) or the last one ended (END_DIGGING),
+            // the states ManualFineTreasure starts from; in any other state the click does nothing.
+            if (LingZangMgr.Instance.CurDigState == LingZangMgr.CurDigStateType.NONE
                 || LingZangMgr.Instance.CurDigState == LingZangMgr.CurDigStateType.END_DIGGING)
             {
                 // When the friend-box row is present it takes index 0, so a is 1 and row i maps to

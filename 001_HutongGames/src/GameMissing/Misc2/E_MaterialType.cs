@@ -5,7 +5,6 @@ public static class E_MaterialType
 {
 	/// Same value as BaseCommonItemEnum.Item.
 	public const int Item = 1;
-	/// No table or enum in the client names the treasure-map type's value; the first value after
-	/// BaseCommonItemEnum's last one (Equip = 12) is used.
-	public const int Treasure = 13;
+	/// The treasure map's consume type, as GetConsumeItems reads it (ItemStruct.GetItemIdByType).
+	public const int Treasure = (int)ResValueType.RES_VALUE_TREASURE;
 }

@@ -174,5 +174,9 @@ public static class InResourcesFolderAsset
         // 群英赛(7v7)的窗口
         "PrefabObject/UI/UIWnd/P_UISevenVSSevenWnd",
         "PrefabObject/UI/UIWnd/P_UISkyRankWnd",
+        // 灵藏(寻宝): 灵藏窗口, 挖掘提示, 挖到的战斗的对话窗口
+        "PrefabObject/UI/UIWnd/P_ReLingZang_DaZhuZai",
+        "PrefabObject/UI/UIWnd/P_UIDigTreasureInfoWnd",
+        "PrefabObject/UI/UIWnd/P_UIInteraction",
     };
 }

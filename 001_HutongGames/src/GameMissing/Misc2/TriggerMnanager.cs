@@ -69,11 +69,22 @@ public class TriggerMnanager
 		}
 	}
 
+	/// <summary>
+	/// A treasure's trigger (a dig, the publisher, an elite): LingZangMgr adds it only when it lies in the
+	/// current space and then starts the way guide on it, so the local player walks to the trigger, where
+	/// the guide leads in this space. The walk is the move's inner part: the manual move command would end
+	/// the way guide, and with it the dig the trigger waits for (WayGuideManangerN.End).
+	/// </summary>
 	public void AddTreasureTrigger(int triggerID, DigTreasureTriggerItem.DigTreasureTriggerType type, int eliteID)
 	{
 		DigTreasureTriggerItem item = DigTreasureTriggerItem.Get(this._NewTriggerObject("TreasureTrigger_", triggerID));
-		item.SetData(ViSealedDB<TriggerObjectStruct>.GetData(triggerID));
+		TriggerObjectStruct data = ViSealedDB<TriggerObjectStruct>.GetData(triggerID);
+		item.SetData(data);
 		item.SetDigTriggerData(type, eliteID);
+		if (cCharacterManager.Player != null)
+		{
+			cCharacterManager.Player.Inner_MoveTo_Unity_ManualCommand(MathConvert.Convert(data.Pos.ToViVector()) * 0.01f);
+		}
 	}
 
 	public void AddMasterShowTrigger(int triggerID)
