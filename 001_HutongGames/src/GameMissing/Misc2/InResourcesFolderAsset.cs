@@ -196,5 +196,9 @@ public static class InResourcesFolderAsset
         "PrefabObject/UI/UIWnd/P_UIPlayerCheckWnd",
         "PrefabObject/UI/UIWnd/P_MessageTipWnd",
         "PrefabObject/UI/UIWnd/P_UIGetStoryTreasureBoxWnd",
+        // 灵藏(寻宝): 灵藏窗口, 挖掘提示, 挖到的战斗的对话窗口
+        "PrefabObject/UI/UIWnd/P_ReLingZang_DaZhuZai",
+        "PrefabObject/UI/UIWnd/P_UIDigTreasureInfoWnd",
+        "PrefabObject/UI/UIWnd/P_UIInteraction",
     };
 }
