@@ -27,9 +27,14 @@ public static class InputSystemManager
     /// </summary>
     public static Vector3 FollowPosition = Vector3.zero;
 
+    /// <summary>
+    /// Starts the input: joystick mode, and the joystick the start scene holds registered with
+    /// JoystickSystem, so its push steers the manual hero.
+    /// </summary>
     public static void Init()
     {
         Mode = InputMode.Joystick;
+        JoystickSystem.Register(Object.FindObjectOfType<ETCJoystick>());
         Reset();
     }
 

@@ -8,6 +8,20 @@ public static class JoystickSystem
     public static ETCJoystick mJoystick;
 
     /// <summary>
+    /// 挂上场景里的摇杆: 它的推动和松开交给JoystickController
+    /// </summary>
+    public static void Register(ETCJoystick joystick)
+    {
+        mJoystick = joystick;
+        if (mJoystick == null)
+        {
+            return;
+        }
+        mJoystick.onMove.AddListener(JoystickController.OnMove);
+        mJoystick.onMoveEnd.AddListener(JoystickController.OnMoveEnd);
+    }
+
+    /// <summary>
     /// 显示并启用(true)或隐藏并停用(false)摇杆; 状态真的改变了才返回true, 没有摇杆时返回false
     /// </summary>
     public static bool SetJoystickActive(bool active)
