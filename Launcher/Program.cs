@@ -2,7 +2,9 @@
 // start scene (a GameObject holding Client.GameStart), runs the engine stand-in's frame loop at the
 // pace of real time, and feeds it a person's input from a script file or standard input:
 //   click PATH | type PATH TEXT | drag PATH DX DY | wait SECONDS | frames N | dump | quit
-// (drag: a touch pressed on PATH moved DX, DY pixels and released, delivered as NGUI delivers a drag)
+// (drag: a touch pressed on PATH moved DX, DY pixels and released, delivered as NGUI delivers a drag; on
+// the on-screen joystick, which the start scene holds beside GameStart, as the joystick takes a touch:
+// pressed, moved at a finger's pace over the frames, released)
 // Usage: dotnet run --project Launcher -- [--data DIR] [--script FILE] [--map-host FROM=TO ...]
 // The hosts the game names are pointed at this machine by the map-host lines of launcher.conf
 // beside this file (or --map-host). The game's StreamingAssets (data tables, settings) are copied
@@ -61,6 +63,11 @@ namespace Launcher
                 return 1;
             }
             new GameObject("GameStart").AddComponent(start);
+            // The on-screen joystick the scene holds, kept over the scene loads as the game's own UI is (the
+            // game's input registers it as the system starts, after the login scene's load).
+            GameObject joystick = new GameObject("Joystick");
+            joystick.AddComponent<ETCJoystick>();
+            UnityEngine.Object.DontDestroyOnLoad(joystick);
             RunFrames(1);
 
             TextReader input = script != null ? new StreamReader(script) : Console.In;
@@ -100,7 +107,15 @@ namespace Launcher
                     break;
                 case "drag":
                     string[] delta = words[2].Split(' ', StringSplitOptions.RemoveEmptyEntries);
-                    UICamera.Drag(Find(words[1]), new Vector2(float.Parse(delta[0], CultureInfo.InvariantCulture), float.Parse(delta[1], CultureInfo.InvariantCulture)));
+                    GameObject dragged = Find(words[1]);
+                    Vector2 move = new Vector2(float.Parse(delta[0], CultureInfo.InvariantCulture), float.Parse(delta[1], CultureInfo.InvariantCulture));
+                    ETCJoystick joystick = dragged.GetComponent<ETCJoystick>();
+                    if (joystick != null)
+                    {
+                        DragJoystick(joystick, move);
+                        break;
+                    }
+                    UICamera.Drag(dragged, move);
                     RunFrames(1);
                     break;
                 case "type":
@@ -117,6 +132,25 @@ namespace Launcher
                     break;
             }
             return true;
+        }
+
+        // A finger's pace on the screen: pixels a frame (300 a second at the engine's 30 frames a second).
+        const float TouchPace = 10f;
+
+        // A touch on the joystick as the event system hands it to the joystick: the press, the finger's move
+        // a step each frame at TouchPace, and the release; the joystick pushes while its thumb is off centre.
+        static void DragJoystick(ETCJoystick joystick, Vector2 move)
+        {
+            joystick.OnPointerDown(null);
+            RunFrames(1);
+            int steps = Math.Max(1, (int)Math.Ceiling(move.magnitude / TouchPace));
+            for (int i = 0; i < steps; i++)
+            {
+                joystick.OnDrag(move / steps);
+                RunFrames(1);
+            }
+            joystick.OnPointerUp(null);
+            RunFrames(1);
         }
 
         static void CopyFolder(string from, string to)
