@@ -123,6 +123,36 @@ namespace Game.Tests
             Assert.Equal(100, bandit.HP);
         }
 
+        // The person's push on the on-screen joystick (the scene's ETCJoystick, which the input registers as it
+        // starts) walks the Knight in their hands up the screen toward the bandit, by its main controller's free
+        // move; the release stops it there.
+        [Fact]
+        public void APushOnTheJoystickWalksTheManualHeroTowardTheMonster()
+        {
+            // The joystick as the start scene holds it, kept over the scene loads.
+            ETCJoystick joystick = new GameObject("Joystick").AddComponent<ETCJoystick>();
+            UnityEngine.Object.DontDestroyOnLoad(joystick.gameObject);
+            InputSystemManager.Init();
+            // The layers' masks as the start sets them: the ground the Knight walks on.
+            UnityLayerAndTags.InitLayerMask();
+            EnterStage();
+            // Shown and taking input as the stage's start leaves it (the challenge's enter shows it, the level's
+            // start takes the person's input again).
+            InputSystemManager.Show();
+            InputSystemManager.Enable();
+            iCharacterControllerBaseInterface knight = cCharacterManager.Manual, bandit = cCharacterManager.GetCharacterInAllGroup(Bandit);
+            float before = Vector3.Distance(knight.RootPosition, bandit.RootPosition);
+            joystick.OnPointerDown(null);
+            joystick.OnDrag(new Vector2(0f, 100f));
+            EngineHost.RunFrames(10);
+            joystick.OnPointerUp(null);
+            EngineHost.RunFrames(2);
+            Vector3 stopped = knight.RootPosition;
+            Assert.True(Vector3.Distance(stopped, bandit.RootPosition) < before - 0.5f);
+            EngineHost.RunFrames(5);
+            Assert.Equal(stopped, knight.RootPosition);
+        }
+
         // With the level's FSM events (its condition check started, every enemy born, the auto-victory settle), the
         // check settles nothing while the bandit lives, settles the level as won once it is dead, and the settle
         // sends the win to the server (FinishBattle, until it answers).
