@@ -174,5 +174,12 @@ public static class InResourcesFolderAsset
         // 群英赛(7v7)的窗口
         "PrefabObject/UI/UIWnd/P_UISevenVSSevenWnd",
         "PrefabObject/UI/UIWnd/P_UISkyRankWnd",
+        // issue 38: 英雄、翅膀、灵兽、主宰与抽卡窗口里按钮打开的窗口
+        "PrefabObject/UI/UIWnd/P_GoldBlessInfo_DaZhuZai",
+        "PrefabObject/UI/UIWnd/P_UIItemSourceWnd",
+        "PrefabObject/UI/UIWnd/P_TelvarelJieShuoMing_DaZhuZai",
+        "PrefabObject/UI/UIWnd/P_NewBloodWnd",
+        "PrefabObject/UI/UIWnd/P_HeroInfo_Benifit_DaZhuZai",
+        "PrefabObject/UI/UIWnd/P_UIBuyWnd",
     };
 }
