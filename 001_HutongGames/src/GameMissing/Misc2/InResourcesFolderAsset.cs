@@ -181,5 +181,6 @@ public static class InResourcesFolderAsset
         "PrefabObject/UI/UIWnd/P_NewBloodWnd",
         "PrefabObject/UI/UIWnd/P_HeroInfo_Benifit_DaZhuZai",
         "PrefabObject/UI/UIWnd/P_UIBuyWnd",
+        "PrefabObject/UI/UIWnd/P_UIItemDataWnd",
     };
 }
