@@ -182,5 +182,6 @@ public static class InResourcesFolderAsset
         "PrefabObject/UI/UIWnd/P_HeroInfo_Benifit_DaZhuZai",
         "PrefabObject/UI/UIWnd/P_UIBuyWnd",
         "PrefabObject/UI/UIWnd/P_UIItemDataWnd",
+        "PrefabObject/UI/UIWnd/P_UIBuyItemWnd",
     };
 }
