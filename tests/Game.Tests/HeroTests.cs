@@ -164,4 +164,23 @@ public class HeroTests : IDisposable
 		Assert.DoesNotContain(_started.Server.Log, line => line.StartsWith("Player.HeroStarUpWing"));
 		Assert.Empty(_exceptions);
 	}
+
+	[Fact]
+	public void WingWindowReadsTheHeroByItsTemplate()
+	{
+		ReHeroListWnd list = _OpenHeroList();
+		LoginTests.Until(() => _Row(list, "2310005") != null && _Row(list, "2310005").gameObject.activeInHierarchy);
+		// The Warrior: hero ID 2, template 10000005, its wing at star 1 (player.txt).
+		UICamera.Click(_Row(list, "2310005").gameObject);
+		ReHeroMainWnd main = AllWndInstance.Instance.ReHeroMainIns;
+		LoginTests.Until(() => main.IsOpen());
+		UICamera.Click(_Wnd(main, "Anchors/HeroWingBtn").gameObject);
+		UIHeroWingWnd wing = AllWndInstance.Instance.HeroWingWnd;
+		LoginTests.Until(() => wing.IsOpen());
+		// An active wing shows the upgrade part and its star page, not the activation page.
+		Assert.True(_Wnd(wing, "Anchors/LeftActiveContainer").gameObject.activeSelf);
+		Assert.True(_Wnd(wing, "Anchors/UpStarComp").gameObject.activeSelf);
+		Assert.False(_Wnd(wing, "Anchors/ActiveComp").gameObject.activeSelf);
+		Assert.Empty(_exceptions);
+	}
 }
