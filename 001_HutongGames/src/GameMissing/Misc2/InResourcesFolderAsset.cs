@@ -200,5 +200,14 @@ public static class InResourcesFolderAsset
         "PrefabObject/UI/UIWnd/P_ReLingZang_DaZhuZai",
         "PrefabObject/UI/UIWnd/P_UIDigTreasureInfoWnd",
         "PrefabObject/UI/UIWnd/P_UIInteraction",
+        // issue 38: 英雄、翅膀、灵兽、主宰与抽卡窗口里按钮打开的窗口
+        "PrefabObject/UI/UIWnd/P_GoldBlessInfo_DaZhuZai",
+        "PrefabObject/UI/UIWnd/P_UIItemSourceWnd",
+        "PrefabObject/UI/UIWnd/P_TelvarelJieShuoMing_DaZhuZai",
+        "PrefabObject/UI/UIWnd/P_NewBloodWnd",
+        "PrefabObject/UI/UIWnd/P_HeroInfo_Benifit_DaZhuZai",
+        "PrefabObject/UI/UIWnd/P_UIBuyWnd",
+        "PrefabObject/UI/UIWnd/P_UIItemDataWnd",
+        "PrefabObject/UI/UIWnd/P_UIBuyItemWnd",
     };
 }
