@@ -70,8 +70,10 @@ public class SupremacyTests : IDisposable
 		UIMasterSupremacyWaitWnd wait = AllWndInstance.Instance.MasterSupremacyWaitWnd;
 		LoginTests.Until(() => wait.IsOpen());
 		Assert.False(supremacy.IsOpen());
+		GameObject waitRoot = wait.WndRootGameobject;
 		_Click(wait, "Anchors/backBtn");
-		LoginTests.Until(() => !wait.IsOpen());
+		// Closed, the window is destroyed at a frame's end, and its count-down with it.
+		LoginTests.Until(() => waitRoot == null);
 
 		// A day after its start: the element window, which asks the server for the contest.
 		_SetServerTime(start + day);

@@ -174,13 +174,13 @@ namespace UnityEngine
         internal static bool IsInvoking(MonoBehaviour owner, string method)
             => s_invokes.Exists(e => e.owner == (object)owner && (method == null || e.method == method));
 
+        // As Unity's, an Invoke runs on an inactive object too (an item icon hides itself and its deferred Refresh shows it).
         static void RunInvokes()
         {
             foreach (InvokeEntry e in s_invokes.ToArray())
             {
                 if (!s_invokes.Contains(e) || e.at > Time.s_time + 1E-6f) continue;
                 if (e.owner.m_destroyed) { s_invokes.Remove(e); continue; }
-                if (!e.owner.gameObject.activeInHierarchy) continue;
                 if (e.repeat > 0f) e.at += e.repeat; else s_invokes.Remove(e);
                 Messages.Call(e.owner, e.method);
             }
