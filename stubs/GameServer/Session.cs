@@ -78,6 +78,20 @@ namespace GameServer
             return Values.TryGetValue(name, out lines) ? lines : new List<string>();
         }
 
+        /// <summary>
+        /// The fields of a dictionary's entry of that key (its line "key Field=value ..."), or null.
+        /// </summary>
+        public Dictionary<string, string> Entry(string name, object key)
+        {
+            foreach (string line in Entries(name))
+            {
+                Dictionary<string, string> fields;
+                if (Wire.ParseEntry(line, true, out fields) == key.ToString())
+                    return fields;
+            }
+            return null;
+        }
+
         public ViOStream Begin(ViRPCMessage flag)
         {
             Client.ResetSendStream((ushort)flag);

@@ -23,14 +23,9 @@ namespace GameServer.Replies
         internal static void ClearSpace(PlayerCall call, BattleSpaceProperty entered)
         {
             CheckBattleResult check = call.Arg<CheckBattleResult>(0);
-            int best = 0;
-            foreach (string line in call.Session.Entries("ActivityRankValue"))
-            {
-                Dictionary<string, string> fields;
-                string value;
-                if (Wire.ParseEntry(line, true, out fields) == "105" && fields.TryGetValue("Value", out value))
-                    best = int.Parse(value);
-            }
+            Dictionary<string, string> fields = call.Session.Entry("ActivityRankValue", 105);
+            string value;
+            int best = fields != null && fields.TryGetValue("Value", out value) ? int.Parse(value) : 0;
             call.Exec("OnElementClearSpace", new ElementSpaceResult { Score = check.LeftEnergy ^ entered.TransKey, MaxScore = best, Gold = 0 });
         }
     }

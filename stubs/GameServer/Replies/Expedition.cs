@@ -40,27 +40,17 @@ namespace GameServer.Replies
         internal static void Finish(PlayerCall call, FinishSpaceResult result)
         {
             var hp = new List<sbyte>();
-            foreach (string line in call.Session.Entries("SpaceServantPropertyList"))
-            {
-                Dictionary<string, string> fields;
-                if (Wire.ParseEntry(line, true, out fields) != ((int)IntercationType.BATTLE_EXPEDITION).ToString())
-                    continue;
-                for (int i = 0; fields.ContainsKey("Servants." + i); ++i)
-                    hp.Add(_HP(call.Session, fields["Servants." + i]));
-            }
+            Dictionary<string, string> form = call.Session.Entry("SpaceServantPropertyList", (int)IntercationType.BATTLE_EXPEDITION);
+            for (int i = 0; form != null && form.ContainsKey("Servants." + i); ++i)
+                hp.Add(_HP(call.Session, form["Servants." + i]));
             call.Exec("OnExpeditionClearSpace", new ExpeditionFinishSpaceResult { IsWin = (sbyte)(result.Star > 0 ? 1 : 0), SelfHeroHP = hp });
         }
 
         static sbyte _HP(Session session, string hero)
         {
-            foreach (string line in session.Entries("ExpeditionHeroHP"))
-            {
-                Dictionary<string, string> fields;
-                string value;
-                if (Wire.ParseEntry(line, true, out fields) == hero && fields.TryGetValue("Value", out value))
-                    return sbyte.Parse(value);
-            }
-            return 100;
+            Dictionary<string, string> fields = session.Entry("ExpeditionHeroHP", hero);
+            string value;
+            return fields != null && fields.TryGetValue("Value", out value) ? sbyte.Parse(value) : (sbyte)100;
         }
     }
 }

@@ -60,16 +60,9 @@ namespace GameServer.Replies
         /// </summary>
         static int _ActivityType(PlayerCall call, int index)
         {
-            foreach (string line in call.Session.Entries("OperateActivityList"))
-            {
-                Dictionary<string, string> fields;
-                if (Wire.ParseEntry(line, true, out fields) == index.ToString())
-                {
-                    string type;
-                    return fields.TryGetValue("Type", out type) ? int.Parse(type) : 0;
-                }
-            }
-            return 0;
+            Dictionary<string, string> fields = call.Session.Entry("OperateActivityList", index);
+            string type;
+            return fields != null && fields.TryGetValue("Type", out type) ? int.Parse(type) : 0;
         }
 
         // A running activity's window asks for its details by the entry's index (LuckyWheelMng,
@@ -228,14 +221,11 @@ namespace GameServer.Replies
             List<Session> known = session.Known();
             Session target = rank >= 1 && rank <= known.Count ? known[rank - 1] : session;
             var defence = new List<int>();
-            foreach (string line in target.Entries("SpaceServantPropertyList"))
-            {
-                Dictionary<string, string> fields;
-                if (Wire.ParseEntry(line, true, out fields) == ((int)IntercationType.BATTLE_ARENA_DEFENCE).ToString())
-                    foreach (KeyValuePair<string, string> field in fields)
-                        if (field.Key.StartsWith("Servants."))
-                            defence.Add(int.Parse(field.Value));
-            }
+            Dictionary<string, string> form = target.Entry("SpaceServantPropertyList", (int)IntercationType.BATTLE_ARENA_DEFENCE);
+            if (form != null)
+                foreach (KeyValuePair<string, string> field in form)
+                    if (field.Key.StartsWith("Servants."))
+                        defence.Add(int.Parse(field.Value));
             BattleGroupStruct group = Blank<BattleGroupStruct>();
             foreach (string entry in target.Entries("HeroPropertyList"))
             {
