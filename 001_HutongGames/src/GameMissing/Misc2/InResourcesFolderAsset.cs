@@ -174,19 +174,19 @@ public static class InResourcesFolderAsset
         // 群英赛(7v7)的窗口
         "PrefabObject/UI/UIWnd/P_UISevenVSSevenWnd",
         "PrefabObject/UI/UIWnd/P_UISkyRankWnd",
-        // 功能预览, 钱庄 (issue 34)
+        // 功能预览, 钱庄
         "PrefabObject/UI/UIWnd/P_UIFunctionViewWnd",
         "PrefabObject/UI/UIWnd/P_UIBank",
-        // 远征的窗口 (issue 32)
+        // 远征的窗口
         "PrefabObject/UI/UIWnd/P_UIExpeditionWnd",
-        // issue 39: the modes' windows' buttons: the hunt's boss show; the arena's hero show, its record and reward
+        // The modes' windows' buttons: the hunt's boss show; the arena's hero show, its record and reward
         // windows and the opponent's details
         "GameLogic/Skill/SkillShowController/20001_UIShow",
         "GameLogic/Skill/SkillShowController/10000004_UIShow",
         "PrefabObject/UI/UIWnd/P_AgainstTheRecord_DaZhuZai",
         "PrefabObject/UI/UIWnd/P_ArenaReward_DaZhuZai",
         "PrefabObject/UI/UIWnd/P_UIOtherPlayerInfo_DaZhuZai",
-        // 主宰争霸的等待窗口, 元素争霸的窗口 (issue 35)
+        // 主宰争霸的等待窗口, 元素争霸的窗口
         "PrefabObject/UI/UIWnd/P_UIMasterSupremacyWaitWnd",
         "PrefabObject/UI/UIWnd/P_UIMasterElementWnd",
         // 登录、玩家信息、好友与排行、任务与战斗里的窗口: 系统公告、升级、签名、玩家查看、战斗退出提示、章节宝箱预览
@@ -200,7 +200,7 @@ public static class InResourcesFolderAsset
         "PrefabObject/UI/UIWnd/P_ReLingZang_DaZhuZai",
         "PrefabObject/UI/UIWnd/P_UIDigTreasureInfoWnd",
         "PrefabObject/UI/UIWnd/P_UIInteraction",
-        // issue 38: 英雄、翅膀、灵兽、主宰与抽卡窗口里按钮打开的窗口
+        // 英雄、翅膀、灵兽、主宰与抽卡窗口里按钮打开的窗口
         "PrefabObject/UI/UIWnd/P_GoldBlessInfo_DaZhuZai",
         "PrefabObject/UI/UIWnd/P_UIItemSourceWnd",
         "PrefabObject/UI/UIWnd/P_TelvarelJieShuoMing_DaZhuZai",
