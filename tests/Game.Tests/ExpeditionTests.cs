@@ -56,4 +56,21 @@ public class ExpeditionTests : IDisposable
 		Assert.Equal("1/1", expedition.Find("Anchors/LblRemainNum").GetComponent<UILabel>().text);
 		Assert.Empty(_exceptions);
 	}
+
+	// A lost gate: the server's result of the fight (OnExpeditionClearSpace: no win, the hero's HP spent) opens the
+	// battle result window as the settle does; its defeat panel, hidden at first, shows 0.7 s in with its title and
+	// tip.
+	[Fact]
+	public void ALostGatesResultShowsTheDefeatPanelWithItsTitleAndTip()
+	{
+		LoginTests.EnterMainCity("vanquished");
+		AllWndInstance.Instance.ShowBattleResultWndInstance.SetExpeditionResult(new ExpeditionFinishSpaceResult { IsWin = 0, SelfHeroHP = new List<sbyte> { 0 } });
+		cWndManager.Instance.OutCallActiveResidentWnd(WndModuleDefine.WNDMODULE.WND_ShowBattleResult);
+		Transform failure = AllWndInstance.Instance.ShowBattleResultWndInstance.WndRootGameobject.transform.Find("Anchors/failure");
+		Assert.False(failure.gameObject.activeSelf);
+		LoginTests.Until(() => failure.gameObject.activeSelf);
+		Assert.Equal("How to get stronger", failure.Find("Title/Label").GetComponent<UILabel>().text);
+		Assert.Equal("Level up your heroes, their skills and equipment, then try again", failure.Find("Tip").GetComponent<UILabel>().text);
+		Assert.Empty(_exceptions);
+	}
 }
