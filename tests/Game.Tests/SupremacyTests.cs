@@ -21,6 +21,8 @@ public class SupremacyTests : IDisposable
 	public void Dispose()
 	{
 		Application.logMessageReceived -= _OnLog;
+		// The element contest the window kept (the game's data outlives a login): the next login's window asks again.
+		UIDataMgr.Ins.UIMasterData.ElementBattleDetail = new ElementBattleDetail();
 		_started.Dispose();
 	}
 
@@ -82,6 +84,40 @@ public class SupremacyTests : IDisposable
 		LoginTests.Until(() => element.IsOpen());
 		Assert.False(wait.IsOpen() || supremacy.IsOpen());
 		LoginTests.Until(() => _started.Server.Log.Contains("Player.GetOperateActivityInfo(3)"));
+		Assert.Empty(_exceptions);
+	}
+
+	// The element window's score-reward button lists the contest's score rewards the server's answer holds
+	// (player.txt's ElementBattle line), a row each by its score; the claim of the row the player's score
+	// today reaches sends its claim bit, and the close returns to the main page.
+	[Fact]
+	public void TheElementContestsScoreRewardsListTheServersRowsAndClaimTheReachedOne()
+	{
+		UnityEngine.Object.DontDestroyOnLoad(GameObject.Find("Main"));
+		LoginTests.EnterMainCity("element");
+		// The server holds and adds an element contest (108) starting after the supremacy's finish.
+		const long start = 500000000000, day = ViTickCount.DAY;
+		GameServer.Session session = _started.Server.SessionOf("element");
+		string entry = "Index=4 Type=108 Name=\"Element\" StartTime=" + start + " FinishTime=" + (start + 10 * day);
+		session.Values["OperateActivityList"].Add("4 " + entry);
+		session.UpdateEntry("OperateActivityList", ViDataArrayOperator.ADD_BACK, 4, entry);
+		LoginTests.Until(() => UIDataMgr.Ins.UIMasterData.TryGetElementOperateActivityBase());
+		_SetServerTime(start + day);
+		_Click(AllWndInstance.Instance.MainWndInstance, "Anchors/AnchorTopLeft/Root/ZhuZaiZhengBaBtn");
+		UIMasterElementWnd element = AllWndInstance.Instance.MasterElementWnd;
+		LoginTests.Until(() => element.IsOpen() && UIDataMgr.Ins.UIMasterData.ElementBattleDetail.ScoreReweardList != null);
+		Transform anchors = element.WndRootGameobject.transform.Find("Anchors");
+
+		_Click(element, "Anchors/scoreRewardBtn");
+		Transform rows = anchors.Find("scoreReward/scoreRewardPanel/gc");
+		LoginTests.Until(() => rows.childCount > 2 && rows.Find("Item_1/lblRank").GetComponent<UILabel>().text == "50 points");
+		Assert.Equal("10 points", rows.Find("Item_0/lblRank").GetComponent<UILabel>().text);
+		Assert.False(anchors.Find("main").gameObject.activeSelf);
+		_Click(element, "Anchors/scoreReward/scoreRewardPanel/gc/Item_0/btnGet");
+		LoginTests.Until(() => _started.Server.Log.Contains("Player.GainElementScoreReward(1)"));
+		_Click(element, "Anchors/scoreReward/scoreRewardBackBtn");
+		Assert.True(anchors.Find("main").gameObject.activeSelf);
+		Assert.False(anchors.Find("scoreReward").gameObject.activeSelf);
 		Assert.Empty(_exceptions);
 	}
 }

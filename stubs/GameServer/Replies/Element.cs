@@ -1,8 +1,9 @@
 // The game-server stand-in's replies for the element contest (not the real server's code): the contest as
-// the server holds it (player.txt's ElementBattle line) for a running type-108 entry, and its fight's clear
-// with the client's own score. The tasks' refresh, accept and claim, the challenges' buy, the ranks, the
-// sweep and the rewards are the server's to decide: RefreshElementTask, AcceptElementTask, GainElementTask,
-// GetElementRank ... stay logged only.
+// the server holds it (player.txt's ElementBattle line) for a running type-108 entry, its fight's clear
+// with the client's own score, and its boards and the supremacy contest's from the accounts the stand-in
+// knows. The tasks' refresh, accept and claim, the challenges' buy, the sweep and the rewards are the
+// server's to decide: RefreshElementTask, AcceptElementTask, GainElementTask, GainElementScoreReward ...
+// stay logged only.
 using System.Collections.Generic;
 using TLProtocol.Data;
 
@@ -23,10 +24,43 @@ namespace GameServer.Replies
         internal static void ClearSpace(PlayerCall call, BattleSpaceProperty entered)
         {
             CheckBattleResult check = call.Arg<CheckBattleResult>(0);
-            Dictionary<string, string> fields = call.Session.Entry("ActivityRankValue", 105);
-            string value;
-            int best = fields != null && fields.TryGetValue("Value", out value) ? int.Parse(value) : 0;
+            int best = _RankValue(call.Session, (int)RankType.RANK_ELEMENT_KILLNUM);
             call.Exec("OnElementClearSpace", new ElementSpaceResult { Score = check.LeftEnergy ^ entered.TransKey, MaxScore = best, Gold = 0 });
+        }
+
+        /// <summary>
+        /// The player's value on a contest's board (RankType) as the stand-in holds it (its ActivityRankValue
+        /// entry), or 0.
+        /// </summary>
+        static int _RankValue(Session session, int type)
+        {
+            Dictionary<string, string> fields = session.Entry("ActivityRankValue", type);
+            string value;
+            return fields != null && fields.TryGetValue("Value", out value) ? int.Parse(value) : 0;
+        }
+
+        // The supremacy window's boards: its day's (101, RANK_ZHENGBA_DAILY) and its round's (102, the
+        // treasure tab's).
+        [Reply("ZhuZaiZhengBaRank")]
+        static void ZhuZaiZhengBaRank(PlayerCall call)
+        {
+            _Rank(call);
+        }
+
+        // The element window's boards: its day's (104) and kills' (105) rank tabs, its round's (106, the
+        // treasure page's).
+        [Reply("GetElementRank")]
+        static void GetElementRank(PlayerCall call)
+        {
+            _Rank(call);
+        }
+
+        // A contest's board of the type asked: the accounts the stand-in knows by their value on it, through
+        // Player.OnZhuZaiZhengBaRank, where the client reads every contest board.
+        static void _Rank(PlayerCall call)
+        {
+            sbyte type = call.Arg<sbyte>(0);
+            call.Exec("OnZhuZaiZhengBaRank", type, Social.Ranks(call.Session, s => _RankValue(s, type)));
         }
     }
 }

@@ -72,11 +72,10 @@ namespace GameServer.Replies
         {
             sbyte type = call.Arg<sbyte>(0);
             short begin = call.Arg<short>(1);
-            var known = call.Session.Known();
             bool seven = type == (sbyte)RankType.RANK_SEVEN_BATTLE_TIAN || type == (sbyte)RankType.RANK_SEVEN_BATTLE_DI;
             Func<Session, int> value = s => type == (sbyte)RankType.RANK_LEVEL ? s.Int("Level")
                 : seven ? Modes.Parse<SevenBattleDetail>(s.Value("SevenBattle", string.Empty)).SelfRankValue : 0;
-            known.Sort((l, r) => value(r).CompareTo(value(l)));
+            var known = _Ranked(call.Session, value);
             short self = (short)(known.FindIndex(s => s.Account == call.Session.Account) + 1);
             if (type == (sbyte)RankType.RANK_HERO)
             {
@@ -104,13 +103,32 @@ namespace GameServer.Replies
                 });
                 return;
             }
-            var players = new List<PlayerRank>();
-            foreach (Session s in known)
-                players.Add(new PlayerRank { Info = _Base(s), Value = value(s) });
+            var players = Ranks(call.Session, value);
             call.Exec("OnPlayerRankInfo", new PlayerRankList
             {
                 RankType = type, AllRank = (short)players.Count, Begin = begin, List = players, SelfRank = self, SelfValue = value(call.Session),
             });
+        }
+
+        /// <summary>
+        /// The accounts the stand-in knows, by a board's value, highest first.
+        /// </summary>
+        static List<Session> _Ranked(Session session, Func<Session, int> value)
+        {
+            var known = session.Known();
+            known.Sort((l, r) => value(r).CompareTo(value(l)));
+            return known;
+        }
+
+        /// <summary>
+        /// A board's rows: the accounts the stand-in knows, each with its value, highest first.
+        /// </summary>
+        internal static List<PlayerRank> Ranks(Session session, Func<Session, int> value)
+        {
+            var players = new List<PlayerRank>();
+            foreach (Session s in _Ranked(session, value))
+                players.Add(new PlayerRank { Info = _Base(s), Value = value(s) });
+            return players;
         }
 
         static PlayerBasePorperty _Base(Session session)
