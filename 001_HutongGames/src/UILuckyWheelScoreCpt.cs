@@ -251,7 +251,7 @@ public class UILuckyWheelScoreCpt : MonoBehaviour
         }
         else
         {
-            UICommon.ShowMessage(357);
+            UICommon.ShowMessage("没有奖励可以领取");
         }
     }
 }
