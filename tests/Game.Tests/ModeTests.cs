@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using UnityEngine;
 using Xunit;
@@ -11,12 +12,22 @@ using Xunit;
 [Collection("Engine")]
 public class ModeTests : IDisposable
 {
-	readonly LoginTests.Started _started = new LoginTests.Started();
+	readonly LoginTests.Started _started = _Start();
 	readonly List<string> _exceptions = new List<string>();
 
 	public ModeTests()
 	{
 		Application.logMessageReceived += _OnLog;
+	}
+
+	// The damage-text window and the windows' data (UIDataMgr) are the process's: an earlier start's battle
+	// made the window, which registers with the window manager only when made, and its windows left their
+	// callbacks in the data (the city's chat). Both are let go, so that this start makes them afresh.
+	static LoginTests.Started _Start()
+	{
+		typeof(DamageTextWnd).GetField("_mInstance", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
+		typeof(UIDataMgr).GetField("_ins", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
+		return new LoginTests.Started();
 	}
 
 	public void Dispose()
@@ -55,12 +66,8 @@ public class ModeTests : IDisposable
 		Assert.Empty(_exceptions);
 	}
 
-	// The monster hunt's card opens the hunt window, whose hunt button opens the formation for the hunt's battle
-	// (FormationWndInstance.SetMonsterHuntData); a hero picked, its go button sends StartBattleSpace with that type
-	// and the hunt's campaign, and the stand-in's answer (the hunt's space in player.txt's ModeSpace) takes the
-	// client into the hunt's challenge. The battle's managers are made first, as the start's system init does.
-	[Fact]
-	public void TheHuntsCardLeadsThroughTheFormationIntoTheHuntsBattle()
+	// The battle's managers and the head bars' window, made first, as the start's system init does.
+	static void _StartBattles()
 	{
 		UnityEngine.Object.DontDestroyOnLoad(GameObject.Find("Main"));
 		LoginTests.StartBattleManagers();
@@ -68,6 +75,16 @@ public class ModeTests : IDisposable
 		LevelMainLogicModule.Instance.Init();
 		MovieControllerModule.Instance.Init();
 		cWndManager.Instance.OutCallActiveResidentWnd(WndModuleDefine.WNDMODULE.WND_RolesHeadBarManager);
+	}
+
+	// The monster hunt's card opens the hunt window, whose hunt button opens the formation for the hunt's battle
+	// (FormationWndInstance.SetMonsterHuntData); a hero picked, its go button sends StartBattleSpace with that type
+	// and the hunt's campaign, and the stand-in's answer (the hunt's space in player.txt's ModeSpace) takes the
+	// client into the hunt's challenge.
+	[Fact]
+	public void TheHuntsCardLeadsThroughTheFormationIntoTheHuntsBattle()
+	{
+		_StartBattles();
 		LoginTests.EnterMainCity("fighter");
 		LoginTests.Until(() => cCharacterManager.Player != null);
 		Transform main = AllWndInstance.Instance.MainWndInstance.WndRootGameobject.transform;
@@ -86,6 +103,57 @@ public class ModeTests : IDisposable
 		UICamera.Click(formation.Find("Anchors/goBtn").gameObject);
 		LoginTests.Until(() => cGameChiefDispatcher.State == cGameChiefDispatcher.MainState.CHALLENGEMODESTATE);
 		Assert.Equal(1001, cGameChiefDispatcher.mSpaceDataID);
+		Assert.Empty(_exceptions);
+	}
+
+	// A lost ladder floor's way back: the ladder's card, its challenge and line-up (a hero saved) take the client
+	// into the floor; the battle's exit dialog leaves it lost (FinishBattle, IsWin 0), which ends the run
+	// (OnTowerFinal): the result window shows the run's end, and its button returns to the city (GotoSpace(0)).
+	[Fact]
+	public void ALostLadderFloorsResultButtonReturnsToTheCity()
+	{
+		_StartBattles();
+		// A battle entry an earlier start left running would hold this one back.
+		cGameChiefDispatcher.ChallengeEnterProcessIsRuning = false;
+		// The victory show that ends a floor and the input flags a settle hides, as the start's system init makes
+		// them (the show's groups, the process's, let go first).
+		VictoryShowModule.VictoryShowGroupDict.Clear();
+		FormationManager.Instance.Init();
+		UseInputFlagManager.Instance.Init();
+		LoginTests.EnterMainCity("climber");
+		LoginTests.Until(() => cCharacterManager.Player != null);
+		UICamera.Click(AllWndInstance.Instance.MainWndInstance.WndRootGameobject.transform.Find("Anchors/AnchorBottomRight/AnchorFix/Root/ActivityBtn").gameObject);
+		LoginTests.Until(() => AllWndInstance.Instance.ActivityNew.IsOpen());
+		UICamera.Click(AllWndInstance.Instance.ActivityNew.WndRootGameobject.transform.Find("Anchors/_view/_parent/10006/GotoBtn").gameObject);
+		LoginTests.Until(() => AllWndInstance.Instance.LadderWndInstance.IsOpen());
+		EngineHost.RunFrames(3);
+		UICamera.Click(AllWndInstance.Instance.LadderWndInstance.WndRootGameobject.transform.Find("Anchors/challengeBtn").gameObject);
+		LoginTests.Until(() => AllWndInstance.Instance.LadderReadyWndInstance.IsOpen());
+		Transform ready = AllWndInstance.Instance.LadderReadyWndInstance.WndRootGameobject.transform;
+		EngineHost.RunFrames(3);
+		UICamera.Click(ready.Find("Anchors/memberBtn").gameObject);
+		LoginTests.Until(() => AllWndInstance.Instance.FormationWndInstance.IsOpen());
+		Transform formation = AllWndInstance.Instance.FormationWndInstance.WndRootGameobject.transform;
+		EngineHost.RunFrames(3);
+		UICamera.Click(formation.Find("Anchors/heroPanel/gc/Item_0").gameObject);
+		EngineHost.RunFrames(3);
+		UICamera.Click(formation.Find("Anchors/saveBtn").gameObject);
+		LoginTests.Until(() => _started.Server.Log.Exists(line => line.StartsWith("Player.SaveDefenceForm(210")));
+		EngineHost.RunFrames(3);
+		UICamera.Click(ready.Find("Anchors/challengeBtn").gameObject);
+		LoginTests.Until(() => cGameChiefDispatcher.State == cGameChiefDispatcher.MainState.CHALLENGEMODESTATE);
+		Transform battle = AllWndInstance.Instance.BattleWndInstance.WndRootGameobject.transform;
+		UICamera.Click(battle.Find("Anchors/AnchorBottomLeft/ExitBtn").gameObject);
+		LoginTests.Until(() => AllWndInstance.Instance.MessageTipWndInstance.IsOpen());
+		UICamera.Click(AllWndInstance.Instance.MessageTipWndInstance.WndRootGameobject.transform.Find("Anchors/OkBtn").gameObject);
+		LoginTests.Until(() => _started.Server.Log.Exists(line => line.StartsWith("Player.FinishBattle({IsWin=0")));
+		LoginTests.Until(() => AllWndInstance.Instance.ShowBattleResultWndInstance.IsOpen());
+		Assert.Equal(1, AllWndInstance.Instance.ShowBattleResultWndInstance.LadderType);
+		GameObject back = AllWndInstance.Instance.ShowBattleResultWndInstance.WndRootGameobject.transform.Find("Anchors/backBtn").gameObject;
+		LoginTests.Until(() => back.GetComponent<UIEventListener>()?.onClick != null);
+		UICamera.Click(back);
+		LoginTests.Until(() => cGameChiefDispatcher.State == cGameChiefDispatcher.MainState.MAINCITYSTATE);
+		Assert.Contains("Player.GotoSpace(0)", _started.Server.Log);
 		Assert.Empty(_exceptions);
 	}
 }

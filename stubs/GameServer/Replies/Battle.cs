@@ -103,6 +103,14 @@ namespace GameServer.Replies
             return property;
         }
 
+        // The stage the session last entered, if any.
+        internal static bool Entered(Session session, out BattleSpaceProperty property)
+        {
+            BattleSpaceProperty[] entered;
+            property = _entered.TryGetValue(session, out entered) ? entered[0] : default(BattleSpaceProperty);
+            return entered != null;
+        }
+
         // A HeroPropertyList entry as player.txt writes it: its key, then Field=value of the hero's own fields
         // (a fixed list's element as Field.N=value, e.g. the learned skill slots SpellList.0=1).
         internal static HeroProperty _Hero(string entry)

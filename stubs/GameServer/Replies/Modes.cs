@@ -242,10 +242,25 @@ namespace GameServer.Replies
         [Reply("StartTower")]
         static void StartTower(PlayerCall call)
         {
-            short floor = (short)(call.Session.Int("TowerInfo.TodayFloor") + 1);
+            _EnterTower(call, call.Session.Int("TowerInfo.TodayFloor") + 1, call.Arg<BattleForm>(0).HeroList);
+        }
+
+        // The next floor, asked after a won floor (the result window's button, the buff and pass
+        // windows): the floor after the one just fought, with the same heroes.
+        [Reply("TowerNextFloor")]
+        static void TowerNextFloor(PlayerCall call)
+        {
+            BattleSpaceProperty entered;
+            if (Battle.Entered(call.Session, out entered) && entered.BattleType == (short)IntercationType.BATTLE_TOWER)
+                _EnterTower(call, entered.Param + 1, entered.HeroGroupList[0].HeroInfo.HeroList.ConvertAll(hero => hero.TemplateId));
+        }
+
+        static void _EnterTower(PlayerCall call, int floor, List<int> templates)
+        {
             short type = (short)IntercationType.BATTLE_TOWER;
-            BattleSpaceProperty property = Battle.Enter(call, _ModeSpace(call.Session, type), type, floor, call.Arg<BattleForm>(0).HeroList);
-            call.Exec("OnEnterTowerSpace", property, new TowerSpaceInfo { Floor = floor, HeroHPList = new List<HeroHP>(), BuffPercent = new List<short>() });
+            BattleSpaceProperty property = Battle.Enter(call, _ModeSpace(call.Session, type), type, floor, templates);
+            call.Session.Log("  -> OnEnterTowerSpace({SpaceID=" + property.SpaceID + ", BattleType=" + type + ", Param=" + floor + ", ...}, {Floor=" + floor + ", ...})");
+            call.Exec("OnEnterTowerSpace", property, new TowerSpaceInfo { Floor = (short)floor, HeroHPList = new List<HeroHP>(), BuffPercent = new List<short>() });
         }
 
         // A battle mode's finish (FinishBattle, Battle.cs): the mode's own clear call with the client's
@@ -263,7 +278,13 @@ namespace GameServer.Replies
                     });
                     return true;
                 case IntercationType.BATTLE_TOWER:
-                    call.Exec("OnFinishTowerSpace", (short)entered.Param, 0, (sbyte)0, new List<sbyte>(), (int)result.Star);
+                    // A won floor (IsWin as the client reads it) goes on to the next; a lost one ends
+                    // the run at the floor reached, not the top, with no floor rewarded for each of
+                    // the three resources (gold, diamonds, tower coins) the result window sums.
+                    if (call.Arg<CheckBattleResult>(0).IsWin != 0)
+                        call.Exec("OnFinishTowerSpace", (short)entered.Param, 0, (sbyte)0, new List<sbyte>(), (int)result.Star);
+                    else
+                        call.Exec("OnTowerFinal", 0, (short)entered.Param, (sbyte)0, new List<int> { 0, 0, 0 });
                     return true;
                 case IntercationType.BATTLE_EXPEDITION:
                     Expedition.Finish(call, result);
