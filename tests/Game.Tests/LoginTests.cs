@@ -71,9 +71,12 @@ public class LoginTests : IDisposable
 		static void _Forget()
 		{
 			Game.Tests.NguiTests.ForgetGameUi();
-			// The singletons whose objects went with the scene: made again by the next start.
-			foreach (Type type in new[] { typeof(cGameChiefDispatcher), typeof(TimeDispatcher), typeof(SoundManager), typeof(NGUIGameObjectPoolManager) })
+			// The singletons whose objects went with the scene (the damage-text window an earlier battle made, which
+			// registers with the window manager only when made): made again by the next start.
+			foreach (Type type in new[] { typeof(cGameChiefDispatcher), typeof(TimeDispatcher), typeof(SoundManager), typeof(NGUIGameObjectPoolManager), typeof(DamageTextWnd) })
 				type.GetField("_mInstance", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
+			// The windows' data, which holds the earlier windows' callbacks and the server's answers they kept.
+			typeof(UIDataMgr).GetField("_ins", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
 			// The hero-skill index, built once from the skill tables an earlier test loaded.
 			Type attributes = typeof(GameApplication).Assembly.GetType("AttributeControler");
 			attributes.GetField("_instance", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, Activator.CreateInstance(attributes, true));

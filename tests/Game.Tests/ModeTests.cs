@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using System.Threading;
 using UnityEngine;
 using Xunit;
@@ -12,22 +11,12 @@ using Xunit;
 [Collection("Engine")]
 public class ModeTests : IDisposable
 {
-	readonly LoginTests.Started _started = _Start();
+	readonly LoginTests.Started _started = new LoginTests.Started();
 	readonly List<string> _exceptions = new List<string>();
 
 	public ModeTests()
 	{
 		Application.logMessageReceived += _OnLog;
-	}
-
-	// The damage-text window and the windows' data (UIDataMgr) are the process's: an earlier start's battle
-	// made the window, which registers with the window manager only when made, and its windows left their
-	// callbacks in the data (the city's chat). Both are let go, so that this start makes them afresh.
-	static LoginTests.Started _Start()
-	{
-		typeof(DamageTextWnd).GetField("_mInstance", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
-		typeof(UIDataMgr).GetField("_ins", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
-		return new LoginTests.Started();
 	}
 
 	public void Dispose()

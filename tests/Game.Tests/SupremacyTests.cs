@@ -21,8 +21,6 @@ public class SupremacyTests : IDisposable
 	public void Dispose()
 	{
 		Application.logMessageReceived -= _OnLog;
-		// The element contest the window kept (the game's data outlives a login): the next login's window asks again.
-		UIDataMgr.Ins.UIMasterData.ElementBattleDetail = new ElementBattleDetail();
 		_started.Dispose();
 	}
 
