@@ -77,6 +77,10 @@ public class LoginTests : IDisposable
 				type.GetField("_mInstance", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
 			// The windows' data, which holds the earlier windows' callbacks and the server's answers they kept.
 			typeof(UIDataMgr).GetField("_ins", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
+			// A battle entry an earlier test left running, which would hold the next one back, and the victory
+			// shows' groups an earlier battle registered.
+			cGameChiefDispatcher.ChallengeEnterProcessIsRuning = false;
+			VictoryShowModule.VictoryShowGroupDict.Clear();
 			// The hero-skill index, built once from the skill tables an earlier test loaded.
 			Type attributes = typeof(GameApplication).Assembly.GetType("AttributeControler");
 			attributes.GetField("_instance", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, Activator.CreateInstance(attributes, true));

@@ -63,6 +63,9 @@ public class ModeTests : IDisposable
 		ChallengePreLoadingModule.Instance.Init();
 		LevelMainLogicModule.Instance.Init();
 		MovieControllerModule.Instance.Init();
+		// The victory show that ends a battle and the input flags a settle hides.
+		FormationManager.Instance.Init();
+		UseInputFlagManager.Instance.Init();
 		cWndManager.Instance.OutCallActiveResidentWnd(WndModuleDefine.WNDMODULE.WND_RolesHeadBarManager);
 	}
 
@@ -102,13 +105,6 @@ public class ModeTests : IDisposable
 	public void ALostLadderFloorsResultButtonReturnsToTheCity()
 	{
 		_StartBattles();
-		// A battle entry an earlier start left running would hold this one back.
-		cGameChiefDispatcher.ChallengeEnterProcessIsRuning = false;
-		// The victory show that ends a floor and the input flags a settle hides, as the start's system init makes
-		// them (the show's groups, the process's, let go first).
-		VictoryShowModule.VictoryShowGroupDict.Clear();
-		FormationManager.Instance.Init();
-		UseInputFlagManager.Instance.Init();
 		LoginTests.EnterMainCity("climber");
 		LoginTests.Until(() => cCharacterManager.Player != null);
 		UICamera.Click(AllWndInstance.Instance.MainWndInstance.WndRootGameobject.transform.Find("Anchors/AnchorBottomRight/AnchorFix/Root/ActivityBtn").gameObject);

@@ -18,8 +18,6 @@ public class RoomTests : IDisposable
 	public RoomTests()
 	{
 		UnityEngine.Object.DontDestroyOnLoad(GameObject.Find("Main"));
-		// A space's enter runs once at a time: an earlier test's room battle entered one.
-		cGameChiefDispatcher.ChallengeEnterProcessIsRuning = false;
 		_room.Start();
 	}
 

@@ -4,6 +4,7 @@
 // knows. The tasks' refresh, accept and claim, the challenges' buy, the sweep and the rewards are the
 // server's to decide: RefreshElementTask, AcceptElementTask, GainElementTask, GainElementScoreReward ...
 // stay logged only.
+using System;
 using System.Collections.Generic;
 using TLProtocol.Data;
 
@@ -60,7 +61,8 @@ namespace GameServer.Replies
         static void _Rank(PlayerCall call)
         {
             sbyte type = call.Arg<sbyte>(0);
-            call.Exec("OnZhuZaiZhengBaRank", type, Social.Ranks(call.Session, s => _RankValue(s, type)));
+            Func<Session, int> value = s => _RankValue(s, type);
+            call.Exec("OnZhuZaiZhengBaRank", type, Social.Ranks(Social.Ranked(call.Session, value), value));
         }
     }
 }

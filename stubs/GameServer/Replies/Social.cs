@@ -75,7 +75,7 @@ namespace GameServer.Replies
             bool seven = type == (sbyte)RankType.RANK_SEVEN_BATTLE_TIAN || type == (sbyte)RankType.RANK_SEVEN_BATTLE_DI;
             Func<Session, int> value = s => type == (sbyte)RankType.RANK_LEVEL ? s.Int("Level")
                 : seven ? Modes.Parse<SevenBattleDetail>(s.Value("SevenBattle", string.Empty)).SelfRankValue : 0;
-            var known = _Ranked(call.Session, value);
+            var known = Ranked(call.Session, value);
             short self = (short)(known.FindIndex(s => s.Account == call.Session.Account) + 1);
             if (type == (sbyte)RankType.RANK_HERO)
             {
@@ -103,7 +103,7 @@ namespace GameServer.Replies
                 });
                 return;
             }
-            var players = Ranks(call.Session, value);
+            var players = Ranks(known, value);
             call.Exec("OnPlayerRankInfo", new PlayerRankList
             {
                 RankType = type, AllRank = (short)players.Count, Begin = begin, List = players, SelfRank = self, SelfValue = value(call.Session),
@@ -113,7 +113,7 @@ namespace GameServer.Replies
         /// <summary>
         /// The accounts the stand-in knows, by a board's value, highest first.
         /// </summary>
-        static List<Session> _Ranked(Session session, Func<Session, int> value)
+        internal static List<Session> Ranked(Session session, Func<Session, int> value)
         {
             var known = session.Known();
             known.Sort((l, r) => value(r).CompareTo(value(l)));
@@ -121,12 +121,12 @@ namespace GameServer.Replies
         }
 
         /// <summary>
-        /// A board's rows: the accounts the stand-in knows, each with its value, highest first.
+        /// A board's rows: the accounts in their rank order (Ranked), each with its value.
         /// </summary>
-        internal static List<PlayerRank> Ranks(Session session, Func<Session, int> value)
+        internal static List<PlayerRank> Ranks(List<Session> ranked, Func<Session, int> value)
         {
             var players = new List<PlayerRank>();
-            foreach (Session s in _Ranked(session, value))
+            foreach (Session s in ranked)
                 players.Add(new PlayerRank { Info = _Base(s), Value = value(s) });
             return players;
         }
