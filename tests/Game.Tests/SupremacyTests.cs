@@ -85,6 +85,32 @@ public class SupremacyTests : IDisposable
 		Assert.Empty(_exceptions);
 	}
 
+	// The supremacy's treasure tab shows the round's leaders on its boxes; a box opens its chest: the box's
+	// title and the round's rewards of its place (player.txt's ZhuZaiZhengBaDaily RoundReward), closed by its
+	// back button.
+	[Fact]
+	public void ASupremacyBoxOpensItsChestWithTheRoundsRewards()
+	{
+		UnityEngine.Object.DontDestroyOnLoad(GameObject.Find("Main"));
+		LoginTests.EnterMainCity("chest");
+		_Click(AllWndInstance.Instance.MainWndInstance, "Anchors/AnchorTopLeft/Root/ZhuZaiZhengBaBtn");
+		UIMasterSupremacyWnd supremacy = AllWndInstance.Instance.MasterSupremacyWnd;
+		LoginTests.Until(() => supremacy.IsOpen() && UIDataMgr.Ins.UIMasterData.ZhuZaiZhengBaDailyInfo.RoundReward != null);
+		Transform anchors = supremacy.WndRootGameobject.transform.Find("Anchors");
+
+		_Click(supremacy, "Anchors/left/Btn3");
+		LoginTests.Until(() => anchors.Find("treasure").gameObject.activeSelf);
+		Assert.Equal("MoChen", anchors.Find("treasure/Box0/Up").GetComponent<UILabel>().text);
+		_Click(supremacy, "Anchors/treasure/Box0");
+		Transform chest = anchors.Find("treasurePanel");
+		Assert.True(chest.gameObject.activeSelf);
+		Assert.Equal("First place's chest", chest.Find("Title/Label").GetComponent<UILabel>().text);
+		Assert.Equal("5000", chest.Find("P_UIRoleItemIcon/RightDown").GetComponent<UILabel>().text);
+		_Click(supremacy, "Anchors/treasurePanel/treasurePanelBackBtn");
+		Assert.False(chest.gameObject.activeSelf);
+		Assert.Empty(_exceptions);
+	}
+
 	// The element window's score-reward button lists the contest's score rewards the server's answer holds
 	// (player.txt's ElementBattle line), a row each by its score; the claim of the row the player's score
 	// today reaches sends its claim bit, and the close returns to the main page.
