@@ -142,6 +142,7 @@ public static class InResourcesFolderAsset
         // 商店, 抽卡, 充值, 首充, VIP
         "PrefabObject/UI/UIWnd/P_UIShopWnd",
         "PrefabObject/UI/UIWnd/P_UIChouKaWnd",
+        "PrefabObject/UI/UIWnd/P_UIHeroShowWnd",
         "PrefabObject/UI/UIWnd/P_UIRechargeWnd",
         "PrefabObject/UI/UIWnd/P_UIFirstChargeWnd",
         "PrefabObject/UI/UIWnd/P_UIVipWnd",
