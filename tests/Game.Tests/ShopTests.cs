@@ -4,7 +4,7 @@ using System.Threading;
 using UnityEngine;
 using Xunit;
 
-// The shop and the recharge window, through the game's own window classes, their prefab layouts
+// The shop, the recharge window and the card draw, through the game's own window classes, their prefab layouts
 // (Launcher/Resources), the tables (Launcher/StreamingAssets/Data) and the game-server stand-in's TCP
 // part in-process (LoginTests.Started): a new role enters the main city, then its buttons are clicked.
 [Collection("Engine")]
@@ -85,6 +85,31 @@ public class ShopTests : IDisposable
 		// 1000 gold: the request names the shop type and the slot.
 		UICamera.Click(_Wnd(shop, goods + "Item_0/ItemBtn/SellBtn").gameObject);
 		LoginTests.Until(() => _started.Server.Log.Contains("Player.BuyShopItem(1, 1)"));
+		Assert.Empty(_exceptions);
+	}
+
+	[Fact]
+	public void CardDrawsSoulStoneHeroOpensTheHeroShowFilledAndItsConfirmReturns()
+	{
+		UIMainWnd main = HeroTests.EnterMainCity(_started);
+		UICamera.Click(_Wnd(main, "Anchors/AnchorTopRight/PanelRoot/Root/BarBtn").gameObject);
+		UIChouKaWnd chouKa = AllWndInstance.Instance.ChouKaWndInstance;
+		LoginTests.Until(() => chouKa.IsOpen());
+		UICamera.Click(chouKa.Comp.hunShiChaKanBtn);
+		// The soul-stone scene lists CardShow's heroes (the Mage) after its switch, an icon each.
+		Transform heroes = _Wnd(chouKa, "Anchors/hunShiHeroPanel/gc");
+		LoginTests.Until(() => heroes.GetComponentInChildren<UIItemTempleteData>() != null);
+		UICamera.Click(heroes.GetComponentInChildren<UIItemTempleteData>().gameObject);
+		UIHeroShowWnd show = AllWndInstance.Instance.HeroShowWndInstance;
+		Assert.True(show.IsOpen());
+		Assert.Equal("[87f34b]Mage[-]", show.Comp._heroName.text);
+		// The first icon (battle slot 5) is chosen; another shows its own skill.
+		Assert.Equal("Meteor", show.Comp._skillName.text);
+		UICamera.Click(show.Comp._skillIcons[1]);
+		Assert.Equal("Hurls a fireball at the enemy in front", show.Comp._skillDescription.text);
+
+		UICamera.Click(show.Comp._confirmBtn);
+		LoginTests.Until(() => !show.IsOpen() && chouKa.Comp.gameObject.activeInHierarchy);
 		Assert.Empty(_exceptions);
 	}
 }
