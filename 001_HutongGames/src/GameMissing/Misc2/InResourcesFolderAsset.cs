@@ -163,6 +163,7 @@ public static class InResourcesFolderAsset
         "PrefabObject/UI/UIWnd/P_UIMasterWnd",
         "PrefabObject/UI/UIWnd/P_UISelfPlateWnd",
         "PrefabObject/UI/UIWnd/P_UIPlateGongMingWnd",
+        "PrefabObject/UI/UIWnd/P_UIResolveShowWnd",
         // the beasts' models: blank (art the repo doesn't hold)
         "PrefabObject/Character/NPC/M_FireWolf",
         "PrefabObject/Character/NPC/M_IceBear",
