@@ -183,4 +183,28 @@ public class HeroTests : IDisposable
 		Assert.False(_Wnd(wing, "Anchors/ActiveComp").gameObject.activeSelf);
 		Assert.Empty(_exceptions);
 	}
+
+	[Fact]
+	public void StoredShowWingReachesTheSkillTabWhosePowerToastShowsAndCloses()
+	{
+		// Main (the network's pump) lives on past the main city's scene load, as in the program.
+		UnityEngine.Object.DontDestroyOnLoad(GameObject.Find("Main"));
+		ReHeroListWnd list = _OpenHeroList();
+		LoginTests.Until(() => _Row(list, "2310005") != null && _Row(list, "2310005").gameObject.activeInHierarchy);
+		UICamera.Click(_Row(list, "2310005").gameObject);
+		ReHeroMainWnd main = AllWndInstance.Instance.ReHeroMainIns;
+		LoginTests.Until(() => main.IsOpen());
+		UICamera.Click(_Wnd(main, "Anchors/Tabs/Skill/_skillLab").gameObject);
+		UICamera.Click(_Wnd(main, "Anchors/HeroWingBtn").gameObject);
+		UIHeroWingWnd wing = AllWndInstance.Instance.HeroWingWnd;
+		LoginTests.Until(() => wing.IsOpen());
+		// The stored choice comes back as a hero update; the skill tab, holding no power before it,
+		// shows the Warrior's whole power (30) as the gain and rolls the old power's label up to it.
+		UICamera.Click(_Wnd(wing, "Anchors/LeftActiveContainer/ShowWingCheckBox").gameObject);
+		UIPowerUpWnd power = AllWndInstance.Instance.PowerUpIns;
+		LoginTests.Until(() => power.IsOpen() && power.Comp.addLabel.gameObject.activeSelf && power.Comp.addLabel.text == "30");
+		Assert.Equal("+30", power.Comp.upLabel.text);
+		LoginTests.Until(() => !power.IsOpen());
+		Assert.Empty(_exceptions);
+	}
 }

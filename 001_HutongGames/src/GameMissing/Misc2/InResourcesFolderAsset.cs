@@ -155,6 +155,7 @@ public static class InResourcesFolderAsset
         "PrefabObject/Character/UIShowModel/M_SkyMonster",
         // 英雄的其余窗口, 灵兽、主宰装备、铭文与背包的窗口(及其图集)
         "PrefabObject/UI/UIWnd/P_UIHeroWingWnd",
+        "PrefabObject/UI/UIWnd/P_UIPowerUpWnd",
         "PrefabObject/UI/UIWnd/P_UIHeroWakeUpWnd",
         "PrefabObject/UI/UIWnd/P_HeroZhuanJi_DaZhuZai",
         "PrefabObject/UI/UIWnd/P_UISellItemWnd",
