@@ -304,4 +304,25 @@ public class LoginTests : IDisposable
 		Thread.Sleep(50);
 		Assert.Equal(logins, _server.Log.FindAll(line => line.StartsWith("Login(")).Count);
 	}
+
+	[Fact]
+	public void RefusedLoginOpensTheReconnectDialog()
+	{
+		// The game server stopped after the start: its port refuses the login's connect.
+		_server.Stop();
+		AccountLoginWndComponent panel = _OpenAccountLogin();
+		_Type(panel, "WndTitle/UserName/Input", "tester");
+		_Type(panel, "WndTitle/Password/Input", "secret");
+		UICamera.Click(panel.transform.Find("WndTitle/ButtonLogin").gameObject);
+		UIReconnectConfirmWnd dialog = AllWndInstance.Instance.ReconnectConfirmWndIns;
+		Until(() => dialog.IsOpen());
+		Assert.Equal("英雄，你的网络有问题，请重新登录！", _Wnd(dialog, "Anchors/Center/Content").GetComponent<UILabel>().text);
+		Assert.False(_Wnd(dialog, "Anchors/Center/Return").gameObject.activeSelf);
+
+		// Its one button, Sure, closes it on the login panel.
+		UICamera.Click(_Wnd(dialog, "Anchors/Center/Sure").gameObject);
+		EngineHost.RunFrame();
+		Assert.False(dialog.IsOpen());
+		Assert.True(AllWndInstance.Instance.LoginWndInstance.IsOpen());
+	}
 }
