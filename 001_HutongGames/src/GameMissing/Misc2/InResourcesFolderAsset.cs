@@ -174,6 +174,7 @@ public static class InResourcesFolderAsset
         // 群英赛(7v7)的窗口
         "PrefabObject/UI/UIWnd/P_UISevenVSSevenWnd",
         "PrefabObject/UI/UIWnd/P_UISkyRankWnd",
+        "PrefabObject/UI/UIWnd/P_UISevenVSSevenCheckWnd",
         // 功能预览, 钱庄
         "PrefabObject/UI/UIWnd/P_UIFunctionViewWnd",
         "PrefabObject/UI/UIWnd/P_UIBank",
