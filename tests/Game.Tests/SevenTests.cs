@@ -35,6 +35,43 @@ public class SevenTests : IDisposable
 	[Fact]
 	public void TheCardOpensTheContestOnTheServersDetailAndItsBackButtonReturns()
 	{
+		Transform seven = _OpenContest();
+		Assert.Empty(UIDataMgr.Ins.UISevenVSSevenDataMgr.SevenBattleDetail.GroupList);
+		Assert.True(seven.Find("Anchors/ready").gameObject.activeSelf);
+		Assert.Equal("Score: 120", seven.Find("Anchors/score").GetComponent<UILabel>().text);
+		Assert.Equal("Win battles", seven.Find("Anchors/title").GetComponent<UILabel>().text);
+
+		UICamera.Click(seven.Find("Anchors/P_UITopTitleWnd(Clone)/BackBtn").gameObject);
+		LoginTests.Until(() => !AllWndInstance.Instance.SevenVSSevenWnd.IsOpen() && AllWndInstance.Instance.ActivityNew.IsOpen());
+		Assert.Empty(_exceptions);
+	}
+
+	// A board row's View asks for that player's groups (SevenBattleRankInfo); the check window opens over the
+	// boards only on the server's answer (none before a match: every group at power 0 with no member), with the
+	// row's player's name and level, and its back returns to the boards.
+	[Fact]
+	public void ABoardRowsViewOpensTheCheckWindowWithThePlayersNameAndLevel()
+	{
+		UICamera.Click(_OpenContest().Find("Anchors/rankBtn").gameObject);
+		LoginTests.Until(() => AllWndInstance.Instance.SkyRankWnd.IsOpen() && AllWndInstance.Instance.SkyRankWnd.WndRootGameobject.transform.Find("Anchors/right/rankPanel/gc/Item_0") != null);
+		EngineHost.RunFrames(3);
+		UICamera.Click(AllWndInstance.Instance.SkyRankWnd.WndRootGameobject.transform.Find("Anchors/right/rankPanel/gc/Item_0/CheckBtn").gameObject);
+		LoginTests.Until(() => AllWndInstance.Instance.SevenVSSevenCheckWnd.IsOpen());
+		Transform check = AllWndInstance.Instance.SevenVSSevenCheckWnd.WndRootGameobject.transform;
+		Assert.Equal("Player: MoChen  Lv.1  ", check.Find("Anchors/goInfo").GetComponent<UILabel>().text);
+		Assert.Equal("0", check.Find("Anchors/go/Group2/ForceValue").GetComponent<UILabel>().text);
+		Assert.False(check.Find("Anchors/go/Group2/Info/Member0").gameObject.activeSelf);
+
+		UICamera.Click(check.Find("Anchors/P_UITopTitleWnd(Clone)/BackBtn").gameObject);
+		LoginTests.Until(() => !AllWndInstance.Instance.SevenVSSevenCheckWnd.IsOpen() && AllWndInstance.Instance.SkyRankWnd.IsOpen());
+		Assert.Empty(_exceptions);
+	}
+
+	/// <summary>
+	/// A new role in the main city opens the contest from the activity window's card.
+	/// </summary>
+	static Transform _OpenContest()
+	{
 		// Main (the network's pump) lives on past the main city's scene load, as in the program.
 		UnityEngine.Object.DontDestroyOnLoad(GameObject.Find("Main"));
 		LoginTests.EnterMainCity("seven");
@@ -47,14 +84,6 @@ public class SevenTests : IDisposable
 		UICamera.Click(activity.Find("Anchors/_view/_parent/20008/GotoBtn").gameObject);
 		LoginTests.Until(() => AllWndInstance.Instance.SevenVSSevenWnd.IsOpen());
 		EngineHost.RunFrames(3);
-		Transform seven = AllWndInstance.Instance.SevenVSSevenWnd.WndRootGameobject.transform;
-		Assert.Empty(UIDataMgr.Ins.UISevenVSSevenDataMgr.SevenBattleDetail.GroupList);
-		Assert.True(seven.Find("Anchors/ready").gameObject.activeSelf);
-		Assert.Equal("Score: 120", seven.Find("Anchors/score").GetComponent<UILabel>().text);
-		Assert.Equal("Win battles", seven.Find("Anchors/title").GetComponent<UILabel>().text);
-
-		UICamera.Click(seven.Find("Anchors/P_UITopTitleWnd(Clone)/BackBtn").gameObject);
-		LoginTests.Until(() => !AllWndInstance.Instance.SevenVSSevenWnd.IsOpen() && AllWndInstance.Instance.ActivityNew.IsOpen());
-		Assert.Empty(_exceptions);
+		return AllWndInstance.Instance.SevenVSSevenWnd.WndRootGameobject.transform;
 	}
 }
