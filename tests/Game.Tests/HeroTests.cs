@@ -207,4 +207,30 @@ public class HeroTests : IDisposable
 		LoginTests.Until(() => !power.IsOpen());
 		Assert.Empty(_exceptions);
 	}
+
+	[Fact]
+	public void InscriptionBreakDownListsItsQualitiesAndItsConfirmSendsTheChosenOne()
+	{
+		UIMainWnd main = EnterMainCity(_started);
+		UICamera.Click(_Wnd(main, "Anchors/AnchorBottomRight/AnchorFix/Root/BloodBtn").gameObject);
+		UIMasterWnd master = AllWndInstance.Instance.MasterWndInstance;
+		LoginTests.Until(() => master.IsOpen());
+		UICamera.Click(_Wnd(master, "Anchors/masterTabbedBtn/Btn2").gameObject);
+		LoginTests.Until(() => _Wnd(master, "Anchors/contentContainer/nameplate").gameObject.activeInHierarchy);
+		UICamera.Click(_Wnd(master, "Anchors/contentContainer/nameplate/m_plateRightControl/mResolveBtn").gameObject);
+		UIResolveShowWnd resolve = AllWndInstance.Instance.ResolveShwoWnd;
+		LoginTests.Until(() => resolve.IsOpen());
+		Assert.Equal("Blue", _Wnd(resolve, "Anchors/m_Buttons/0/Label").GetComponent<UILabel>().text);
+		Assert.Equal("Red", _Wnd(resolve, "Anchors/m_Buttons/3/Label").GetComponent<UILabel>().text);
+		// Blue is rank 3: player.txt's blue inscription yields its 3 runes, asked first, sent on Sure.
+		UICamera.Click(_Wnd(resolve, "Anchors/m_Buttons/0").gameObject);
+		Assert.Equal("3", _Wnd(resolve, "Anchors/m_Value").GetComponent<UILabel>().text);
+		UICamera.Click(_Wnd(resolve, "Anchors/m_BtnOK").gameObject);
+		UIComTipWnd tip = AllWndInstance.Instance.ComTipIns;
+		LoginTests.Until(() => tip.IsOpen());
+		Assert.Equal("Breaks down into 3 runes", _Wnd(tip, "Anchors/Center/Content").GetComponent<UILabel>().text);
+		UICamera.Click(_Wnd(tip, "Anchors/Center/Sure").gameObject);
+		LoginTests.Until(() => _started.Server.Log.Contains("Player.InscriptionDecomposeAll([{Value=3}])"));
+		Assert.Empty(_exceptions);
+	}
 }
