@@ -233,4 +233,29 @@ public class HeroTests : IDisposable
 		LoginTests.Until(() => _started.Server.Log.Contains("Player.InscriptionDecomposeAll([{Value=3}])"));
 		Assert.Empty(_exceptions);
 	}
+
+	[Fact]
+	public void OwnedFateActivatesAndItsRowShowsActive()
+	{
+		// Main (the network's pump) lives on past the main city's scene load, as in the program.
+		UnityEngine.Object.DontDestroyOnLoad(GameObject.Find("Main"));
+		ReHeroListWnd list = _OpenHeroList();
+		LoginTests.Until(() => _Row(list, "2310001").gameObject.activeInHierarchy);
+		UICamera.Click(_Row(list, "2310001").gameObject);
+		ReHeroMainWnd main = AllWndInstance.Instance.ReHeroMainIns;
+		LoginTests.Until(() => main.IsOpen());
+		UICamera.Click(_Wnd(main, "Anchors/Tabs/JueSe/_jueSeLab").gameObject);
+		UICamera.Click(_Wnd(main, "Anchors/Right/_newHeroInfoCpt/m_pFateBtn").gameObject);
+		UIBloodNewWnd fates = AllWndInstance.Instance.BloodNewWndIns;
+		LoginTests.Until(() => fates.IsOpen() && fates.Comp != null && fates.Comp.m_pList.Count == 2);
+		// The Knight's fate with the Warrior (both in player.txt) lists first and can be activated.
+		UIBloodItem owned = fates.Comp.m_pList[0];
+		Assert.Equal(1, owned._FateData.ID);
+		Assert.True(owned.m_pBtnActive.activeSelf);
+		UICamera.Click(owned.m_pBtnActive);
+		// The stored FateFlag bit comes back as the hero's update, which redraws the row as active.
+		LoginTests.Until(() => _started.Server.Log.Contains("Player.ActiveHeroFate(1001, 0)") && owned.m_pImgActive.activeSelf);
+		Assert.False(owned.m_pBtnActive.activeSelf);
+		Assert.Empty(_exceptions);
+	}
 }

@@ -1,7 +1,7 @@
 // The game-server stand-in's replies for heroes, beasts, master gear, inscriptions and the bag (not the
 // real server's code). Only what the person chooses is stored as asked and sent back as the entry or
-// field the client reads: a hero's mounted wing, the beast ridden and the beasts sent to fight, an
-// inscription put on or taken off. Everything these windows ask
+// field the client reads: a hero's mounted wing and activated fates, the beast ridden and the beasts sent
+// to fight, an inscription put on or taken off. Everything these windows ask
 // that the server decides by its rules (LevelUpHero, LevelUpServantStar, CombineServant, SaleItem,
 // UseItem, DominateBeastLevelUp, SkyBlesslevelUp, ...) has no reply here: it stays logged with its
 // decoded arguments and unanswered.
@@ -16,6 +16,18 @@ namespace GameServer.Replies
         static void HeroMountWing(PlayerCall call)
         {
             _StoreEntryFields(call, "HeroPropertyList", call.Arg<int>(0), "Wing.MountWing=" + call.Arg<sbyte>(1));
+        }
+
+        // UIBloodItem's activate button: the hero (HeroPropertyList's key, its template) and the fate's place in
+        // the hero's fate list, kept as that bit of the hero's FateFlag (the client has checked the heroes).
+        [Reply("ActiveHeroFate")]
+        static void ActiveHeroFate(PlayerCall call)
+        {
+            int hero = call.Arg<int>(0);
+            Dictionary<string, string> fields = call.Session.Entry("HeroPropertyList", hero);
+            string flag;
+            int fateFlag = fields != null && fields.TryGetValue("FateFlag", out flag) ? int.Parse(flag) : 0;
+            _StoreEntryFields(call, "HeroPropertyList", hero, "FateFlag=" + (sbyte)(fateFlag | 1 << call.Arg<sbyte>(1)));
         }
 
         // UISelfPlateComponent's put-on button: the inscription, its column (NameplateType) and 1-based slot.
