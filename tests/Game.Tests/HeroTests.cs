@@ -233,4 +233,24 @@ public class HeroTests : IDisposable
 		LoginTests.Until(() => _started.Server.Log.Contains("Player.InscriptionDecomposeAll([{Value=3}])"));
 		Assert.Empty(_exceptions);
 	}
+
+	[Fact]
+	public void MasterTreasureTabShowsTheActiveTreasureAndItsUpgradeSendsTheLevelUp()
+	{
+		UIMainWnd main = EnterMainCity(_started);
+		UICamera.Click(_Wnd(main, "Anchors/AnchorBottomRight/AnchorFix/Root/BloodBtn").gameObject);
+		UIMasterWnd master = AllWndInstance.Instance.MasterWndInstance;
+		LoginTests.Until(() => master.IsOpen());
+		UICamera.Click(_Wnd(master, "Anchors/masterTabbedBtn/Btn1").gameObject);
+		Transform active = _Wnd(master, "Anchors/contentContainer/treasure/ActiveComp");
+		LoginTests.Until(() => active.gameObject.activeInHierarchy);
+		// player.txt's treasure 1, active at level 1 with 30 experience; its 3 runes pay a level's one.
+		Assert.Equal("Dragon Spear", _Wnd(master, "Anchors/contentContainer/treasure/LblName").GetComponent<UILabel>().text);
+		Assert.Equal("1", active.Find("LblLevel").GetComponent<UILabel>().text);
+		Assert.Equal("30/100", active.Find("LblProcessBar").GetComponent<UILabel>().text);
+		Assert.Equal("50/500", active.Find("Properties/0/Value").GetComponent<UILabel>().text);
+		UICamera.Click(active.Find("UpLevelContainer/BtnUpgrade").gameObject);
+		LoginTests.Until(() => _started.Server.Log.Contains("Player.DominateLingQiLevelUp(1, 1)"));
+		Assert.Empty(_exceptions);
+	}
 }
