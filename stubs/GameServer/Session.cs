@@ -92,6 +92,16 @@ namespace GameServer
             return null;
         }
 
+        /// <summary>
+        /// A field of a dictionary's entry of that key as a number, or otherwise where the entry or its field is missing.
+        /// </summary>
+        public int EntryInt(string name, object key, string field, int otherwise)
+        {
+            Dictionary<string, string> fields = Entry(name, key);
+            string value;
+            return fields != null && fields.TryGetValue(field, out value) ? int.Parse(value) : otherwise;
+        }
+
         public ViOStream Begin(ViRPCMessage flag)
         {
             Client.ResetSendStream((ushort)flag);

@@ -35,9 +35,7 @@ namespace GameServer.Replies
         /// </summary>
         static int _RankValue(Session session, int type)
         {
-            Dictionary<string, string> fields = session.Entry("ActivityRankValue", type);
-            string value;
-            return fields != null && fields.TryGetValue("Value", out value) ? int.Parse(value) : 0;
+            return session.EntryInt("ActivityRankValue", type, "Value", 0);
         }
 
         // The supremacy window's boards: its day's (101, RANK_ZHENGBA_DAILY) and its round's (102, the

@@ -48,9 +48,7 @@ namespace GameServer.Replies
 
         static sbyte _HP(Session session, string hero)
         {
-            Dictionary<string, string> fields = session.Entry("ExpeditionHeroHP", hero);
-            string value;
-            return fields != null && fields.TryGetValue("Value", out value) ? sbyte.Parse(value) : (sbyte)100;
+            return (sbyte)session.EntryInt("ExpeditionHeroHP", hero, "Value", 100);
         }
     }
 }

@@ -24,9 +24,7 @@ namespace GameServer.Replies
         static void ActiveHeroFate(PlayerCall call)
         {
             int hero = call.Arg<int>(0);
-            Dictionary<string, string> fields = call.Session.Entry("HeroPropertyList", hero);
-            string flag;
-            int fateFlag = fields != null && fields.TryGetValue("FateFlag", out flag) ? int.Parse(flag) : 0;
+            int fateFlag = call.Session.EntryInt("HeroPropertyList", hero, "FateFlag", 0);
             _StoreEntryFields(call, "HeroPropertyList", hero, "FateFlag=" + (sbyte)(fateFlag | 1 << call.Arg<sbyte>(1)));
         }
 

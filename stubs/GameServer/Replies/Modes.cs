@@ -60,9 +60,7 @@ namespace GameServer.Replies
         /// </summary>
         static int _ActivityType(PlayerCall call, int index)
         {
-            Dictionary<string, string> fields = call.Session.Entry("OperateActivityList", index);
-            string type;
-            return fields != null && fields.TryGetValue("Type", out type) ? int.Parse(type) : 0;
+            return call.Session.EntryInt("OperateActivityList", index, "Type", 0);
         }
 
         // A running activity's window asks for its details by the entry's index (LuckyWheelMng,
