@@ -89,6 +89,17 @@ public class HeroTests : IDisposable
 		return list;
 	}
 
+	// The hero main window of a row of the hero list; the rows drop in one after another before they take clicks.
+	ReHeroMainWnd _OpenHeroMain(string row)
+	{
+		ReHeroListWnd list = _OpenHeroList();
+		LoginTests.Until(() => _Row(list, row) != null && _Row(list, row).gameObject.activeInHierarchy);
+		UICamera.Click(_Row(list, row).gameObject);
+		ReHeroMainWnd main = AllWndInstance.Instance.ReHeroMainIns;
+		LoginTests.Until(() => main.IsOpen());
+		return main;
+	}
+
 	[Fact]
 	public void HeroListShowsTheOwnedHeroesAndTheUnownedOnesWithChips()
 	{
@@ -146,12 +157,7 @@ public class HeroTests : IDisposable
 	[Fact]
 	public void WingActivationWithoutTheMaterialsShowsTheNoticeAndSendsNothing()
 	{
-		ReHeroListWnd list = _OpenHeroList();
-		// The rows drop in one after another before they take clicks.
-		LoginTests.Until(() => _Row(list, "2310001").gameObject.activeInHierarchy);
-		UICamera.Click(_Row(list, "2310001").gameObject);
-		ReHeroMainWnd main = AllWndInstance.Instance.ReHeroMainIns;
-		LoginTests.Until(() => main.IsOpen());
+		ReHeroMainWnd main = _OpenHeroMain("2310001");
 		UICamera.Click(_Wnd(main, "Anchors/HeroWingBtn").gameObject);
 		UIHeroWingWnd wing = AllWndInstance.Instance.HeroWingWnd;
 		LoginTests.Until(() => wing.IsOpen());
@@ -168,12 +174,8 @@ public class HeroTests : IDisposable
 	[Fact]
 	public void WingWindowReadsTheHeroByItsTemplate()
 	{
-		ReHeroListWnd list = _OpenHeroList();
-		LoginTests.Until(() => _Row(list, "2310005") != null && _Row(list, "2310005").gameObject.activeInHierarchy);
 		// The Warrior: hero ID 2, template 10000005, its wing at star 1 (player.txt).
-		UICamera.Click(_Row(list, "2310005").gameObject);
-		ReHeroMainWnd main = AllWndInstance.Instance.ReHeroMainIns;
-		LoginTests.Until(() => main.IsOpen());
+		ReHeroMainWnd main = _OpenHeroMain("2310005");
 		UICamera.Click(_Wnd(main, "Anchors/HeroWingBtn").gameObject);
 		UIHeroWingWnd wing = AllWndInstance.Instance.HeroWingWnd;
 		LoginTests.Until(() => wing.IsOpen());
@@ -189,11 +191,7 @@ public class HeroTests : IDisposable
 	{
 		// Main (the network's pump) lives on past the main city's scene load, as in the program.
 		UnityEngine.Object.DontDestroyOnLoad(GameObject.Find("Main"));
-		ReHeroListWnd list = _OpenHeroList();
-		LoginTests.Until(() => _Row(list, "2310005") != null && _Row(list, "2310005").gameObject.activeInHierarchy);
-		UICamera.Click(_Row(list, "2310005").gameObject);
-		ReHeroMainWnd main = AllWndInstance.Instance.ReHeroMainIns;
-		LoginTests.Until(() => main.IsOpen());
+		ReHeroMainWnd main = _OpenHeroMain("2310005");
 		UICamera.Click(_Wnd(main, "Anchors/Tabs/Skill/_skillLab").gameObject);
 		UICamera.Click(_Wnd(main, "Anchors/HeroWingBtn").gameObject);
 		UIHeroWingWnd wing = AllWndInstance.Instance.HeroWingWnd;
@@ -239,11 +237,7 @@ public class HeroTests : IDisposable
 	{
 		// Main (the network's pump) lives on past the main city's scene load, as in the program.
 		UnityEngine.Object.DontDestroyOnLoad(GameObject.Find("Main"));
-		ReHeroListWnd list = _OpenHeroList();
-		LoginTests.Until(() => _Row(list, "2310001").gameObject.activeInHierarchy);
-		UICamera.Click(_Row(list, "2310001").gameObject);
-		ReHeroMainWnd main = AllWndInstance.Instance.ReHeroMainIns;
-		LoginTests.Until(() => main.IsOpen());
+		ReHeroMainWnd main = _OpenHeroMain("2310001");
 		UICamera.Click(_Wnd(main, "Anchors/Tabs/JueSe/_jueSeLab").gameObject);
 		UICamera.Click(_Wnd(main, "Anchors/Right/_newHeroInfoCpt/m_pFateBtn").gameObject);
 		UIBloodNewWnd fates = AllWndInstance.Instance.BloodNewWndIns;
