@@ -244,7 +244,7 @@ public class NewFateData : ViSealedXMLDataKey
             bool bResult = false;
             for (int j = 0; j < heroOwnList.Count; j++)
             {
-                if (heroOwnList[j].IsOwn && heroOwnList[j].Hero.ID == heroNeedIds[i])
+                if (heroOwnList[j].ID == heroNeedIds[i])
                 { bResult = true; break; }
             }
             m_pHeroOwnState[i] = bResult;

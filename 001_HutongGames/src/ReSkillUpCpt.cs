@@ -356,7 +356,7 @@ public class ReSkillUpCpt : HeroSubUiBase, IUINohero {
 
         int playerSkillLevel;
         bool isActivate;
-        ReceiveDataHeroProperty receive_data = Player.LocalPlayer.GetHero(_heroData.PlayerProperty.TemplateId);
+        ReceiveDataHeroProperty receive_data = Player.LocalPlayer.GetHero((int)_heroData.ID);
         // The panel passes -1 for some rows; these are treated like locked rows.
         if (index != -1 && index < mSpellNum) {
             playerSkillLevel = _heroData.PlayerProperty.SpellList[index];

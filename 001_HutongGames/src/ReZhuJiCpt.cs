@@ -238,7 +238,7 @@ public class ReZhuJiCpt : HeroSubUiBase, IUINohero
 		
 		
 		_heroData = reHero;
-		mReceiveData = Player.LocalPlayer.GetHero(_heroData.PlayerProperty.TemplateId);
+		mReceiveData = Player.LocalPlayer.GetHero((int)_heroData.ID);
 		
 		// The detail view shares this hero's data and starts closed each time the screen is shown.
 		DetailComp.mReceiveData = mReceiveData;

@@ -108,7 +108,7 @@ public class UIBloodItem : MonoBehaviour
             bool enoughHero = false;
             for (int j = 0; j < heroOwnList.Count; j++)
             {
-                if (heroOwnList[j].IsOwn && heroOwnList[j].Hero.ID == heroNeedIds[i])
+                if (heroOwnList[j].ID == heroNeedIds[i])
                 {
                     enoughHero = true;
                     break;
@@ -123,7 +123,7 @@ public class UIBloodItem : MonoBehaviour
                 {
                     for (int j = 0; j < heroOwnList.Count; j++)
                     {
-                        if (heroOwnList[j].IsOwn && heroOwnList[j].Hero.ID == heroNeedIds[i])
+                        if (heroOwnList[j].ID == heroNeedIds[i])
                         {
                             ReHero owner = heroOwnList[j];
                             lv = owner.CurLevel.ToString();

@@ -112,7 +112,7 @@ public class UIHeroWingComp : BaseSubPanelComp
         if (reHeroInfo != null)
         {
             // 获取当前hero数据结构
-            mReceiveData = Player.LocalPlayer.GetHero(reHeroInfo.PlayerProperty.TemplateId);
+            mReceiveData = Player.LocalPlayer.GetHero((int)reHeroInfo.ID);
             // Unguarded: GetHero must return a hero for the current ID or this line throws.
             mLastLevel = mReceiveData.Wing.WingLevel;
             mLastStarLevel = mReceiveData.Wing.WingStar;
