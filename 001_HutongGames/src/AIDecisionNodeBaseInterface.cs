@@ -95,6 +95,7 @@ public abstract class AIDecisionNodeBaseInterface : iSimpleManagedObjectInterfac
 
 	public override void Reset()
 	{
+		__UnbindHostContext(_Host);
 		_Host = null;
 		base.Reset();
 	}
