@@ -1622,7 +1622,7 @@ public class AIDecisionRuntimeContext : iSimpleManagedObjectInterface
             Think();
             // Think also sets these fields. They are set again here for the case where Think
             // returned early, so a refused think still uses up this frame.
-            mLastThinkTime = Time.time;
+            mLastThinkTime = Mathf.Max(mLastThinkTime, Time.time);
             mLastThinkFrame = Time.frameCount;
         }
     }
