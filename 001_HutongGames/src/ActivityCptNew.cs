@@ -816,6 +816,7 @@ public class ActivityCptNew : BaseSubPanelComp
                 {
                     break;
                 }
+                ac = null;
             }
             else
             {
@@ -847,7 +848,7 @@ public class ActivityCptNew : BaseSubPanelComp
 
     public void OpenJiuTianTi()
     {
-        Activity ac = GetActivityByType(8, 1);
+        Activity ac = GetActivityByType(8);
         if (ac == null)
         {
             return;
