@@ -437,12 +437,12 @@ public class ActivitySystemComp : BaseSubPanelComp
     private void CreateActivity()
     {
         // The diamond tab is only partly refreshed when a refresh is flagged and it is the
-        // selected tab; otherwise it is built in full.
+        // selected tab; otherwise it is built in full when a diamond activity exists.
         if (UIDataMgr.Ins.AcitivityBusiness.UpdateDiamondTab && IsDiamond())
         {
             UpdateDiamond();
         }
-        else
+        else if (UIDataMgr.Ins.AcitivityBusiness.ActivityDiamond != null)
         {
             CreateDiamond();
         }
