@@ -96,6 +96,12 @@ public class AllWndInstance
 	/// </summary>
 	public WndModuleDefine.WNDMODULE GetWndModuleEnum(string moduleName)
 	{
+		// An exact enum member name resolves to that member, so members whose names differ only
+		// in case stay distinct.
+		if (moduleName != null && Enum.IsDefined(typeof(WndModuleDefine.WNDMODULE), moduleName))
+		{
+			return (WndModuleDefine.WNDMODULE)Enum.Parse(typeof(WndModuleDefine.WNDMODULE), moduleName);
+		}
 		moduleName = moduleName.ToUpper();
 		// TryGetValue overwrites ret with default on a miss, which is why ret is set to
 		// WND_UNKNOWN again inside the branch.
