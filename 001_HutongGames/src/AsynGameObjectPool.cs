@@ -185,6 +185,12 @@ partial class AsynGameObjectPool
         // coroutine.
         if(mAutoGameObjectPoolFree!=null)
         {
+            foreach (GameObject freeInstance in mAvailableObjectStack)
+            {
+                mObjectInstanceList.Remove(freeInstance);
+            }
+            mAvailableObjectStack.Clear();
+            mAvailableObjectPoolFlagStack.Clear();
             Object.Destroy(mAutoGameObjectPoolFree);
         }
         mAutoGameObjectPoolFree = new GameObject();

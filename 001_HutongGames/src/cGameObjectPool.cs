@@ -205,7 +205,12 @@ public class cGameObjectPool : GameObjectPoolInterface
 
         // 池对象根目录
         if (mAutoGameObjectPoolFree != null)
+        {
+            foreach (GameObject freeInstance in mAvailableObjectStack) mObjectInstanceList.Remove(freeInstance);
+            mAvailableObjectStack.Clear();
+            mAvailableObjectPoolFlagStack.Clear();
             GameObject.Destroy(mAutoGameObjectPoolFree);
+        }
         mAutoGameObjectPoolFree = new GameObject();
 		UnityLayerAndTags.ProcessLogicGameObjectSetting(mAutoGameObjectPoolFree,mPrefabName);
 		
