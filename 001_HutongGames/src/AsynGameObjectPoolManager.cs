@@ -166,6 +166,10 @@ public partial class AsynGameObjectPoolManager : iMemoryEventInterface
         for (int i = 0; i < mDiscardGameObjectList.Count; i++)
         {
             GameObject curDestoryInterface = mDiscardGameObjectList[i];
+            if (curDestoryInterface == null)
+            {
+                continue;
+            }
             GameObjectPoolIndication flag = curDestoryInterface.GetComponent<GameObjectPoolIndication>();
             if (flag == null)
             {

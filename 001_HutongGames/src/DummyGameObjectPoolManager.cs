@@ -293,6 +293,8 @@ public class DummyGameObjectPoolManager : iMemoryEventInterface
 		for (int i = 0; i < mDiscardGameObjectList.Count; ++i)
 		{
 			GameObject obj = mDiscardGameObjectList[i];
+			if (null == obj)
+				continue;
 			// get the reference indication to owned pool information to hold it here
 			// note: if can't get indication then system will destory it right now
 			GameObjectPoolIndication index = obj.GetComponent<GameObjectPoolIndication>();
