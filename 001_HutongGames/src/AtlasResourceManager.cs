@@ -182,6 +182,10 @@ public class AtlasResourceManager
             // A null load result is still stored. Because of the check above, the next call tries
             // again.
             _resourceDic[type] = go;
+            if (go == null)
+            {
+                return null;
+            }
         }
         return _resourceDic[type].GetComponent<UIAtlas>();
     }
@@ -206,6 +210,10 @@ public class AtlasResourceManager
         if (_resourceGreyDic.ContainsKey(type) && _resourceGreyDic[type] != null)
         {
             return _resourceGreyDic[type].GetComponent<UIAtlas>();
+        }
+        if (atlas == null)
+        {
+            return null;
         }
 
         // The new material takes the source material's properties, such as its texture, so only
@@ -240,6 +248,10 @@ public class AtlasResourceManager
         if (_whiteAtlasDic.ContainsKey(type) && _whiteAtlasDic[type] != null)
         {
             return _whiteAtlasDic[type].GetComponent<UIAtlas>();
+        }
+        if (atlas == null)
+        {
+            return null;
         }
 
         Shader shader = Shader.Find("UI/Default Font");
