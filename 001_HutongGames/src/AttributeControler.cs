@@ -578,9 +578,12 @@ class AttributeControler
                         if (PassiveAttr.TryGetValue(kHero, out list2))
                         {
                             // When a hero already has a bonus from an earlier skill, the old list
-                            // is added into the new one. The new list then replaces the entry, so
-                            // bonuses from several skills add up.
-                            Addlist.Add(list2);
+                            // and the new one are added into a fresh list. That list then replaces
+                            // the entry, so bonuses from several skills add up.
+                            AttributeList merged = new AttributeList();
+                            merged.Add(Addlist);
+                            merged.Add(list2);
+                            Addlist = merged;
                         }
                         PassiveAttr[kHero] = Addlist;
                     }
