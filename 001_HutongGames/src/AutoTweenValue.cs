@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Plays a value across count segments. The first runs from pre to 1, middle ones from 0 to 1, and
+/// Plays a value across count + 1 segments. The first runs from pre to 1, middle ones from 0 to 1, and
 /// the last from 0 to cur. The callbacks receive go, not this object.
 /// </summary>
 public class AutoTweenValue : MonoBehaviour
@@ -89,19 +89,20 @@ public class AutoTweenValue : MonoBehaviour
     }
 
     /// <summary>
-    /// The end callback fires after every segment, including any that is started by the call above.
-    /// last is true once the final segment has completed.
+    /// The end callback fires after every segment with the value that segment ended on, after the
+    /// next segment has started. last is true once the final segment has completed.
     /// </summary>
     void _TweenInEnd()
     {
+        float to = _to;
         _count++;
-        if (_count < count)
+        if (_count <= count)
         {
             _TweenValue();
         }
         if (OnEndCallBack != null)
         {
-            OnEndCallBack(go, _to, _count >= count);
+            OnEndCallBack(go, to, _count > count);
         }
     }
 }
