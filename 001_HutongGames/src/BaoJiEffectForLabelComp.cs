@@ -58,7 +58,7 @@ public class BaoJiEffectForLabelComp : MonoBehaviour
     private void OnFirstComplete()
     {
         iTween.ValueTo(this.Label.gameObject,
-            iTween.Hash("from", 1, "to", 0f, "delay", 0.2f, "time", 0.3f, "easetype", iTween.EaseType.linear,
+            iTween.Hash("from", 1f, "to", 0f, "delay", 0.2f, "time", 0.3f, "easetype", iTween.EaseType.linear,
                 "onupdatetarget", base.gameObject, "onupdate", "OnSetAlpha", "ignoretimescale", false,
                 "oncompletetarget", base.gameObject, "oncomplete", "OnComplete"));
     }
