@@ -240,7 +240,7 @@ public class BaseSubPanelComp : MonoBehaviour
             colorType = 1;
         }
         String colorHex = ViSealedDB<ColorStruct>.Data(colorType).ColorFormatStr;
-        return "[FFFFFF]{0}[-]";
+        return string.Format("[{0}]{1}[-]", colorHex, "{0}");
     }
 
     protected void ShowTipMessage(int msgID)
