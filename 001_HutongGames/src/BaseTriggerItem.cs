@@ -29,7 +29,7 @@ public class BaseTriggerItem : MonoBehaviour
 
 	protected virtual void _ExeUpdate()
 	{
-		if (this._triggerID == 0)
+		if (this._triggerID == 0 && !this._usePos)
 		{
 			return;
 		}
@@ -92,14 +92,15 @@ public class BaseTriggerItem : MonoBehaviour
 	{
 		this._data = data;
 		this._triggerID = data.ID;
+		this._usePos = false;
 	}
 
 	public void SetData(Vector3 targetPos)
 	{
 		this._targetPos = targetPos;
-		// A zero ID switches _IsInArea to a plain position check against _targetPos, but
-		// _ExeUpdate returns early whenever the ID is zero.
+		// A zero ID switches _IsInArea to a plain position check against _targetPos.
 		this._triggerID = 0;
+		this._usePos = true;
 	}
 
 	protected virtual bool _IsInArea()
@@ -114,6 +115,8 @@ public class BaseTriggerItem : MonoBehaviour
 	protected int _triggerID;
 
 	protected bool _isWaiting;
+
+	private bool _usePos;
 
 	protected TriggerObjectStruct _data = new TriggerObjectStruct();
 
