@@ -175,7 +175,7 @@ static class BattleDamageHelper
         iDamage = 0;
         iCure = 0;
         iAbsorb = 0;
-        iEffectIdx = 0;
+        iEffectIdx = -1;
         HitRet ret = HitRet.HIT_RET_NULL;
 
         //非挑战模式不需要
