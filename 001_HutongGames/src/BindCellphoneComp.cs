@@ -102,6 +102,7 @@ public class BindCellphoneComp : ActivityBase
     }
     public override void RemoveReference()
     {
+        _MobilePhoneBindInfoCallBack.End();
     }
     private void OnBtnGetCodeClick(GameObject go)
     {

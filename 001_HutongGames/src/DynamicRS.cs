@@ -44,6 +44,7 @@ public class DynamicRS : ActivityBase
     public override void RemoveReference()
     {
         DanChongCallback.End();
+        RedPointCallBackList.End();
     }
 
 
