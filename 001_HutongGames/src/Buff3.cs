@@ -848,7 +848,7 @@ public static class BuffCreator
         // target.
         buff.kCasterElementScale = kCaster.GetElementScale(kTarget.ElementType);
         buff.kCasterTotalDamageOutScale = kCaster.GetTotalDamageOutScale();
-        buff.kTargetElementDefenceScale = kCaster.GetElementDefenceScale();
+        buff.kTargetElementDefenceScale = kTarget.GetElementDefenceScale();
         buff.kCasterCritHurtAdd = kCaster.GetCritHurtAdd();
         buff.kCasterHurtAdd = kCaster.GetHurtAdd();
         buff.kCasterRealHurt = kCaster.GetRealHurt();
