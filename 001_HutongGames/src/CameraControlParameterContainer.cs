@@ -662,10 +662,14 @@ public class CameraControlParameterContainer : MonoBehaviour
         {
             BossCameraParameterData bcpd = mBossCameraParameters[_cameraName];
 
-            // Rebinding an active camera changes nothing, not even the bound boss or a pending
-            // unbind time.
+            // Rebinding an active camera refreshes the bound boss and clears a pending unbind
+            // time.
             if (mActivedBossCameraParameters.Contains(bcpd))
             {
+                bcpd.UnbindTime = float.MaxValue;
+
+                bcpd.BindBossID = _bossID;
+
                 return;
             }
 
