@@ -119,6 +119,10 @@ public class CharacterAnimationAgent : iAgentBaseInterface
 				{
 					StopSequenceActionManual( false );
 				}
+				else
+				{
+					StartActionSequence();
+				}
 			}
 		}
 	}
@@ -1340,15 +1344,12 @@ public class CharacterAnimationAgent : iAgentBaseInterface
 			return;
 		}
 
-        // The flag is set even when the animator is disabled and no coroutine starts. Later adds
-        // then won't start one until a terminate clears it.
-        if (IsPlayingActionSequence == false)
+        // The flag is set only when the coroutine actually starts. A queue filled while the
+        // animator is disabled starts when the animator is enabled again.
+        if (IsPlayingActionSequence == false && AnimatorActive)
         {
             IsPlayingActionSequence = true;
-            if( AnimatorActive )
-            {
-                StartCoroutine(AutoProcessActionSequence());
-            }
+            StartCoroutine(AutoProcessActionSequence());
         }
     }
 	
