@@ -189,7 +189,9 @@ public class CharacterForwardMoveController : iAgentBaseInterface
             // 0.08).
             _CacTranslate.y = 0f;
             transform.position += _CacTranslate;
-            Owner.MasterActiveMoveSpeed = MasterMoveSpeed;
+            if( Owner != null){
+                Owner.MasterActiveMoveSpeed = MasterMoveSpeed;
+            }
         }
 
         if( Owner != null){
@@ -223,7 +225,9 @@ public class CharacterForwardMoveController : iAgentBaseInterface
         ForwardMoveActionIsExec = false;
         if( HasBindPositionSyncModule){
             MasterPositionSyncAgent.MoveActionIsRunning = false;
-            Owner.MasterActiveMoveSpeed = 0f;
+            if( Owner != null){
+                Owner.MasterActiveMoveSpeed = 0f;
+            }
         }
     }
 
