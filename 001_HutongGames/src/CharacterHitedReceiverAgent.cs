@@ -553,7 +553,7 @@ public class CharacterHitedReceiverAgent : iAgentBaseInterface
     /// <summary>
     /// 是否拥有Buff
     /// </summary>
-    public bool HasBuff {get{ return ( mRunningBuffControllerContextDict.Count == 0 && mDiscardBuffControllerContextList.Count == 0);}}
+    public bool HasBuff {get{ return ( mRunningBuffControllerContextDict.Count > 0 || mDiscardBuffControllerContextList.Count > 0);}}
     /// <summary>
     /// Buffs in this list receive host damage and absorb events only while Running and
     /// EnableDamageMonitor are both true; registration is kept free of duplicates.
