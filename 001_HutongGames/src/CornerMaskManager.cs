@@ -34,6 +34,41 @@ public class CornerMaskManager
             }
         },
         {
+            ECornerMark.eHeroTabFangYu,
+            new List<ECornerMark>()
+            {
+                ECornerMark.eHeroItem
+            }
+        },
+        {
+            ECornerMark.eHeroTabZhanDou,
+            new List<ECornerMark>()
+            {
+                ECornerMark.eHeroItem
+            }
+        },
+        {
+            ECornerMark.eHeroTabCiKe,
+            new List<ECornerMark>()
+            {
+                ECornerMark.eHeroItem
+            }
+        },
+        {
+            ECornerMark.eHeroTabShuChu,
+            new List<ECornerMark>()
+            {
+                ECornerMark.eHeroItem
+            }
+        },
+        {
+            ECornerMark.eHeroTabFuZhu,
+            new List<ECornerMark>()
+            {
+                ECornerMark.eHeroItem
+            }
+        },
+        {
             ECornerMark.eEquipOneKey,
             new List<ECornerMark>()
             {
@@ -75,7 +110,6 @@ public class CornerMaskManager
                 ECornerMark.eHeroUpLevel,
                 ECornerMark.eHeroBreak,
                 ECornerMark.eHeroUpStar,
-                ECornerMark.eEquipToMainHero,
                 ECornerMark.eTianYouCanLevelUp,
                 ECornerMark.eBadget
             }
@@ -134,6 +168,27 @@ public class CornerMaskManager
                 ECornerMark.eTaskEMeng
             }
         },
+        {
+            ECornerMark.eTaskPuTong,
+            new List<ECornerMark>()
+            {
+                ECornerMark.eTaskTreasureBox
+            }
+        },
+        {
+            ECornerMark.eTaskTelvarelYing,
+            new List<ECornerMark>()
+            {
+                ECornerMark.eTaskEliteTreasureBox
+            }
+        },
+        {
+            ECornerMark.eTaskEMeng,
+            new List<ECornerMark>()
+            {
+                ECornerMark.eTaskNightmareTreasureBox
+            }
+        },
         //各章节宝箱
         {
             ECornerMark.eTaskPuTongGlobe,
@@ -165,7 +220,6 @@ public class CornerMaskManager
                   ECornerMark.eActivityPrefectSelf,
                   ECornerMark.eActivityOpenServer,
                   ECornerMark.eActivityMonthCard,
-                  ECornerMark.eActivityDynamic,
                   ECornerMark.eActivityCrazyDiamond,
                   ECornerMark.eWeiXinShare
             }
@@ -175,8 +229,7 @@ public class CornerMaskManager
             ECornerMark.eDailyTask,
             new List<ECornerMark>()
             {
-                ECornerMark.eMainTask,
-                ECornerMark.eDailyTask
+                ECornerMark.eMainTask
             }
         },
         {
@@ -384,7 +437,6 @@ public class CornerMaskManager
             ECornerMark.eElementScoreReward,
             new List<ECornerMark>()
             {
-                ECornerMark.eElementScoreReward
             }
         }
     };
@@ -1293,8 +1345,9 @@ public class CornerMaskManager
 
                 // The next reward tier is HunterBoxReward + 1. For example, with 2 tiers claimed
                 // and tier 3 needing GateNum 6, the mark lights once 6 hunts are cleared. A tier
-                // index missing from the table throws on lookup.
-                data.state = monsterhuntboxcanget >= UIDataMgr.Ins.MonsterHuntData.HuntRewardDatas[Player.LocalPlayer.Property.HunterBoxReward.Value + 1].GateNum;
+                // index missing from the table leaves the mark off.
+                data.state = UIDataMgr.Ins.MonsterHuntData.HuntRewardDatas.ContainsKey(Player.LocalPlayer.Property.HunterBoxReward.Value + 1)
+                    && monsterhuntboxcanget >= UIDataMgr.Ins.MonsterHuntData.HuntRewardDatas[Player.LocalPlayer.Property.HunterBoxReward.Value + 1].GateNum;
                 break;
             case ECornerMark.eLieShouZhanSaoDang:
                 {
