@@ -284,11 +284,11 @@ public class DailyMainTaskDataMgr
         int cur_h = severDateTime.Hour;
         int cur_m = severDateTime.Minute;
 
-        if (cur_h == lo_between_h && cur_m >= lo_between_m)
+        if (cur_h == lo_between_h && cur_m >= lo_between_m && (cur_h < lo_to_h || cur_m <= lo_to_m))
         {
             return 0;
         }
-        if (cur_h == lo_to_h && cur_m <= lo_to_m)
+        if (cur_h == lo_to_h && cur_m <= lo_to_m && (cur_h > lo_between_h || cur_m >= lo_between_m))
         {
             return 0;
         }
