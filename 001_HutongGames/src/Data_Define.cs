@@ -268,7 +268,7 @@ public static class ArpgUtility
             // at 0, 90, 180 and 270 degrees. An icount of zero or less returns an empty list.
             double angle = index * 2 * Math.PI * 1 / icount;
             newPos.x += (float)Math.Cos(angle) * r;
-            newPos.y += (float)Math.Sin(angle) * r;
+            newPos.z += (float)Math.Sin(angle) * r;
 
             vec3List.Add(newPos);
         }
