@@ -91,6 +91,7 @@ public class DelayedDelegate : MonoBehaviour
     void Awake()
     {
         GameObject.DontDestroyOnLoad(gameObject);
+        mLastRealTimestamp = Time.realtimeSinceStartup;
     }
 
     // Update is called once per frame
