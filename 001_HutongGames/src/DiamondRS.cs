@@ -193,9 +193,9 @@ public class DiamondRS : ActivityBase
         for (int i = 0; i < ListRS.Gc.controlList.Count; i++)
         {
             GameObject go = ListRS.Gc.controlList[i];
-            Vector3 tempPos = go.transform.localPosition;
-            // Pushes each card a further screen width right of its resting spot, then iTween moves
-            // it back to tempPos in world space; each card starts 0.1 s after the previous one.
+            Vector3 tempPos = go.transform.localPosition - new Vector3(width, 0, 0);
+            // ResetTweenPosition left each card one screen width right of its resting spot
+            // tempPos; iTween moves it back there in world space, 0.1 s after the previous card.
             go.transform.localPosition = tempPos + new Vector3(width, 0, 0);
             iTween.MoveTo(go, iTween.Hash("position", go.transform.parent.TransformPoint(tempPos), "time", 0.3f, "delay", i * 0.1f));
             // Colliders stay off during the slide so a moving card cannot be tapped.
