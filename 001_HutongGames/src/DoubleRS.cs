@@ -180,12 +180,16 @@ public class DoubleRS : ActivityBase
     }
 
     /// <summary>
-    /// Only wired when IsDouble; it reads m_CurrentActivityData, which stays null if Init returned
-    /// early.
+    /// Only wired when IsDouble; if Init returned early, m_CurrentActivityData is still the default
+    /// struct, its NextList null, and the click does nothing.
     /// </summary>
     private void OnNextActivityInfo(GameObject go)
     {
         SoundManager.Instance.PlayButtonClickSound();
+        if (m_CurrentActivityData.NextList == null)
+        {
+            return;
+        }
         if (m_CurrentActivityData.NextList.Count == 0)
         {
             UICommon.ShowMessage(90340240);
