@@ -175,7 +175,8 @@ public class CommonHelperObjectManager : iMemoryEventInterface
         }
 
         //push the agent back into the stack.
-        mAvailableObjectStack.Push(_agentInstance);
+        if (!mAvailableObjectStack.Contains(_agentInstance))
+            mAvailableObjectStack.Push(_agentInstance);
     }
 
     public void Discard(GameObject _helperObject)
@@ -212,7 +213,8 @@ public class CommonHelperObjectManager : iMemoryEventInterface
         }
 
         //push the agent back into the stack.
-        mAvailableObjectStack.Push(e);
+        if (!mAvailableObjectStack.Contains(e))
+            mAvailableObjectStack.Push(e);
     }
 
 

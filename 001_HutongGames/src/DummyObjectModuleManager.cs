@@ -96,7 +96,8 @@ public class DummyObjectModuleManager : iMemoryEventInterface
         }
 
         //push the dummy agent back into the stack.
-        mAvailableObjectStack.Push(dummyAgent);
+        if (!mAvailableObjectStack.Contains(dummyAgent))
+            mAvailableObjectStack.Push(dummyAgent);
     }
 
     public void Discard(GameObject dummyObject)
@@ -126,7 +127,8 @@ public class DummyObjectModuleManager : iMemoryEventInterface
         }
 
         //push the dummy agent back into the stack.
-        mAvailableObjectStack.Push(e);
+        if (!mAvailableObjectStack.Contains(e))
+            mAvailableObjectStack.Push(e);
     }
 
 }
