@@ -49,15 +49,18 @@ public class FormationRoleCellData : IComparable
     // ==
     public static bool operator ==(FormationRoleCellData lhs, FormationRoleCellData rhs)
     {
-        // Dereferences both sides, so comparing a cell against null with == or != throws instead
-        // of returning a result.
+        // Two null references are equal; a null and a non-null cell are not.
+        if (ReferenceEquals(lhs, rhs))
+            return true;
+        if (ReferenceEquals(lhs, null) || ReferenceEquals(rhs, null))
+            return false;
         return (lhs.TempleteID == rhs.TempleteID);
     }
 
     // !=
     public static bool operator !=(FormationRoleCellData lhs, FormationRoleCellData rhs)
     {
-        return !(lhs.TempleteID == rhs.TempleteID);
+        return !(lhs == rhs);
     }
 }
 
