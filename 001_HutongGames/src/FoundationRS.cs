@@ -466,20 +466,25 @@ public class FoundationRS : ActivityBase //基金
     }
 
     /// <summary>
-    /// Rebuilds the personal list whenever the server list changes, even while tab 2 is showing.
-    /// That overwrites the visible list with tab 1 data. The same holds in reverse for
-    /// OnQMFLCallBack.
+    /// Rebuilds the personal list when the server list changes, but only while tab 1 is showing.
+    /// The same holds in reverse for OnQMFLCallBack.
     /// </summary>
     void OnKFJJCallBack(uint eventID, ViStreamInt32 param0, ReceiveDataEightDayProperty param1)
     {
         CornerMaskManager.Instance.SetTargetActive();
-        ListRS.Begin(GetKFJJDatas(), OnKFJJCallback);
+        if (currentTabIndex == 1)
+        {
+            ListRS.Begin(GetKFJJDatas(), OnKFJJCallback);
+        }
     }
 
     void OnQMFLCallBack(uint eventID, ViStreamInt32 param0, ReceiveDataEightDayProperty param1)
     {
         CornerMaskManager.Instance.SetTargetActive();
-        ListRS.Begin(GetQMFLDatas(), OnQMFLCallback);
+        if (currentTabIndex == 2)
+        {
+            ListRS.Begin(GetQMFLDatas(), OnQMFLCallback);
+        }
     }
 
     void OnBuyCallBack(uint eventID, ViReceiveDataNode param0, object param1)
