@@ -1375,7 +1375,7 @@ public class GameBattleEntity
                 }
                 else
                 {
-                    kGameBattleEntity = GameEntityManager.Get(ID);
+                    kGameBattleEntity = GameEntityManager.Get((ulong)HPInfo.ExporterID);
                 }
             }
 
@@ -1954,9 +1954,9 @@ public class GameBattleEntity
         {
             return;
         }
-        // The event is broadcast to all subscribers; an entity ignores its own death and any event
-        // received while already dead.
-        if (EntityID == ID)
+        // The event is broadcast to all subscribers; a summon reacts only to its own master's
+        // death, and ignores any event received while already dead.
+        if (EntityID == ID || EntityID != SummonMasterID)
         {
             return;
         }
