@@ -24,6 +24,7 @@ public class GameBattleUnitPropertyModifier
     {
         int newValue = iNewValue - _Value;
         kEntity.ModValue(_Index, newValue);
+        _Value = iNewValue;
     }
 
     //清理属性参数效果，比如伤害buff，影响到攻击力，清理的时候就必须清除这种影响
