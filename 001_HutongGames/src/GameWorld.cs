@@ -1080,7 +1080,7 @@ public class GameWorld
         {
             GameBattleEntity it = GameEntityManager.AliveEntitieList[i];
             // The method returns true on the first enemy that passes CheckValidGameUnit.
-            if (!CheckValidGameUnit(uiSelf.GetBattleFaction(), it, enemyFaction))
+            if (!CheckValidGameUnit(uiSelf.GetBattleFaction(), it, enemyFaction, _verifyCondition))
                 continue;
 
             return true;
