@@ -74,9 +74,9 @@ public class GetPowerPanelRS : ActivityBase
     /// </summary>
     private bool _CheckIsAbleToGainTiLi(GameObject panel)
     {
-        // Compares only times of day; the date is dropped. A claim is allowed when now is later
-        // than the last claim time and inside the panel's window. The last claim must also be in
-        // that same window, or be 0, meaning never claimed.
+        // Compares times of day, and the dates of now and the last claim. A claim is allowed when
+        // now is inside the panel's window and the last claim was not made in that same window
+        // today, or is 0, meaning never claimed.
         DateTime timeNow = ViTickCount.Date(ViTimerInstance.SeverTime);
         DateTime lastGainDataTime =
             ViTickCount.Date(Player.LocalPlayer
@@ -84,10 +84,11 @@ public class GetPowerPanelRS : ActivityBase
         long timeCounts = ViTickCount.GetCount(timeNow.Hour, timeNow.Minute, timeNow.Second);
         long lastGainTiLiTimeCounts = ViTickCount.GetCount(lastGainDataTime.Hour, lastGainDataTime.Minute,
             lastGainDataTime.Second);
+        bool sameDay = timeNow.Date == lastGainDataTime.Date;
 
         bool flag = false;
 
-        if (timeCounts > lastGainTiLiTimeCounts)
+        if (!sameDay || timeCounts > lastGainTiLiTimeCounts)
         {
 
             int num = 0;
@@ -100,7 +101,7 @@ public class GetPowerPanelRS : ActivityBase
                 num = 1;
             }
             if (_timeRange[num][0] <= timeCounts && timeCounts <= _timeRange[num][1])
-                if (_timeRange[num][0] <= lastGainTiLiTimeCounts && lastGainTiLiTimeCounts <= _timeRange[num][1] || lastGainTiLiTimeCounts == 0)
+                if (!sameDay || !(_timeRange[num][0] <= lastGainTiLiTimeCounts && lastGainTiLiTimeCounts <= _timeRange[num][1]) || lastGainTiLiTimeCounts == 0)
                 {
                     flag = true;
                 }
