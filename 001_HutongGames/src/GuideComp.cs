@@ -209,8 +209,8 @@ public class GuideComp : BaseSubPanelComp
         {
             OpreationFactroy.Ins.ResetStepObjects(currentnode);
         }
-        // This reads currentnode even after the null check above, so a null node throws here.
-        if (currentnode.NextNode != 0)
+        // This reads currentnode only when a node is current.
+        if (currentnode != null && currentnode.NextNode != 0)
         {
             currentnode = UIDataMgr.Ins.Guide.GetGuideNode(currentnode.NextNode);
             DoNode();
@@ -232,7 +232,7 @@ public class GuideComp : BaseSubPanelComp
         {
             OpreationFactroy.Ins.ResetStepObjects(currentnode);
         }
-        if (currentnode.NextNode != 0)
+        if (currentnode != null && currentnode.NextNode != 0)
         {
             currentnode = UIDataMgr.Ins.Guide.GetGuideNode(currentnode.NextNode);
             DoNode();
