@@ -30,8 +30,7 @@ public class HPComponent : BaseSubPanelComp
     }
 
     /// <summary>
-    /// Hiding destroys every bar but keeps HPManager's records apart from the removed IDs; Show
-    /// rebuilds bars from what is left.
+    /// Hiding destroys every bar but keeps HPManager's records; Show rebuilds the bars from them.
     /// </summary>
     public override void Hide()
     {
@@ -256,15 +255,15 @@ public class HPComponent : BaseSubPanelComp
         for (int i = 0; i < del.Count; i++)
         {
             ulong id = del[i];
-            Destroy(id);
+            _GetController(_GetHPStyleEnum(id)).Destroy(id);
+            _hpIDs.Remove(id);
         }
 
         del.Clear();
     }
 
     /// <summary>
-    /// Stops the whole rebuild at the first hidden record; later records are skipped, not just this
-    /// one.
+    /// Skips hidden records; later records are still rebuilt.
     /// </summary>
     void _Inits()
     {
@@ -272,7 +271,10 @@ public class HPComponent : BaseSubPanelComp
         while (!HPManager.Instance.IsEnd(curr))
         {
             if (curr.Data.IsHide)
-                return;
+            {
+                ViDoubleLink3<HPData>.Next(ref curr);
+                continue;
+            }
 
             CreateHP(curr.Data.ID, curr.Data.HPStyle);
             SetHP(curr.Data.ID, curr.Data.CurrValue);
