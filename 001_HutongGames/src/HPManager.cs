@@ -148,6 +148,7 @@ public class HPManager : ViDoubleLink3<HPData>
             // OnValueChanged.
             data = new HPData();
             data.Init(id);
+            data.SetMaxValue(maxValue);
             data.SetValue(maxValue);
             Add(data);
         }
