@@ -776,7 +776,7 @@ public class ReMyHero : ReHero
     /// Total experience that the held experience items would give, summed as count times effect
     /// value.
     /// </summary>
-    public virtual long HadTotalExpNum
+    public override long HadTotalExpNum
     {
         get
         {
