@@ -66,12 +66,11 @@ public class HeroHeadItem : MonoBehaviour
     {
         HeroProperty temp = LocalPlayerControler.Instance.GetLocalHeroCampBattleHeroProperty(id);
 
-        // Only five star slots exist. Stars are turned on but never off, so a card reused for a
-        // hero with fewer stars keeps the extra ones.
+        // Only five star slots exist. Each slot is turned on or off, so a card reused for a
+        // hero with fewer stars hides the extra ones.
         for (int i = 0; i < 5; ++i)
         {
-            if (i < temp.Star)
-                _stars.transform.Find("Star" + i).gameObject.SetActive(true);
+            _stars.transform.Find("Star" + i).gameObject.SetActive(i < temp.Star);
         }
         _stars.repositionNow = true;
         _stars.Reposition();
