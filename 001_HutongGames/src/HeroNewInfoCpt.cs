@@ -218,11 +218,11 @@ public class HeroNewInfoCpt : HeroSubUiBase, IUINohero
 	}
 
 	/// <summary>
-	/// With an empty list m_pFateNameProgress is left unchanged and may still hold a previous
-	/// hero's entries.
+	/// With an empty list m_pFateNameProgress is cleared.
 	/// </summary>
 	void GetNameProgress()
 	{
+		m_pFateNameProgress = null;
 		if (needFateDataList != null && needFateDataList.Count > 0)
 		{
 			List<KeyValuePair<string/*name*/, string/*progress*/>> pairs = new List<KeyValuePair<string, string>>();

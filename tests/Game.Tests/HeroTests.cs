@@ -254,6 +254,21 @@ public class HeroTests : IDisposable
 	}
 
 	[Fact]
+	public void RoleTabOfTheNextHeroWithoutFatesShowsNoneOfTheKnightsFates()
+	{
+		ReHeroMainWnd main = _OpenHeroMain("2310001");
+		UICamera.Click(_Wnd(main, "Anchors/Tabs/JueSe/_jueSeLab").gameObject);
+		UILabel fate = _Wnd(main, "Anchors/Right/_newHeroInfoCpt/m_pFateDatas/0").GetComponent<UILabel>();
+		LoginTests.Until(() => fate.text == "[DFBE86]Brothers in Arms (2/2)[-]");
+		// The arrow shows the next owned hero in the same tab; only the Knight has a HeroFateData row.
+		UICamera.Click(main.Comp._rightArrowGo);
+		LoginTests.Until(() => UIDataMgr.Ins.HeroDataMgr.CurHeroInfo.Hero.ID != 1001);
+		_Frames(5);
+		Assert.Equal(string.Empty, fate.text);
+		Assert.Empty(_exceptions);
+	}
+
+	[Fact]
 	public void MasterTreasureTabShowsTheActiveTreasureAndItsUpgradeSendsTheLevelUp()
 	{
 		UIMainWnd main = EnterMainCity(_started);
