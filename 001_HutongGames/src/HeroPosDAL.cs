@@ -78,8 +78,17 @@ public class HeroPosDAL
     /// <returns></returns>
     public HeroPosEnum GetPosByHeroID(ulong id)
     {
-        // The result comes from the container's controlled index.
+        // The result comes from the container index that holds id, or the controlled index if id is not found.
         int curIndex = BattlePetContainer.Instance.GetContronerdIndex();
+        int count = BattlePetContainer.Instance.GetListCount();
+        for (int i = 0; i < count; i++)
+        {
+            if (BattlePetContainer.Instance.GetContainerOfIndex(i) == id)
+            {
+                curIndex = i;
+                break;
+            }
+        }
         return this._GetPosByIndex(curIndex);
     }
 
@@ -127,11 +136,15 @@ public class HeroPosDAL
     /// <returns></returns>
     private HeroPosEnum _GetPosByIndex(int index)
     {
-        // Adding HERO_NUM keeps the dividend non-negative while _containerIndex ≤ HERO_NUM +
-        // index. Example: index 1, _containerIndex 3 gives (4+1-3)%4 = 2, which is the slot whose
-        // value is 2. This reverses _GetPosIndex exactly only when the container holds HERO_NUM
-        // heroes.
-        int curIndex = (HERO_NUM + index - _containerIndex) % HERO_NUM;
+        // Adding the hero count keeps the dividend non-negative while _containerIndex ≤ count +
+        // index. Example: index 1, _containerIndex 3, 4 heroes gives (4+1-3)%4 = 2, which is the
+        // slot whose value is 2. This reverses _GetPosIndex; an empty container uses HERO_NUM.
+        int herosNum = BattlePetContainer.Instance.GetListCount();
+        if (herosNum == 0)
+        {
+            herosNum = HERO_NUM;
+        }
+        int curIndex = (herosNum + index - _containerIndex) % herosNum;
         return (HeroPosEnum)curIndex;
     }
 
