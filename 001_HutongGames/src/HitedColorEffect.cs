@@ -376,7 +376,7 @@ public class HitedColorEffect : ResOptimizeInterface
 				&& !_mShowSlowColorEffect
 				&& !_mShowPoisonColorEffect)
 			{
-				for (int i = 0; i < _mMaterialList.Count; ++i)
+				for (int i = 0; _mDefaultMainColorList != null && i < _mMaterialList.Count; ++i)
 				{
 					_mMaterialList[i].color = _mDefaultMainColorList[i];
 				}
