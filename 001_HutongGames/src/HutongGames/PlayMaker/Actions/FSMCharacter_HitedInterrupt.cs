@@ -166,9 +166,9 @@ namespace HutongGames.PlayMaker.Actions
         public override void OnEnter()
         {
             _character = GetCharacterFromMainController();
-            // Only the character is checked here, not EvniDataSupportSyncModule, unlike the
+            // Both the character and EvniDataSupportSyncModule are checked, like the
             // sibling steps.
-            if( _character != null )
+            if( _character != null && _character.EvniDataSupportSyncModule != null )
             {
                 _character.EvniDataSupportSyncModule.StartAutoLookLastSkillTarget();
             }            
@@ -180,7 +180,7 @@ namespace HutongGames.PlayMaker.Actions
         /// </summary>
         public override void OnExit()
         {
-            if (_character !=null)
+            if (_character !=null && _character.EvniDataSupportSyncModule != null)
             {
                 _character.EvniDataSupportSyncModule.StopAutoLookLastSkillTarget();
             }
