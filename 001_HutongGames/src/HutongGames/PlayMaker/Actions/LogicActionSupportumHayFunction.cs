@@ -885,12 +885,11 @@ namespace HutongGames.PlayMaker.Actions
 
 
             Quaternion newQuaternion = Quaternion.identity;
-            // SetFromToRotation builds the turn from the current forward to InitialDirect, but the
-            // result is then assigned as the absolute rotation rather than applied on top of the
-            // current one. It matches "face InitialDirect" only when the object starts with an
-            // identity rotation.
+            // SetFromToRotation builds the turn from the current forward to InitialDirect, and the
+            // result is applied on top of the current rotation, so the object faces InitialDirect
+            // whatever its rotation was before.
             newQuaternion.SetFromToRotation(MoveObject.Value.transform.forward,InitialDirect.Value);
-            MoveObject.Value.transform.rotation = newQuaternion;
+            MoveObject.Value.transform.rotation = newQuaternion * MoveObject.Value.transform.rotation;
 
 
             if (!MoveObject.Value.activeSelf)
@@ -978,11 +977,11 @@ namespace HutongGames.PlayMaker.Actions
 
 
             Quaternion newQuaternion = Quaternion.identity;
-            // The rotation from the current forward to InitialDirect is assigned as the absolute
-            // rotation, not multiplied onto the current one. So the start facing depends on the
-            // object's rotation before this step.
+            // The rotation from the current forward to InitialDirect is multiplied onto the current
+            // one, so the start facing is InitialDirect whatever the object's rotation was before
+            // this step.
             newQuaternion.SetFromToRotation(MoveObject.Value.transform.forward, InitialDirect.Value);
-            MoveObject.Value.transform.rotation = newQuaternion;
+            MoveObject.Value.transform.rotation = newQuaternion * MoveObject.Value.transform.rotation;
 
 
             if (!MoveObject.Value.activeSelf)
