@@ -185,8 +185,11 @@ namespace HutongGames.PlayMaker.Actions
         public override void OnEnter()
         {
             // Both contexts are stored before base.OnEnter so the Lua OnEnter can read them.
-            actionInstance.Set<string, SkillControllerContext>("csSkillContext", GetSkillControllerContext());
-            actionInstance.Set<string, LuaTable>("luaSkillContext", GetLuaSkillContext());
+            if (actionInstance != null)
+            {
+                actionInstance.Set<string, SkillControllerContext>("csSkillContext", GetSkillControllerContext());
+                actionInstance.Set<string, LuaTable>("luaSkillContext", GetLuaSkillContext());
+            }
 
             base.OnEnter();
         }
@@ -221,8 +224,11 @@ namespace HutongGames.PlayMaker.Actions
         public override void OnEnter()
         {
             // Set before base.OnEnter so the Lua OnEnter already sees the buff contexts.
-            actionInstance.Set<string, BuffControllerContext>("csBuffContext", GetBuffControllerContext());
-            actionInstance.Set<string, LuaTable>("luaBuffContext", GetLuaBuffContext());
+            if (actionInstance != null)
+            {
+                actionInstance.Set<string, BuffControllerContext>("csBuffContext", GetBuffControllerContext());
+                actionInstance.Set<string, LuaTable>("luaBuffContext", GetLuaBuffContext());
+            }
 
             base.OnEnter();
         }
