@@ -3,8 +3,9 @@ using UnityEngine;
 namespace HutongGames.PlayMaker.Actions
 {
     /// <summary>
-    /// On a remote character that was hit, turns it away from the front synced position. Every
-    /// other case finishes at once, as does a gap of 0.5 or less on the ground plane.
+    /// On a remote character that was hit, turns it away from the front synced position and moves
+    /// it back onto that position. Every other case finishes at once, as does a gap of 0.5 or less
+    /// on the ground plane.
     /// </summary>
     [ActionCategory("@ARPG_Action_Character"), Tooltip("")]
     public class RemoteEntitySyncPositionInHitAction : CharacterActionInterface
@@ -83,6 +84,7 @@ namespace HutongGames.PlayMaker.Actions
                             RotateLookAt.y = CurrentPosition.y;
                             Vector3 LookAtPosition = (CurrentPosition - RotateLookAt).normalized * 10 + CurrentPosition;
                             MasterRoot.transform.LookAt(LookAtPosition, Vector3.up);
+                            ExecSyncRemotePositionAction = true;
                         }
                         
                     }
