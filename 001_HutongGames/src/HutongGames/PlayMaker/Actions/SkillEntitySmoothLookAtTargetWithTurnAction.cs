@@ -218,8 +218,8 @@ namespace HutongGames.PlayMaker.Actions
 
             curEulerAngle = go.transform.eulerAngles;
             // The sign of the yaw change chooses the turn direction. A step across the 0/360 wrap,
-            // such as 359 to 1, gives -358 and is read as a left turn.
-            var deltaAngle = curEulerAngle.y - oldEulerAngle.y;
+            // such as 359 to 1, gives +2 and is read as a right turn.
+            var deltaAngle = Mathf.DeltaAngle( oldEulerAngle.y, curEulerAngle.y );
             if( deltaAngle > 0 )
             {
                 //右
