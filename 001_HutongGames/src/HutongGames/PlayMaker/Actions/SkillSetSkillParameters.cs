@@ -203,15 +203,15 @@ namespace HutongGames.PlayMaker.Actions
         [Tooltip("")]
         public FsmInt Count;
         /// <summary>
-        /// The query result is not written to Count here. Count is left with whatever value it
-        /// already had.
+        /// The query result is written to Count when a controller context exists. Otherwise Count
+        /// is left with whatever value it already had.
         /// </summary>
         public override void OnEnter()
         {
             SkillControllerContext skillCC = GetSkillControllerContext();
             if (skillCC != null)
             {
-                skillCC.QueryOwnedSummonCount();
+                Count.Value = skillCC.QueryOwnedSummonCount();
             }
             this.Finish();
         }
