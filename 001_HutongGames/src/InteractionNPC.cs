@@ -87,9 +87,10 @@ public class InteractionNPC
 		// monster row. This order must stay as it is.
 		SetNPCUIData(model, MonsterID); 
 		InteractiveNPCData interactmodel = ViSealedXMLDB<InteractiveNPCDataTableData>.GetData(0).GetData(triggerid);
-		// If the trigger has no row in the interaction table, interactmodel is null and this line
-		// throws.
-		model.RoleName = UICommon.GetTextName(interactmodel.NameID);
+		// If the trigger has no row in the interaction table, interactmodel is null and the name
+		// set by SetNPCUIData is kept.
+		if (interactmodel != null)
+			model.RoleName = UICommon.GetTextName(interactmodel.NameID);
 		OpenDilogWin(model);
 	}
 	/// <summary>
@@ -114,7 +115,8 @@ public class InteractionNPC
 
 		SetNPCUIData(model, MonsterID); 
 		InteractiveNPCData interactmodel = ViSealedXMLDB<InteractiveNPCDataTableData>.GetData(0).GetData(triggerid);
-		model.RoleName = UICommon.GetTextName(interactmodel.NameID);
+		if (interactmodel != null)
+			model.RoleName = UICommon.GetTextName(interactmodel.NameID);
 		// These two triggers are tied to activities 20001 and 10001. Their button opens the
 		// matching activity screen.
 		switch (triggerid) {
