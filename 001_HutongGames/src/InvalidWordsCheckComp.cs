@@ -66,7 +66,8 @@ public class InvalidWordsCheckComp
                     // Replace swaps every occurrence in the whole string. Scanning then resumes
                     // after the match, so the inserted text is not filtered again.
                     value = value.Replace(working, resultStr);
-                    i = len - 1;
+                    i = i + resultStr.Length - 1;
+                    end = value.Length;
                     break;
                 }
             }
