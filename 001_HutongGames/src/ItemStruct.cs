@@ -192,9 +192,8 @@ public class ItemStruct : ViSealedData
             return ResValueType.RES_VALUE_ELEMENT_SCORE;
         if (data.Id == 9010006)
             return ResValueType.RES_VALUE_SOULSTONE;
-        // These ids are not exactly the ones GetItemIdByType returns for this type, so mapping an
-        // id there and back may not give the same value.
-        if (data.Id == 80000 || data.Id == 80010 || data.Id == 80020)
+        // These ids cover every one GetItemIdByType returns for this type, plus 80000.
+        if (data.Id == 80000 || data.Id == 80010 || data.Id == 80020 || data.Id == 80030)
             return ResValueType.RES_VALUE_JIUGONGGE;
         // If no id matches, the item's own Type is cast straight to ResValueType.
         return (ResValueType)data.Type;
