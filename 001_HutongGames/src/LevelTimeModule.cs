@@ -128,7 +128,7 @@ public class LevelTimeModule
         mLevelStartTimeTickers = System.DateTime.Now.Ticks;
         mStartFlagTimeTicker = true;
 
-        if (mTotalLevelTime == float.MaxValue)
+        if (mTotalLevelTime != float.MaxValue)
         {
             mTimeOutTickerIsProcess = true;
         }
