@@ -381,12 +381,13 @@ public class LingZangBag : BaseSubPanelComp
             return;
         }
         int index = int.Parse(go.name.Split('_')[1]);
-        _curMapProperty = UIDataMgr.Ins.LingZang.TreasureList[index];
+        TreasureProperty selected = UIDataMgr.Ins.LingZang.TreasureList[index];
         // TriggerID 0 marks an entry with no dig area, so it cannot be selected.
-        if (_curMapProperty.TriggerID == 0)
+        if (selected.TriggerID == 0)
         {
             return;
         }
+        _curMapProperty = selected;
         SetSelectKuang(go);
         FillRight();
     }
