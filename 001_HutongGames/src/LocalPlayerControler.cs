@@ -1957,9 +1957,8 @@ class LocalPlayerControler
         }
 
         GameBattleEntity _BattleEntity = Instance.CreateSyncBattleMonster(kBattleMonster.Index, kNpcInfo, kBattleMonster.EntityControlMode, kBattleMonster.EntityCommandSyncMode, kBattleMonster.MonsterLevel);
-        // HP is checked directly on the returned entity, so CreateSyncBattleMonster must not
-        // return null here.
-        if (_BattleEntity.HP <= 0 || _BattleEntity.GetHPMax() <= 0)
+        // A null entity, or one without positive HP and max HP, is not given a character.
+        if (_BattleEntity == null || _BattleEntity.HP <= 0 || _BattleEntity.GetHPMax() <= 0)
         {
             HayUtil.Debug.LogError("[CreateSyncBattleMonster严重错误][Entity HP/MaxHP无效][ID: " + kBattleMonster.Index + " ][Template: " + kNpcInfo.ID + " ][Level: " + kBattleMonster.MonsterLevel + " ][Info: " + kNpcInfo._Name + kNpcInfo.Note + " ]");
             return;
@@ -2116,6 +2115,10 @@ class LocalPlayerControler
         if (_isBattleEntity)
         {
             _BattleEntity = Instance.CreateNPC(kProperty.ID, kNpcInfo, _isEnemyCamp, _isValid, kProperty.MonsterLevel);
+            if (_BattleEntity == null)
+            {
+                return;
+            }
             if (kNpcInfo.MonsterType == (int)CharacterConfigDefine.MonsterType.MonsterType_Neutral)
             {
                 // Neutral monsters are marked invalid after creation so that they do not take part
@@ -2426,7 +2429,7 @@ class LocalPlayerControler
 
         }
 
-        if (summonMonsterEntity.HP <= 0 || summonMonsterEntity.GetHPMax() <= 0)
+        if (summonMonsterEntity == null || summonMonsterEntity.HP <= 0 || summonMonsterEntity.GetHPMax() <= 0)
         {
             HayUtil.Debug.LogError("[CreateSummonMonster严重错误][Entity HP/MaxHP无效][SummonID: " + kSummonInfo.ID + " ][SummonInfo: " + kSummonInfo.Name + kSummonInfo.Note +
                 " ][Monster: " + npc.ID + " ][Info: " + npc._Name + npc.Note + " ]");
@@ -2958,7 +2961,7 @@ class LocalPlayerControler
         LocalEntityCamp eCamp = CharacterConfigDefine.TranFaction((Faction)(summonMasterEntity.GetFaction()));
 
         //创建战斗实例异常：
-        if (summonMonsterEntity.HP <= 0 || summonMonsterEntity.GetHPMax() <= 0)
+        if (summonMonsterEntity == null || summonMonsterEntity.HP <= 0 || summonMonsterEntity.GetHPMax() <= 0)
         {
             HayUtil.Debug.LogError("[SyncCreateSummonMonster严重错误][Entity HP/MaxHP无效][SummonID: " + kSummonInfo.ID + " ][SummonInfo: " + kSummonInfo.Name + kSummonInfo.Note + " ][Monster: " + npc.ID + " ][Info: " + npc._Name + npc.Note + " ]");
             return;
