@@ -80,11 +80,11 @@ public class LocalPlayerWeaponMaterialAgent : iAgentBaseInterface
 	}
 	
 	/// <summary>
-	/// Only runs when there is at least one skinned renderer. Mesh renderers alone never fade in.
+	/// Only runs when there is at least one skinned or mesh renderer.
 	/// </summary>
 	IEnumerator FadeinProcess()
 	{
-        if (this.SkinMeshRenders != null && this.SkinMeshRenders.Length > 0)
+        if ((this.SkinMeshRenders != null && this.SkinMeshRenders.Length > 0) || (this.MeshRenders != null && this.MeshRenders.Length > 0))
 		{
 			Shader _fadeshader = Shader.Find(FadeShaderName);
 			Shader _basicShder = Shader.Find(BasicShaderName);
@@ -108,20 +108,21 @@ public class LocalPlayerWeaponMaterialAgent : iAgentBaseInterface
 					ArpgAUX.SetMaterialPropertyValue(MeshRenders, FadePropertyKey, _alpha, FadeShaderName);
 				}
 
-				// Materials are left on the fade shader at alpha 1; nothing here restores the
-				// basic shader.
+				// Materials on the fade shader go back to the basic shader at alpha 1.
+				ArpgAUX.SetMaterialShader(SkinMeshRenders, _basicShder, FadeShaderName);
+				ArpgAUX.SetMaterialShader(MeshRenders, _basicShder, FadeShaderName);
 				this.enabled = false;
 			}
 		}
 	}
 	
 	/// <summary>
-	/// Runs only when there are skinned renderers, like FadeinProcess. It does not require the
+	/// Runs only when there are skinned or mesh renderers, like FadeinProcess. It does not require the
 	/// basic shader to exist.
 	/// </summary>
 	IEnumerator FadeoutProcess()
 	{
-		if ((this.SkinMeshRenders != null && this.SkinMeshRenders.Length > 0) && (this.SkinMeshRenders != null && this.SkinMeshRenders.Length > 0))
+		if ((this.SkinMeshRenders != null && this.SkinMeshRenders.Length > 0) || (this.MeshRenders != null && this.MeshRenders.Length > 0))
 		{
 			Shader _fadeshader = Shader.Find(FadeShaderName);
 			if (_fadeshader != null)
