@@ -69,8 +69,8 @@ class LocalWeaponControler
     //整体是否可以合成武器
     public bool IsEnoughCombin()
     {
-        // Counts entries only, so an entry holding false still makes this return true.
-        if (EnabledCombinedStatusDic.Count == 0)
+        // True only when at least one artifact has enough pieces.
+        if (!EnabledCombinedStatusDic.ContainsValue(true))
             return false;
         return true;
     }
