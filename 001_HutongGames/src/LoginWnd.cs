@@ -425,7 +425,7 @@ public class LoginWnd : ViewController
                 oldDeviceId = UnityEngine.PlayerPrefs.GetString("deviceUniqueIdentifier");
             }
 
-            if (string.IsNullOrEmpty(oldDeviceId) || oldDeviceId.Replace('-', '\0').Length != 32)
+            if (string.IsNullOrEmpty(oldDeviceId) || oldDeviceId.Replace("-", string.Empty).Length != 32)
             {
                 oldDeviceId = SystemInfo.deviceUniqueIdentifier;
                 if (is_save_keychain_and_local)
