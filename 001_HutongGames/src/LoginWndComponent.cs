@@ -537,8 +537,8 @@ public class LoginWndComponent : BaseSubPanelComp
         // LoginWndHelper.GetDefaultServerData.
         if (AllWndInstance.Instance.LoginWndInstance.IsLocalServerList)
         {
-            var server_data = ViSealedDB<ServerConfigViewStruct>.Data(GameApplication.Instance.ServerIdx);
-            if (server_data.Equals(null))
+            var server_data = ViSealedDB<ServerConfigViewStruct>.GetData(GameApplication.Instance.ServerIdx);
+            if (null == server_data)
             {
                 server_data = ViSealedDB<ServerConfigViewStruct>.Data(ConstValue.DefaultServerID.Value);
             }
