@@ -29,7 +29,7 @@ public class LuaActionAgent  {
 		// The self entry must be set before the script runs, so the script can reach this agent
 		// while it executes.
 		this.mLuaTable.Set ("self", this);
-		this.mLuaEnv.DoString (luaDemo);
+		this.mLuaEnv.DoString (luaDemo, "chunk", this.mLuaTable);
 
 		// Each hook is read from the table after the script has run; a name the script does not
 		// define leaves that hook null.
