@@ -223,6 +223,8 @@ public static class LuaInterfaceExtension
     /// by CancelDelayedCall.
     /// </summary>
     static Dictionary<LuaFunction, Coroutine> mapLuaToCoroutine = new Dictionary<LuaFunction, Coroutine>();
+    static Dictionary<LuaFunction, int> mapLuaToSerial = new Dictionary<LuaFunction, int>();
+    static int delayedCallSerial = 0;
 
     public static void DelayedCall(this MonoBehaviour mono, float time, LuaFunction luaFunction, params object[] args)
     {
@@ -239,11 +241,18 @@ public static class LuaInterfaceExtension
 
     static IEnumerator DelayedCall_Coroutine(float time,  LuaFunction luaFunction, params object[] args)
     {
+        int serial = ++delayedCallSerial;
+        mapLuaToSerial[luaFunction] = serial;
         yield return new WaitForSeconds(time);
         // If the call throws, the Remove below never runs, and the entry stays in the map.
         luaFunction.Call(args);
 
-        mapLuaToCoroutine.Remove(luaFunction);
+        int currentSerial;
+        if (mapLuaToSerial.TryGetValue(luaFunction, out currentSerial) && currentSerial == serial)
+        {
+            mapLuaToCoroutine.Remove(luaFunction);
+            mapLuaToSerial.Remove(luaFunction);
+        }
     }
 
     public static void CancelDelayedCall(this MonoBehaviour mono,LuaFunction luaFunction)
@@ -258,5 +267,6 @@ public static class LuaInterfaceExtension
         }
 
         mapLuaToCoroutine.Remove(luaFunction);
+        mapLuaToSerial.Remove(luaFunction);
     }
 }
