@@ -247,10 +247,10 @@ public class MasterTreasureModel {
             }
             //未激活
             else {
-                // index counts satisfied conditions; meet counts configured ones and is declared
-                // outside the treasure loop, so it carries over from one inactive treasure to the
-                // next.
+                // index counts satisfied conditions; meet counts configured ones and both start
+                // again at zero for each inactive treasure.
                 index = 0;
+                meet = 0;
                 int unlockState = pro.UnlockState.Value;
                 for (int j = 0; j < num; j++) {
                     // Each pass tries the next condition slot; an empty slot leaves meet
