@@ -386,6 +386,8 @@ public class NGUIGameObjectPoolManager : iMemoryEventInterface
 		for (int i = 0; i < mDiscardGameObjectList.Count; ++i)
 		{
 			GameObject obj = mDiscardGameObjectList[i];
+			if (null == obj)
+				continue;
 			// get the reference indication to owned pool information to hold it here
 			// note: if can't get indication then system will destory it right now
 			GameObjectPoolIndication index = obj.GetComponent<GameObjectPoolIndication>();
@@ -511,8 +513,8 @@ public class NGUIGameObjectPoolManager : iMemoryEventInterface
 	/// Autoes the shutdown pool.
 	/// </summary>
 	public void AutoShutdownPool() {
-		// Nothing is shut down while the game is in CHALLENGEMODESTATE. This path does not test
-		// Locked.
+		// Nothing is shut down while the game is in CHALLENGEMODESTATE. Locked pools are
+		// skipped.
 		if (cGameChiefDispatcher.State == cGameChiefDispatcher.MainState.CHALLENGEMODESTATE)
 			return;
 		// go through the pool triger to shutdown unused pool
@@ -527,9 +529,9 @@ public class NGUIGameObjectPoolManager : iMemoryEventInterface
 			foreach (string key in pool.Keys)
 			{
 				cGameObjectPool subPool = pool[key];
-				// Only started, unused pools whose last return is older than
+				// Only started, unused, unlocked pools whose last return is older than
 				// mAutoShutDownGameObjectPoolTimeLenght are shut down.
-				if (false == subPool.PoolIsUsing && subPool.PoolIsStarted)
+				if (false == subPool.PoolIsUsing && subPool.PoolIsStarted && !subPool.Locked)
 				{
 					// if over the auto check time, then shut it down
 					if (Time.realtimeSinceStartup - subPool._mLastReturnToPoolManagerTime > mAutoShutDownGameObjectPoolTimeLenght)
