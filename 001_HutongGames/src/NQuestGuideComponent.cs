@@ -169,6 +169,13 @@ public class NQuestGuideComponent : MonoBehaviour
     void RemoveEventListener()
     {
         CancelInvoke();
+        TaskCallBack.End();
+        _ControlListCallback.End();
+    }
+
+    void OnDestroy()
+    {
+        RemoveEventListener();
     }
 
 
