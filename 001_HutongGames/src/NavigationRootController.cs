@@ -53,11 +53,12 @@ public class NavigationRootController : MonoBehaviour
 
     /// <summary>
     /// Clears the static reference and the shared grid data so nothing from an unloaded scene is
-    /// used. This runs even when another controller has since taken over CONTROLLER.
+    /// used. Both are left alone when they belong to another controller.
     /// </summary>
     private void OnDestroy()
     {
-        NavigationDataDefine.CONTROLLER = null;
+        if (NavigationDataDefine.CONTROLLER == this)
+            NavigationDataDefine.CONTROLLER = null;
 
         if(NavSpaceNodeDict != null && NavSpaceNodeDict.Count > 0)
         {
@@ -68,6 +69,8 @@ public class NavigationRootController : MonoBehaviour
             NavSpaceNodeDict.Clear();
         }
 
+        if (NavigationCommon.AStarData != AStarData)
+            return;
 
         NavigationCommon.UpperLeft = Vector3.zero;
         NavigationCommon.LowerLeft = Vector3.zero;
@@ -86,6 +89,8 @@ public class NavigationRootController : MonoBehaviour
     /// </summary>
     private void OnDisable()
     {
+        if (NavigationCommon.AStarData != AStarData)
+            return;
         NavigationCommon.UpperLeft = Vector3.zero;
         NavigationCommon.LowerLeft = Vector3.zero;
         NavigationCommon.UpperRight = Vector3.zero;
