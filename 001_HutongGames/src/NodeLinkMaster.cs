@@ -23,8 +23,9 @@ public class NodeLinkMaster : NodeLink
             Slaves = new List<NodeLinkSlave>();
         }
 
-        // No duplicate check; binding the same slave twice adds it twice.
-        Slaves.Add(_slave);
+        // A slave already in the list is not added a second time.
+        if (!Slaves.Contains(_slave))
+            Slaves.Add(_slave);
         if (!this.enabled)
         {
             this.enabled = true;
