@@ -74,11 +74,13 @@ public class ObjectAutoDirectByVelocity : MonoBehaviour
         // This is the displacement over the last three frames. If it is zero, the object has not
         // moved.
         Vector3 dir = curPos - _mPrePosition;
+        if (dir == Vector3.zero)
+            return;
         Quaternion targetRot = Quaternion.identity;
-        // The rotation is built from the current forward to the motion direction, then assigned in
-        // full.
+        // The rotation is built from the current forward to the motion direction, then applied on
+        // top of the current rotation.
         targetRot.SetFromToRotation(transform.forward, dir.normalized);
-        gameObject.transform.rotation= targetRot;
+        gameObject.transform.rotation= targetRot * transform.rotation;
 
 		_mPrePosition = curPos;
 	}
