@@ -244,7 +244,7 @@ public class ObjectAutoMoveBeizerPathToTraceTarget : MonoBehaviour
 				if(cCharacterManager.SkillValidCharacter(null, _mTraceTargetID))
 				{
 					Vector3		_standardDirection	= (_mTraceTargetObject.transform.position - transform.position).normalized;
-					float		_rotateValue		= RotateSpeed * Time.smoothDeltaTime;
+					float		_rotateValue		= RotateSpeed * Mathf.Deg2Rad * Time.smoothDeltaTime;
 					Vector3		_nextForward		= Vector3.RotateTowards( transform.forward, _standardDirection, _rotateValue, 0.0f );
 					transform.rotation				= Quaternion.LookRotation( _nextForward );
 				

@@ -146,7 +146,7 @@ public class ObjectAutoTraceForwardToTarget : MonoBehaviour {
 						_targetPos.y				= _position.y;
 					}
 					Vector3		_standardDirection	= (_targetPos - _position).normalized;
-					float		_rotateValue		= RotateSpeed * Time.smoothDeltaTime;
+					float		_rotateValue		= RotateSpeed * Mathf.Deg2Rad * Time.smoothDeltaTime;
 					Vector3		_nextForward		= Vector3.RotateTowards( transform.forward, _standardDirection, _rotateValue, 0.0f );
 					transform.rotation				= Quaternion.LookRotation( _nextForward );
 				}
