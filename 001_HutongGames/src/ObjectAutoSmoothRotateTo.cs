@@ -30,6 +30,7 @@ public class ObjectAutoSmoothRotateTo : MonoBehaviour {
 		}
 		
 		_mLookToRotation.SetFromToRotation(transform.forward, DirectTo );
+		_mLookToRotation	= _mLookToRotation * transform.rotation;
 		_mSpeed			= _speed;
 
 		_mIsAction 		= true;
