@@ -308,9 +308,9 @@ public class OpreationFactroy
     }
     void ResetLocalPostion(GameObject go, int x, int y)
     {
-        // A non-zero x is used as its absolute value while y keeps its sign; zero keeps the
+        // A non-zero x or y replaces that coordinate, keeping its sign; zero keeps the
         // current coordinate.
-        go.transform.localPosition = new Vector3(x != 0 ? Mathf.Abs(x) : go.transform.localPosition.x, y != 0 ? y : go.transform.localPosition.y, go.transform.localPosition.z);
+        go.transform.localPosition = new Vector3(x != 0 ? x : go.transform.localPosition.x, y != 0 ? y : go.transform.localPosition.y, go.transform.localPosition.z);
 
     }
     public void ExcuteTask(Opreation Sobject)
