@@ -23,15 +23,14 @@ public class ParticleScaleComp : MonoBehaviour
         ParticleSystem[] systems = this.gameObject.GetComponentsInChildren<ParticleSystem>();
         foreach (ParticleSystem system in systems)
         {
-            // The multiplier is the length of the scale vector, not the scale itself. A scale of 1
-            // gives (1,1,1) with magnitude √3 ≈ 1.73.
-            system.startSize = initialSizes[i++] * this.gameObject.transform.localScale.magnitude;
+            // The multiplier is the scale itself, so a scale of 1 keeps the initial sizes.
+            system.startSize = initialSizes[i++] * ScaleSize;
 
             ParticleSystemRenderer renderer = system.GetComponent<ParticleSystemRenderer>();
             if (renderer)
             {
-                renderer.lengthScale = initialSizes[i++] * this.gameObject.transform.localScale.magnitude;
-                renderer.velocityScale = initialSizes[i++] * this.gameObject.transform.localScale.magnitude;
+                renderer.lengthScale = initialSizes[i++] * ScaleSize;
+                renderer.velocityScale = initialSizes[i++] * ScaleSize;
             }
         }
     }
