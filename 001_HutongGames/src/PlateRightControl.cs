@@ -417,11 +417,12 @@ public class PlateRightControl : MonoBehaviour
                     continue;
                 }
                 string name = UICommon.GetAttriNameByPropertyIndex((PropertyIndex)pair.Key);
+                mStrenFirstList[firstCount - 1].gameObject.SetActive(true);
                 mStrenFirstList[firstCount - 1].Find("text").GetComponent<UILabel>().text = name + ":";
                 mStrenFirstList[firstCount - 1].Find("value").GetComponent<UILabel>().text = "" + pair.Value;
             }
-            // Primary rows are only ever hidden here and never shown again, so a row hidden for
-            // one item stays hidden for the next item.
+            // Primary rows past the count are hidden here. Filled rows are shown again above, so a
+            // row hidden for one item can show for the next item.
             if (firstCount < firstTotalCount)
             {
                 for (int i = firstCount; i < firstTotalCount; i++)
