@@ -1737,10 +1737,12 @@ public class Player : ViSimpleEntity<PlayerReceiveProperty>, ViEntity
         // Two boxes can still collide now and then.
         Property.ID = (UInt64)(ViRandom.Value(0, 100000000) + BoxID);
         TreasureFirendBox BoxInfo = ViSealedXMLHashDB<TreasureFirendBox, TreasureFirendBoxDataCollect>.GetData(Rank);
-        if(null != BoxInfo)
+        if (null == BoxInfo)
         {
-            Property.TemplateID = (UInt32)BoxInfo.FirendBoxSkin;
+            LingZangMgr.Instance.CurDigState = LingZangMgr.CurDigStateType.END_DIGGING;
+            return;
         }
+        Property.TemplateID = (UInt32)BoxInfo.FirendBoxSkin;
         // The box is placed 3 units beyond the player's radius, straight ahead of the player.
         float fDistance = cCharacterManager.Player.CharacterRadius + 3;
         Vector3 kNewPos = cCharacterManager.Player.Root.transform.forward * fDistance + cCharacterManager.Player.RootPosition;
@@ -1767,8 +1769,7 @@ public class Player : ViSimpleEntity<PlayerReceiveProperty>, ViEntity
         {
             PlayerClientCellInvoker.TreasureGetFriendBoxReward(Player.LocalPlayer, BoxID);
             cWndManager.Instance.OutCallActiveResidentWnd(WNDMODULE.WND_TouchNotice);
-            // RequirePlayer - 1 is shown, which excludes the local player. BoxInfo is read without
-            // the null check used above.
+            // RequirePlayer - 1 is shown, which excludes the local player.
             AllWndInstance.Instance.TouchNoticeWndInstance.ShowMessage(string.Empty, string.Format(UICommon.GetTextName(15363), BoxInfo.RequirePlayer - 1));
             control.UnbindCharacter();
             cCharacterManager.Instance.DiscardCharacterInstance(control);
