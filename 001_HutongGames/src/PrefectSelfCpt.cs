@@ -19,6 +19,7 @@ public class PrefectSelfCpt : ActivityBase
     /// </summary>
     private int _itemGap = 90, _gap = 250;
     private Dictionary<GameObject, FestivalSelf> ButtonManager = new Dictionary<GameObject, FestivalSelf>();
+    private Dictionary<GameObject, string> _normalBtnSpr = new Dictionary<GameObject, string>();
     private bool m_bMesIsBack = true;
     private ViAsynCallback<ViStreamInt32, ReceiveDataFestivalSelfStateProperty> _ServantCallback =
         new ViAsynCallback<ViStreamInt32, ReceiveDataFestivalSelfStateProperty>();
@@ -165,6 +166,8 @@ public class PrefectSelfCpt : ActivityBase
     {
         UILabel tLabel = UnityAssisstant.GetChild(go, "Label").GetComponent<UILabel>();
         UISprite tSprite = UnityAssisstant.GetChild(go, "Background").GetComponent<UISprite>();
+        if (!_normalBtnSpr.ContainsKey(go))
+            _normalBtnSpr.Add(go, tSprite.spriteName);
         // States: 0 shows a grey button, 1 is claimable, and any other value shows the claimed
         // text.
         if (statue == 0)
@@ -176,6 +179,7 @@ public class PrefectSelfCpt : ActivityBase
         else if (statue == 1)
         {
             tLabel.text = UICommon.GetTextName(15396);
+            tSprite.spriteName = _normalBtnSpr[go];
             tLabel.gradientTop = default(Color);
             tLabel.gradientBottom = default(Color);
             UICommon.SetLabelEffectNewVer(tLabel, LabType.ButtonNoramlLabelGradient);
