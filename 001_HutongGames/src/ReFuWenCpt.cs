@@ -133,8 +133,8 @@ public class ReFuWenCpt:HeroSubUiBase, IUINohero
 
         // Slots 0 to 2 go in the top row and 3 to 5 in the bottom row. A missing child is cloned
         // from the first child of the top row and placed at VectorList[i]. The bottom row indexes
-        // its children by i, so it reuses a child only when the bottom row holds more than i
-        // children.
+        // its children by i - 3, so it reuses a child only when the bottom row holds more than
+        // i - 3 children.
         for (int i = 0; i < 6; i++)
         {
             if (i < 3)//上面一排
@@ -165,9 +165,9 @@ public class ReFuWenCpt:HeroSubUiBase, IUINohero
             }
             else
             {
-                if (i < _bottomSize)//使用已有的第i个
+                if (i - 3 < _bottomSize)//使用已有的第i个
                 {
-                    itemgo = _itemGosBottom.transform.GetChild(i).gameObject;
+                    itemgo = _itemGosBottom.transform.GetChild(i - 3).gameObject;
                     itemgo.transform.localPosition = VectorList[i];
                     if (itemgo != null)
                     {
