@@ -638,7 +638,7 @@ public class ReHeroListCpt : BaseSubPanelComp
         }
         templeteView.CornerMask.SetTargetActive();
 
-        if(heroInfo.Hero.ID == NewGuideTempID)
+        if(heroInfo.Hero.NameID == NewGuideTempID)
         {
             hasGuideHero = true;
         }
