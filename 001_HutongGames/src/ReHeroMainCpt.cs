@@ -116,8 +116,9 @@ public class ReHeroMainCpt : BaseSubPanelComp
         {
             m_pHeroData = value;
             // For a hero the player does not own, the level-up and support tabs lose their click
-            // listener and turn grey (180/255 on each channel). Nothing here restores them when an
-            // owned hero is set later, and only the level-up label is set back to white.
+            // listener and turn grey (180/255 on each channel). When an owned hero is set, both
+            // listeners are restored, the level-up label turns white and the support label follows
+            // its unlock state.
             if (!m_pHeroData.IsOwn)
             {
                 UIEventListener.Get(_levelUpLab.gameObject).onClick = null;
@@ -131,6 +132,9 @@ public class ReHeroMainCpt : BaseSubPanelComp
             else
             {
                 _levelUpLab.color = Color.white;
+                UIEventListener.Get(_levelUpLab.gameObject).onClick = OnClickLevelUpBtn;
+                UIEventListener.Get(_zhuJiLab.gameObject).onClick = OnClickZhuJiBtn;
+                RefreshMainBtnsState();
             }
         }
     }
