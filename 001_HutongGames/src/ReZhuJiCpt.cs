@@ -180,6 +180,10 @@ public class ReZhuJiCpt : HeroSubUiBase, IUINohero
 	void ExecDataChange()
 	{
 		RefreshFightPower();
+		if (mEnchantHeroItem == null)
+		{
+			return;
+		}
 		RefreshSlotInfoAll();		
 		int index = mSelectIndex;
 		// Forcing the selection to -1 makes SetSelectByIndex treat the same index as a new pick,
