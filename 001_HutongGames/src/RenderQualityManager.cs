@@ -616,7 +616,7 @@ public class RenderQualityManager : iMemoryEventInterface
 		{
 			if( mEntityModeCharacterShader == null )
 			{
-				mEntityModeCharacterShader = Shader.Find( StandardCharacterShaderName );	
+				mEntityModeCharacterShader = Shader.Find( EntityModeCharacterShaderName );	
 			}
 			
 			return mEntityModeCharacterShader;
