@@ -95,14 +95,15 @@ public class ReplacePlateControl : MonoBehaviour {
                 string name = UICommon.GetAttriNameByPropertyIndex((PropertyIndex)pair.Key);
                 // Slot p - 1 holds the p-th non-zero attribute; e.g. with entries 0, 12, 7 the
                 // values 12 and 7 go into slots 0 and 1.
+                mLeftUpList[p - 1].gameObject.SetActive(true);
                 mLeftUpList[p - 1].Find("text").GetComponent<UILabel>().text = name + ":";
                 mLeftUpList[p - 1].Find("value").GetComponent<UILabel>().text = pair.Value.ToString();
             }
         }
         if (p < r)
         {
-            // Hides unused fixed-attribute slots. Slots are only ever hidden here, never shown
-            // again, so a later call with more attributes leaves them hidden.
+            // Hides unused fixed-attribute slots. Filled slots are shown again above, so a later
+            // call with more attributes makes them visible.
             for (int j = p; j < r; j++)
             {
                 mLeftUpList[j].gameObject.SetActive(false);
@@ -169,6 +170,7 @@ public class ReplacePlateControl : MonoBehaviour {
             if (p <= r)
             {
                 string name = UICommon.GetAttriNameByPropertyIndex((PropertyIndex)pair.Key);
+                mRightUpList[p - 1].gameObject.SetActive(true);
                 mRightUpList[p - 1].Find("text").GetComponent<UILabel>().text = name + ":";
                 // Same rules as the left side: zero values are skipped and the p-th non-zero
                 // attribute goes into slot p - 1.
