@@ -238,13 +238,19 @@ public class ResUpdater : MonoBehaviour
                 using (WWW www = new WWW(DynUrlParser.AlterURL(www_url)))
                 {
                     bool bIsTimeOut = false;
+                    float lastProgress = 0f;
                     while (!www.isDone)
                     {
                         // Progress is estimated from the listed filesize, not bytes actually
                         // received, so AlreadyDownloadSize only approximates the real total.
                         this.AlreadyDownloadSize = bytesFinished + (int)(www.progress * fileinfo.filesize);
-                        // The timeout runs from the start of each file's request, so a large file
-                        // that is still progressing is also abandoned after 8 seconds.
+                        // The timeout runs from the last time progress advanced, so only a
+                        // transfer that stalls is abandoned after 8 seconds.
+                        if (www.progress > lastProgress)
+                        {
+                            lastProgress = www.progress;
+                            connectionStartTime = Time.realtimeSinceStartup;
+                        }
                         bIsTimeOut = Time.realtimeSinceStartup - connectionStartTime > ResUpdater.MaxConnectionTimeOut;
                         if (bIsTimeOut || !string.IsNullOrEmpty(www.error))
                         {
