@@ -724,7 +724,7 @@ public class ResourceModuleAux
             // example, "Assets/Scenes/Town.unity" becomes "assets/scenes/town".
             if (!string.IsNullOrEmpty(Path.GetExtension(_assetPath)))
             {
-                dstAssetPath = Path.GetDirectoryName(_assetPath) + "/" + Path.GetFileNameWithoutExtension(_assetPath);
+                dstAssetPath = Path.GetDirectoryName(_assetPath).Replace("\\", "/") + "/" + Path.GetFileNameWithoutExtension(_assetPath);
             }
 
             dstAssetPath = dstAssetPath.ToLower();
@@ -1009,8 +1009,8 @@ public class ResourceModuleAux
             if (resFullPathList.Count > 0)
             {
                 // The sorted list is walked from its end. Because
-                // AddAssetInnerBundlePathMapToExtensionAssetBundleFullPathDict overwrites on a
-                // repeated key, the bundle read last, which is the first in sorted order, keeps
+                // AddAssetInnerBundlePathMapToExtensionAssetBundleFullPathDict keeps the first entry
+                // on a repeated key, the bundle read first, which is the last in sorted order, keeps
                 // any asset path that several bundles share.
                 for (int i = resFullPathList.Count - 1; i >= 0; i--)
                 {
@@ -1067,7 +1067,7 @@ public class ResourceModuleAux
             // "assets/scenes/town".
             if (!string.IsNullOrEmpty(Path.GetExtension(_assetPath)))
             {
-                dstAssetPath = Path.GetDirectoryName(_assetPath) + "/" + Path.GetFileNameWithoutExtension(_assetPath);
+                dstAssetPath = Path.GetDirectoryName(_assetPath).Replace("\\", "/") + "/" + Path.GetFileNameWithoutExtension(_assetPath);
             }
 
             dstAssetPath = dstAssetPath.ToLower();
@@ -1075,9 +1075,9 @@ public class ResourceModuleAux
 
         if (AssetInnerBundlePathMapToExtensionAssetBundleFullPathDict.ContainsKey(dstAssetPath))
         {
-            // On a repeated key the bundle read later replaces the earlier one. With the reversed
-            // walk above, the file that sorts first ends up as the owner.
-            AssetInnerBundlePathMapToExtensionAssetBundleFullPathDict[dstAssetPath] = _aasetBundlePath;
+            // On a repeated key the bundle read first is kept. With the reversed walk above, the
+            // file that sorts last ends up as the owner.
+            return;
         }
         else
         {
