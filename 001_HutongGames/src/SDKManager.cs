@@ -119,7 +119,7 @@ public class SDKManager
             HayUtil.Debug.Log("CallRawSdkApiWithReturnValue,args:" + args + " cls:" + cls);
             if (cls != null)
             {
-                return cls.CallStatic<object>(api_name, args);
+                return cls.CallStatic<AndroidJavaObject>(api_name, args);
             }
         }
         return null;
