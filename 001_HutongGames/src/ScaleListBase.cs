@@ -216,6 +216,7 @@ public class ScaleListBase : MonoBehaviour
             {
                 OnItemObjEnd(_objList[index].gameObject);
             }
+            _OnScaleIndexEnd();
             bool breakTest = false;
             if (OnBreakTest != null)
             {
