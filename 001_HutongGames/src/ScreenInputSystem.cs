@@ -92,7 +92,7 @@ public class ScreenInputSystem : MonoBehaviour
             if (Input.touches[i].phase == TouchPhase.Ended)
             {
                 _pos = Input.GetTouch(i).position;
-                if (joy.isScreenPointOverArea(_pos, ref _pos2))
+                if (joy != null && joy.isScreenPointOverArea(_pos, ref _pos2))
                     return;
             }
             if (Input.touches[i].phase == TouchPhase.Ended)
