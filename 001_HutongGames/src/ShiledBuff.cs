@@ -55,7 +55,7 @@ public class ShiledBuff : Buff3
                 End();
 
             // hp now equals the overflow-adjusted amount reported to the caster and returned.
-            hp += iDamage; // Return rest 0 damage to host
+            hp += _hp; // Return rest 0 damage to host
         }
 
         // Return HP to buff caster
