@@ -37,8 +37,8 @@ public class SkillChainCell : iSimpleManagedObjectInterface
         CoolDownTimeLenght = Mathf.Clamp(CoolDownTimeLenght - (CoolDownTimeLenghtValue * _reducePercent), 0, float.MaxValue);
         CoolDownTimeLenght = Mathf.Clamp(CoolDownTimeLenght - _reduceTime, 0, float.MaxValue);
         // CDManager gets the same total that was taken from the local length, before clamping,
-        // keyed by the skill the chain currently points at.
-        CDManager.Instance.ReduceCD(Master.MasterID, (uint)Skill, ((CoolDownTimeLenghtValue * _reducePercent) + _reduceTime));
+        // keyed by the chain's start skill, as the cooldown was registered.
+        CDManager.Instance.ReduceCD(Master.MasterID, (uint)StartSkillTemplate, ((CoolDownTimeLenghtValue * _reducePercent) + _reduceTime));
     }
 
     public bool IsMultiSkillsChain
