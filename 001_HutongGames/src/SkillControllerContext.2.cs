@@ -885,7 +885,7 @@ public partial class SkillControllerContext : iManagedObjectInterface
         if (!mIsHasAttackerControl)
             return;
 
-        mAttackerRef.DeactivedLeftHandWeapon();
+        mAttackerRef.DeactivedRightHandWeapon();
     }
 
     public GameObject GetHandWeaponDummyObject(bool isRight)
@@ -905,7 +905,7 @@ public partial class SkillControllerContext : iManagedObjectInterface
         if (!mIsHasAttackerControl)
             return;
 
-        mAttackerRef.DeactivedRightHandWeapon();
+        mAttackerRef.DeactivedLeftHandWeapon();
     }
 
     public void PauseEffect(GameObject _effectobj, int FrameCount)
