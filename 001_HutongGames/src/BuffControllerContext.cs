@@ -490,6 +490,7 @@ public class BuffControllerContext : iManagedObjectInterface
     {
         if (!mBuffIsRunning) { return null; }
         LineEffectInstanceController tempEffectControllerRef = LineEffectManager.Instance.GetObject(_effectName, SkillEffectObjectType);
+        if (tempEffectControllerRef == null) { return null; }
         tempEffectControllerRef.SetStartPos(_effectStartPos);
         tempEffectControllerRef.SetEndPos(_effectEndPos);
         tempEffectControllerRef.gameObject.SetActive(true);

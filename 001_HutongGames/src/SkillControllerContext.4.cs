@@ -216,7 +216,7 @@ public partial class SkillControllerContext : iManagedObjectInterface
                         {
                             EnemyTargetData temp = SimpleObjectPoolManager.Instance.GetObject<EnemyTargetData>();
                             temp.ID = damagedInterface.ID;
-                            temp.Agent = damagedInterface.mHitedAgentComponents[0];
+                            temp.Agent = curAgent;
                             _touchedTarget.Add(temp);
                         }
                     }
@@ -412,7 +412,7 @@ public partial class SkillControllerContext : iManagedObjectInterface
                         {
                             EnemyTargetData temp = SimpleObjectPoolManager.Instance.GetObject<EnemyTargetData>();
                             temp.ID = damagedInterface.ID;
-                            temp.Agent = damagedInterface.mHitedAgentComponents[0];
+                            temp.Agent = curAgent;
                             _touchedTarget.Add(temp);
                         }
                     }
@@ -588,6 +588,8 @@ public partial class SkillControllerContext : iManagedObjectInterface
             return null;
         LineEffectInstanceController tempLine = LineEffectManager.Instance.GetObject(_effectName
             , SkillEffectObjectType);
+        if (tempLine == null)
+            return null;
         //设置位置---从最小变到最初长度 --- 最初时间就够大
         tempLine.SetStartPos(_effectStartPos);
         tempLine.SetEndPos(_effectEndPos);
