@@ -509,6 +509,7 @@ public class BuffControllerContext : iManagedObjectInterface
     {
         if (_scaleFactor <= 0) { _scaleFactor = 1f; }
         EffectInstanceController tempEffectControllerRef = DynamicEffectManager.Instance.GetObject(_effectName, SkillEffectObjectType);
+        if (tempEffectControllerRef == null) { return null; }
         tempEffectControllerRef.BundingGlobalSkillControllerContextUniqueID = mUniqueBuffControllerContextID;
         tempEffectControllerRef.OwnerID = mBufferID;
         tempEffectControllerRef.transform.localScale = Vector3.one * _scaleFactor;
@@ -525,6 +526,7 @@ public class BuffControllerContext : iManagedObjectInterface
 
         if (_scaleFactor <= 0f) { _scaleFactor = 1f; }
         EffectInstanceController tempEffectControllerRef = DynamicEffectManager.Instance.GetObject(_effectName, SkillEffectObjectType);
+        if (tempEffectControllerRef == null) { return null; }
         tempEffectControllerRef.BundingGlobalSkillControllerContextUniqueID = mUniqueBuffControllerContextID;
         tempEffectControllerRef.OwnerID = mBufferID;
         tempEffectControllerRef.transform.localScale = Vector3.one * _scaleFactor;
@@ -585,6 +587,7 @@ public class BuffControllerContext : iManagedObjectInterface
         GameObject effectObjectRef = null;
         if (_scaleFactor <= 0f) { _scaleFactor = 1f; }
         EffectInstanceController tempEffectControllerRef = DynamicEffectManager.Instance.GetObject(_effectName, SkillEffectObjectType);
+        if (tempEffectControllerRef == null) { return null; }
         tempEffectControllerRef.BundingGlobalSkillControllerContextUniqueID = mUniqueBuffControllerContextID;
         tempEffectControllerRef.OwnerID = mBufferID;
         effectObjectRef = tempEffectControllerRef.gameObject;
@@ -643,6 +646,7 @@ public class BuffControllerContext : iManagedObjectInterface
         if (!mBuffIsRunning) { return effectObjectRef; }
         if (_scaleFactor <= 0f) { _scaleFactor = 1f; }
         EffectInstanceController tempEffectControllerRef = DynamicEffectManager.Instance.GetObject(_effectName, SkillEffectObjectType);
+        if (tempEffectControllerRef == null) { return null; }
         tempEffectControllerRef.BundingGlobalSkillControllerContextUniqueID = mUniqueBuffControllerContextID;
         tempEffectControllerRef.OwnerID = mBufferID;
         effectObjectRef = tempEffectControllerRef.gameObject;

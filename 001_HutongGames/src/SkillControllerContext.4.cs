@@ -811,6 +811,8 @@ public partial class SkillControllerContext : iManagedObjectInterface
             _scaleFactor = 1f;
         //生成一个特效Object
         EffectInstanceController tInstance = DynamicEffectManager.Instance.GetObject(_effectName, SkillEffectObjectType);
+        if (tInstance == null)
+            return null;
         // The effect records its skill context and its owner, so it can be matched back to this
         // skill and attacker.
         tInstance.BundingGlobalSkillControllerContextUniqueID = mUniqueSkillControllerContextID;
@@ -864,6 +866,8 @@ public partial class SkillControllerContext : iManagedObjectInterface
         //生成一个特效Object
         EffectInstanceController tInstance = DynamicEffectManager.Instance.GetObject(_effectName
             , SkillEffectObjectType);
+        if (tInstance == null)
+            return null;
         tInstance.BundingGlobalSkillControllerContextUniqueID = mUniqueSkillControllerContextID;
         tInstance.OwnerID = mAttackerID;
         //播放时间
@@ -966,6 +970,8 @@ public partial class SkillControllerContext : iManagedObjectInterface
         //生成一个特效Object
         EffectInstanceController tInstance = DynamicEffectManager.Instance.GetObject(_effectName
             , SkillEffectObjectType);
+        if (tInstance == null)
+            return null;
         tInstance.BundingGlobalSkillControllerContextUniqueID = mUniqueSkillControllerContextID;
         tInstance.OwnerID = mAttackerID;
 

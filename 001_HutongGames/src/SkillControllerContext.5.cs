@@ -27,6 +27,10 @@ public partial class SkillControllerContext : iManagedObjectInterface
             _scaleFactor = 1f;
         }
         EffectInstanceController newEffect = DynamicEffectManager.Instance.GetObject(_effectName, SkillEffectObjectType);
+        if (newEffect == null)
+        {
+            return null;
+        }
         newEffect.BundingGlobalSkillControllerContextUniqueID = this.mUniqueSkillControllerContextID;
         newEffect.OwnerID = this.mAttackerID;
         // The effect is first placed at the look-from point so that LookAt takes its direction
@@ -551,7 +555,7 @@ public partial class SkillControllerContext : iManagedObjectInterface
         // rotation is measured from the object's current forward.
         Quaternion shootAnchorRotationTreat = Quaternion.identity;
         shootAnchorRotationTreat.SetFromToRotation(_object.transform.forward, this.mAttackerRef.mCharacterRootGameObjectRef.transform.forward);
-        _object.transform.rotation = shootAnchorRotationTreat;
+        _object.transform.rotation = shootAnchorRotationTreat * _object.transform.rotation;
 
         if (!_object.activeSelf)
         {
@@ -759,7 +763,7 @@ public partial class SkillControllerContext : iManagedObjectInterface
 
         Quaternion shootAnchorRotationTreat = Quaternion.identity;
         shootAnchorRotationTreat.SetFromToRotation(_object.transform.forward, this.mAttackerRef.mCharacterRootGameObjectRef.transform.forward);
-        _object.transform.rotation = shootAnchorRotationTreat;
+        _object.transform.rotation = shootAnchorRotationTreat * _object.transform.rotation;
 
         if (!_object.activeSelf)
         {
