@@ -144,7 +144,7 @@ public partial class SkillControllerContext : iManagedObjectInterface
         for (int i = 0; i < AllFsms.Count; i++)
         {
             PlayMakerFSM fsm = AllFsms[i];
-            if (fsm.enabled)
+            if (fsm != null && fsm.enabled)
                 PMHelper.SetFsmParamter(fsm, _FsmParaName, _Paramter);
         }
     }
@@ -154,7 +154,7 @@ public partial class SkillControllerContext : iManagedObjectInterface
         for (int i = 0; i < AllFsms.Count; i++)
         {
             PlayMakerFSM fsm = AllFsms[i];
-            if (fsm.enabled)
+            if (fsm != null && fsm.enabled)
                 PMHelper.SetFsmParamter(fsm, _FsmParaName, _Paramter);
         }
     }
@@ -164,7 +164,7 @@ public partial class SkillControllerContext : iManagedObjectInterface
         for (int i = 0; i < AllFsms.Count; i++)
         {
             PlayMakerFSM fsm = AllFsms[i];
-            if (fsm.enabled)
+            if (fsm != null && fsm.enabled)
                 PMHelper.SetFsmParamter(fsm, _FsmParaName, _Paramter);
         }
     }
@@ -174,7 +174,7 @@ public partial class SkillControllerContext : iManagedObjectInterface
         for (int i = 0; i < AllFsms.Count; i++)
         {
             PlayMakerFSM fsm = AllFsms[i];
-            if (fsm.enabled)
+            if (fsm != null && fsm.enabled)
                 PMHelper.SetFsmParamter(fsm, _FsmParaName, _Paramter);
         }
     }
@@ -184,7 +184,7 @@ public partial class SkillControllerContext : iManagedObjectInterface
         for (int i = 0; i < AllFsms.Count; i++)
         {
             PlayMakerFSM fsm = AllFsms[i];
-            if (fsm.enabled)
+            if (fsm != null && fsm.enabled)
                 PMHelper.SetFsmParamter(fsm, _FsmParaName, _Paramter);
         }
     }
@@ -194,7 +194,7 @@ public partial class SkillControllerContext : iManagedObjectInterface
         for (int i = 0; i < AllFsms.Count; i++)
         {
             PlayMakerFSM fsm = AllFsms[i];
-            if (fsm.enabled)
+            if (fsm != null && fsm.enabled)
                 PMHelper.SetFsmParamter(fsm, _FsmParaName, _Paramter);
         }
     }
@@ -204,7 +204,7 @@ public partial class SkillControllerContext : iManagedObjectInterface
         for (int i = 0; i < AllFsms.Count; i++)
         {
             PlayMakerFSM fsm = AllFsms[i];
-            if (fsm.enabled)
+            if (fsm != null && fsm.enabled)
                 PMHelper.SetFsmParamter(fsm, _FsmParaName, _Paramter);
         }
     }
@@ -214,7 +214,7 @@ public partial class SkillControllerContext : iManagedObjectInterface
         for (int i = 0; i < AllFsms.Count; i++)
         {
             PlayMakerFSM fsm = AllFsms[i];
-            if (fsm.enabled)
+            if (fsm != null && fsm.enabled)
                 PMHelper.SetFsmParamter(fsm, _FsmParaName, _Paramter);
         }
     }
@@ -224,7 +224,7 @@ public partial class SkillControllerContext : iManagedObjectInterface
         for (int i = 0; i < AllFsms.Count; i++)
         {
             PlayMakerFSM fsm = AllFsms[i];
-            if (fsm.enabled)
+            if (fsm != null && fsm.enabled)
                 PMHelper.SetFsmParamter(fsm, _FsmParaName, _Paramter);
         }
     }
@@ -234,7 +234,7 @@ public partial class SkillControllerContext : iManagedObjectInterface
         for (int i = 0; i < AllFsms.Count; i++)
         {
             PlayMakerFSM fsm = AllFsms[i];
-            if (fsm.enabled)
+            if (fsm != null && fsm.enabled)
                 PMHelper.SetFsmParamter(fsm, _FsmParaName, _Paramter);
         }
     }
@@ -244,7 +244,7 @@ public partial class SkillControllerContext : iManagedObjectInterface
         for (int i = 0; i < AllFsms.Count; i++)
         {
             PlayMakerFSM fsm = AllFsms[i];
-            if (fsm.enabled)
+            if (fsm != null && fsm.enabled)
                 PMHelper.SetFsmParamter(fsm, _FsmParaName, _Paramter);
         }
     }
@@ -254,7 +254,7 @@ public partial class SkillControllerContext : iManagedObjectInterface
         for (int i = 0; i < AllFsms.Count; i++)
         {
             PlayMakerFSM fsm = AllFsms[i];
-            if (fsm.enabled)
+            if (fsm != null && fsm.enabled)
                 PMHelper.SetFsmParamter(fsm, _FsmParaName, _Paramter);
         }
     }
@@ -264,7 +264,7 @@ public partial class SkillControllerContext : iManagedObjectInterface
         for (int i = 0; i < AllFsms.Count; i++)
         {
             PlayMakerFSM fsm = AllFsms[i];
-            if (fsm.enabled)
+            if (fsm != null && fsm.enabled)
                 PMHelper.SetFsmParamter(fsm, _FsmParaName, _Paramter);
         }
     }
@@ -310,7 +310,7 @@ public partial class SkillControllerContext : iManagedObjectInterface
                 continue;
             // Disabled FSMs are left out here, so the Other setters below need no enabled check of
             // their own.
-            if (fsm.enabled)
+            if (fsm != null && fsm.enabled)
                 OtherFsms.Add(fsm);
         }
 
@@ -562,7 +562,7 @@ public partial class SkillControllerContext : iManagedObjectInterface
         for (int i = 0; i < AllFsms.Count; i++)
         {
             PlayMakerFSM fsm = AllFsms[i];
-            if (fsm.enabled)
+            if (fsm != null && fsm.enabled)
                 PMHelper.SendEvent(fsm, _eventName);
         }
     }
