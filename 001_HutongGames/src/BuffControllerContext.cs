@@ -60,9 +60,7 @@ public class BuffControllerContext : iManagedObjectInterface
         // Parts are concatenated with no separator, so different combinations can produce the same
         // key. For example, custom keys "AB" + "" and "A" + "B" both give "...AB".
         string tempKey = string.Empty;
-        // Passing true for _isHostileCamp uses the owner's own camp, and false uses its hostile
-        // camp, which is the reverse of what the parameter name suggests.
-        if (_includeCampKey) { tempKey += CharacterConfigDefine.GenerateShareDataKey(_isHostileCamp ? mBufferRef.Camp : CharacterConfigDefine.GetHostile(mBufferRef.Camp)); }
+        if (_includeCampKey) { tempKey += CharacterConfigDefine.GenerateShareDataKey(_isHostileCamp ? CharacterConfigDefine.GetHostile(mBufferRef.Camp) : mBufferRef.Camp); }
         if (_includeMasterTemplate) { tempKey += mBufferRef.TemplateID.ToString(); }
         if (_includeBuffTemplate) { tempKey += mBuffTemplateIDString; }
         if (!string.IsNullOrEmpty(_UserCustomKey1)) { tempKey += _UserCustomKey1; }

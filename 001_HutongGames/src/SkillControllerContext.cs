@@ -222,7 +222,7 @@ public partial class SkillControllerContext : iManagedObjectInterface
         string Key = string.Empty;
         if (_includeCampKey)
         {
-            Key += CharacterConfigDefine.GenerateShareDataKey(_isHostileCamp ? mAttackerRef.Camp : CharacterConfigDefine.GetHostile(mAttackerRef.Camp));
+            Key += CharacterConfigDefine.GenerateShareDataKey(_isHostileCamp ? CharacterConfigDefine.GetHostile(mAttackerRef.Camp) : mAttackerRef.Camp);
         }
         if (_includeMasterTemplate)
         {
@@ -284,8 +284,7 @@ public partial class SkillControllerContext : iManagedObjectInterface
             return 0;
         }
 
-       float _time = float.MaxValue;
-       return mAttackerRef.QueryHurter(ref _time);
+       return mAttackerRef.QueryHurter(ref _timelenght);
     }
 
     public bool IsManualControlMode()
