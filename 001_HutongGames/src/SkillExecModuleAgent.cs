@@ -210,7 +210,10 @@ public class SkillExecModuleAgent
 
     public void UnregisterAnimationEventNotify(SkillControllerContext _skillNotify)
     {
-        mAnimationEventSkillNotify = null;
+        if (mAnimationEventSkillNotify == _skillNotify)
+        {
+            mAnimationEventSkillNotify = null;
+        }
     }
     #endregion
 
