@@ -831,7 +831,7 @@ public class SkyMonsterModel
                         }
                     }
 
-                    else if (AllWndInstance.Instance.SkyMonsterWnd.IsOpen() || (AllWndInstance.Instance.SkyMonsterShangZhenWnd.IsOpen() && !IsLocalPlayer(info.PlayerList[i].PlayerID)))
+                    else if (AllWndInstance.Instance.SkyMonsterWnd.IsOpen() || (AllWndInstance.Instance.SkyMonsterShangZhenWnd.IsOpen() && MemberPlayerIDList[i] != Player.LocalPlayer.Name))
                     {
                         if (biaoshi)
                         {
