@@ -33,6 +33,11 @@ public class SoundController : MonoBehaviour
             // Scene volume is scaled by the manager's main volume; below 0.01 a playing source is
             // stopped, and only looping clips are restarted when volume rises again.
             mAudio.volume = Mathf.Clamp(value * SoundManager.MainVolume, 0.0f, 1.0f);
+            if (IsStreamVoice == false)
+            {
+                OriginSoundVolume = mAudio.volume;
+                StreamVoiceMuteSoundVolume = mAudio.volume * StreamVoiceSoundModule.SoundVolumeMuteFactor;
+            }
             if (mAudio.volume < 0.01f)
             {
                 if (mAudio.isPlaying == true)
