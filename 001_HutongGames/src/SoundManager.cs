@@ -308,6 +308,7 @@ public class SoundManager : iMemoryEventInterface
             {
                 if(!_ReplaceMode)
                 {
+                    Discard(sound);
                     return;
                 }
                 else
@@ -429,6 +430,7 @@ public class SoundManager : iMemoryEventInterface
             {
                 if(!_ReplaceMode)
                 {
+                    Discard(sound);
                     return;
                 }
                 else
@@ -726,6 +728,7 @@ public class SoundManager : iMemoryEventInterface
             {
                 if(!_ReplaceMode)
                 {
+                    Discard(sound);
                     return;
                 }
                 else
