@@ -464,7 +464,7 @@ public class StoneListData
                 if (mylist[j].ID == MyStoneList[i].ID)
 			    {
 			        int ViewnumberID = mylist[j].Count;
-                    int ChaZhi = mylist[j].Count - MyStoneList[j].Count; 
+                    int ChaZhi = mylist[j].Count - MyStoneList[i].Count; 
                     if (ChaZhi == 0)
                     {
                         mylist.Remove(mylist[j]);
@@ -472,9 +472,9 @@ public class StoneListData
                     else
                     {
                         DominateStoneProperty MynewStr = new DominateStoneProperty();
-                        MynewStr = SubStoneList(mylist[j],ChaZhi);
+                        MynewStr = SubStoneList(mylist[j], MyStoneList[i].Count);
                         mylist.Remove(mylist[j]);
-                        mylist.Add(MynewStr);
+                        mylist.Insert(j, MynewStr);
                     }                   
    
 			    }			 
