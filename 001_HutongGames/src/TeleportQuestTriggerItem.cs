@@ -16,11 +16,11 @@ public class TeleportQuestTriggerItem : QuestTriggerItem
 	protected override void _DoEvent()
 	{
 		base._DoEvent();
-		// Updates the guide grid only while the quest is incomplete; the stored target trigger is
-		// not used here.
+		// Updates the guide grid toward the stored target trigger only while the quest is
+		// incomplete.
 		if (QuestManager.Instance.UnComplete())
 		{
-			TaskWayGuideMananger.Instance.UpdateGrid((ulong)this._data.ID, 0UL);
+			TaskWayGuideMananger.Instance.UpdateGrid((ulong)this._data.ID, (ulong)this._targetTriggerID);
 		}
 	}
 
