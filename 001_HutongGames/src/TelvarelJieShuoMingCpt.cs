@@ -86,8 +86,8 @@ public class TelvarelJieShuoMingCpt : BaseSubPanelComp
     }
 
     /// <summary>
-    /// Rows are reused from existing children of _itemParent in list order. Only existing children
-    /// get their text filled.
+    /// Rows are reused from existing children of _itemParent in list order. Extra rows are cloned
+    /// from the first child and placed _gap below the previous row.
     /// </summary>
     void FillContent()
     {
@@ -100,16 +100,18 @@ public class TelvarelJieShuoMingCpt : BaseSubPanelComp
             if (i < count)
             {
                 obj = _itemParent.transform.GetChild(i).gameObject;
-                label = this.GetElement<UILabel>(obj, "Tittle");
-                label.text = _nameClassList[i].Tittle;
-                label = this.GetElement<UILabel>(obj, "Content");
-                label.text = _nameClassList[i].Content;
             }
             else
             {
-                obj = _itemParent.transform.GetChild(i).gameObject;
+                if (count == 0) break;
+                obj = Object.Instantiate(_itemParent.transform.GetChild(0).gameObject, _itemParent.transform);
+                obj.transform.localPosition = _itemParent.transform.GetChild(i - 1).localPosition - new Vector3(0f, _gap, 0f);
                 obj.SetActive(true);
             }
+            label = this.GetElement<UILabel>(obj, "Tittle");
+            label.text = _nameClassList[i].Tittle;
+            label = this.GetElement<UILabel>(obj, "Content");
+            label.text = _nameClassList[i].Content;
         }
     }
 
