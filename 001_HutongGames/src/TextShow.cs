@@ -11,6 +11,7 @@ public class TextShow : MonoBehaviour
     /// Only five slots exist; a sixth child would throw an index error in Awake.
     /// </summary>
     UILabel[] wordsLabel = new UILabel[5];
+    Vector3[] basePositions = new Vector3[5];
 
     void Awake()
     {
@@ -24,6 +25,7 @@ public class TextShow : MonoBehaviour
                 return;
             }
             wordsLabel[i] = label;
+            basePositions[i] = label.transform.localPosition;
             wordsLabel[i].gameObject.SetActive(false);
         }
     }
@@ -32,6 +34,7 @@ public class TextShow : MonoBehaviour
     {
         for (int i = 0; i < wordsLabel.Length;i++ )
         {
+            if (wordsLabel[i] == null) continue;
             wordsLabel[i].gameObject.SetActive(false);
         }
     }
@@ -79,8 +82,8 @@ public class TextShow : MonoBehaviour
     {
         for (int i = 0; i < datas.Count; i++)
         {
-            // Pieces after the fifth are dropped.
-            if (i >= 5)
+            // Pieces past the last label (at most five) are dropped.
+            if (i >= 5 || wordsLabel[i] == null)
             {
                 break;
             }
@@ -95,9 +98,8 @@ public class TextShow : MonoBehaviour
 
     private void SetUILabelProperty(UILabel lblText,int wordSpacingX, Color TopColor, Color BottomColor,int index)
     {
-        // Each call moves the label by index times spacing from where it is now, so offsets add up
-        // over repeated SetTextData calls.
-        lblText.transform.localPosition = new Vector3(lblText.transform.localPosition.x + index * wordSpacingX, lblText.transform.localPosition.y, lblText.transform.localPosition.z);
+        // Each call places the label at index times spacing from its position recorded in Awake.
+        lblText.transform.localPosition = new Vector3(basePositions[index].x + index * wordSpacingX, lblText.transform.localPosition.y, lblText.transform.localPosition.z);
         lblText.gradientTop = TopColor;
         lblText.gradientBottom = BottomColor;
     }
