@@ -402,6 +402,7 @@ public class cTimeExcutor
             return;
         }
 
+        uint firedUniqueID = UniqueID;
         // A throwing handler discards its own timer, even in loop mode, so one bad callback cannot
         // throw again every frame.
         try
@@ -412,6 +413,11 @@ public class cTimeExcutor
         {
             AutoShutDownTimer();
             Debug.LogException(ex);
+            return;
+        }
+
+        if (IsStandby || UniqueID != firedUniqueID)
+        {
             return;
         }
 
