@@ -47,14 +47,13 @@ public class TipMessageMgr
 
     /// <summary>
     /// Drops notices whose age in server time has reached DuelApplyTime * 100. Removing by index
-    /// while counting upward skips the entry that slides into the removed slot, so two expired
-    /// neighbours take two calls to clear.
+    /// while counting downward visits every entry, so all expired notices clear in one call.
     /// </summary>
     public void CheckOutTimeData()
     {
         if (TipMessageDatas == null || TipMessageDatas.Count == 0)
             return;
-        for (int i = 0; i < TipMessageDatas.Count; i++)
+        for (int i = TipMessageDatas.Count - 1; i >= 0; i--)
         {
             long tempTime = ViTimerInstance.SeverTime - TipMessageDatas[i].StartTime;
             if (tempTime >= (ConstValue.DuelApplyTime.Value) * 100)
