@@ -61,19 +61,18 @@ public class TouchNoticeWnd : ViewController
     }
     public void ShowMessage(string title, string content, UIDelegate.Dele CloseDele)
     {
-        _closeDele = CloseDele;
-        // ShowMessage clears _closeDele, and it is set again on the line above, so the passed
-        // delegate survives.
+        // ShowMessage clears _closeDele, so the passed delegate is stored after it.
         ShowMessage(title, content);
-        // This replaces the component's OnClose set in AddEventListener, so _CloseBtnOnClick here
-        // is bypassed and the delegate alone runs on close.
-        this._comp.SetDelegate(CloseDele);
+        _closeDele = CloseDele;
+        // Close is routed through _CloseBtnOnClick, which runs the stored delegate alone on close
+        // and falls back to the default handling once a later message clears it.
+        this._comp.SetDelegate(_CloseBtnOnClick);
     }
     public void ShowMessage(string title, string content, UIDelegate.Dele CloseDele,string color)
     {
-        _closeDele = CloseDele;
         ShowMessageWithColor(title, content, color);
-        this._comp.SetDelegate(CloseDele);
+        _closeDele = CloseDele;
+        this._comp.SetDelegate(_CloseBtnOnClick);
     }
     public override void AddEventListener()
     {
