@@ -416,7 +416,7 @@ public class TreasureActiveComp : MonoBehaviour
             return false;
         }
         DominateLingQiLevel dLv = UIDataMgr.Ins.MasterTreasureModel.GetDBLevelItem(UIDataMgr.Ins.MasterTreasureModel.mChangePropertyListMaxLevel, mTypeItem.ID);
-        if (dLv != null && UIDataMgr.Ins.MasterTreasureModel.mChangePropertyListMaxLevel >= dLv.MaxExp)
+        if (dLv != null && UIDataMgr.Ins.MasterTreasureModel.mChangePropertyListMaxLevel >= UIDataMgr.Ins.MasterTreasureModel.GetMaxLevel())
         {
             return true;
         }
