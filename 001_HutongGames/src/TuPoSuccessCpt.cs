@@ -163,14 +163,12 @@ public class TuPoSuccessCpt : BaseSubPanelComp
         _arrtiTp.enabled = false;
         _beiTelvarelGuangTs.enabled = false;
 
-        // While the audio clips are still loading, Init returns here, so neither the opening sound
-        // nor the whole animation chain starts.
-        if (AudioClipManager.AudioClipManagerIsWaitReady)
+        // While the audio clips are still loading, the opening sound is skipped, but the animation
+        // chain still starts.
+        if (!AudioClipManager.AudioClipManagerIsWaitReady)
         {
-            return;
+            SoundManager.Instance.PlayUISound(CommonResourceName.UISoundNames[11], 150, 1f);
         }
-
-        SoundManager.Instance.PlayUISound(CommonResourceName.UISoundNames[11], 150, 1f);
 
         PlayStartEffect();
     }
@@ -289,7 +287,7 @@ public class TuPoSuccessCpt : BaseSubPanelComp
                                                                 _heroInfo.CurRank);
         }
 
-        // With no break data, attr stays unset. SetAttri then reads attr later when the rows
+        // With no break data, attr stays unset. SetAttri then treats the gain as zero when the rows
         // animate.
         if (bd == null)
         {
@@ -302,7 +300,7 @@ public class TuPoSuccessCpt : BaseSubPanelComp
         lab.text = string.Format("{0}{1}[-]", UICommon.GoldStr, this._heroInfo.BreakData.Name);
         lab = this.GetElement<UILabel>(_nameGo, "Right");
 
-        lab.text = string.Format("{0}{1}[-]", UICommon.GoldStr, this._heroInfo.GetBreakData(_heroInfo.CurRank+1).Name);
+        lab.text = string.Format("{0}{1}[-]", UICommon.GoldStr, this._heroInfo.GetBreakData(IsMax ? _heroInfo.CurRank : _heroInfo.CurRank+1).Name);
         ReHero CurHero = UIDataMgr.Ins.HeroDataMgr.CurHeroInfo;
         TupoShow.text = _GetTextName(15674);
         // The percentage counts from rank 1's rate plus one. For example, a rate of 30 against a
@@ -377,7 +375,7 @@ public class TuPoSuccessCpt : BaseSubPanelComp
         temp = LblPropertyLefts[index];
         // The left label is the old value: the current total minus this rank's base gain. For
         // example, 1200 total with a gain of 200 shows 1000.
-        temp.text = (kAllAttr.Get(type)-attr.Get(type)).ToString();
+        temp.text = (kAllAttr.Get(type)-(attr != null ? attr.Get(type) : 0)).ToString();
 
         temp = LblPropertyRights[index];
         temp.text = "0";

@@ -173,13 +173,13 @@ public class UpStarSuccessCpt : BaseSubPanelComp
             mHero.SetActive(true);
             mQianNeng.SetActive(false);
         }
-        // The effect chain and sound only start when the audio manager is not waiting; otherwise
-        // nothing after this runs and the exit label never appears.
+        // While the audio clips are still loading, the sound is skipped, but the effect chain
+        // still starts.
         if (!AudioClipManager.AudioClipManagerIsWaitReady)
         {
             SoundManager.Instance.PlayUISound(CommonResourceName.UISoundNames[12]);
-            PlayStartEffect();
         }
+        PlayStartEffect();
     }
 
     void SetBtnStatue()
