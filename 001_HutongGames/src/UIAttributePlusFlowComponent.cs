@@ -56,6 +56,7 @@ public class UIAttributePlusFlowComponent : UIAttributeTemplete<object> {
 
         attrItem.Show();
         attrItem.SetData(data);
+        _objList.Add(item);
 
         _StartFlow(attrItem);
     }
@@ -73,6 +74,7 @@ public class UIAttributePlusFlowComponent : UIAttributeTemplete<object> {
     {
         List<Vector3> offsetList = new List<Vector3>();
         List<Vector3> offsetEndList = new List<Vector3>();
+        List<GameObject> itemList = new List<GameObject>();
 
         for (int i = 0; i < dataList.Count; i++) {
             GameObject item = NGUITools.AddChild(_itemRoot, _templete.gameObject);
@@ -89,13 +91,14 @@ public class UIAttributePlusFlowComponent : UIAttributeTemplete<object> {
             // Tracked so _Destroy removes the row when the list flow ends. Rows from an earlier
             // call still in the list are removed at the same time.
             _objList.Add(attrItem.gameObject);
+            itemList.Add(attrItem.gameObject);
             offsetList.Add(offset);
             offsetEndList.Add(offsetEnd);
         }
         UIFlowListBase2 orderFlowItems = UIFlowListBase2.Get(_itemRoot);
         orderFlowItems.OnEnd = _Destroy;
         // All rows take 0.5 s with no delay and easeInCirc, so they start slowly and speed up.
-        orderFlowItems.StartFlow(_objList, offsetList, offsetEndList, 0.5f, 0f, iTween.EaseType.easeInCirc);
+        orderFlowItems.StartFlow(itemList, offsetList, offsetEndList, 0.5f, 0f, iTween.EaseType.easeInCirc);
     }
 
     void _StartFlow( UIAttributeBase item) {
