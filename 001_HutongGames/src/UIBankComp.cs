@@ -340,6 +340,10 @@ public class UIBankComp : BaseSubPanelComp
     {
         // Stops the talk loop and pop-up queue, and clears the history, before leaving.
         StopAllCoroutines();
+        iswork = false;
+        foreach (GameObject goQueued in ShowList)
+            GameObject.Destroy(goQueued);
+        ShowList.Clear();
         UIDataMgr.Ins.BankBusiness.Clear();
         AllWndInstance.Instance.RolesHeadBarManagerController.SetActive(true);
 
