@@ -1066,6 +1066,7 @@ public class UIBattleComponent : NBaseWindow
             JoystickSystem.SetJoystickActive(false);
             // Ticks once per second starting immediately: it shows 10 down to 0, and the next tick
             // closes the prompt and fails the level.
+            this._reviveCountDownNum = 10;
             this.InvokeRepeating("_ReviveCountDown", 0f, 1f);
             int num2 = 0;
             // The price comes from the cost table entry with ID 11, priced for the next use
@@ -1102,6 +1103,7 @@ public class UIBattleComponent : NBaseWindow
     {
         if (this._reviveCountDownNum < 0)
         {
+            this.CancelInvoke("_ReviveCountDown");
             this._death.SetActive(false);
             JoystickSystem.SetJoystickActive(true);
             LevelConditionManager.LevelConditionExternalFailFlag = true;
