@@ -277,7 +277,7 @@ public class UIBattlePetComponent : BaseSubPanelComp
 
     private void _SetControled()
     {
-        SetControledID(_controllerID);
+        SetControledID(BattlePetContainer.Instance.GetControllerID());
     }
 
     /// <summary>
@@ -853,9 +853,9 @@ public class UIBattlePetComponent : BaseSubPanelComp
             return;
         }
         
-        // GetKey on the alternate key is true every held frame, so holding it repeats the switch.
+        // Either key triggers the switch once, when it is released.
         if (Input.GetKeyUp(_key) ||
-            Input.GetKey((KeyCode)(keyCode - first)))
+            Input.GetKeyUp((KeyCode)(keyCode - first)))
         {
             _SwitchManule();
         }
