@@ -956,6 +956,8 @@ public class HeroExpItem
     {
         if (left.Num == 0 && right.Num != 0)
             return 1;
-        return -1;
+        if (left.Num != 0 && right.Num == 0)
+            return -1;
+        return 0;
     }
 }

@@ -54,8 +54,8 @@ public class BeastExpItem
         }
     }
     /// <summary>
-    /// Sort comparison that puts items with a count of 0 after held ones. All other pairs return
-    /// -1, including two equal items, so the order within each group is not stable.
+    /// Sort comparison that puts items with a count of 0 after held ones. Pairs in the same group
+    /// return 0, and the order within each group is not stable.
     /// </summary>
     public static int Compare(BeastExpItem left, BeastExpItem right)
     {
@@ -63,6 +63,10 @@ public class BeastExpItem
         {
             return 1;
         }
-        return -1;
+        if (left.Num != 0 && right.Num == 0)
+        {
+            return -1;
+        }
+        return 0;
     }
 }
