@@ -679,6 +679,11 @@ public class UIBeastMainComp : BaseSubPanelComp
         // A level or star change can change the tab and mount states, so they are recomputed on
         // every update.
         SetTabStatus();
+        if (UIDataMgr.Ins.BeastBusinessData.GetBeastData(this.basicData.ID) == null)
+        {
+            CornerMaskManager.Instance.SetTargetActive();  //红色角标开关
+            return;
+        }
         var nextLevel = UIDataMgr.Ins.BeastBusinessData.GetNextBeastLevelData(this.basicData.ID, (int)UIDataMgr.Ins.BeastBusinessData.GetBeastData(this.basicData.ID).Level);
         // When there is no next level the beast is at its top level, and the list is rebuilt so
         // icons reflect the star change.
@@ -701,9 +706,9 @@ public class UIBeastMainComp : BaseSubPanelComp
                 scriptBeastUnlockInfo.SetData(unlockBeastStarUpDetailDataList, Property.StarLevel.Value, Property.StarLevel.Value);
                 _SetUnlockInfo(Property);
 
-                // The model effect is switched on exactly at the star that unlocks it, and the
-                // local player avatar is flagged for refresh.
-                if (Property.StarLevel.Value == basicData.UnlockEffect)
+                // The model effect is switched on once the star level reaches the star that
+                // unlocks it, and the local player avatar is flagged for refresh.
+                if (Property.StarLevel.Value >= basicData.UnlockEffect)
                 {
                     UICommon.ShowModelEffect(monsterModel);
                     cCharacterManager.NeedRefreshLocalPlayerAvatar = true;
@@ -790,7 +795,7 @@ public class UIBeastMainComp : BaseSubPanelComp
     //外部直接调用的接口
     public void SelectBeast(int id)
     {
-        Init(id);
+        Init(id, false);
         InitList(ViSealedXMLHashDB<DominateBeastBaseData, DominateBeastBaseDataCollect>.Datas);
         
         switch (CurrentUiStatus)
