@@ -45,10 +45,12 @@ public class UIBeastSkill:MonoBehaviour
         BeastID = ID;
         property = UIDataMgr.Ins.BeastBusinessData.GetBeastData(ID);
         
-        // CurrentStarData stays at its earlier value when the property is null, so the skill
-        // lookup can only fall back to type 1 on the first call.
+        // CurrentStarData is cleared when the property is null, so the skill lookup falls back
+        // to type 1 for a beast that is not owned.
         if(property != null)
             CurrentStarData = UIDataMgr.Ins.BeastBusinessData.GetBeastStarData(property.StarLevel.Value);
+        else
+            CurrentStarData = null;
         
         DominateBeastBaseData beastData = UIDataMgr.Ins.BeastBusinessData.GetBeastBasicData(ID);
         DominateBeastSkillData skillData = UIDataMgr.Ins.BeastBusinessData.GetBeastSkill(ID, 
