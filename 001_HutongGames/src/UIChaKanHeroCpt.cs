@@ -495,9 +495,9 @@ public class UIChaKanHeroCpt : BaseSubPanelComp
             }
             else
             {
-                // For other players' heroes, base and defence values come from an empty
-                // AttributeList. Only attack values use BattleHeroAttrs.
-                temp = new AttributeList();
+                // For other players' heroes, base, attack and defence values all use
+                // BattleHeroAttrs.
+                temp = AttributeControler.Instance.BattleHeroAttrs(_heroInfo.OtherProperty.HeroInfo)[_heroInfo.ID];
             }
 
             lab = GetElement<UILabel>(item, "Num");
@@ -605,7 +605,7 @@ public class UIChaKanHeroCpt : BaseSubPanelComp
             }
             else
             {
-                temp = new AttributeList();
+                temp = AttributeControler.Instance.BattleHeroAttrs(_heroInfo.OtherProperty.HeroInfo)[_heroInfo.ID];
             }
             lab = GetElement<UILabel>(item, "Num");
             lab.text = string.Format(UICommon.GetAttriSuffixByPropertyIndex(_defenceAttriList[i]), temp.Get(_defenceAttriList[i]) / (float)UICommon.GetAttriMultipleByPropertyIndex(_defenceAttriList[i]));
