@@ -136,6 +136,8 @@ public class UIChangePlayerIconComp : BaseSubPanelComp
             // reflects the change.
             PlayerClientCellInvoker.SetAvatar(Player.LocalPlayer, (uint)_heroInfo.Hero.ID);
             PlayerClientCellInvoker.GetZhuZaiZhengHonourAvatar(Player.LocalPlayer);
+            orgSelIndex = curSelIndex;
+            useLabel.text = _GetTextName(20073);
         }
         else
         {
