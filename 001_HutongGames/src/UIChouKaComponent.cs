@@ -1121,13 +1121,13 @@ public class UIChouKaComponent : BaseSubPanelComp
             _hunShiMayGetHeroList.Add(strs[i]);
         }
         // Entries are sorted by hero star, highest first. Entries that are not a two-part
-        // "type,id" compare as equal. List.Sort is unstable, so entries with equal stars may
+        // hero "type,id" compare as equal. List.Sort is unstable, so entries with equal stars may
         // change order.
         _hunShiMayGetHeroList.Sort((x, y) =>
             {
                 string[] xs = x.Split(new[] { ',' });
                 string[] ys = y.Split(new[] { ',' });
-                if (xs.Length == 2 && ys.Length == 2)
+                if (xs.Length == 2 && ys.Length == 2 && xs[0] == "2" && ys[0] == "2")
                 {
                     HeroStruct heroX = ViSealedDB<HeroStruct>.Data(Convert.ToInt32(xs[1]));
                     HeroStruct heroY = ViSealedDB<HeroStruct>.Data(Convert.ToInt32(ys[1]));
@@ -1510,15 +1510,16 @@ public class UIChouKaComponent : BaseSubPanelComp
         if (!_showChouKaSoon)
         {
             UIItemTempleteData data = _results[_resultCount].transform.Find("P_UIRoleItemIcon").GetComponent<UIItemTempleteData>();
+            int rewardIndex = _GetRewardIndex(_resultCount);
             // A result needs the full hero showcase first when it is a hero, or when its shown id
             // differs from the rewarded id, which happens when a hero was turned into its chip.
             // _showHeroOver is set after the showcase is confirmed, so the second pass reveals the
             // card instead of opening the showcase again.
-            if (data.Type == (int)ResValueType.RES_VALUE_HERO || data.Id != (int)_result.RewardList[_resultCount].ItemID)
+            if (data.Type == (int)ResValueType.RES_VALUE_HERO || data.Id != (int)_result.RewardList[rewardIndex].ItemID)
             {
                 if (!_showHeroOver)
                 {
-                    _ShowHero((int)_result.RewardList[_resultCount].ItemID, !(data.Id == (int)_result.RewardList[_resultCount].ItemID));
+                    _ShowHero((int)_result.RewardList[rewardIndex].ItemID, !(data.Id == (int)_result.RewardList[rewardIndex].ItemID));
                     return;
                 }
             }
@@ -1662,9 +1663,9 @@ public class UIChouKaComponent : BaseSubPanelComp
         UIItemTempleteData data = go.transform.Find("P_UIRoleItemIcon").GetComponent<UIItemTempleteData>();
         if (data.Type == (int)ResValueType.RES_VALUE_HERO)
         {
-            // The clicked card's position in _results gives the reward index. This matches only
-            // when no skipped soul stone comes before it in the list.
-            int index = _results.IndexOf(go);
+            // The clicked card's position in _results is mapped to the reward index, skipping
+            // soul-stone rewards, which have no card.
+            int index = _GetRewardIndex(_results.IndexOf(go));
             _ShowHero((int)_result.RewardList[index].ItemID, !(data.Id == (int)_result.RewardList[index].ItemID));
         }
         else
@@ -1672,6 +1673,18 @@ public class UIChouKaComponent : BaseSubPanelComp
             cWndManager.Instance.OutCallActiveResidentWnd(WndModuleDefine.WNDMODULE.WND_ItemData);
             AllWndInstance.Instance.ItemDataWndInstance.SetData(data, go.transform);
         }
+    }
+
+    private int _GetRewardIndex(int cardIndex)
+    {
+        int count = 0;
+        for (int i = 0; i < _result.RewardList.Count; i++)
+        {
+            if (_result.RewardList[i].ItemType == (int)ResValueType.RES_VALUE_SOULSTONE) continue;
+            if (count == cardIndex) return i;
+            count++;
+        }
+        return cardIndex;
     }
 
     private void _SetChouKaMoreBtnCost()
@@ -1878,7 +1891,7 @@ public class UIChouKaComponent : BaseSubPanelComp
         {
             heroTip.gameObject.SetActive(true);
             // The chip count is read from the reward at the current reveal index.
-            heroTip.text = string.Format(_GetTextName(425), _result.RewardList[_resultCount].ItemCount);
+            heroTip.text = string.Format(_GetTextName(425), _result.RewardList[_GetRewardIndex(_resultCount)].ItemCount);
             heroTip.transform.Find("Sprite").GetComponent<UISprite>().width = heroTip.width;
         }
         else
