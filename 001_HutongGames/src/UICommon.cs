@@ -2609,9 +2609,9 @@ public partial class UICommon
     /// 删除所有子节点
     public static void DestroyChildren(GameObject target, bool is_immediate = false)
     {
-        // GameObject.Destroy is deferred to the end of the frame, so childCount stays the same
-        // while this loop runs.
-        for (int i = 0; i < target.transform.childCount; i++)
+        // Children are visited from the last one down, so a child removed at once by
+        // DestroyImmediate does not shift the ones still to be visited.
+        for (int i = target.transform.childCount - 1; i >= 0; i--)
         {
             Transform temp = target.transform.GetChild(i);
             if (temp != null && temp.gameObject != null)
