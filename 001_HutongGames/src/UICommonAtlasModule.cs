@@ -248,7 +248,7 @@ public class UICommonAtlasModule : MonoBehaviour
     }
 
 
-    public UICommonAtlasModule Instance
+    static public UICommonAtlasModule Instance
     {
         get
         {
