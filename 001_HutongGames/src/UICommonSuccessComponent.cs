@@ -653,6 +653,8 @@ public class UICommonSuccessComponent : BaseSubPanelComp
 
         int left = 0;
         int right = 0;
+        int left2 = 0;
+        int right2 = 0;
         GameObject ichild = GetGo(_equipUpGo, "One");
         GameObject ichildr = GetGo(_equipUpGo, "Two");
 
@@ -678,8 +680,8 @@ public class UICommonSuccessComponent : BaseSubPanelComp
 
                 left = UIDataMgr.Ins.UIMasterData.GetMasterEquipAttributeValue(oldDe, 0, strengthLevel, starLevel, strengthBreak);
                 right = UIDataMgr.Ins.UIMasterData.GetMasterEquipAttributeValue(newDe, 0, desi.StrengthLevel, desi.StarLevel, desi.StrengthBreak);
-                left = UIDataMgr.Ins.UIMasterData.GetMasterEquipAttributeValue(oldDe, 1, strengthLevel, starLevel, strengthBreak);
-                right = UIDataMgr.Ins.UIMasterData.GetMasterEquipAttributeValue(newDe, 1, desi.StrengthLevel, desi.StarLevel, desi.StrengthBreak);
+                left2 = UIDataMgr.Ins.UIMasterData.GetMasterEquipAttributeValue(oldDe, 1, strengthLevel, starLevel, strengthBreak);
+                right2 = UIDataMgr.Ins.UIMasterData.GetMasterEquipAttributeValue(newDe, 1, desi.StrengthLevel, desi.StarLevel, desi.StrengthBreak);
                 break;
             case 2:
                 _percentage = true;
@@ -691,8 +693,8 @@ public class UICommonSuccessComponent : BaseSubPanelComp
 
                 left = oldDe.StarValueUp_1 * starLevel;
                 right = newDe.StarValueUp_1 * desi.StarLevel;
-                left = oldDe.StarValueUp_2 * starLevel;
-                right = newDe.StarValueUp_2 * desi.StarLevel;;
+                left2 = oldDe.StarValueUp_2 * starLevel;
+                right2 = newDe.StarValueUp_2 * desi.StarLevel;;
                 break;
             case 0:
                 showGo = GetGo(_equipUpGo, "From");
@@ -703,15 +705,15 @@ public class UICommonSuccessComponent : BaseSubPanelComp
 
                 left = UIDataMgr.Ins.UIMasterData.GetMasterEquipAttributeValue(oldDe, 0, strengthLevel, starLevel, strengthBreak);
                 right = UIDataMgr.Ins.UIMasterData.GetMasterEquipAttributeValue(newDe, 0, desi.StrengthLevel, desi.StarLevel, desi.StrengthBreak);
-                left = UIDataMgr.Ins.UIMasterData.GetMasterEquipAttributeValue(oldDe, 1, strengthLevel, starLevel, strengthBreak);
-                right = UIDataMgr.Ins.UIMasterData.GetMasterEquipAttributeValue(newDe, 1, desi.StrengthLevel, desi.StarLevel, desi.StrengthBreak);
+                left2 = UIDataMgr.Ins.UIMasterData.GetMasterEquipAttributeValue(oldDe, 1, strengthLevel, starLevel, strengthBreak);
+                right2 = UIDataMgr.Ins.UIMasterData.GetMasterEquipAttributeValue(newDe, 1, desi.StrengthLevel, desi.StarLevel, desi.StrengthBreak);
                 break;
         }
         // SetAttri receives right - left, the increase, and adds it back for display. The second
         // row starts 1.1 seconds after its own position tween delay.
         SetAttri(ichild, UICommon.GetAttriNameByPropertyIndex(UICommon.GetPropertyIndexByAttriName(newDe.BasicValueType_1)), left, right - left, 1.05f);
         float tParam = ichildr.GetComponent<TweenPosition>().delay + 1.1f;
-        SetAttri(ichildr, UICommon.GetAttriNameByPropertyIndex(UICommon.GetPropertyIndexByAttriName(newDe.BasicValueType_2)), left, right - left, tParam);
+        SetAttri(ichildr, UICommon.GetAttriNameByPropertyIndex(UICommon.GetPropertyIndexByAttriName(newDe.BasicValueType_2)), left2, right2 - left2, tParam);
     }
 
     /// <summary>
