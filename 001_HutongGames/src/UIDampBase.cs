@@ -58,6 +58,7 @@ public class UIDampBase : BaseSubPanelComp
         _currentValue = value;
         _currentFloatValue = (float)value;
         _targetValue = value;
+        _method.Init(_targetValue - _currentValue, _ProcessTime);
         _BindData();
     }
 
