@@ -327,7 +327,7 @@ public class UIDragPanelDOptimise :IgnoreTimeScale
             }
             else
             {
-                value = Mathf.Max(0 - Mathf.RoundToInt(edgeDeltaPos0.x / gc.VerMargin), Mathf.Clamp(value, 0 - Mathf.RoundToInt(edgeDeltaPos0.x / gc.VerMargin), mDataList.Count - 1));
+                value = Mathf.Max(0 - Mathf.RoundToInt(edgeDeltaPos0.x / gc.HorMargin), Mathf.Clamp(value, 0 - Mathf.RoundToInt(edgeDeltaPos0.x / gc.HorMargin), mDataList.Count - 1));
             }
 
 
@@ -510,7 +510,7 @@ public class UIDragPanelDOptimise :IgnoreTimeScale
     {
         // The int id is turned into a string key. A different key from the previous Begin forces a
         // full refresh on the next Init.
-        Begin(dataList, onRefreshCallBack, showLiines, id.ToString(), ScrollValue, gcTarget,onPosIndexChangeCallBack,posChangeChange,mIsResetPosInEffectGC,isInitConstrainTargetToBounds,dragCallBack,itweenFinishCallBack, isforceInitRefresh);
+        Begin(dataList, onRefreshCallBack, showLiines, id.ToString(), scrollValue, gcTarget,onPosIndexChangeCallBack,posChangeChange,mIsResetPosInEffectGC,isInitConstrainTargetToBounds,dragCallBack,itweenFinishCallBack, isforceInitRefresh);
     }
 
     // 初始化重置移动位置
@@ -1400,7 +1400,7 @@ public class UIDragPanelDOptimise :IgnoreTimeScale
         else
         {
             mCurPosIndex = -Mathf.RoundToInt((target.transform.localPosition - mInitTopTargetLocalPos).x / gc.HorMargin);
-            mCurPosIndex = Mathf.Max(0 - Mathf.RoundToInt(edgeDeltaPos0.x / GetGCMargin()), Mathf.Clamp(mCurPosIndex, 0 - Mathf.RoundToInt(edgeDeltaPos0.y / gc.VerMargin), mDataList.Count - 1));
+            mCurPosIndex = Mathf.Max(0 - Mathf.RoundToInt(edgeDeltaPos0.x / GetGCMargin()), Mathf.Clamp(mCurPosIndex, 0 - Mathf.RoundToInt(edgeDeltaPos0.x / gc.HorMargin), mDataList.Count - 1));
 
         }
 
