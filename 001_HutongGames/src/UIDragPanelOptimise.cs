@@ -175,7 +175,7 @@ public class UIDragPanelOptimise : IgnoreTimeScale
 			}
 			else
 			{
-				value = Mathf.Max(0 - Mathf.RoundToInt(this.edgeDeltaPos0.x / (float)this.gc.VerMargin), Mathf.Clamp(value, 0 - Mathf.RoundToInt(this.edgeDeltaPos0.x / (float)this.gc.VerMargin), this.mDataList.Count - 1));
+				value = Mathf.Max(0 - Mathf.RoundToInt(this.edgeDeltaPos0.x / (float)this.gc.HorMargin), Mathf.Clamp(value, 0 - Mathf.RoundToInt(this.edgeDeltaPos0.x / (float)this.gc.HorMargin), this.mDataList.Count - 1));
 			}
 			if (this.mCurPosIndex == value)
 			{
@@ -392,6 +392,8 @@ public class UIDragPanelOptimise : IgnoreTimeScale
 	public bool coroutineUpdateData = true;
 
 	private bool coroutineUpdateDataOnce = true;
+
+	private Coroutine mUpdateDataCoroutine;
 
 	private Vector3 mGCPosDelta = Vector3.zero;
 
@@ -1135,10 +1137,12 @@ public class UIDragPanelOptimise : IgnoreTimeScale
 					this.gc.controlList[j].SetActive(false);
 					this.mGCGameObjectActiveStateDic.Add(this.gc.controlList[j], false);
 				}
-				// StopCoroutine is given a new enumerator instance, so it does not stop an earlier
-				// UpdateData run that is still going.
-				base.StopCoroutine(this.UpdateData());
-				base.StartCoroutine(this.UpdateData());
+				// Any earlier UpdateData run that is still going is stopped before the new one starts.
+				if (this.mUpdateDataCoroutine != null)
+				{
+					base.StopCoroutine(this.mUpdateDataCoroutine);
+				}
+				this.mUpdateDataCoroutine = base.StartCoroutine(this.UpdateData());
 			}
 			else
 			{
@@ -1311,7 +1315,7 @@ public class UIDragPanelOptimise : IgnoreTimeScale
 		{
 			// Horizontal positions decrease as the index grows, which is why the sign is flipped.
 			this.mCurPosIndex = -Mathf.RoundToInt((this.target.localPosition - this.mInitTopTargetLocalPos).x / (float)this.gc.HorMargin);
-			this.mCurPosIndex = Mathf.Max(0 - Mathf.RoundToInt(this.edgeDeltaPos0.x / (float)this.GetGCMargin()), Mathf.Clamp(this.mCurPosIndex, 0 - Mathf.RoundToInt(this.edgeDeltaPos0.y / (float)this.gc.VerMargin), this.mDataList.Count - 1));
+			this.mCurPosIndex = Mathf.Max(0 - Mathf.RoundToInt(this.edgeDeltaPos0.x / (float)this.GetGCMargin()), Mathf.Clamp(this.mCurPosIndex, 0 - Mathf.RoundToInt(this.edgeDeltaPos0.x / (float)this.gc.HorMargin), this.mDataList.Count - 1));
 		}
 		if (this.mLastPosIndex != this.mCurPosIndex && this.onPosIndexChange != null)
 		{
