@@ -523,7 +523,7 @@ public class UIEightDayComp : BaseSubPanelComp
                 if (CheckFunctionLock(280))
                 {
                     UIDataMgr.Ins.ActivityDataNew.CurTab = ActivityTab.tabOne;
-                    var activtiy = GetActivityByType(8, 1);
+                    var activtiy = GetActivityByType(8);
                     if (activtiy == null)
                         return;
                     UIDataMgr.Ins.ActivityDataNew.CurActivity = activtiy;
@@ -587,9 +587,8 @@ public class UIEightDayComp : BaseSubPanelComp
             // both cases null is returned when nothing matches.
             if (xiTongType > 0)
             {
-                // If no entry matches in this branch, ac keeps the last entry examined instead of
-                // going back to null.
                 if (ac.XiTong == type && ac.XiTongType == xiTongType) break;
+                ac = null;
             }
             else
             {
@@ -662,6 +661,10 @@ public class UIEightDayComp : BaseSubPanelComp
     private void OnShopBuyCallBack(uint eventID, ViReceiveDataNode node, object oldObject)
     {
         ResetRedPoint();
+        if (CurrentDay == -1)
+        {
+            return;
+        }
 
         var temp = UIDataMgr.Ins.EightDayData.EightDaysData.EightDayDataList.Find(obj => obj.Day == CurrentDay);
         SetShopData(temp.SellItems);
@@ -670,7 +673,10 @@ public class UIEightDayComp : BaseSubPanelComp
     private void OnActivityFinished(uint eventID, ViReceiveDataNode node, object oldObject)
     {
         ResetRedPoint();
-        InitTabFunction();
+        if (CurrentDay != -1)
+        {
+            InitTabFunction();
+        }
         InitActivity();
     }
 
