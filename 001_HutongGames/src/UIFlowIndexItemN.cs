@@ -6,8 +6,8 @@ using UnityEngine;
 public class UIFlowIndexItemN : UIFlowIndexItem {
 	
 	/// <summary>
-	/// Set once the midpoint fires and never reset here, so reusing the same component on a later
-	/// flow does not fire OnFlowEnd again.
+	/// Set once the midpoint fires and cleared when progress is back at or below the midpoint, so a
+	/// later flow on the same component fires OnFlowEnd again.
 	/// </summary>
 	private bool _isFlowNext =  false;
 	
@@ -42,6 +42,10 @@ public class UIFlowIndexItemN : UIFlowIndexItem {
 				OnFlowEnd(_index);
 				_isFlowNext = true;
 			}
+		}
+		else if(value <= 0.5f)
+		{
+			_isFlowNext = false;
 		}
 	}
 	
