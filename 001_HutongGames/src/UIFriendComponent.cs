@@ -123,6 +123,7 @@ public class UIFriendComponent : BaseSubPanelComp
         _getTiLiMaxNum = _vipData.FriendGetEnergyNum;
         // Opens the first tab by default. The tab order must match the switch in
         // _TabbedBtnOnClick.
+        _curType = FriendListType.Type_Apply;
         _TabbedBtnOnClick(_tabbedBtns[0]);
     }
 
@@ -192,8 +193,8 @@ public class UIFriendComponent : BaseSubPanelComp
 				index = FriendListType.Type_Friend; 
 				break;
         }
-        // Clicking the tab that is already shown does nothing. _curType starts as Type_Apply, so
-        // the first call from AddReference with tab 0 (Friend) always passes this check and builds
+        // Clicking the tab that is already shown does nothing. AddReference sets _curType to
+        // Type_Apply first, so its call with tab 0 (Friend) always passes this check and rebuilds
         // the list.
         if (_curType == index)
             return;
