@@ -282,7 +282,12 @@ public class UIFunctionViewComponent : BaseSubPanelComp
                 itemIconPre == null ? null : itemIconPre.gameObject, greyMode).transform;
         itemIconPre.Find("RightDown").GetComponent<UILabel>().fontSize = 26;
         // Lets drags that start on the icon still scroll the panel.
-        itemIconPre.gameObject.AddComponent<UIDragPanelOptimiseContent>().uiDragPanelOptimise = _itemPanel;
+        UIDragPanelOptimiseContent dragContent = itemIconPre.GetComponent<UIDragPanelOptimiseContent>();
+        if (dragContent == null)
+        {
+            dragContent = itemIconPre.gameObject.AddComponent<UIDragPanelOptimiseContent>();
+        }
+        dragContent.uiDragPanelOptimise = _itemPanel;
         if (rewardItems[0].Type == 106)
         {
             UIEventListener.Get(itemIconPre.gameObject).onClick = _EquipInfoOnClick;

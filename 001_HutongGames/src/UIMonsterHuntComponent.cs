@@ -447,7 +447,12 @@ public class UIMonsterHuntComponent : BaseSubPanelComp
         // there.
         t = UIItemTempleteFactory.CreateItemTemplete(UICommon.GetConsumeItems(item), Vector3.one * 0.7f, Vector3.zero, go.transform, 0, 0, false, string.Empty, string.Empty, string.Empty, item.Num.ToString(), t == null ? null : t.gameObject).transform;
         // Lets a drag that starts on an item icon still scroll the reward list.
-        t.gameObject.AddComponent<UIDragPanelOptimiseContent>().uiDragPanelOptimise = rewardPanel;
+        UIDragPanelOptimiseContent dragContent = t.GetComponent<UIDragPanelOptimiseContent>();
+        if (dragContent == null)
+        {
+            dragContent = t.gameObject.AddComponent<UIDragPanelOptimiseContent>();
+        }
+        dragContent.uiDragPanelOptimise = rewardPanel;
         UIEventListener.Get(t.gameObject).onClick = _ItemInfoOnClick;
         go.transform.Find("Sign").gameObject.SetActive(_curMonsterHunt.First);
     }

@@ -391,7 +391,12 @@ public class UIShopComponent : BaseSubPanelComp
 		                                                    templete == null ? null : templete.gameObject).transform;
 		templete.GetComponent<BoxCollider>().enabled = true;
 		// The drag helper lets swipes that start on an icon still scroll the panel.
-		templete.gameObject.AddComponent<UIDragPanelOptimiseContent>().uiDragPanelOptimise = _itemPanel;
+		UIDragPanelOptimiseContent dragContent = templete.GetComponent<UIDragPanelOptimiseContent>();
+		if (dragContent == null)
+		{
+			dragContent = templete.gameObject.AddComponent<UIDragPanelOptimiseContent>();
+		}
+		dragContent.uiDragPanelOptimise = _itemPanel;
 		UIEventListener.Get(templete.gameObject).onClick = _ItemBtnOnClick;
 
         go.transform.Find("ItemBtn/Name").GetComponent<UILabel>().text = UIItemTempleteFactory.GetItemName(templete);

@@ -291,7 +291,12 @@ public class UIShowRewardComponent : BaseSubPanelComp
        
         iter = UIItemTempleteFactory.CreateItemTemplete(UICommon.GetConsumeItems(item), new Vector3(0.8f, 0.8f, 1f), Vector3.zero, trans, 0, 0, true, string.Empty, string.Empty, string.Empty, showNum ? item.Num.ToString() : string.Empty, iter == null ? null : iter.gameObject).transform;
         // Drags that start on the icon go to the scrolling panel.
-        iter.gameObject.AddComponent<UIDragPanelOptimiseContent>().uiDragPanelOptimise = _itemPanel;
+        UIDragPanelOptimiseContent dragContent = iter.GetComponent<UIDragPanelOptimiseContent>();
+        if (dragContent == null)
+        {
+            dragContent = iter.gameObject.AddComponent<UIDragPanelOptimiseContent>();
+        }
+        dragContent.uiDragPanelOptimise = _itemPanel;
         iter.gameObject.SetActive(true);
         iter.parent.localScale = Vector3.one;
         UILabel label = iter.Find("Label").GetComponent<UILabel>();
