@@ -15,9 +15,9 @@ public class UIGodBlessData
     public bool IsMax
     {
         get{
-            // True whenever the table has a row keyed by the current level; the value is read live
-            // from the player property on every access.
-            return ViSealedXMLHashDB<GodBlessingData, GodBlessingDataCollect>.HasData(Level);
+            // True when the table has no row for the next level (rows are keyed one above the level);
+            // the value is read live from the player property on every access.
+            return !ViSealedXMLHashDB<GodBlessingData, GodBlessingDataCollect>.HasData(Level + 1 + 1);
         }
     }
 
