@@ -156,13 +156,16 @@ public class UIHeroShowComponent : BaseSubPanelComp
     }
 
     /// <summary>
-    /// _heroModel is used here without a null check, although _ShowHeroModel can return without a
+    /// _heroModel is checked for null here, since _ShowHeroModel can return without a
     /// model.
     /// </summary>
     private void _Init()
     {
         root.SetActive(true);
-        _heroModel.SetActive(true);
+        if (_heroModel != null)
+        {
+            _heroModel.SetActive(true);
+        }
         if (_fsmGo != null)
         {
             _fsmGo.SetActive(true);
@@ -417,6 +420,10 @@ public class UIHeroShowComponent : BaseSubPanelComp
     /// </summary>
     void _HeroOnDrag(GameObject go, Vector2 delta)
     {
+        if (_heroModel == null)
+        {
+            return;
+        }
         //横向拖拽
         if (delta.x < 0)
         {
