@@ -540,6 +540,7 @@ public class UIHeroToPoCpt : BaseSubPanelComp
         //刷新数据
         FillTouXiang();
         FillAttri();
+        FillItem();
     }
 
     //突破激活按钮
