@@ -500,7 +500,7 @@ public class UIHeroWingComp : BaseSubPanelComp
                 }
             }
             // 解决点击激活时显示成功效果的情况 Begin
-            else if (mLastWingStar == 0 && mPageType == ePageType.eNone)
+            else if (mLastWingStar == 0 && mReceiveData.Wing.WingStar > 0 && mPageType == ePageType.eNone)
             {
                 _GetController().PopChild(WndModuleDefine.WNDMODULE.WND_HeroWingSuccess);
                 AllWndInstance.Instance.HeroWingWndSuccessWnd.Refresh(mPageType, mReceiveData, 1, ShowFightNumEffect);
@@ -606,6 +606,11 @@ public class UIHeroWingComp : BaseSubPanelComp
     /// </summary>
     private void OnPlayWingActiveEffectComplete()
     {
+        if (!CheckEnable())
+        {
+            return;
+        }
+
         UpgradeBox.enabled = false;
         CheckDataChangeType();
 
