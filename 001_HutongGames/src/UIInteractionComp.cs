@@ -153,10 +153,12 @@ public class UIInteractionComp : BaseSubPanelComp
         else if (data is PVEPVPNPCModel)
         {
             PVEPVPNPCModel pvepvpdata = (PVEPVPNPCModel)data;
-            // For a forced interaction the close handler is not assigned here, so the close button
-            // keeps the handler from an earlier show.
+            // For a forced interaction the close handler is cleared here, so the close button
+            // does nothing.
             if (!pvepvpdata.IsForce)
                 UIEventListener.Get(btnClose).onClick = _OnClose;
+            else
+                UIEventListener.Get(btnClose).onClick = null;
             ShowBaseData(pvepvpdata.RoleName, pvepvpdata.Remark, pvepvpdata.ModelUrl, pvepvpdata.ModelPostion, pvepvpdata.ModelAngle, pvepvpdata.ModelScale, pvepvpdata.UIModelAction);
             ShowPVEPVPNPCData(pvepvpdata);
             ClickBack = pvepvpdata.ButtonClickBack;
@@ -169,6 +171,8 @@ public class UIInteractionComp : BaseSubPanelComp
             MultiFunctionModel mfdata = (MultiFunctionModel)data;
             if (!mfdata.IsForce)
                 UIEventListener.Get(btnClose).onClick = _OnClose;
+            else
+                UIEventListener.Get(btnClose).onClick = null;
             ShowBaseData(mfdata.RoleName, mfdata.Remark, mfdata.ModelUrl, mfdata.ModelPostion, mfdata.ModelAngle, mfdata.ModelScale, mfdata.UIModelAction);
             ShowMultiNPC(mfdata);
             ClickBack = mfdata.ButtonClickBack;
@@ -255,8 +259,10 @@ public class UIInteractionComp : BaseSubPanelComp
 
     private void Show3DPerfab(string str, Vector3 modelPostion, float modelAngle, Vector3 modelScale, string animName =null)
     {
-        // Each call loads a new model under tf3dPerfab. Nothing here removes the one from an
+        // Each call loads a new model under tf3dPerfab after destroying the one from an
         // earlier show.
+        if (goRole != null)
+            Destroy(goRole);
         goRole = ResourceMoudle.LoadGameObject(str, ResType.T_NPC);
         if (goRole == null)
             return;
