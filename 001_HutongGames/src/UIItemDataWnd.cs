@@ -749,12 +749,16 @@ public class UIMultipleItem : MonoBehaviour
             Item iteminfo = rolls[0];
             // Type 106 items show a count of 1 and get no click handler, so they never open a
             // nested detail window.
-            GameObject titlef1 = UIItemTempleteFactory.CreateItemTemplete(UICommon.GetConsumeItems(iteminfo), Vector3.one * 0.7f, Vector3.zero, itemAnchorGo.transform, 0, 0, false, string.Empty, string.Empty, string.Empty, iteminfo.Type == 106 ? "1" : iteminfo.Num.ToString());
+            Transform oldIcon = itemAnchorGo.transform.Find("P_UIRoleItemIcon");
+            GameObject titlef1 = UIItemTempleteFactory.CreateItemTemplete(UICommon.GetConsumeItems(iteminfo), Vector3.one * 0.7f, Vector3.zero, itemAnchorGo.transform, 0, 0, false, string.Empty, string.Empty, string.Empty, iteminfo.Type == 106 ? "1" : iteminfo.Num.ToString(), oldIcon == null ? null : oldIcon.gameObject);
             ItemStruct measureData = ViSealedDB<ItemStruct>.Data(iteminfo.ID);
             itemDescTxt.text = UICommon.GetTextName(measureData.NameLocalID);
 
             // The drag script lets a drag that starts on the icon still scroll the list.
-            titlef1.AddComponent<UIDragScrollView>();
+            if (titlef1.GetComponent<UIDragScrollView>() == null)
+            {
+                titlef1.AddComponent<UIDragScrollView>();
+            }
             if (iteminfo.Type == 106)
             {
                 UIEventListener.Get(titlef1).onClick = null;
