@@ -214,13 +214,13 @@ public class CombineItemData : ItemDataBase
     //operator ==
     public static bool operator ==(CombineItemData lhs, CombineItemData rhs)
     {
-        return lhs.ItemTemplate == rhs.ItemTemplate;
+        return ReferenceEquals(lhs, rhs) || (!ReferenceEquals(lhs, null) && !ReferenceEquals(rhs, null) && lhs.ItemTemplate == rhs.ItemTemplate);
     }
 
     //operator !=
     public static bool operator !=(CombineItemData lhs, CombineItemData rhs)
     {
-        return !(lhs.ItemTemplate == rhs.ItemTemplate);
+        return !(lhs == rhs);
     }
 }
 
