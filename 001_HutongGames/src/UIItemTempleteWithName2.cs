@@ -25,7 +25,8 @@ public class UIItemTempleteWithName2 : UIItemTemplete
         base.AddReference();
         _nameLabel = transform.Find("Label").GetComponent<UILabel>();
         _itemEffectSripte = transform.Find("EffectBG").GetComponent<UISprite>();
-        _itemBGSprite = transform.Find("ItemBG").GetComponent<UISprite>();
+        Transform itemBG = transform.Find("ItemBG");
+        _itemBGSprite = itemBG != null ? itemBG.GetComponent<UISprite>() : null;
     }
 
     protected override void _InitIcon()
