@@ -557,8 +557,13 @@ public class UILuckyWheelCpt : BaseSubPanelComp
 
         if (UIDataMgr.Ins.LuckyWheelMng.IsRank)
         {
-            RankCpt.gameObject.SetActive(true);
-            RankCpt.FormLoad();
+            // The panel is reset only when it opens; a reply while it is shown (the near-self
+            // request) keeps its mode, so Refresh files it under that mode.
+            if (!RankCpt.gameObject.activeSelf)
+            {
+                RankCpt.gameObject.SetActive(true);
+                RankCpt.FormLoad();
+            }
             RankCpt.Refresh(RankList);
         }
         else

@@ -379,6 +379,7 @@ public class UILuckyWheelRankCpt : MonoBehaviour
     /// </summary>
     void NormalRankOnClick(GameObject go)
     {
+        if (!canSwitch) return;
         currentType = LuckyWheelBtnType.NORMAL;
         bs = BtnState.NormalTop;
         rankType = BtnRankType.TopRank;
@@ -390,6 +391,7 @@ public class UILuckyWheelRankCpt : MonoBehaviour
     }
     void EliteRankOnClick(GameObject go)
     {
+        if (!canSwitch) return;
         currentType = LuckyWheelBtnType.ELITE;
         bs = BtnState.EliteTop;
         rankType = BtnRankType.TopRank;
