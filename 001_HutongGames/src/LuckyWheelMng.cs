@@ -157,9 +157,10 @@ public class LuckyWheelMng
             {
                 continue;
             }
-            // Earned score is UseCount * OnceScore. For example, 7 spins at 10 points each give
-            // 70, which reaches a tier with Score 60 but not one with Score 80.
-            if (rewardData.Score > (Player.LocalPlayer.GetControlProperty(ControlType.TYPE_LUCKYWHEEL_SCORE).UseCount) * DetailData.OnceScore)
+            // Earned score is UseCount * OnceScore and a tier needs Score * OnceScore, as its row
+            // shows. For example, 7 spins at 10 points each give 70, which reaches a tier with
+            // Score 6 but not one with Score 8.
+            if (rewardData.Score * DetailData.OnceScore > (Player.LocalPlayer.GetControlProperty(ControlType.TYPE_LUCKYWHEEL_SCORE).UseCount) * DetailData.OnceScore)
             {
                 continue;
             }

@@ -144,7 +144,7 @@ public class UILuckyWheelScoreCpt : MonoBehaviour
         }
         else
         {
-            if (score > (Player.LocalPlayer.GetControlProperty(ControlType.TYPE_LUCKYWHEEL_SCORE).UseCount) * DataMng.DetailData.OnceScore)
+            if (score * DataMng.DetailData.OnceScore > (Player.LocalPlayer.GetControlProperty(ControlType.TYPE_LUCKYWHEEL_SCORE).UseCount) * DataMng.DetailData.OnceScore)
                 return 2;
             else
             {
