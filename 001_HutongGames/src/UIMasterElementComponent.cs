@@ -996,6 +996,7 @@ public class UIMasterElementComponent : BaseSubPanelComp
             var info = _treasures[i].transform.Find("Info").GetComponent<UILabel>();
             if (i < _rankList3.Count)
             {
+                frontBadget.gameObject.SetActive(true);
                 if (ViSealedXMLHashDB<BadgetData, BadgetDataCollect>.HasData((int)_rankList3[i].Info.EquipedBadget))
                 {
                     BadgetData badget = ViSealedXMLHashDB<BadgetData, BadgetDataCollect>.Data((int)_rankList3[i].Info.EquipedBadget);
