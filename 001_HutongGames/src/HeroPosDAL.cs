@@ -79,15 +79,10 @@ public class HeroPosDAL
     public HeroPosEnum GetPosByHeroID(ulong id)
     {
         // The result comes from the container index that holds id, or the controlled index if id is not found.
-        int curIndex = BattlePetContainer.Instance.GetContronerdIndex();
-        int count = BattlePetContainer.Instance.GetListCount();
-        for (int i = 0; i < count; i++)
+        int curIndex = BattlePetContainer.Instance.GetIndexOfItem(id);
+        if (curIndex < 0)
         {
-            if (BattlePetContainer.Instance.GetContainerOfIndex(i) == id)
-            {
-                curIndex = i;
-                break;
-            }
+            curIndex = BattlePetContainer.Instance.GetContronerdIndex();
         }
         return this._GetPosByIndex(curIndex);
     }
