@@ -196,7 +196,6 @@ public class DiamondRS : ActivityBase
             Vector3 tempPos = go.transform.localPosition - new Vector3(width, 0, 0);
             // ResetTweenPosition left each card one screen width right of its resting spot
             // tempPos; iTween moves it back there in world space, 0.1 s after the previous card.
-            go.transform.localPosition = tempPos + new Vector3(width, 0, 0);
             iTween.MoveTo(go, iTween.Hash("position", go.transform.parent.TransformPoint(tempPos), "time", 0.3f, "delay", i * 0.1f));
             // Colliders stay off during the slide so a moving card cannot be tapped.
             go.GetComponent<BoxCollider>().enabled = false;
