@@ -1490,7 +1490,7 @@ public class UIMasterEquipComponent : ActivityBase {
                 medalSprite.spriteName = "HuiZhang_" + (i + 2).ToString();
                 medalSprite.MakePixelPerfect();
                 medalSprite.transform.localScale = Vector3.one * 0.86f;
-                if (achieveLevel >= rankMasterData.RankRequire)
+                if (achieveLevel >= i + 1)
                 {
                     background.atlas = this._normalAtlasCommon;
                     nameLabel.text = string.Format("{0}{1}[-]", UICommon.LightBrownStr, UICommon.GetTextName(rankMasterData.LicenceName));
@@ -1547,6 +1547,7 @@ public class UIMasterEquipComponent : ActivityBase {
                 nowLevel = this._rankAchieveLevel;
                 maxLevel = UIDataMgr.Ins.UIMasterData.DominateEquipRankMasterDatas.Count;
                 DominateEquipRankMaster rankMasterData = UIDataMgr.Ins.UIMasterData.DominateEquipRankMasterDatas[this._rankAchieveLevel == maxLevel ? maxLevel : this._rankAchieveLevel + 1];
+                requireLevel = rankMasterData.RankRequire;
                 this.gongMingTip.text = string.Format(UICommon.GetTextName(77140), UICommon.GetNameColorByRank(rankMasterData.Color, SystemType.item), UICommon.GetRankNameByRank(rankMasterData.Color), rankMasterData.EvoToken);
                 break;
         }
@@ -1754,7 +1755,14 @@ public class UIMasterEquipComponent : ActivityBase {
                 break;
             case EquipUpType.Type_StarUp:
                 SoundManager.Instance.PlayUISound(CommonResourceName.UISoundNames[15], 150, 1f);
-                PlayerClientCellInvoker.DominateEquipStar(Player.LocalPlayer, (sbyte)((sbyte)this._curEquipPartType + 1), 0);
+                if (this.equipCheckBox.GetComponent<UIToggle>().value)
+                {
+                    PlayerClientCellInvoker.DominateEquipStar(Player.LocalPlayer, (sbyte)((sbyte)this._curEquipPartType + 1), 1);
+                }
+                else
+                {
+                    PlayerClientCellInvoker.DominateEquipStar(Player.LocalPlayer, (sbyte)((sbyte)this._curEquipPartType + 1), 0);
+                }
                 break;
             case EquipUpType.Type_QualityUp:
                 // Quality up also needs the set-quality level to reach RankMasterLevel.
