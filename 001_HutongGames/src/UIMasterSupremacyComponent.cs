@@ -150,8 +150,9 @@ public class UIMasterSupremacyComponent : BaseSubPanelComp
     {
         CornerMaskManager.Instance.SetTargetActive(ECornerMark.eZhuZaiZhengBaTest);
 
-        // When the claim flags change, the task list is rebuilt so the button states follow the
-        // new bits.
+        // When the claim flags change while the Test tab is showing, the task list is rebuilt so
+        // the button states follow the new bits.
+        if (_curType != Type.Type_Test) return;
         panel.Begin(UIDataMgr.Ins.UIMasterData.ZhuZaiZhengBaDailyInfo.TaskList, _OnRefreshItemCallback, 3);
     }
 
