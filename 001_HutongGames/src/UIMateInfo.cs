@@ -120,8 +120,8 @@ public class UIMateInfo : MonoBehaviour
 
         // A locked companion's model is drawn with the greyed shader.
         _ChangeModel((uint)info.TemplateID, info.Prefab, info.Locked);
-        // The combine button is rebound on every call, so it always runs the quality-up handler.
-        UIEventListener.Get(_combinBtn).onClick = _QualityUp;
+        // The combine button is rebound on every call: combine while locked, quality-up otherwise.
+        UIEventListener.Get(_combinBtn).onClick = info.Locked ? (UIEventListener.VoidDelegate)_ComBine : _QualityUp;
         _combinLab.text = info.Locked ? "合成" : "进阶";
         _upLvBtn.GetComponent<UIButton>().isEnabled = !info.Locked;
         
@@ -269,6 +269,12 @@ public class UIMateInfo : MonoBehaviour
 
         // A new render texture is created on every call. The camera renders into it and the
         // UITexture displays it.
+        if (_renderTexture != null)
+        {
+            _camera.targetTexture = null;
+            _renderTexture.Release();
+            Destroy(_renderTexture);
+        }
         _renderTexture = new RenderTexture(230, 260, 16);
         _renderTexture.isPowerOfTwo = false;
         _camera.targetTexture = _renderTexture;
