@@ -32,13 +32,14 @@ public class UIMessageTipWnd : ViewController
     }
 
     /// <summary>
-    /// OnPass is not reset here, so a pass handler from an earlier call can remain attached.
+    /// OnPass is reset here, so no pass handler from an earlier call remains attached.
     /// </summary>
     public void ShowMessage(string content, UIDelegate.Dele okDele, UIDelegate.Dele cancelDele)
     {
         _comp.SetText(content);
         _comp.OnOk = okDele;
         _comp.OnClose = cancelDele;
+        _comp.OnPass = null;
     }
 
     public void ShowMessage(string content, UIDelegate.Dele okDele)
@@ -47,6 +48,7 @@ public class UIMessageTipWnd : ViewController
         _comp.OnOk = okDele;
         // Without a cancel callback, closing just destroys the message window.
         _comp.OnClose = _CloseBtnOnClick;
+        _comp.OnPass = null;
     }
 
     public void ShowMessage(string content, UIDelegate.Dele okDele, UIDelegate.Dele cancelDele, UIDelegate.Dele passDele)
