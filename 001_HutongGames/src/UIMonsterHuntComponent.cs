@@ -466,6 +466,10 @@ public class UIMonsterHuntComponent : BaseSubPanelComp
         {
             rewardPanel.transform.localPosition = new Vector3((3 - _rewardItems.Count) * rewardPanel.transform.Find("gc").GetComponent<UIGridContainer>().HorMargin / 2, rewardPanel.transform.localPosition.y, 0);
         }
+        else
+        {
+            rewardPanel.transform.localPosition = new Vector3(0, rewardPanel.transform.localPosition.y, 0);
+        }
     }
 
     // 物品信息查看
