@@ -298,13 +298,12 @@ public class UINewMailComponent : BaseSubPanelComp
     {
         mails.Sort(delegate (MailProperty t1, MailProperty t2)
         {
-            // Same read state: older first. Different states: newer first regardless of state.
-            // Times are cast to int, so very large values may wrap.
+            // Same read state: older first. Different states: lower read state first.
             if (t1.ReadState == t2.ReadState)
             {
-                return (int)t1.SendTime - (int)t2.SendTime;
+                return t1.SendTime.CompareTo(t2.SendTime);
             }
-            return (int)t2.SendTime - (int)t1.SendTime;
+            return t1.ReadState.CompareTo(t2.ReadState);
         });
     }
 
