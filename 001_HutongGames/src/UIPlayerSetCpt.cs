@@ -231,7 +231,7 @@ public class UIPlayerSetCpt : BaseWinPanel
 
     private bool AudioIsOpen()
     {
-        return true;
+        return SoundManager.UIVolume > 0;
     }
 
     private void SetDefaultQuality()
@@ -279,14 +279,17 @@ public class UIPlayerSetCpt : BaseWinPanel
         UIButton btn = GetElement<UIButton>(_xiaoGuoYinXiaoGo, "Button");
 
         UILabel lb = GetElement<UILabel>(btn.gameObject, "Label");
-        string soundState = PlayerPrefs.GetString(PlayerSetSoundState);
-        if (soundState == null || soundState == string.Empty || soundState == "false")
+        if (!AudioIsOpen())
         {
+            SoundManager.UIVolume = 1;
+            SoundManager.EffectVolume = 1;
             UICommon.SetButtonSpr(btn, _open);
             lb.text = _GetTextName(15398);
         }
         else
         {
+            SoundManager.UIVolume = 0;
+            SoundManager.EffectVolume = 0;
             UICommon.SetButtonSpr(btn, _unOpen);
             lb.text = _GetTextName(15399);
         }

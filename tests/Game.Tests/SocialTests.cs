@@ -147,4 +147,27 @@ public class SocialTests : IDisposable
 		Assert.False(AllWndInstance.Instance.MainWndInstance.IsOpen());
 		Assert.Contains("Login(leaver, ******, " + (byte)ViRPCLoginType.LOGIN_RECONNECT + ", " + SystemInfo.deviceUniqueIdentifier + ", , 0)", _started.Server.Log);
 	}
+
+	/// <summary>
+	/// The settings' sound-effects button turns the sound effects off and on again: its label follows
+	/// the UI and effect volumes each click sets.
+	/// </summary>
+	[Fact]
+	public void SettingsSoundButtonTurnsTheSoundEffectsOffAndOn()
+	{
+		_NewPlayer("listener");
+		UICamera.Click(AllWndInstance.Instance.MainWndInstance.WndRootGameobject.transform.Find("Anchors/AnchorTopRight/SystemSetBtn").gameObject);
+		UIPlayerSetWnd settings = AllWndInstance.Instance.PlayerSetIns;
+		LoginTests.Until(() => settings.IsOpen());
+		Transform button = settings.WndRootGameobject.transform.Find("Anchors/_xiaoGuoYinXiaoGo/Button");
+		UILabel label = button.Find("Label").GetComponent<UILabel>();
+		Assert.Equal("On", label.text);
+		UICamera.Click(button.gameObject);
+		Assert.Equal("Off", label.text);
+		Assert.Equal(0f, SoundManager.UIVolume);
+		Assert.Equal(0f, SoundManager.EffectVolume);
+		UICamera.Click(button.gameObject);
+		Assert.Equal("On", label.text);
+		Assert.Equal(1f, SoundManager.UIVolume);
+	}
 }
