@@ -91,6 +91,8 @@ public class UIPopMenuComponent : BaseSubPanelComp
         {
             _AddItem(popMenus[i], _dele, i);
         }
+        _SetBGSize(_side, _count);
+        _bgSprite.gameObject.SetActive(true);
         transform.position = _position;
         _root.transform.localPosition = startPos;
     }
