@@ -80,6 +80,7 @@ public class UIPostipComponent : BaseWindow
 		_tweenAlpha.ResetToBeginning();
 		_tweenAlpha.PlayForward();		
 		newEffect.SetActive(true);
+		_ShowTitle();
 
 		CancelInvoke("TweenFinish");
 		// Hides the title once the delay and duration of the fade have passed.
