@@ -14,7 +14,7 @@ public class UIPowerUpComp : BaseSubPanelComp
     /// <summary>
     /// Placeholders; a basePower of -1 stops Start from showing anything until SetData is called.
     /// </summary>
-    private int basePower = 500;
+    private int basePower = -1;
     private int addPower = 123;
 
     private bool isHasStart = false;
