@@ -89,6 +89,9 @@ public class UIQuanMinChongciComp : BaseSubPanelComp
     public override void RemoveEventListener()
     {
         base.RemoveEventListener();
+        // Detaches the reward callback that AddReference attaches on each Show, so a hidden or
+        // destroyed panel gets no reward-bit events.
+        _RewardCallback.End();
     }
 
     /// <summary>
