@@ -133,9 +133,8 @@ public class UIRankComponent : BaseSubPanelComp
         {
             return;
         }
-        // _curType is set before the request goes out. The Set*RankList callbacks store the reply
-        // under whatever _curType is when they arrive. If the user switches tabs before a reply
-        // lands, that reply is cached and shown under the newer tab.
+        // _curType is set before the request goes out. The Set*RankList callbacks cache each reply
+        // under the board it names, and draw it only if that board is still active.
         _curType = rankType;
 
 		switch (_curType)
@@ -211,9 +210,10 @@ public class UIRankComponent : BaseSubPanelComp
 
 	public void SetPlayerRankList(PlayerRankList playerRankList)
 	{
-		// Cached under the tab active when the reply arrives.
-		_playerRankDic[_curType] = playerRankList;
-		_SetPlayerRankList(playerRankList);
+		// Cached under the board the reply names; drawn only if that board is still active.
+		RankType type = (RankType)playerRankList.RankType;
+		_playerRankDic[type] = playerRankList;
+		if (type == _curType) _SetPlayerRankList(playerRankList);
 	}
 	private void _SetPlayerRankList(PlayerRankList playerRankList)
 	{
@@ -235,7 +235,7 @@ public class UIRankComponent : BaseSubPanelComp
 	public void SetHeroRankList(HeroRankList heroRankList)
 	{
 		_heroRankList = heroRankList;
-		_SetHeroRankList(heroRankList);
+		if (_curType == RankType.RANK_HERO) _SetHeroRankList(heroRankList);
 	}
 	private void _SetHeroRankList(HeroRankList heroRankList)
 	{
@@ -254,7 +254,7 @@ public class UIRankComponent : BaseSubPanelComp
 	public void SetBeastRankList(PlayerBeastRankList beastRankList)
 	{
 		_beastRankList = beastRankList;
-		_SetBeastRankList(beastRankList);
+		if (_curType == RankType.RANK_BEAST) _SetBeastRankList(beastRankList);
 	}
 	private void _SetBeastRankList(PlayerBeastRankList beastRankList)
 	{

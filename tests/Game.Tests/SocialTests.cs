@@ -131,6 +131,37 @@ public class SocialTests : IDisposable
 	}
 
 	/// <summary>
+	/// The main city's rank button opens the boards on the level board. A player who turns to the
+	/// strength board and back to the level board before the strength board arrives keeps the level
+	/// board; the strength board, once come, shows on its own tab from the cache, asked for once.
+	/// </summary>
+	[Fact]
+	public void ABoardThatArrivesAfterItsTabWasLeftStaysOnItsOwnTab()
+	{
+		_NewPlayer("ranker");
+		UICamera.Click(AllWndInstance.Instance.MainWndInstance.WndRootGameobject.transform.Find("Anchors/AnchorTopLeft/AnchorFix/RankBtn").gameObject);
+		UIRankWnd rank = AllWndInstance.Instance.RankWndInstance;
+		LoginTests.Until(() => rank.IsOpen());
+		Transform window = rank.WndRootGameobject.transform.Find("Anchors");
+		UILabel value = window.Find("myValue").GetComponent<UILabel>();
+		LoginTests.Until(() => value.text == "Level: 1");
+
+		UICamera.Click(window.Find("tabbedBtn/Btn1").gameObject);
+		UICamera.Click(window.Find("tabbedBtn/Btn0").gameObject);
+		LoginTests.Until(() => _started.Server.Log.Exists(line => line.StartsWith("Player.ReqRankInfo(4, ")));
+		for (int i = 0; i < 20; ++i)
+		{
+			EngineHost.RunFrame();
+			Thread.Sleep(5);
+		}
+		Assert.Equal("Level: 1", value.text);
+
+		UICamera.Click(window.Find("tabbedBtn/Btn1").gameObject);
+		LoginTests.Until(() => value.text == "Score: 0");
+		Assert.Single(_started.Server.Log, line => line.StartsWith("Player.ReqRankInfo(4, "));
+	}
+
+	/// <summary>
 	/// The settings' exit leaves the main city for the login and logs the account out: the client drops
 	/// the connection before it sends LogOut, finds it down, reconnects and sends again what went
 	/// unacknowledged, so the stand-in, which takes the account up again on the reconnect, gets it.
