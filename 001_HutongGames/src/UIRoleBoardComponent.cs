@@ -300,6 +300,7 @@ public class UIRoleBoardComponent : UIRoleBoardLeftBase
             _lingShouBtn = left.transform.Find("RoleInfo/LingShou").gameObject;
             _faShenBtn = _mateBaseInfoAnchorsTop.transform.Find("FaShen").gameObject;
             _equipBeast = GetGo(gameObject, "EquipBeast");
+            _equipBestUI = _equipBeast.GetComponent<UIEquipBeastCpt>();
 
             _starBtn = left.transform.Find("RoleInfo/ButtonStar").gameObject;
             _roleListRoot = transform.Find("RoleList/Panel/Grid").GetComponent<UIGrid>();
