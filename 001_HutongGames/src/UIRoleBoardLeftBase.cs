@@ -143,9 +143,8 @@ public class UIRoleBoardLeftBase : BaseSubPanelComp
 
     protected virtual bool _IsArriveMaxLevel(MateCommonInfo info)
     {
-        // Since the second operand holds for any level of 0 or more, this returns true for every
-        // non-negative level.
-        return info.Level >= LocalPlayerControler.Instance.GetLocalServantLevel() || !(info.Level < 0);
+        // Returns true only for a non-negative level that has reached the local servant level cap.
+        return info.Level >= LocalPlayerControler.Instance.GetLocalServantLevel() && !(info.Level < 0);
     }
 
     protected virtual bool _IsWaterEnoughForLevelUP(MateCommonInfo info)
