@@ -20,14 +20,14 @@ public class UIRotateComponent : UIDampBase
     }
 
     /// <summary>
-    /// Sends the current value when the drag step does not lower the whole part. Example: 2.7 + 0.5
-    /// becomes 3, a step of 1, so it fires; 2.7 - 0.5 gives 0 and it fires as well.
+    /// Sends the current value when the drag step changes the whole part. Example: 2.7 + 0.5
+    /// becomes 3, a step of 1, so it fires; 2.7 - 0.5 gives a step of 0 and it does not fire.
     /// </summary>
     protected override void _ProcessDeltaLength(float deltaLength)
     {
         int newFloatValue = (int) (_currentFloatValue + deltaLength);
         int deltaValue = newFloatValue - (int) _currentFloatValue;
-        if (OnValueUpdated != null && deltaValue >= 0)
+        if (OnValueUpdated != null && deltaValue != 0)
         {
             OnValueUpdated(_currentValue);
         }
