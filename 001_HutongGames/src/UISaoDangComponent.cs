@@ -154,7 +154,7 @@ public class UISaoDangComponent : BaseSubPanelComp
 	{
 		// 999 marks a mission with no attempt limit, so the count is not recomputed from mission
 		// data.
-		if (this._challengeNum != 999)
+		if (this._curType == SaoDangType.Type_Mission && this._challengeNum != 999)
 		{
 			int count = 0;
 			MissionProperty missionProperty;
