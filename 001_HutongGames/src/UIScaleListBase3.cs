@@ -123,11 +123,15 @@ public class UIScaleListBase3 : MonoBehaviour
         int length = _objList.Count;
         // value runs from 0 to 1 over _lastTime. With 4 items, value 0.5 gives index 2.
         int currIndex = (int)(value * length);
-        // At completion value reaches exactly 1, so the index equals length and is rejected.
+        // At completion value reaches exactly 1, so the index equals length and is held at the last item.
         // _currIndex only grows, so each index starts at most once.
-        if(_currIndex < currIndex && currIndex < length)
+        if (currIndex >= length)
         {
-            _currIndex = currIndex;
+            currIndex = length - 1;
+        }
+        while(_currIndex < currIndex)
+        {
+            _currIndex++;
             _StartID(_currIndex);
         }
     }
