@@ -139,13 +139,12 @@ public class UISerialNum : BaseSubPanelComp
 
 	private GameObject _GetItem(int index)
 	{
-		// Assumes indices are requested from the highest down, so a missing index is always the
-		// next one to append.
-		if (index >= _objList.Count)
+		// Any missing indices up to the requested one are appended in order, so each list slot
+		// matches its digit position.
+		while (index >= _objList.Count)
 		{
 			var go = NGUITools.AddChild(_itemTemplete.transform.parent.gameObject, _itemTemplete);
 			_objList.Add(go);
-			return go;
 		}
 
 		return _objList[index];
