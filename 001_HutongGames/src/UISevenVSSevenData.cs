@@ -301,9 +301,9 @@ public class UISevenVSSevenData
         else
         {
             int t;
-            // The argument is last time minus now; the output is taken as seconds elapsed and
+            // The argument is now minus last time; the output is taken as seconds elapsed and
             // compared with 60.
-            ViTickCount.GetTime(_lastReqSelfRankTime - ViTimerInstance.SeverTime, out t);
+            ViTickCount.GetTime(ViTimerInstance.SeverTime - _lastReqSelfRankTime, out t);
             if (t > 60)
             {
                 PlayerClientCellInvoker.SevenBattleSelfRank(Player.LocalPlayer);
@@ -368,7 +368,7 @@ public class UISevenVSSevenData
             else
             {
                 int t;
-                ViTickCount.GetTime(_lastReqGlobalGroundRankTime - ViTimerInstance.SeverTime, out t);
+                ViTickCount.GetTime(ViTimerInstance.SeverTime - _lastReqGlobalGroundRankTime, out t);
                 if (t > 60)
                 {
                     PlayerClientCellInvoker.ReqRankInfo(Player.LocalPlayer, (sbyte)type, 1, 50);
@@ -386,7 +386,7 @@ public class UISevenVSSevenData
             else
             {
                 int t;
-                ViTickCount.GetTime(_lastReqGlobalSkyRankTime - ViTimerInstance.SeverTime, out t);
+                ViTickCount.GetTime(ViTimerInstance.SeverTime - _lastReqGlobalSkyRankTime, out t);
                 if (t > 60)
                 {
                     PlayerClientCellInvoker.ReqRankInfo(Player.LocalPlayer, (sbyte)type, 1, 50);
