@@ -65,8 +65,7 @@ public class UISkillBase : BaseSubPanelComp
         _useJinBi = transform.Find("Coin/Label").GetComponent<UILabel>();
         _coinIcon = transform.Find("Coin/Icon").gameObject;
 
-        // SelectBG and ItemBG are optional children. Note that _SetSkillBg and EnableItemSelectBG
-        // use them without a null check.
+        // SelectBG and ItemBG are optional children.
         if (transform.Find("Back/SelectBG") != null)
         {
             _itemSelectBg = transform.Find("Back/SelectBG").GetComponent<UISprite>();
@@ -117,6 +116,10 @@ public class UISkillBase : BaseSubPanelComp
 
     private void _SetSkillBg()
     {
+        if (_itemBg == null)
+        {
+            return;
+        }
         if (IsSkillOpen())
         {
             _itemBg.spriteName = "ShuXingDi";
@@ -187,6 +190,10 @@ public class UISkillBase : BaseSubPanelComp
 
     public void EnableItemSelectBG(bool b)
     {
+        if (_itemSelectBg == null)
+        {
+            return;
+        }
         _itemSelectBg.enabled = b;
     }
 
@@ -327,13 +334,20 @@ public class SkillItemLevelUpdateData
 
     public static bool operator ==(SkillItemLevelUpdateData lhs, SkillItemLevelUpdateData rhs)
     {
-        // Both operands are dereferenced, so comparing against null throws instead of returning
-        // false.
+        // A null operand is equal only to another null.
+        if (object.ReferenceEquals(lhs, rhs))
+        {
+            return true;
+        }
+        if (object.ReferenceEquals(lhs, null) || object.ReferenceEquals(rhs, null))
+        {
+            return false;
+        }
         return lhs.ID == rhs.ID;
     }
 
     public static bool operator !=(SkillItemLevelUpdateData lhs, SkillItemLevelUpdateData rhs)
     {
-        return lhs.ID != rhs.ID;
+        return !(lhs == rhs);
     }
 }
