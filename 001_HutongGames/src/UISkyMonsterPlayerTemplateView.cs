@@ -38,6 +38,7 @@ public class UISkyMonsterPlayerTemplateView : MonoBehaviour
 
         if (mAvatarObj != null)
         {
+            UnityEngine.Object.Destroy(mAvatarObj);
             mAvatarObj = null;
         }
 
@@ -179,6 +180,7 @@ public class UISkyMonsterPlayerTemplateView : MonoBehaviour
 
         GameObject obj_prefab = ResourceMoudle.LoadGameObject(hero_struct.PrefabName, UICommon.QueryUIShowModeResType(hero_struct.PrefabName));
         mAvatarObj = obj_prefab;
+        mPrefabName = hero_struct.PrefabName;
         obj_prefab.SetActive(true);
         obj_prefab.transform.parent = ModelContainer.transform;
 
