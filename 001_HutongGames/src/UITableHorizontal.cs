@@ -89,6 +89,13 @@ public class UITableHorizontal : UITable
             // both sides of every cell.
             pos.x -= Mathf.Lerp(0f, (b.max.x - b.min.x) - (br.max.x - br.min.x), pivotOffset.x) - padding.x;
 
+            if (columns > 0)
+            {
+                // Rows stack downwards; each child is aligned in its row's height by cellAlignment.
+                pos.y = -y - b.extents.y - b.center.y;
+                pos.y += Mathf.Lerp((b.max.y - b.min.y) - (brr.max.y - brr.min.y), 0f, pivotOffset.y) - padding.y;
+            }
+
             x += br.size.x + padding.x * 2f;
             t.localPosition = pos;
 
