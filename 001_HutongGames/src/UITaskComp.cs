@@ -112,6 +112,8 @@ public class UITaskComp : BaseSubPanelComp
     {
         // Marks the main group as selected before the list is rebuilt.
         SelectGroupID = -1000;
+        zhuxianIsClose = false;
+        fenzhiIsClose = false;
 
         InitDataList();
     }
@@ -665,6 +667,11 @@ public class UITaskComp : BaseSubPanelComp
 
     private void onGo(GameObject go)
     {
+        if (currentSelectData == null)
+        {
+            return;
+        }
+
         // Below the level limit a notice shows the needed level and the quest is not started.
         if (Player.LocalPlayer.Property.Level.Value < currentSelectData.TableData.LevelLimit)
         {
