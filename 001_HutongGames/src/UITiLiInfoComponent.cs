@@ -119,21 +119,17 @@ public class UITiLiInfoComponent : BaseSubPanelComp
             // The next point arrives one interval after the last recovery time; the time until
             // full is the interval multiplied by the missing points.
             long downGetTimeMs = Player.LocalPlayer.GetControlProperty(ControlType.TYPE_TILI_RECOVER).Time + ViTickCount.GetCount(_gainTiLiTime, 0);
-			System.DateTime dtGetTime = ViTickCount.Date(downGetTimeMs);
 
             long fullGetTimeMs = Player.LocalPlayer.GetControlProperty(ControlType.TYPE_TILI_RECOVER).Time + ViTickCount.GetCount((int)(_gainTiLiTime * (ViSealedDB<PlayerLevelStruct>.Data((int)Player.LocalPlayer.Property.Level.Value).m_iStrengthMax - Player.LocalPlayer.Tili)), 0);
-			System.DateTime dtFullTime = ViTickCount.Date(fullGetTimeMs);
 
-            // Both times are reduced to day, hour, minute and second before subtracting, so month
-            // and year are dropped from the difference.
-            long dtDown = ViTickCount.GetCount(dtGetTime.Day, dtGetTime.Hour, dtGetTime.Minute, dtGetTime.Second)
-			              - ViTickCount.GetCount(dt.Day, dt.Hour, dt.Minute, dt.Second);
+            // Both countdowns are taken directly from the full timestamps, so month and year
+            // boundaries are included in the difference.
+            long dtDown = downGetTimeMs - time;
 
 			ViTickCount.GetTime(dtDown, out hour, out minute, out second);
 			nextTimeValue.text = string.Format(_GetTextName(478) , _GetNum(hour), _GetNum(minute) , _GetNum(second));
 
-            long dtFull = ViTickCount.GetCount(dtFullTime.Day, dtFullTime.Hour, dtFullTime.Minute, dtFullTime.Second)
-			       				   - ViTickCount.GetCount(dt.Day, dt.Hour, dt.Minute, dt.Second);
+            long dtFull = fullGetTimeMs - time;
 			
 			ViTickCount.GetTime(dtFull, out hour, out minute, out second);
 			allTimeValue.text = string.Format(_GetTextName(478) , _GetNum(hour), _GetNum(minute) , _GetNum(second));
