@@ -92,6 +92,7 @@ public class UITimerTemplete : BaseSubPanelComp
         _currentFloatValue = value;
 
         _targetValue = value;
+        _method.Init(_targetValue - _currentValue, _ProcessTime);
     }
 
     public virtual void SetDeltaValue( int value )
@@ -136,12 +137,12 @@ public class UITimerTemplete : BaseSubPanelComp
         _method.ProcessTime(Time.deltaTime, ref deltaValue, ref delta);
         _currentFloatValue += deltaValue;
 
-        // A step of exactly 0 sets the float value to the maximum.
+        // A step of exactly 0 sets the float value to the target.
         if (deltaValue == 0)
         {
-            _currentFloatValue = _maxValue;
+            _currentFloatValue = _targetValue;
         }
 
-        _currentValue = _targetValue;
+        _currentValue = Mathf.RoundToInt(_currentFloatValue);
     }
 }
