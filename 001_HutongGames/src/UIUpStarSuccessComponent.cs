@@ -297,6 +297,15 @@ public class UIUpStarSuccessComponent : UIRoleBoardLeftBase
         UIGrid gridVar = GetElement<UIGrid>(goParent, "Stars");
         GameObject oneStar = GetGo(goParent, "Star");
         oneStar.SetActive(false);
+        for (int i = gridVar.transform.childCount - 1; i >= 0; i--)
+        {
+            Transform child = gridVar.transform.GetChild(i);
+            if (child.gameObject != oneStar && child.name == oneStar.name + "(Clone)")
+            {
+                child.parent = null;
+                GameObject.Destroy(child.gameObject);
+            }
+        }
         for (int i = 0; i < star; i++)
         {
             GameObject gO = GameObject.Instantiate(oneStar);
