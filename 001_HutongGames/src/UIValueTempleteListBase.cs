@@ -235,7 +235,7 @@ public class UIValueTempleteListBase<T> : MonoBehaviour
             // While IsWaiting is true the chain stops after this item, and Next has to resume it.
             if(IsWaiting)
             {
-
+                _currentIndex = index;
             }
             else
             {
