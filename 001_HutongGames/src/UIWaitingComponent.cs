@@ -115,15 +115,20 @@ public class UIWaitingComponent : BaseSubPanelComp
     }
 
     /// <summary>
-    /// Cancels the fallback and any timers from Show, including the delayed showing of the parts. A
-    /// time of 0 or less therefore leaves no automatic close. With ShowIconWithWaitTime the icon
-    /// appears only if its delay ends before the close time.
+    /// Cancels the fallback and any timers from Show, including the delayed showing of the parts, and
+    /// shows them by the style instead: ShowIconAtOnce at once, ShowIconWithWaitTime after
+    /// IconDelayShowTime (only if that ends before the close time), DontShowIcon never. A time of 0
+    /// or less leaves no automatic close.
     /// </summary>
     public void SetTime(float time, eWaitingWndStyleType type = eWaitingWndStyleType.ShowIconAtOnce)
     {
         StyleType = type;
         StopCoroutine("ShowNoticeCd");
         ToCancelInvokeAll();
+        if (type == eWaitingWndStyleType.ShowIconAtOnce)
+        {
+            OnDefaultHandleShow();
+        }
         if (time > 0f)
         {
             Invoke("OnAutoCloseWnd", time);
@@ -143,6 +148,10 @@ public class UIWaitingComponent : BaseSubPanelComp
                     Invoke("OnShowIconCallback", IconDelayShowTime);
                 }
             }
+        }
+        else if (type == eWaitingWndStyleType.ShowIconWithWaitTime)
+        {
+            Invoke("OnShowIconCallback", IconDelayShowTime);
         }
     }
 
