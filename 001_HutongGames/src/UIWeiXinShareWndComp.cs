@@ -35,7 +35,7 @@ public class UIWeiXinShareWndComp : BaseSubPanelComp
 			ShareDataStep step = info.ShareDataItem.GetStep((int)info.ReceiveData.Step.Value);
 			if (step != null)
 			{
-				LblDesc.text = string.Format("分享成功立即获得 ", step.RewardValue);
+				LblDesc.text = string.Format("分享成功立即获得 {0}", step.RewardValue);
 				DescContainerTable.repositionNow = true;
 			}
 			else
