@@ -109,13 +109,15 @@ public class UIWndManageComp : MonoBehaviour
 	}
 
     /// <summary>
-    /// Unloads every non-public atlas, marked or not, then drops only the marked entries. i--
+    /// Unloads every marked non-public atlas, then drops only the marked entries. i--
     /// re-checks the slot that shifted down after a removal.
     /// </summary>
     public void ReleaseMarkedAtlas()
     {
         for (int i = 0; i < mAtlasReleaseMarks.Count; i++) {
-            ReleaseAtlas(i);
+            if (mAtlasReleaseMarks[i]) {
+                ReleaseAtlas(i);
+            }
         }
 
         //删除已释放的图集标志
