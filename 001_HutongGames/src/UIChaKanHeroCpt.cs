@@ -137,7 +137,7 @@ public class UIChaKanHeroCpt : BaseSubPanelComp
         _templateGo.SetActive(false);
         _gaiShuLab.text = _GetTextName(15169);
         _shuXingLab.text = _GetTextName(15170);
-        _storyLab.text = _GetTextName(15171);
+        _guShiLab.text = _GetTextName(15171);
         // The tween components are fetched or added here so that each tab body has a TweenAlpha
         // before SetTweenAlpha uses it.
         _gaiShuTa = _gaishuGo.GetComponent<TweenAlpha>();

@@ -112,7 +112,7 @@ public class UngetHeroInfoCpt : BaseSubPanelComp
         _storyGo.SetActive(false);
         _gaiShuLab.text = _GetTextName(15169);
         _shuXingLab.text = _GetTextName(15170);
-        _storyLab.text = _GetTextName(15171);
+        _guShiLab.text = _GetTextName(15171);
         _fpTs.enabled = false;
         _fpTs.AddOnFinished(OnfpScaleEnd);
         UIEventListener.Get(_gaiShuLab.gameObject).onClick = OnClickGaiShu;
