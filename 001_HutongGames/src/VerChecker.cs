@@ -164,7 +164,7 @@ public class VerChecker : MonoBehaviour
         int2 oldVersion = GetBundleVersion(lastVersion);
 
         return (newVersion.x > oldVersion.x) ||
-            ((newVersion.x == oldVersion.x) && (newVersion.y >= oldVersion.y));
+            ((newVersion.x == oldVersion.x) && (newVersion.y > oldVersion.y));
     }
 
     //判断本地资源是否过时
