@@ -176,7 +176,12 @@ public class ViLua : MonoBehaviour
         object[] ret_list = CallLuaFunction(env,funcName, args);
         if (ret_list != null && ret_list.Length > 0)
         {
-            return (RetType)ret_list[0];
+            object ret = ret_list[0];
+            if (ret is IConvertible && !(ret is RetType) && typeof(RetType).IsPrimitive)
+            {
+                return (RetType)Convert.ChangeType(ret, typeof(RetType));
+            }
+            return (RetType)ret;
         }
         else
         {
