@@ -22,8 +22,8 @@ public class VictoryShowModule : MonoBehaviour
 	public Transform[] HeroShow_4 = null;
 
 	/// <summary>
-	/// Registers groups for 1 to 4 heroes. Dictionary.Add throws on a duplicate key, so only one
-	/// instance may run Awake.
+	/// Registers groups for 1 to 4 heroes. A later instance replaces the groups registered
+	/// earlier.
 	/// </summary>
 	void Awake()
 	{
@@ -52,6 +52,6 @@ public class VictoryShowModule : MonoBehaviour
 
 	public static void RegisterVictoryShowGroup(int _heroCount, Transform[] _groups)
 	{
-		VictoryShowModule.VictoryShowGroupDict.Add(_heroCount, _groups);
+		VictoryShowModule.VictoryShowGroupDict[_heroCount] = _groups;
 	}
 }
