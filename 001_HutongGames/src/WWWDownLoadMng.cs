@@ -124,7 +124,10 @@ public class WWWDownLoadMng : MonoBehaviour
             isTimeOut = (Time.realtimeSinceStartup - connectTime > MaxTimeOut) && w.progress == 0;
             yield return 1;
         }
-        yield return w;
+        if (!isTimeOut)
+        {
+            yield return w;
+        }
 
         if (w.isDone && string.IsNullOrEmpty(w.error) && !isTimeOut)
         {
