@@ -138,10 +138,10 @@ namespace XLua.CSObjectWrap
             
             try {
                 
-                if(gen_param_count == 4&& LuaAPI.lua_type(L, 2) == LuaTypes.LUA_TNUMBER&& translator.Assignable<ViIStream>(L, 3) && translator.Assignable<ViEntity>(L, 4)) 
+                if(gen_param_count == 4&& LuaAPI.lua_type(L, 2) == LuaTypes.LUA_TNUMBER&& LuaAPI.lua_tonumber(L, 2) <= byte.MaxValue&& translator.Assignable<ViIStream>(L, 3) && translator.Assignable<ViEntity>(L, 4)) 
                 {
-                    // Converting through lua_tonumber and then to byte drops the fraction and
-                    // keeps only the low 8 bits when the value is in range.
+                    // Converting through lua_tonumber and then to byte drops the fraction; a
+                    // number above 255 takes the ushort overload below.
                     byte _bitmask = (byte)LuaAPI.lua_tonumber(L, 2);
                     ViIStream _stream = (ViIStream)translator.GetObject(L, 3, typeof(ViIStream));
                     ViEntity _self = (ViEntity)translator.GetObject(L, 4, typeof(ViEntity));

@@ -133,7 +133,7 @@ namespace XLua.CSObjectWrap
             
             try {
                 
-                if(gen_param_count == 4&& LuaAPI.lua_type(L, 2) == LuaTypes.LUA_TNUMBER&& translator.Assignable<ViIStream>(L, 3) && translator.Assignable<ViEntity>(L, 4)) 
+                if(gen_param_count == 4&& LuaAPI.lua_type(L, 2) == LuaTypes.LUA_TNUMBER&& LuaAPI.lua_tonumber(L, 2) <= byte.MaxValue&& translator.Assignable<ViIStream>(L, 3) && translator.Assignable<ViEntity>(L, 4)) 
                 {
                     // A fractional bitmask is truncated toward zero before Start sees it.
                     byte _bitmask = (byte)LuaAPI.lua_tonumber(L, 2);

@@ -133,9 +133,9 @@ namespace XLua.CSObjectWrap
             
             try {
                 
-                if(gen_param_count == 4&& LuaAPI.lua_type(L, 2) == LuaTypes.LUA_TNUMBER&& translator.Assignable<ViIStream>(L, 3) && translator.Assignable<ViEntity>(L, 4)) 
+                if(gen_param_count == 4&& LuaAPI.lua_type(L, 2) == LuaTypes.LUA_TNUMBER&& LuaAPI.lua_tonumber(L, 2) <= byte.MaxValue&& translator.Assignable<ViIStream>(L, 3) && translator.Assignable<ViEntity>(L, 4)) 
                 {
-                    // The bitmask is truncated to a byte, so 300 arrives as 44.
+                    // A bitmask above 255 takes the ushort overload below.
                     byte _bitmask = (byte)LuaAPI.lua_tonumber(L, 2);
                     ViIStream _stream = (ViIStream)translator.GetObject(L, 3, typeof(ViIStream));
                     ViEntity _self = (ViEntity)translator.GetObject(L, 4, typeof(ViEntity));

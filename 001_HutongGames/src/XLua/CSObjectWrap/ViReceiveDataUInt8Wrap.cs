@@ -144,7 +144,7 @@ public class ViReceiveDataUInt8Wrap
             
             // All four argument checks must hold before anything is converted. Otherwise the call
             // ends in the argument error below.
-            if(gen_param_count == 4&& LuaAPI.lua_type(L, 2) == LuaTypes.LUA_TNUMBER&& translator.Assignable<ViIStream>(L, 3)&& translator.Assignable<ViEntity>(L, 4)) 
+            if(gen_param_count == 4&& LuaAPI.lua_type(L, 2) == LuaTypes.LUA_TNUMBER&& LuaAPI.lua_tonumber(L, 2) <= byte.MaxValue&& translator.Assignable<ViIStream>(L, 3)&& translator.Assignable<ViEntity>(L, 4)) 
             {
                 // The level is cast to byte, so a fractional value such as 2.9 becomes 2.
                 byte _level = (byte)LuaAPI.lua_tonumber(L, 2);

@@ -142,7 +142,7 @@ public class ViReceiveDataVector3Wrap
             // The level must be a Lua number, the stream must be assignable to ViIStream and the
             // entity must be assignable to ViEntity. Otherwise the call raises the argument error
             // below.
-            if(gen_param_count == 4&& LuaAPI.lua_type(L, 2) == LuaTypes.LUA_TNUMBER&& translator.Assignable<ViIStream>(L, 3)&& translator.Assignable<ViEntity>(L, 4)) 
+            if(gen_param_count == 4&& LuaAPI.lua_type(L, 2) == LuaTypes.LUA_TNUMBER&& LuaAPI.lua_tonumber(L, 2) <= byte.MaxValue&& translator.Assignable<ViIStream>(L, 3)&& translator.Assignable<ViEntity>(L, 4)) 
             {
                 // The byte cast truncates a fractional level, for example 4.2 becomes 4.
                 byte _level = (byte)LuaAPI.lua_tonumber(L, 2);
