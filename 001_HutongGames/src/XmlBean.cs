@@ -106,12 +106,12 @@ public class FormationConditionData : ViSealedXMLData2
     /// <summary>
     /// Parses a comma-separated id list into a set keyed and valued by the same id. Empty entries
     /// and "0" are skipped, so "0" or "" yields an empty set. Duplicate ids collapse into one
-    /// entry. A null input throws on Split, and a non-numeric entry throws from Convert.ToInt32,
+    /// entry. A null input yields an empty set, and a non-numeric entry throws from Convert.ToInt32,
     /// which aborts loading the whole table.
     /// </summary>
     private void _InitHeros(string heroStrs, ref Dictionary<int, int> dic) 
     {
-        string[] heroStrsAry = heroStrs.Split(',');
+        string[] heroStrsAry = (heroStrs ?? string.Empty).Split(',');
         for (int i = 0; i < heroStrsAry.Length; i++)
         {
             if(String.IsNullOrEmpty(heroStrsAry[i]))continue;
