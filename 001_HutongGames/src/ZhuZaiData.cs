@@ -635,7 +635,7 @@ public class BadgetData : ViSealedXMLDataKey
 
     private AttributeList _Attr = null;
     /// <summary>
-    /// Only MaxHP, PhyAttack, MagAttack and MagDefence go into the list; the other stat fields of a
+    /// Only MaxHP, PhyAttack, MagAttack, PhyDefence and MagDefence go into the list; the other stat fields of a
     /// badge are read from XML but never added here.
     /// </summary>
     public AttributeList GetAttrList()
@@ -651,6 +651,9 @@ public class BadgetData : ViSealedXMLDataKey
 
             index = AttributeList.GetType("MagAttack");
             if (index != default(PropertyIndex) && MagAttack > 0) { _Attr.Add(index, MagAttack, 1.0); }
+
+            index = AttributeList.GetType("PhyDefence");
+            if (index != default(PropertyIndex) && PhyDefence > 0) { _Attr.Add(index, PhyDefence, 1.0); }
 
             index = AttributeList.GetType("MagDefence");
             if (index != default(PropertyIndex) && MagDefence > 0) { _Attr.Add(index, MagDefence, 1.0); }
