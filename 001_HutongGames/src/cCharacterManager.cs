@@ -431,14 +431,14 @@ public class cCharacterManager : iMemoryEventInterface {
             moveController.enabled = false;
         }
         clone.transform.localScale = new Vector3(_sourceEntity.BattleEntityConfig.CharacterScale, _sourceEntity.BattleEntityConfig.CharacterScale, _sourceEntity.BattleEntityConfig.CharacterScale);
-        // If the wing resource is missing, the method returns before the clone is added to the
-        // list.
+        // If the wing resource is missing, the clone is added to the list without a wing.
         if (equipWing && !string.IsNullOrEmpty(wingName)) {
             string wingResName = wingName;
             if (string.IsNullOrEmpty(wingResName)) {
                 return;
             }
             if (!LocalValidResourceDescSerialization.VerifyLocalRes(wingResName, ResType.T_JewelryItem)) {
+                CloneBattleEntitysList.Add(clone);
                 return;
             }
             GameObject wing = ResourceMoudle.LoadGameObject(wingResName, ResType.T_JewelryItem);
