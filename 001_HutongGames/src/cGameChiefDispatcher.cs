@@ -657,6 +657,7 @@ public class cGameChiefDispatcher
 	{
 		cGameChiefDispatcher.mCurrentUsedState = cGameChiefDispatcher.MainState.GROUPCHECK;
 		this.mbCheckGroupFlag = false;
+		this.mbCheckVersionFlag = false;
 	}
 
 	private void CheckVersion()

@@ -62,12 +62,16 @@ namespace Game.Tests
         }
 
         // The start leaves the game's statics filled (the window registry and manager tables, the audio
-        // clips' readiness, the application); they are emptied so that the next test starts the game afresh.
+        // clips' readiness, the application, the dispatcher and its states); they are emptied so that the
+        // next test starts the game afresh.
         static void ForgetGameStart()
         {
             NguiTests.ForgetGameUi();
             AudioClipManager.AudioClipManagerIsWaitReady = true;
             GameApplication.Instance = null;
+            typeof(cGameChiefDispatcher).GetField("_mInstance", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
+            foreach (string name in new[] { "mCurrentUsedState", "mNextMainState", "mNextState" })
+                typeof(cGameChiefDispatcher).GetField(name, BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, cGameChiefDispatcher.MainState.NOTREADY);
         }
 
         static void CopyFolder(string from, string to)
@@ -94,6 +98,25 @@ namespace Game.Tests
             Transform login = GameObject.Find("UI Root").transform.Find("UICamera/Anchor/P_LoginWnd/LoginWnd");
             Assert.Equal("Local Server", login.Find("ServerListButton/Label").GetComponent<UILabel>().text);
             Assert.True(login.Find("StartGameButton").gameObject.activeInHierarchy);
+        }
+
+        // A version check the server fails (its version file gone) is reported in a one-button box, whose
+        // Sure starts the group check again; the version check that follows runs again and reports again.
+        [Fact]
+        public void VersionCheckRunsAgainAfterItsFailureIsConfirmed()
+        {
+            CopyFolder(Path.Combine(AppContext.BaseDirectory, "StreamingAssets"), Application.streamingAssetsPath);
+            CopyFolder(Path.Combine(AppContext.BaseDirectory, "Resources"), Path.Combine(Application.dataPath, "Resources"));
+            File.Delete(Path.Combine(mWww, "v6", "version.xml"));
+            new GameObject("GameStart").AddComponent<Client.GameStart>();
+            RunUntil(() => AllWndInstance.Instance != null && AllWndInstance.Instance.ComTipIns.IsOpen());
+            UIComTipWnd tip = AllWndInstance.Instance.ComTipIns;
+            Transform center = tip.WndRootGameobject.transform.Find("Anchors/Center");
+            Assert.Equal(TextInScript.GetCheckVersionResultFail, center.Find("Content").GetComponent<UILabel>().text);
+            UICamera.Click(center.Find("Sure").gameObject);
+            Assert.False(tip.IsOpen());
+            RunUntil(() => tip.IsOpen());
+            Assert.Equal(cGameChiefDispatcher.MainState.VERCHECK, cGameChiefDispatcher.State);
         }
 
         [Fact]
