@@ -239,8 +239,8 @@ public class cObjectPool<T> : iObjectPoolInterface where T : iManagedObjectInter
 
                 tmp.miObjectPoolInterfaceRef = this;
                 // New objects are built from the first instance, which is the template made with a
-                // null source in StartPool.
-                tmp.InitObject(mUserDefineParameter, mObjectInstanceRefList[0])
+                // null source in StartPool, or here when the pool was cleared.
+                tmp.InitObject(mUserDefineParameter, mObjectInstanceRefList.Count > 0 ? mObjectInstanceRefList[0] : default(T))
                     ;
 
                 mObjectInstanceRefList.Add(tmp);
