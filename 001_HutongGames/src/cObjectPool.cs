@@ -218,7 +218,7 @@ public class cObjectPool<T> : iObjectPoolInterface where T : iManagedObjectInter
             if (mMaxLimit > 0)
             {// 说明这里主动设定过池最大上限,去检查是否达到这个阈值了
 
-                // mMaxLimit is always reset to 0 in StartPool, so this check never takes effect.
+                // mMaxLimit is set from the clamped limit in StartPool; 0 means no limit.
                 if (mObjectInstanceRefList.Count > mMaxLimit) return null; 
             }
             
@@ -311,7 +311,7 @@ public class cObjectPool<T> : iObjectPoolInterface where T : iManagedObjectInter
         mPoolIncreaseNum = PoolIncreaseNum > DEFAULE_POOL_INCREASE_MIN_SIZE ? PoolIncreaseNum : DEFAULE_POOL_INCREASE_MIN_SIZE;
         if (PoolMaxLimit > 0)
         {
-            // The clamped PoolMaxLimit is never stored; mMaxLimit stays 0 below.
+            // The limit is raised to at least the initial size and stored in mMaxLimit below.
             PoolMaxLimit = PoolMaxLimit > mPoolInitNum ? PoolMaxLimit : mPoolInitNum;
         }
         else
@@ -321,7 +321,7 @@ public class cObjectPool<T> : iObjectPoolInterface where T : iManagedObjectInter
 
         _mManagedObjectUseCount = 0;
         mAvailableIndex = 0;
-        mMaxLimit = 0;
+        mMaxLimit = PoolMaxLimit;
 
         mObjectInstanceRefList = new List<T>();
         mAvailableObjectRefList = new T[mPoolInitNum + mPoolIncreaseNum * DEAFULE_POOL_INC_RETAIN_FACTOR];

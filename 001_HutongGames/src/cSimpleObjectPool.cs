@@ -43,8 +43,7 @@ public class cSimpleObjectPool<T> : iSimpleObjectPoolInterface where T : iSimple
 		if ( mAvailableIndex == 0 ) {
 
 			if ( mMaxLimit > 0 ) {
-				// mMaxLimit is set to 0 in StartPool, so this limit check never returns null
-				// there.
+				// mMaxLimit is set from the clamped limit in StartPool; 0 means no limit.
 				if ( mObjectInstanceRefList.Count > mMaxLimit ) {
 					return (T)null;
 				}
@@ -119,7 +118,7 @@ public class cSimpleObjectPool<T> : iSimpleObjectPoolInterface where T : iSimple
 		mPoolInitNum = PoolInitNum > DEFAULT_POOL_MIN_SIZE ? PoolInitNum : DEFAULT_POOL_MIN_SIZE;
 		mPoolIncreaseNum = PoolIncreaseNum > DEFAULE_POOL_INCREASE_MIN_SIZE ? PoolIncreaseNum : DEFAULE_POOL_INCREASE_MIN_SIZE;
 		if ( PoolMaxLimit > 0 ) {
-			// This clamps only the local parameter; mMaxLimit stays 0 below.
+			// The limit is raised to at least the initial size and stored in mMaxLimit below.
 			PoolMaxLimit = PoolMaxLimit > mPoolInitNum ? PoolMaxLimit : mPoolInitNum;
 		} else {
 			PoolMaxLimit = 0;
@@ -127,7 +126,7 @@ public class cSimpleObjectPool<T> : iSimpleObjectPoolInterface where T : iSimple
 		
 		_mManagedObjectUseCount = 0;
 		mAvailableIndex = 0;
-		mMaxLimit = 0;
+		mMaxLimit = PoolMaxLimit;
 		mObjectInstanceRefList = new List<T>();
 		// With the defaults the stack starts at 16 + 16 * 4 = 80 entries, holding the 16 first
 		// objects.
