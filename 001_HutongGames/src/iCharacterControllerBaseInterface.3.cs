@@ -851,6 +851,7 @@ public abstract partial class iCharacterControllerBaseInterface : iManagedObject
         }
 
         HidenState = false;
+        UIHiddenState = false;
     }
 
     public void GetDummyPositionAndEuler(string _DummyObjectName, Vector3 _offset, bool _isGround, ref Vector3 _position, ref Vector3 _eulerAngle)
