@@ -43,7 +43,7 @@ public abstract partial class iCharacterControllerBaseInterface : iManagedObject
 							case FutterTextType.LEFT:
 								// The skill-name text is shown only when CloseSkillName is 0. The
 								// name comes from the _Name read at the start of the method.
-								if (_skill.CloseSkillName == 0)
+								if (_skill != null && _skill.CloseSkillName == 0)
 								{
 									Vector3 position = GetDummyObject(mNameDummyObjectName).transform.position;
 									DamageTextDAL.Instance.PlaySkillText(position, _skillName, GetDummyObject(mNameDummyObjectName));
@@ -77,7 +77,7 @@ public abstract partial class iCharacterControllerBaseInterface : iManagedObject
 								}
 								break;
 							case FutterTextType.LEFT:
-								if (_skill.CloseSkillName == 0)
+								if (_skill != null && _skill.CloseSkillName == 0)
 								{
 									Vector3 position = GetDummyObject(mNameDummyObjectName).transform.position;
 									DamageTextDAL.Instance.PlaySkillText(position, _skillName, GetDummyObject(mNameDummyObjectName));
@@ -111,7 +111,7 @@ public abstract partial class iCharacterControllerBaseInterface : iManagedObject
 								}
 								break;
 							case FutterTextType.LEFT:
-								if (_skill.CloseSkillName == 0)
+								if (_skill != null && _skill.CloseSkillName == 0)
 								{
 									Vector3 position = GetDummyObject(mNameDummyObjectName).transform.position;
 									DamageTextDAL.Instance.PlaySkillText(position, _skillName, GetDummyObject(mNameDummyObjectName));
