@@ -914,7 +914,7 @@ public abstract partial class iCharacterControllerBaseInterface : iManagedObject
 
     public void SetPosition(Vector3 _position, Vector3 _defaultPos)
     {
-        if (NavigationCommon.IsValidGrid(_position.x, _position.y))
+        if (NavigationCommon.IsValidGrid(_position.x, _position.z))
         {
             SetPosition(_position);
         }
