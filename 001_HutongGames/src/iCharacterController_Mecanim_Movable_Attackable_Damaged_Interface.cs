@@ -864,11 +864,11 @@ public abstract class iCharacterController_Mecanim_Movable_Attackable_Damaged_In
                 {
                     tmp_AttackAgent.gameObject.SetActive(true);
                 }
-                if(tmp_AttackAgent.enabled == false)
+                if(tmp_AttackAgent.enabled == true)
                 {
                     tmp_AttackAgent.enabled = false;
                 }
-                if(tmp_AttackAgent.BindCollider.enabled == false)
+                if(tmp_AttackAgent.BindCollider.enabled == true)
                 {
                     tmp_AttackAgent.BindCollider.enabled = false;
                 }
