@@ -607,7 +607,7 @@ public class iCharacterController_Player_Basic : iCharacterController_Mecanim_Mo
 
     /// <summary>
     /// Only weapons currently activated are marked hidden, so ShowWeapon later restores just those
-    /// hands. The hidden flags are never cleared here, so a later show re-activates them again.
+    /// hands. The hidden flags are cleared by ShowWeapon once it has restored those hands.
     /// </summary>
     protected void HiddenWeapon()
     {
@@ -633,11 +633,13 @@ public class iCharacterController_Player_Basic : iCharacterController_Mecanim_Mo
         if (mRightHandWeaponHidden)
         {
             ActivedRightHandWeapon();
+            mRightHandWeaponHidden = false;
         }
 
         if (mLeftHandWeaponHidden)
         {
             ActivedLeftHandWeapon();
+            mLeftHandWeaponHidden = false;
         }
     }
     #endregion
