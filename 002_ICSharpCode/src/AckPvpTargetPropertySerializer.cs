@@ -35,7 +35,7 @@ public static class AckPvpTargetPropertySerializer
     {
         int len;
         IS.Read(out len);
-        if(len > IS.RemainLength)
+        if(len < 0 || len > IS.RemainLength)
         {
             list = new List<AckPvpTargetProperty>();
             return;

@@ -39,7 +39,7 @@ public static class ActiveShopPropertySerializer
     {
         int len;
         IS.Read(out len);
-        if(len > IS.RemainLength)
+        if(len < 0 || len > IS.RemainLength)
         {
             list = new List<ActiveShopProperty>();
             return;

@@ -35,7 +35,7 @@ public static class AoyiRecordSerializer
 		IS.Read(out num);
 		// Guards the reserved capacity: a count above RemainLength yields an empty list instead of
 		// a large allocation.
-		if (num <= IS.RemainLength)
+		if (num >= 0 && num <= IS.RemainLength)
 		{
 			list = new System.Collections.Generic.List<AoyiRecord>(num);
 			for (int i = 0; i < num; i++)

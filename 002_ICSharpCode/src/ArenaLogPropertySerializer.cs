@@ -46,7 +46,7 @@ public static class ArenaLogPropertySerializer
 		IS.Read(out num);
 		// A count beyond RemainLength gives an empty list and leaves the element data in the
 		// stream.
-		if (num <= IS.RemainLength)
+		if (num >= 0 && num <= IS.RemainLength)
 		{
 			list = new System.Collections.Generic.List<ArenaLogProperty>(num);
 			for (int i = 0; i < num; i++)

@@ -37,7 +37,7 @@ public static class ArenaPropertySerializer
 		IS.Read(out num);
 		// Rejects a count larger than the remaining bytes by returning an empty list, not by
 		// failing.
-		if (num <= IS.RemainLength)
+		if (num >= 0 && num <= IS.RemainLength)
 		{
 			list = new System.Collections.Generic.List<ArenaProperty>(num);
 			for (int i = 0; i < num; i++)

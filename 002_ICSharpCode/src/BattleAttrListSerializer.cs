@@ -32,7 +32,7 @@ public static class BattleAttrListSerializer
 		int num;
 		IS.Read(out num);
 		// This guard applies to the outer count only. Each inner list checks its own count.
-		if (num > IS.RemainLength)
+		if (num < 0 || num > IS.RemainLength)
 		{
 			list = new List<BattleAttrList>();
 			return;

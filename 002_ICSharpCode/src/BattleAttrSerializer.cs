@@ -35,7 +35,7 @@ public static class BattleAttrSerializer
 		int num;
 		IS.Read(out num);
 		// An oversized count returns an empty list without reading attributes.
-		if (num > IS.RemainLength)
+		if (num < 0 || num > IS.RemainLength)
 		{
 			list = new List<BattleAttr>();
 			return;

@@ -38,7 +38,7 @@ public static class BattleBeastSerializer
 		IS.Read(out num);
 		// A count above the remaining length gives an empty list, and the entries are not
 		// consumed.
-		if (num > IS.RemainLength)
+		if (num < 0 || num > IS.RemainLength)
 		{
 			list = new List<BattleBeast>();
 			return;

@@ -36,7 +36,7 @@ public static class BattleBuffSerializer
 		int num;
 		IS.Read(out num);
 		// A count larger than the remaining bytes gives an empty list.
-		if (num > IS.RemainLength)
+		if (num < 0 || num > IS.RemainLength)
 		{
 			list = new List<BattleBuff>();
 			return;

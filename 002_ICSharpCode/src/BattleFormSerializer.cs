@@ -35,7 +35,7 @@ public static class BattleFormSerializer
 		int num;
 		IS.Read(out num);
 		// An oversized count yields an empty list, and the stream is positioned after the count.
-		if (num > IS.RemainLength)
+		if (num < 0 || num > IS.RemainLength)
 		{
 			list = new List<BattleForm>();
 			return;

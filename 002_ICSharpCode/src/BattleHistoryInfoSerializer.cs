@@ -40,7 +40,7 @@ public static class BattleHistoryInfoSerializer
         int length;
         IS.Read(out length);
         // A count larger than the remaining length returns an empty list.
-        if (length > IS.RemainLength)
+        if (length < 0 || length > IS.RemainLength)
         {
             list = new List<BattleHistoryInfo>();
             return;

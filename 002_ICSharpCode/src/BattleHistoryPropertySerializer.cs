@@ -32,7 +32,7 @@ public static class BattleHistoryPropertySerializer
         int length;
         IS.Read(out length);
         // An oversized count produces an empty list without reading any entries.
-        if (length > IS.RemainLength)
+        if (length < 0 || length > IS.RemainLength)
         {
             list = new List<BattleHistoryProperty>();
             return;

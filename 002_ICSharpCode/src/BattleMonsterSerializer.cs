@@ -35,7 +35,7 @@ public static class BattleMonsterSerializer
 		int num;
 		IS.Read(out num);
 		// An oversized count returns an empty list, and no monster records are read.
-		if (num > IS.RemainLength)
+		if (num < 0 || num > IS.RemainLength)
 		{
 			list = new List<BattleMonster>();
 			return;

@@ -44,7 +44,7 @@ public static class BuffInfoSerializer
 		IS.Read(out num);
 		// An oversized count is treated as corrupt: an empty list is returned and no element is
 		// consumed.
-		if (num <= IS.RemainLength)
+		if (num >= 0 && num <= IS.RemainLength)
 		{
 			list = new System.Collections.Generic.List<BuffInfo>(num);
 			for (int i = 0; i < num; i++)

@@ -61,7 +61,7 @@ public static class CheckBattleResultSerializer
 		IS.Read(out num);
 		// A count exceeding remaining bytes returns an empty list; since the elements are left
 		// unread, any data after them is misaligned.
-		if (num <= IS.RemainLength)
+		if (num >= 0 && num <= IS.RemainLength)
 		{
 			list = new System.Collections.Generic.List<CheckBattleResult>(num);
 			for (int i = 0; i < num; i++)

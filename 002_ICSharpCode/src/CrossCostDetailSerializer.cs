@@ -46,7 +46,7 @@ public static class CrossCostDetailSerializer
         IS.Read(out count);
         // When the count exceeds the remaining length, the detail list comes back empty and the
         // stream is not advanced past it.
-        if(count > IS.RemainLength)
+        if(count < 0 || count > IS.RemainLength)
         {
             list = new List<CrossCostDetail>();
             return;

@@ -43,7 +43,7 @@ public static class CrossCostExchangeSerializer
         IS.Read(out count);
         // This guard stops a bad count from forcing a huge preallocation. It yields an empty list
         // but leaves the remaining bytes unread.
-        if(count > IS.RemainLength)
+        if(count < 0 || count > IS.RemainLength)
         {
             list = new List<CrossCostExchange>();
             return;

@@ -42,7 +42,7 @@ public static class CrossCostSelfInfoSerializer
         IS.Read(out count);
         // The count is compared with the remaining bytes and not with bytes times element size. A
         // count that passes can still run past the end while reading the elements.
-        if(count > IS.RemainLength)
+        if(count < 0 || count > IS.RemainLength)
         {
             list = new List<CrossCostSelfInfo>();
             return;

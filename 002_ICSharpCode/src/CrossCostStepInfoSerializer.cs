@@ -40,7 +40,7 @@ public static class CrossCostStepInfoSerializer
         // If the count is larger than the bytes left, the stream can't hold that many elements, so
         // the result is an empty list. This guard only bounds the capacity; it is not an exact
         // size check.
-        if(count > IS.RemainLength)
+        if(count < 0 || count > IS.RemainLength)
         {
             list = new List<CrossCostStepInfo>();
             return;

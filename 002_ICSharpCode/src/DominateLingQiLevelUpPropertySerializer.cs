@@ -40,7 +40,7 @@ public static class DominateLingQiLevelUpPropertySerializer
 		IS.Read(out count);
 
 		// A count exceeding the remaining byte length is taken as corrupt and gives an empty list.
-		if (count > IS.RemainLength)
+		if (count < 0 || count > IS.RemainLength)
 		{
 			list = new List<DominateLingQiLevelUpProperty>();
 			return;

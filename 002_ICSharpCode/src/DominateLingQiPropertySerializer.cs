@@ -47,7 +47,7 @@ public static class DominateLingQiPropertySerializer
 
 		// A count larger than the bytes left cannot be real, since each record needs at least one
 		// byte; returning an empty list avoids a huge preallocation from a corrupt count.
-		if (count > IS.RemainLength)
+		if (count < 0 || count > IS.RemainLength)
 		{
 			list = new List<DominateLingQiProperty>();
 			return;

@@ -51,7 +51,7 @@ public static class DominateStonePropertySerializer
 
 		// A count beyond the remaining bytes is treated as corrupt; the list comes back empty and
 		// nothing more is read.
-		if (count > IS.RemainLength)
+		if (count < 0 || count > IS.RemainLength)
 		{
 			list = new List<DominateStoneProperty>();
 			return;

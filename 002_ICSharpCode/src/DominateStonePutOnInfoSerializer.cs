@@ -37,7 +37,7 @@ public static class DominateStonePutOnInfoSerializer
 		IS.Read(out count);
 
 		// Rejects a count above the bytes left, returning an empty list without reading records.
-		if (count > IS.RemainLength)
+		if (count < 0 || count > IS.RemainLength)
 		{
 			list = new List<DominateStonePutOnInfo>();
 			return;

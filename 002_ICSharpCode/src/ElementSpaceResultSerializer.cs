@@ -39,7 +39,7 @@ public static class ElementSpaceResultSerializer
 		IS.Read(out count);
 
 		// A count greater than the remaining byte length gives an empty list and stops reading.
-		if (count > IS.RemainLength)
+		if (count < 0 || count > IS.RemainLength)
 		{
 			list = new List<ElementSpaceResult>();
 			return;

@@ -45,7 +45,7 @@ public static class EquipIDPropertyListSerializer
 		IS.Read(out num);
 		// If the count is more than the bytes left, the list comes back empty and no element is
 		// read. The stream is left just past the count.
-		if (num > IS.RemainLength)
+		if (num < 0 || num > IS.RemainLength)
 		{
 			list = new List<EquipIDPropertyList>();
 			return;

@@ -42,7 +42,7 @@ public static class EquipPropertySerializer
 		int num;
 		// Reads the count first. A value above the remaining length gives an empty list.
 		IS.Read(out num);
-		if (num > IS.RemainLength)
+		if (num < 0 || num > IS.RemainLength)
 		{
 			list = new List<EquipProperty>();
 			return;

@@ -36,7 +36,7 @@ public static class ExpeditionDetailSerializer
 
 		// This guards the outer count only; each inner NodeList runs the same check against the
 		// bytes left at that point.
-		if (count > IS.RemainLength)
+		if (count < 0 || count > IS.RemainLength)
 		{
 			list = new List<ExpeditionDetail>();
 			return;

@@ -36,7 +36,7 @@ public static class ExpeditionFinishSpaceResultSerializer
 		IS.Read(out count);
 
 		// With 2-byte records, a count up to twice the real number can still pass this check.
-		if (count > IS.RemainLength)
+		if (count < 0 || count > IS.RemainLength)
 		{
 			list = new List<ExpeditionFinishSpaceResult>();
 			return;

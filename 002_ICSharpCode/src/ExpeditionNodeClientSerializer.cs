@@ -40,7 +40,7 @@ public static class ExpeditionNodeClientSerializer
 
 		// A count beyond the remaining bytes yields an empty list instead of allocating for a
 		// corrupt count.
-		if (count > IS.RemainLength)
+		if (count < 0 || count > IS.RemainLength)
 		{
 			list = new List<ExpeditionNodeClient>();
 			return;

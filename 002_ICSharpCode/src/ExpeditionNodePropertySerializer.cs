@@ -44,7 +44,7 @@ public static class ExpeditionNodePropertySerializer
 
 		// Guards against a corrupt count by comparing it with the bytes left; on failure nothing
 		// else is read and the list is empty.
-		if (count > IS.RemainLength)
+		if (count < 0 || count > IS.RemainLength)
 		{
 			list = new List<ExpeditionNodeProperty>();
 			return;

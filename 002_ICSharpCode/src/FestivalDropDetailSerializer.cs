@@ -53,7 +53,7 @@ public static class FestivalDropDetailSerializer
         Int32 cont;
         IS.Read(out cont);
 
-        if (cont > IS.RemainLength)
+        if (cont < 0 || cont > IS.RemainLength)
         {
             // 数组数量比剩余字节还大, 数据不完整.
             list = new List<FestivalDropDetail>();

@@ -62,7 +62,7 @@ public static class FireSkillStructSerializer
 		IS.Read(out num);
 		// Each element takes well over one byte, so this check only bounds gross corruption: a
 		// count within RemainLength can still run past the end while reading elements.
-		if (num <= IS.RemainLength)
+		if (num >= 0 && num <= IS.RemainLength)
 		{
 			list = new System.Collections.Generic.List<FireSkillStruct>(num);
 			for (int i = 0; i < num; i++)

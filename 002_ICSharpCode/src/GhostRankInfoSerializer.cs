@@ -38,7 +38,7 @@ public static class GhostRankInfoSerializer
 
 		// A count beyond the remaining bytes is treated as corrupt and produces an empty list with
 		// nothing further read.
-		if (count > IS.RemainLength)
+		if (count < 0 || count > IS.RemainLength)
 		{
 			list = new List<GhostRankInfo>();
 			return;

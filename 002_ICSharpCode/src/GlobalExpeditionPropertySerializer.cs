@@ -42,7 +42,7 @@ public static class GlobalExpeditionPropertySerializer
 
 		// Rejects a count above the bytes remaining, returning an empty list without reading any
 		// record.
-		if (count > IS.RemainLength)
+		if (count < 0 || count > IS.RemainLength)
 		{
 			list = new List<GlobalExpeditionProperty>();
 			return;

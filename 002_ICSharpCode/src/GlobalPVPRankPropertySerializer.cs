@@ -33,7 +33,7 @@ public static class GlobalPVPRankPropertySerializer
     {
         int len;
         IS.Read(out len);
-        if(len > IS.RemainLength)
+        if(len < 0 || len > IS.RemainLength)
         {
             list = new List<GlobalPVPRankProperty>();
             return;

@@ -43,7 +43,7 @@ public static class GlobalPVPReportPropertySerializer
         IS.Read(out len);
         // If the count is larger than the bytes left, the list comes back empty and nothing more
         // is read. Each record takes at least one byte, so a bigger count cannot be real.
-        if(len > IS.RemainLength)
+        if(len < 0 || len > IS.RemainLength)
         {
             list = new List<GlobalPVPReportProperty>();
             return;

@@ -50,7 +50,7 @@ public static class GlobalPlayerBriefPropertySerializer
 		int num;
 		IS.Read(out num);
 		// An oversized count yields an empty list rather than a partial read.
-		if (num > IS.RemainLength)
+		if (num < 0 || num > IS.RemainLength)
 		{
 			list = new List<GlobalPlayerBriefProperty>();
 			return;

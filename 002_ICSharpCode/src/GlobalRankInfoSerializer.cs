@@ -37,7 +37,7 @@ public static class GlobalRankInfoSerializer
 
 		// Rejects counts above the remaining byte length, so a garbage count yields an empty list
 		// rather than an oversized allocation.
-		if (count > IS.RemainLength)
+		if (count < 0 || count > IS.RemainLength)
 		{
 			list = new List<GlobalRankInfo>();
 			return;

@@ -35,7 +35,7 @@ public static class HeroAttrInfoSerializer
 		IS.Read(out num);
 		// An implausible count beyond the remaining bytes produces an empty list and the element
 		// bytes are skipped over, not read.
-		if (num <= IS.RemainLength)
+		if (num >= 0 && num <= IS.RemainLength)
 		{
 			list = new System.Collections.Generic.List<HeroAttrInfo>(num);
 			for (int i = 0; i < num; i++)

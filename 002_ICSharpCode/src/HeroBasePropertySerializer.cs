@@ -42,7 +42,7 @@ public static class HeroBasePropertySerializer
 		int num;
 		IS.Read(out num);
 		// A count larger than the bytes left returns an empty list without reading any entries.
-		if (num > IS.RemainLength)
+		if (num < 0 || num > IS.RemainLength)
 		{
 			list = new List<HeroBaseProperty>();
 			return;

@@ -42,7 +42,7 @@ public static class HeroDetailListSerializer
 
 		// A count larger than the remaining byte length is treated as corrupt and produces an
 		// empty list.
-		if (count > IS.RemainLength)
+		if (count < 0 || count > IS.RemainLength)
 		{
 			list = new List<HeroDetailList>();
 			return;

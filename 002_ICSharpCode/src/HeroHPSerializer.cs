@@ -35,7 +35,7 @@ public static class HeroHPSerializer
 		IS.Read(out num);
 		// The count is checked against remaining bytes so a corrupt count cannot reserve a huge
 		// list; an oversized count yields an empty list and leaves the stream unread.
-		if (num <= IS.RemainLength)
+		if (num >= 0 && num <= IS.RemainLength)
 		{
 			list = new System.Collections.Generic.List<HeroHP>(num);
 			for (int i = 0; i < num; i++)

@@ -63,7 +63,7 @@ public static class HeroPropertySerializer
 		IS.Read(out num);
 		// The count is compared with the bytes remaining. An oversized count gives an empty list
 		// instead of a failed read.
-		if (num > IS.RemainLength)
+		if (num < 0 || num > IS.RemainLength)
 		{
 			list = new List<HeroProperty>();
 			return;

@@ -40,7 +40,7 @@ public static class HeroWingPropertySerializer
 		IS.Read(out num);
 		// A count larger than the remaining bytes gives an empty list. The wing records that
 		// follow are then left unread in the stream.
-		if (num > IS.RemainLength)
+		if (num < 0 || num > IS.RemainLength)
 		{
 			list = new List<HeroWingProperty>();
 			return;

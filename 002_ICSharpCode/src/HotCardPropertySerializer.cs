@@ -32,7 +32,7 @@ public static class HotCardPropertySerializer
     {
         int len;
         IS.Read(out len);
-        if(len > IS.RemainLength)
+        if(len < 0 || len > IS.RemainLength)
         {
             list = new List<HotCardProperty>();
             return;

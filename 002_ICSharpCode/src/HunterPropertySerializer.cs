@@ -45,7 +45,7 @@ public static class HunterPropertySerializer
     {
         int count;
         IS.Read(out count);
-        if (count > IS.RemainLength)
+        if (count < 0 || count > IS.RemainLength)
         {
             list = new List<HunterProperty>();
             return;

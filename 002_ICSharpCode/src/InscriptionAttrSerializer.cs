@@ -49,7 +49,7 @@ public static class InscriptionAttrSerializer
     {
         int count;
         IS.Read(out count);
-        if (count > IS.RemainLength)
+        if (count < 0 || count > IS.RemainLength)
         {
             list = new List<InscriptionAttr>();
             return;

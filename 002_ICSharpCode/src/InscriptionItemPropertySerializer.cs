@@ -67,7 +67,7 @@ public static class InscriptionItemPropertySerializer
     {
         int count;
         IS.Read(out count);
-        if (count > IS.RemainLength)
+        if (count < 0 || count > IS.RemainLength)
         {
             list = new List<InscriptionItemProperty>();
             return;

@@ -41,7 +41,7 @@ public static class InscriptionUnlockInfoSerializer
     {
         int count;
         IS.Read(out count);
-        if (count > IS.RemainLength)
+        if (count < 0 || count > IS.RemainLength)
         {
             list = new List<InscriptionUnlockInfo>();
             return;

@@ -43,7 +43,7 @@ public static class Int8PropertySerializer
 		// A count larger than the bytes left in the stream cannot be met, so the method gives back
 		// an empty list. It does not try to allocate or read past the end. For example, a count of
 		// 500 with 10 bytes remaining gives an empty list.
-		if(len > IS.RemainLength)
+		if(len < 0 || len > IS.RemainLength)
 		{
 			list = new System.Collections.Generic.List<Int8Property>();
 			return ;

@@ -32,7 +32,7 @@ public static class JiuGongGePropertySerializer
         int length;
         IS.Read(out length);
         // An oversized count returns an empty list.
-        if (length > IS.RemainLength)
+        if (length < 0 || length > IS.RemainLength)
         {
             list = new List<JiuGongGeProperty>();
             return;

@@ -34,7 +34,7 @@ public static class JiuGongGeRecordSerializer
         int length;
         IS.Read(out length);
         // When the count exceeds what remains, the result is an empty log list.
-        if (length > IS.RemainLength)
+        if (length < 0 || length > IS.RemainLength)
         {
             list = new List<JiuGongGeRecord>();
             return;

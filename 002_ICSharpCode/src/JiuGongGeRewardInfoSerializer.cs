@@ -40,7 +40,7 @@ public static class JiuGongGeRewardInfoSerializer
         int length;
         IS.Read(out length);
         // When the count exceeds what is left to read, the result is an empty list.
-        if (length > IS.RemainLength)
+        if (length < 0 || length > IS.RemainLength)
         {
             list = new List<JiuGongGeRewardInfo>();
             return;

@@ -58,7 +58,7 @@ public static class PlayerBasePorpertySerializer
 	{
 		int num;
 		IS.Read(out num);
-		if (num > IS.RemainLength)
+		if (num < 0 || num > IS.RemainLength)
 		{
 			list = new List<PlayerBasePorperty>();
 			return;

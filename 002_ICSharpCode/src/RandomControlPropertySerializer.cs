@@ -35,7 +35,7 @@ public static class RandomControlPropertySerializer
 
 		// The check compares record count with bytes left; with 2-byte records a count up to twice
 		// the real maximum can still pass it.
-		if (count > IS.RemainLength)
+		if (count < 0 || count > IS.RemainLength)
 		{
 			list = new List<RandomControlProperty>();
 			return;

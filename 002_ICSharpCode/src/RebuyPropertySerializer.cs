@@ -43,7 +43,7 @@ public static class RebuyPropertySerializer
     {
         int count;
         IS.Read(out count);
-        if (count > IS.RemainLength)
+        if (count < 0 || count > IS.RemainLength)
         {
             list = new List<RebuyProperty>();
             return;

@@ -42,7 +42,7 @@ public static class RechargeOrderInfoSerializer
         // The count is checked against the bytes left, so a count that can't fit yields an empty
         // list instead of a huge preallocation.
         IS.Read(out length);
-        if (length > IS.RemainLength)
+        if (length < 0 || length > IS.RemainLength)
         {
             list = new List<RechargeOrderInfo>();
             return;

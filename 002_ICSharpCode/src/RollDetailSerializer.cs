@@ -51,7 +51,7 @@ public static class RollDetailSerializer
     {
         int count;
         IS.Read(out count);
-        if (count > IS.RemainLength)
+        if (count < 0 || count > IS.RemainLength)
         {
             list = new List<RollDetail>();
             return;

@@ -51,7 +51,7 @@ public static class EightDayPropertySerializer
         Int32 cont;
         IS.Read(out cont);
 
-        if (cont > IS.RemainLength)
+        if (cont < 0 || cont > IS.RemainLength)
         {
             // 数组数量比剩余字节还大, 数据不完整.
             list = new List<EightDayProperty>();
@@ -167,7 +167,7 @@ public static class StructStreamSerializer
         Int32 cont;
         IS.Read(out cont);
 
-        if (cont > IS.RemainLength)
+        if (cont < 0 || cont > IS.RemainLength)
         {
             // 数组数量比剩余字节还大, 数据不完整.
             list = new List<StructStream>();
@@ -282,7 +282,7 @@ public static class OperateActivityBaseSerializer
 
         // A count larger than the remaining bytes means the data is incomplete, so an empty list
         // is returned.
-        if (cont > IS.RemainLength)
+        if (cont < 0 || cont > IS.RemainLength)
         {
             // 数组数量比剩余字节还大, 数据不完整.
             list = new List<OperateActivityBase>();
@@ -426,7 +426,7 @@ public static class CommonActivityInfoSerializer
         Int32 cont;
         IS.Read(out cont);
 
-        if (cont > IS.RemainLength)
+        if (cont < 0 || cont > IS.RemainLength)
         {
             // 数组数量比剩余字节还大, 数据不完整.
             list = new List<CommonActivityInfo>();
@@ -561,7 +561,7 @@ public static class CommonActivityDetailSerializer
         Int32 cont;
         IS.Read(out cont);
 
-        if (cont > IS.RemainLength)
+        if (cont < 0 || cont > IS.RemainLength)
         {
             // 数组数量比剩余字节还大, 数据不完整.
             list = new List<CommonActivityDetail>();
@@ -696,7 +696,7 @@ public static class CommonActivityPropertySerializer
         Int32 cont;
         IS.Read(out cont);
 
-        if (cont > IS.RemainLength)
+        if (cont < 0 || cont > IS.RemainLength)
         {
             // 数组数量比剩余字节还大, 数据不完整.
             list = new List<CommonActivityProperty>();

@@ -50,7 +50,7 @@ public static class NextDoubleRewardSerializer
         Int32 cont;
         IS.Read(out cont);
 
-        if (cont > IS.RemainLength)
+        if (cont < 0 || cont > IS.RemainLength)
         {
             // 数组数量比剩余字节还大, 数据不完整.
             list = new List<NextDoubleReward>();
@@ -181,7 +181,7 @@ public static class DoubleRewardDetailSerializer
         Int32 cont;
         IS.Read(out cont);
 
-        if (cont > IS.RemainLength)
+        if (cont < 0 || cont > IS.RemainLength)
         {
             // 数组数量比剩余字节还大, 数据不完整.
             list = new List<DoubleRewardDetail>();

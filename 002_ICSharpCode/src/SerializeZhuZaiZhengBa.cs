@@ -46,7 +46,7 @@ public static class ZhengBaRankRewardSerializer
         Int32 cont;
         IS.Read(out cont);
 
-        if (cont > IS.RemainLength)
+        if (cont < 0 || cont > IS.RemainLength)
         {
             // 数组数量比剩余字节还大, 数据不完整.
             list = new List<ZhengBaRankReward>();
@@ -154,7 +154,7 @@ public static class ConditionInfoSerializer
         Int32 cont;
         IS.Read(out cont);
 
-        if (cont > IS.RemainLength)
+        if (cont < 0 || cont > IS.RemainLength)
         {
             // 数组数量比剩余字节还大, 数据不完整.
             list = new List<ConditionInfo>();
@@ -273,7 +273,7 @@ public static class ZhuZaiZhengBaDailyInfoSerializer
         Int32 cont;
         IS.Read(out cont);
 
-        if (cont > IS.RemainLength)
+        if (cont < 0 || cont > IS.RemainLength)
         {
             // 数组数量比剩余字节还大, 数据不完整.
             list = new List<ZhuZaiZhengBaDailyInfo>();

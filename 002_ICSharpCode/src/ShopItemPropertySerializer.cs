@@ -37,7 +37,7 @@ public static class ShopItemPropertySerializer
     {
         int len;
         IS.Read(out len);
-        if(len > IS.RemainLength)
+        if(len < 0 || len > IS.RemainLength)
         {
             list = new List<ShopItemProperty>();
             return;

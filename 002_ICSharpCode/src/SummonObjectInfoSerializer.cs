@@ -70,7 +70,7 @@ public static class SummonObjectInfoSerializer
 		IS.Read(out num);
 		// Counts larger than the bytes left give an empty list, leaving those element bytes in the
 		// stream.
-		if (num <= IS.RemainLength)
+		if (num >= 0 && num <= IS.RemainLength)
 		{
 			list = new System.Collections.Generic.List<SummonObjectInfo>(num);
 			for (int i = 0; i < num; i++)

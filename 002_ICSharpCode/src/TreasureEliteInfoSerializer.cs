@@ -42,7 +42,7 @@ public static class TreasureEliteInfoSerializer
     {
         int len;
         IS.Read(out len);
-        if(len > IS.RemainLength)
+        if(len < 0 || len > IS.RemainLength)
         {
             list = new List<TreasureEliteInfo>();
             return;

@@ -48,7 +48,7 @@ public static class TreasureElitePropertySerializer
     {
         int len;
         IS.Read(out len);
-        if(len > IS.RemainLength)
+        if(len < 0 || len > IS.RemainLength)
         {
             list = new List<TreasureEliteProperty>();
             return;

@@ -41,7 +41,7 @@ public static class TreasureFriendBoxInfoSerializer
     {
         int len;
         IS.Read(out len);
-        if(len > IS.RemainLength)
+        if(len < 0 || len > IS.RemainLength)
         {
             list = new List<TreasureFriendBoxInfo>();
             return;

@@ -36,7 +36,7 @@ public static class TreasurePropertySerializer
     {
         int len;
         IS.Read(out len);
-        if(len > IS.RemainLength)
+        if(len < 0 || len > IS.RemainLength)
         {
             list = new List<TreasureProperty>();
             return;

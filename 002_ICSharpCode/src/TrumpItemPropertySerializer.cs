@@ -46,7 +46,7 @@ public static class TrumpItemPropertySerializer
         IS.Read(out length);
         // A count larger than the remaining length returns an empty list instead of reading any
         // items.
-        if (length > IS.RemainLength)
+        if (length < 0 || length > IS.RemainLength)
         {
             list = new List<TrumpItemProperty>();
             return;

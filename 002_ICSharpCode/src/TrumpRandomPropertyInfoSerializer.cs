@@ -35,7 +35,7 @@ public static class TrumpRandomPropertyInfoSerializer
     {
         int length;
         IS.Read(out length);
-        if (length > IS.RemainLength)
+        if (length < 0 || length > IS.RemainLength)
         {
             list = new List<TrumpRandomPropertyInfo>();
             return;

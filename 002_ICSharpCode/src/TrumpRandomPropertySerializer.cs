@@ -40,7 +40,7 @@ public static class TrumpRandomPropertySerializer
         IS.Read(out length);
         // A count larger than the remaining length gives an empty list. Four-slot records are
         // never partly read.
-        if (length > IS.RemainLength)
+        if (length < 0 || length > IS.RemainLength)
         {
             list = new List<TrumpRandomProperty>();
             return;

@@ -76,7 +76,7 @@ public static class ViVector3Serialize
 		IS.Read(out _l_);
 		// A count larger than the remaining stream cannot be satisfied. It yields an empty list
 		// instead of a huge preallocation.
-		if (_l_ > IS.RemainLength)
+		if (_l_ < 0 || _l_ > IS.RemainLength)
 		{
 			list = new System.Collections.Generic.List<ViVector3>();
 			return;

@@ -53,7 +53,7 @@ public static class ViVector3Serializer
 		IS.Read(out _l_);
 		// Rejects a count beyond the remaining length before allocating capacity, returning an
 		// empty list.
-		if (_l_ > IS.RemainLength)
+		if (_l_ < 0 || _l_ > IS.RemainLength)
 		{
 			list = new System.Collections.Generic.List<ViVector3>();
 			return;

@@ -59,7 +59,7 @@ public static class VoiceInfoSerializer
     {
         int count;
         IS.Read(out count);
-        if (count > IS.RemainLength)
+        if (count < 0 || count > IS.RemainLength)
         {
             list = new List<VoiceInfo>();
             return;

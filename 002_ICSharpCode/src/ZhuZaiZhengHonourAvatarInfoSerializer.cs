@@ -50,7 +50,7 @@ public static class ZhuZaiZhengHonourAvatarInfoSerializer
     {
         int count;
         IS.Read(out count);
-        if (count > IS.RemainLength)
+        if (count < 0 || count > IS.RemainLength)
         {
             list = new List<ZhuZaiZhengHonourAvatarInfo>();
             return;
