@@ -39,7 +39,7 @@ public static class BuffResultSerializer
 		IS.Read(out num);
 		// If the count exceeds the remaining length the result is empty and the nested lists are
 		// never read.
-		if (num <= IS.RemainLength)
+		if (num >= 0 && num <= IS.RemainLength)
 		{
 			list = new System.Collections.Generic.List<BuffResult>(num);
 			for (int i = 0; i < num; i++)
