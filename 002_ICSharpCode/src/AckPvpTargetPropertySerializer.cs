@@ -73,11 +73,11 @@ public static class AckPvpTargetPropertySerializer
     {
         list = null;
         int len;
-        if(!IS.Read(out len))
+        if(!IS.Read(out len) || len < 0)
         {
             return false;
         }
-        list = new List<AckPvpTargetProperty>(len);
+        list = new List<AckPvpTargetProperty>();
         for(int i = 0;i<len ;++i )
         {
             AckPvpTargetProperty value;

@@ -85,11 +85,11 @@ public static class ActiveShopPropertySerializer
     {
         list = null;
         int len;
-        if(!IS.Read(out len))
+        if(!IS.Read(out len) || len < 0)
         {
             return false;
         }
-        list = new List<ActiveShopProperty>(len);
+        list = new List<ActiveShopProperty>();
         for(int i = 0;i<len ;++i )
         {
             ActiveShopProperty value;

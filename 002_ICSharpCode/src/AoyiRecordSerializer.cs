@@ -72,11 +72,11 @@ public static class AoyiRecordSerializer
 		// read so far.
 		list = null;
 		int num;
-		if (!IS.Read(out num))
+		if (!IS.Read(out num) || num < 0)
 		{
 			return false;
 		}
-		list = new System.Collections.Generic.List<AoyiRecord>(num);
+		list = new System.Collections.Generic.List<AoyiRecord>();
 		for (int i = 0; i < num; i++)
 		{
 			AoyiRecord value;

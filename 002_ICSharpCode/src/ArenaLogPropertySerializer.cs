@@ -104,11 +104,11 @@ public static class ArenaLogPropertySerializer
 		// On false the list may be null or hold only the entries parsed before the failing one.
 		list = null;
 		int num;
-		if (!IS.Read(out num))
+		if (!IS.Read(out num) || num < 0)
 		{
 			return false;
 		}
-		list = new System.Collections.Generic.List<ArenaLogProperty>(num);
+		list = new System.Collections.Generic.List<ArenaLogProperty>();
 		for (int i = 0; i < num; i++)
 		{
 			ArenaLogProperty value;

@@ -74,15 +74,15 @@ public static class ArenaPropertySerializer
 
 	public static bool Read(ViStringIStream IS, out System.Collections.Generic.List<ArenaProperty> list)
 	{
-		// Callers get null only when the count is unreadable; check the return value before using
-		// the list.
+		// Callers get null only when the count is unreadable or negative; check the return value
+		// before using the list.
 		list = null;
 		int num;
-		if (!IS.Read(out num))
+		if (!IS.Read(out num) || num < 0)
 		{
 			return false;
 		}
-		list = new System.Collections.Generic.List<ArenaProperty>(num);
+		list = new System.Collections.Generic.List<ArenaProperty>();
 		for (int i = 0; i < num; i++)
 		{
 			ArenaProperty value;

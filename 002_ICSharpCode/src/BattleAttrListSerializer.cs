@@ -62,11 +62,11 @@ public static class BattleAttrListSerializer
 		// The outer list keeps the entries parsed before a failure.
 		list = null;
 		int count;
-		if (!IS.Read(out count))
+		if (!IS.Read(out count) || count < 0)
 		{
 			return false;
 		}
-		list = new List<BattleAttrList>(count);
+		list = new List<BattleAttrList>();
 		for (int i = 0; i < count; i++)
 		{
 			BattleAttrList item;

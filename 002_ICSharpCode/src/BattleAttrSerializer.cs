@@ -69,11 +69,11 @@ public static class BattleAttrSerializer
 		// A partial list is returned with false when an item fails.
 		list = null;
 		int count;
-		if (!IS.Read(out count))
+		if (!IS.Read(out count) || count < 0)
 		{
 			return false;
 		}
-		list = new List<BattleAttr>(count);
+		list = new List<BattleAttr>();
 		for (int i = 0; i < count; i++)
 		{
 			BattleAttr item;

@@ -73,14 +73,14 @@ public static class BattleBeastSerializer
 
 	public static bool Read(ViStringIStream IS, out List<BattleBeast> list)
 	{
-		// The list is null only when the count is missing.
+		// The list is null only when the count is missing or negative.
 		list = null;
 		int count;
-		if (!IS.Read(out count))
+		if (!IS.Read(out count) || count < 0)
 		{
 			return false;
 		}
-		list = new List<BattleBeast>(count);
+		list = new List<BattleBeast>();
 		for (int i = 0; i < count; i++)
 		{
 			BattleBeast item;

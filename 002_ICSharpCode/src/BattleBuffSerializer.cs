@@ -70,11 +70,11 @@ public static class BattleBuffSerializer
 		// Earlier items are kept when a later one fails.
 		list = null;
 		int count;
-		if (!IS.Read(out count))
+		if (!IS.Read(out count) || count < 0)
 		{
 			return false;
 		}
-		list = new List<BattleBuff>(count);
+		list = new List<BattleBuff>();
 		for (int i = 0; i < count; i++)
 		{
 			BattleBuff item;

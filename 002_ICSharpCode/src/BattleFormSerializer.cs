@@ -69,11 +69,11 @@ public static class BattleFormSerializer
 		// A partial list is kept when a later item fails.
 		list = null;
 		int count;
-		if (!IS.Read(out count))
+		if (!IS.Read(out count) || count < 0)
 		{
 			return false;
 		}
-		list = new List<BattleForm>(count);
+		list = new List<BattleForm>();
 		for (int i = 0; i < count; i++)
 		{
 			BattleForm item;

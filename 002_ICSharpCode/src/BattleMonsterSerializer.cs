@@ -66,14 +66,14 @@ public static class BattleMonsterSerializer
 
 	public static bool Read(ViStringIStream IS, out List<BattleMonster> list)
 	{
-		// The result is null only when the count fails to parse.
+		// The result is null only when the count fails to parse or is negative.
 		list = null;
 		int count;
-		if (!IS.Read(out count))
+		if (!IS.Read(out count) || count < 0)
 		{
 			return false;
 		}
-		list = new List<BattleMonster>(count);
+		list = new List<BattleMonster>();
 		for (int i = 0; i < count; i++)
 		{
 			BattleMonster item;

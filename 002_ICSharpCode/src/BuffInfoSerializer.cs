@@ -96,11 +96,11 @@ public static class BuffInfoSerializer
 		// Returning false stops at the first bad element; earlier elements stay in the list.
 		list = null;
 		int num;
-		if (!IS.Read(out num))
+		if (!IS.Read(out num) || num < 0)
 		{
 			return false;
 		}
-		list = new System.Collections.Generic.List<BuffInfo>(num);
+		list = new System.Collections.Generic.List<BuffInfo>();
 		for (int i = 0; i < num; i++)
 		{
 			BuffInfo value;

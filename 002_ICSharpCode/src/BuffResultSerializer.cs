@@ -79,11 +79,11 @@ public static class BuffResultSerializer
 		// A nested list failure makes this return false with the list partly filled.
 		list = null;
 		int num;
-		if (!IS.Read(out num))
+		if (!IS.Read(out num) || num < 0)
 		{
 			return false;
 		}
-		list = new System.Collections.Generic.List<BuffResult>(num);
+		list = new System.Collections.Generic.List<BuffResult>();
 		for (int i = 0; i < num; i++)
 		{
 			BuffResult value;

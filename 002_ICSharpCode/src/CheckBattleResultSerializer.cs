@@ -142,11 +142,11 @@ public static class CheckBattleResultSerializer
 		// before it.
 		list = null;
 		int num;
-		if (!IS.Read(out num))
+		if (!IS.Read(out num) || num < 0)
 		{
 			return false;
 		}
-		list = new System.Collections.Generic.List<CheckBattleResult>(num);
+		list = new System.Collections.Generic.List<CheckBattleResult>();
 		for (int i = 0; i < num; i++)
 		{
 			CheckBattleResult value;

@@ -39,7 +39,7 @@ public static class CrossActivityInfoSerializer
         IS.Read(out count);
         // A count larger than the bytes left gives an empty list instead of allocating for that
         // count.
-        if(count > IS.RemainLength)
+        if(count < 0 || count > IS.RemainLength)
         {
             list = new List<CrossActivityInfo>();
             return;
@@ -73,13 +73,13 @@ public static class CrossActivityInfoSerializer
 
     public static bool Read(ViStringIStream IS, out List<CrossActivityInfo> list)
     {
-        // list is null only when reading the count fails. An element failure leaves the entries
-        // read so far.
+        // list is null only when reading the count fails or the count is negative. An element
+        // failure leaves the entries read so far.
         list = null;
         int count;
-        if(IS.Read(out count) == false)
+        if(IS.Read(out count) == false || count < 0)
            return false;
-        list = new List<CrossActivityInfo>(count);
+        list = new List<CrossActivityInfo>();
         for (int i = 0; i < count; i++)
         {
             CrossActivityInfo temp;

@@ -92,9 +92,9 @@ public static class CrossCostDetailSerializer
         // Check the return value. list can be null or partly filled when it is false.
         list = null;
         int count;
-        if(IS.Read(out count) == false)
+        if(IS.Read(out count) == false || count < 0)
            return false;
-        list = new List<CrossCostDetail>(count);
+        list = new List<CrossCostDetail>();
         for (int i = 0; i < count; i++)
         {
             CrossCostDetail temp;

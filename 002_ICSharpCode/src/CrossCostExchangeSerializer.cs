@@ -84,13 +84,13 @@ public static class CrossCostExchangeSerializer
 
     public static bool Read(ViStringIStream IS, out List<CrossCostExchange> list)
     {
-        // Null is returned only when the count itself fails to parse. A later element failure
-        // leaves a partial list together with false.
+        // Null is returned only when the count itself fails to parse or is negative. A later
+        // element failure leaves a partial list together with false.
         list = null;
         int count;
-        if(IS.Read(out count) == false)
+        if(IS.Read(out count) == false || count < 0)
            return false;
-        list = new List<CrossCostExchange>(count);
+        list = new List<CrossCostExchange>();
         for (int i = 0; i < count; i++)
         {
             CrossCostExchange temp;

@@ -87,9 +87,9 @@ public static class CrossCostSelfInfoSerializer
         // fails. Only a true return means the list is complete.
         list = null;
         int count;
-        if(IS.Read(out count) == false)
+        if(IS.Read(out count) == false || count < 0)
            return false;
-        list = new List<CrossCostSelfInfo>(count);
+        list = new List<CrossCostSelfInfo>();
         for (int i = 0; i < count; i++)
         {
             CrossCostSelfInfo temp;

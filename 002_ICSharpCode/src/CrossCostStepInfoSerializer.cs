@@ -76,9 +76,9 @@ public static class CrossCostStepInfoSerializer
         // fails. Callers should check the return value, not the list.
         list = null;
         int count;
-        if(IS.Read(out count) == false)
+        if(IS.Read(out count) == false || count < 0)
            return false;
-        list = new List<CrossCostStepInfo>(count);
+        list = new List<CrossCostStepInfo>();
         for (int i = 0; i < count; i++)
         {
             CrossCostStepInfo temp;

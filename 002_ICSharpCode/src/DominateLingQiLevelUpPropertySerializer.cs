@@ -82,10 +82,10 @@ public static class DominateLingQiLevelUpPropertySerializer
 	{
 		list = null;
 		Int32 count;
-		if (!IS.Read(out count))
+		if (!IS.Read(out count) || count < 0)
 			{ return false; }
 
-		list = new List<DominateLingQiLevelUpProperty>(count);
+		list = new List<DominateLingQiLevelUpProperty>();
 		for (Int32 i = 0; i < count; ++i)
 		{
 			DominateLingQiLevelUpProperty temp;

@@ -92,10 +92,10 @@ public static class DominateLingQiPropertySerializer
 	{
 		list = null;
 		Int32 count;
-		if (!IS.Read(out count))
+		if (!IS.Read(out count) || count < 0)
 			{ return false; }
 
-		list = new List<DominateLingQiProperty>(count);
+		list = new List<DominateLingQiProperty>();
 		for (Int32 i = 0; i < count; ++i)
 		{
 			DominateLingQiProperty temp;

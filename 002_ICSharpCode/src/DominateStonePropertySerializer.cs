@@ -108,10 +108,10 @@ public static class DominateStonePropertySerializer
 	{
 		list = null;
 		Int32 count;
-		if (!IS.Read(out count))
+		if (!IS.Read(out count) || count < 0)
 			{ return false; }
 
-		list = new List<DominateStoneProperty>(count);
+		list = new List<DominateStoneProperty>();
 		for (Int32 i = 0; i < count; ++i)
 		{
 			DominateStoneProperty temp;

@@ -67,16 +67,16 @@ public static class DominateStonePutOnInfoSerializer
 
 	/// <summary>
 	/// Stops at the first bad record and returns false; list is null only if the count cannot be
-	/// read.
+	/// read or is negative.
 	/// </summary>
 	public static bool Read(ViStringIStream IS, out List<DominateStonePutOnInfo> list)
 	{
 		list = null;
 		Int32 count;
-		if (!IS.Read(out count))
+		if (!IS.Read(out count) || count < 0)
 			{ return false; }
 
-		list = new List<DominateStonePutOnInfo>(count);
+		list = new List<DominateStonePutOnInfo>();
 		for (Int32 i = 0; i < count; ++i)
 		{
 			DominateStonePutOnInfo temp;

@@ -77,10 +77,10 @@ public static class ElementSpaceResultSerializer
 	{
 		list = null;
 		Int32 count;
-		if (!IS.Read(out count))
+		if (!IS.Read(out count) || count < 0)
 			{ return false; }
 
-		list = new List<ElementSpaceResult>(count);
+		list = new List<ElementSpaceResult>();
 		for (Int32 i = 0; i < count; ++i)
 		{
 			ElementSpaceResult temp;

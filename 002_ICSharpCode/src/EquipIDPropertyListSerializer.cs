@@ -100,13 +100,13 @@ public static class EquipIDPropertyListSerializer
 		// parsed so far.
 		list = null;
 		int count;
-		if (!IS.Read(out count))
+		if (!IS.Read(out count) || count < 0)
 		{
 			return false;
 		}
 		// The text count has no upper bound check, unlike the binary path's check against the
 		// remaining length.
-		list = new List<EquipIDPropertyList>(count);
+		list = new List<EquipIDPropertyList>();
 		for (int i = 0; i < count; i++)
 		{
 			EquipIDPropertyList item;

@@ -89,11 +89,11 @@ public static class EquipPropertySerializer
 		// The list keeps the items parsed before any failure.
 		list = null;
 		int count;
-		if (!IS.Read(out count))
+		if (!IS.Read(out count) || count < 0)
 		{
 			return false;
 		}
-		list = new List<EquipProperty>(count);
+		list = new List<EquipProperty>();
 		for (int i = 0; i < count; i++)
 		{
 			EquipProperty item;

@@ -68,10 +68,10 @@ public static class ExpeditionDetailSerializer
 	{
 		list = null;
 		Int32 count;
-		if (!IS.Read(out count))
+		if (!IS.Read(out count) || count < 0)
 			{ return false; }
 
-		list = new List<ExpeditionDetail>(count);
+		list = new List<ExpeditionDetail>();
 		for (Int32 i = 0; i < count; ++i)
 		{
 			ExpeditionDetail temp;

@@ -65,16 +65,17 @@ public static class ExpeditionFinishSpaceResultSerializer
 	}
 
 	/// <summary>
-	/// Any parse failure returns false immediately; list is null only when the count is unreadable.
+	/// Any parse failure returns false immediately; list is null only when the count is unreadable
+	/// or negative.
 	/// </summary>
 	public static bool Read(ViStringIStream IS, out List<ExpeditionFinishSpaceResult> list)
 	{
 		list = null;
 		Int32 count;
-		if (!IS.Read(out count))
+		if (!IS.Read(out count) || count < 0)
 			{ return false; }
 
-		list = new List<ExpeditionFinishSpaceResult>(count);
+		list = new List<ExpeditionFinishSpaceResult>();
 		for (Int32 i = 0; i < count; ++i)
 		{
 			ExpeditionFinishSpaceResult temp;

@@ -78,10 +78,10 @@ public static class ExpeditionNodeClientSerializer
 	{
 		list = null;
 		Int32 count;
-		if (!IS.Read(out count))
+		if (!IS.Read(out count) || count < 0)
 			{ return false; }
 
-		list = new List<ExpeditionNodeClient>(count);
+		list = new List<ExpeditionNodeClient>();
 		for (Int32 i = 0; i < count; ++i)
 		{
 			ExpeditionNodeClient temp;

@@ -92,10 +92,10 @@ public static class ExpeditionNodePropertySerializer
 	{
 		list = null;
 		Int32 count;
-		if (!IS.Read(out count))
+		if (!IS.Read(out count) || count < 0)
 			{ return false; }
 
-		list = new List<ExpeditionNodeProperty>(count);
+		list = new List<ExpeditionNodeProperty>();
 		for (Int32 i = 0; i < count; ++i)
 		{
 			ExpeditionNodeProperty temp;

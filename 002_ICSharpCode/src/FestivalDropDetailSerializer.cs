@@ -118,12 +118,12 @@ public static class FestivalDropDetailSerializer
         list = null;
 
         Int32 cont;
-        if (!IS.Read(out cont))
+        if (!IS.Read(out cont) || cont < 0)
         {
             return false;
         }
 
-        list = new List<FestivalDropDetail>(cont);
+        list = new List<FestivalDropDetail>();
 
         for (int i = 0; i < cont; ++i)
         {

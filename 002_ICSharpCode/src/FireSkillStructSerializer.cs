@@ -147,11 +147,11 @@ public static class FireSkillStructSerializer
 		// elements.
 		list = null;
 		int num;
-		if (!IS.Read(out num))
+		if (!IS.Read(out num) || num < 0)
 		{
 			return false;
 		}
-		list = new System.Collections.Generic.List<FireSkillStruct>(num);
+		list = new System.Collections.Generic.List<FireSkillStruct>();
 		for (int i = 0; i < num; i++)
 		{
 			FireSkillStruct value;

@@ -78,17 +78,17 @@ public static class FriendBoxPropertySerializer
         return true;
     }
     /// <summary>
-    /// If the text count is negative, the List constructor throws instead of returning false.
+    /// A negative text count returns false with a null list.
     /// </summary>
     public static bool Read (ViStringIStream IS, out List<FriendBoxProperty> list)
     {
         list = null;
         int len;
-        if(!IS.Read(out len))
+        if(!IS.Read(out len) || len < 0)
         {
             return false;
         }
-        list = new List<FriendBoxProperty>(len);
+        list = new List<FriendBoxProperty>();
         for(int i = 0;i<len ;++i )
         {
             FriendBoxProperty value;

@@ -74,10 +74,10 @@ public static class GhostRankInfoSerializer
 	{
 		list = null;
 		Int32 count;
-		if (!IS.Read(out count))
+		if (!IS.Read(out count) || count < 0)
 			{ return false; }
 
-		list = new List<GhostRankInfo>(count);
+		list = new List<GhostRankInfo>();
 		for (Int32 i = 0; i < count; ++i)
 		{
 			GhostRankInfo temp;

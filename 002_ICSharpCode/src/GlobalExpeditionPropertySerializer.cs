@@ -87,10 +87,10 @@ public static class GlobalExpeditionPropertySerializer
 	{
 		list = null;
 		Int32 count;
-		if (!IS.Read(out count))
+		if (!IS.Read(out count) || count < 0)
 			{ return false; }
 
-		list = new List<GlobalExpeditionProperty>(count);
+		list = new List<GlobalExpeditionProperty>();
 		for (Int32 i = 0; i < count; ++i)
 		{
 			GlobalExpeditionProperty temp;

@@ -67,11 +67,11 @@ public static class GlobalPVPRankPropertySerializer
     {
         list = null;
         int len;
-        if(!IS.Read(out len))
+        if(!IS.Read(out len) || len < 0)
         {
             return false;
         }
-        list = new List<GlobalPVPRankProperty>(len);
+        list = new List<GlobalPVPRankProperty>();
         for(int i = 0;i<len ;++i )
         {
             GlobalPVPRankProperty value;

@@ -91,18 +91,18 @@ public static class GlobalPVPReportPropertySerializer
     }
     /// <summary>
     /// Returns false if the count or any element fails, keeping the elements read so far. Unlike
-    /// the binary reader, this count is not checked against the remaining input before it sizes the
-    /// list.
+    /// the binary reader, this count is not checked against the remaining input, so it does not
+    /// size the list.
     /// </summary>
     public static bool Read (ViStringIStream IS, out List<GlobalPVPReportProperty> list)
     {
         list = null;
         int len;
-        if(!IS.Read(out len))
+        if(!IS.Read(out len) || len < 0)
         {
             return false;
         }
-        list = new List<GlobalPVPReportProperty>(len);
+        list = new List<GlobalPVPReportProperty>();
         for(int i = 0;i<len ;++i )
         {
             GlobalPVPReportProperty value;

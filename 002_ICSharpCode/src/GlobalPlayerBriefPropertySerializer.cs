@@ -109,11 +109,11 @@ public static class GlobalPlayerBriefPropertySerializer
 		// Null results only when the count fails. An item failure keeps the earlier entries.
 		list = null;
 		int count;
-		if (!IS.Read(out count))
+		if (!IS.Read(out count) || count < 0)
 		{
 			return false;
 		}
-		list = new List<GlobalPlayerBriefProperty>(count);
+		list = new List<GlobalPlayerBriefProperty>();
 		for (int i = 0; i < count; i++)
 		{
 			GlobalPlayerBriefProperty item;

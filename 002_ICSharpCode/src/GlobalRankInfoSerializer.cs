@@ -67,16 +67,16 @@ public static class GlobalRankInfoSerializer
 
 	/// <summary>
 	/// Returns false as soon as the count or any record fails to parse; list stays null only when
-	/// the count itself is unreadable.
+	/// the count itself is unreadable or negative.
 	/// </summary>
 	public static bool Read(ViStringIStream IS, out List<GlobalRankInfo> list)
 	{
 		list = null;
 		Int32 count;
-		if (!IS.Read(out count))
+		if (!IS.Read(out count) || count < 0)
 			{ return false; }
 
-		list = new List<GlobalRankInfo>(count);
+		list = new List<GlobalRankInfo>();
 		for (Int32 i = 0; i < count; ++i)
 		{
 			GlobalRankInfo temp;

@@ -71,11 +71,11 @@ public static class HeroAttrInfoSerializer
 		// Caller must test the result, since the list may be null or incomplete on false.
 		list = null;
 		int num;
-		if (!IS.Read(out num))
+		if (!IS.Read(out num) || num < 0)
 		{
 			return false;
 		}
-		list = new System.Collections.Generic.List<HeroAttrInfo>(num);
+		list = new System.Collections.Generic.List<HeroAttrInfo>();
 		for (int i = 0; i < num; i++)
 		{
 			HeroAttrInfo value;

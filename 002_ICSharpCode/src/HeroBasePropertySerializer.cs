@@ -88,11 +88,11 @@ public static class HeroBasePropertySerializer
 		// On a failed item the list holds the records parsed before it.
 		list = null;
 		int count;
-		if (!IS.Read(out count))
+		if (!IS.Read(out count) || count < 0)
 		{
 			return false;
 		}
-		list = new List<HeroBaseProperty>(count);
+		list = new List<HeroBaseProperty>();
 		for (int i = 0; i < count; i++)
 		{
 			HeroBaseProperty item;

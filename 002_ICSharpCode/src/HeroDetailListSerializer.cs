@@ -81,17 +81,17 @@ public static class HeroDetailListSerializer
 	}
 
 	/// <summary>
-	/// list is null if the count cannot be read, otherwise it holds the records parsed before any
-	/// failure.
+	/// list is null if the count cannot be read or is negative, otherwise it holds the records
+	/// parsed before any failure.
 	/// </summary>
 	public static bool Read(ViStringIStream IS, out List<HeroDetailList> list)
 	{
 		list = null;
 		Int32 count;
-		if (!IS.Read(out count))
+		if (!IS.Read(out count) || count < 0)
 			{ return false; }
 
-		list = new List<HeroDetailList>(count);
+		list = new List<HeroDetailList>();
 		for (Int32 i = 0; i < count; ++i)
 		{
 			HeroDetailList temp;

@@ -72,11 +72,11 @@ public static class HeroHPSerializer
 		// value.
 		list = null;
 		int num;
-		if (!IS.Read(out num))
+		if (!IS.Read(out num) || num < 0)
 		{
 			return false;
 		}
-		list = new System.Collections.Generic.List<HeroHP>(num);
+		list = new System.Collections.Generic.List<HeroHP>();
 		for (int i = 0; i < num; i++)
 		{
 			HeroHP value;

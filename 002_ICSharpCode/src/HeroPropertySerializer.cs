@@ -138,15 +138,15 @@ public static class HeroPropertySerializer
 
 	public static bool Read(ViStringIStream IS, out List<HeroProperty> list)
 	{
-		// The list stays null only if the count is missing. A failed item returns false with the
-		// earlier heroes kept.
+		// The list stays null only if the count is missing or negative. A failed item returns false
+		// with the earlier heroes kept.
 		list = null;
 		int count;
-		if (!IS.Read(out count))
+		if (!IS.Read(out count) || count < 0)
 		{
 			return false;
 		}
-		list = new List<HeroProperty>(count);
+		list = new List<HeroProperty>();
 		for (int i = 0; i < count; i++)
 		{
 			HeroProperty item;

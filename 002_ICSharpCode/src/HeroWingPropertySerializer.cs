@@ -77,15 +77,15 @@ public static class HeroWingPropertySerializer
 
 	public static bool Read(ViStringIStream IS, out List<HeroWingProperty> list)
 	{
-		// Null is returned only when the count itself fails to parse. Later failures return a
-		// partly filled list.
+		// Null is returned only when the count itself fails to parse or is negative. Later failures
+		// return a partly filled list.
 		list = null;
 		int count;
-		if (!IS.Read(out count))
+		if (!IS.Read(out count) || count < 0)
 		{
 			return false;
 		}
-		list = new List<HeroWingProperty>(count);
+		list = new List<HeroWingProperty>();
 		for (int i = 0; i < count; i++)
 		{
 			HeroWingProperty item;

@@ -65,11 +65,11 @@ public static class HotCardPropertySerializer
     {
         list = null;
         int len;
-        if(!IS.Read(out len))
+        if(!IS.Read(out len) || len < 0)
         {
             return false;
         }
-        list = new List<HotCardProperty>(len);
+        list = new List<HotCardProperty>();
         for(int i = 0;i<len ;++i )
         {
             HotCardProperty value;

@@ -127,14 +127,14 @@ public static class PlayerBasePorpertySerializer
 
 	public static bool Read(ViStringIStream IS, out List<PlayerBasePorperty> list)
 	{
-		// The result is null only when the outer count is missing.
+		// The result is null only when the outer count is missing or negative.
 		list = null;
 		int count;
-		if (!IS.Read(out count))
+		if (!IS.Read(out count) || count < 0)
 		{
 			return false;
 		}
-		list = new List<PlayerBasePorperty>(count);
+		list = new List<PlayerBasePorperty>();
 		for (int i = 0; i < count; i++)
 		{
 			PlayerBasePorperty item;

@@ -61,16 +61,17 @@ public static class RandomControlPropertySerializer
 	}
 
 	/// <summary>
-	/// Any parse failure returns false at once; list is null only if the count could not be read.
+	/// Any parse failure returns false at once; list is null only if the count could not be read
+	/// or is negative.
 	/// </summary>
 	public static bool Read(ViStringIStream IS, out List<RandomControlProperty> list)
 	{
 		list = null;
 		Int32 count;
-		if (!IS.Read(out count))
+		if (!IS.Read(out count) || count < 0)
 			{ return false; }
 
-		list = new List<RandomControlProperty>(count);
+		list = new List<RandomControlProperty>();
 		for (Int32 i = 0; i < count; ++i)
 		{
 			RandomControlProperty temp;

@@ -102,13 +102,13 @@ public static class EightDayPropertySerializer
         list = null;
 
         Int32 cont;
-        if (!IS.Read(out cont))
+        if (!IS.Read(out cont) || cont < 0)
         {
             return false;
         }
 
         // Unlike the binary path, the count is not compared with any remaining length before use.
-        list = new List<EightDayProperty>(cont);
+        list = new List<EightDayProperty>();
 
         for (int i = 0; i < cont; ++i)
         {
@@ -197,20 +197,20 @@ public static class StructStreamSerializer
     }
 
     /// <summary>
-    /// list stays null only when the count cannot be read. After that, a failure leaves the records
-    /// read so far in place.
+    /// list stays null only when the count cannot be read or is negative. After that, a failure
+    /// leaves the records read so far in place.
     /// </summary>
     public static bool Read(ViStringIStream IS, out List<StructStream> list)
     {
         list = null;
 
         Int32 cont;
-        if (!IS.Read(out cont))
+        if (!IS.Read(out cont) || cont < 0)
         {
             return false;
         }
 
-        list = new List<StructStream>(cont);
+        list = new List<StructStream>();
 
         for (int i = 0; i < cont; ++i)
         {
@@ -354,12 +354,12 @@ public static class OperateActivityBaseSerializer
         list = null;
 
         Int32 cont;
-        if (!IS.Read(out cont))
+        if (!IS.Read(out cont) || cont < 0)
         {
             return false;
         }
 
-        list = new List<OperateActivityBase>(cont);
+        list = new List<OperateActivityBase>();
 
         for (int i = 0; i < cont; ++i)
         {
@@ -483,12 +483,12 @@ public static class CommonActivityInfoSerializer
         list = null;
 
         Int32 cont;
-        if (!IS.Read(out cont))
+        if (!IS.Read(out cont) || cont < 0)
         {
             return false;
         }
 
-        list = new List<CommonActivityInfo>(cont);
+        list = new List<CommonActivityInfo>();
 
         for (int i = 0; i < cont; ++i)
         {
@@ -633,12 +633,12 @@ public static class CommonActivityDetailSerializer
         list = null;
 
         Int32 cont;
-        if (!IS.Read(out cont))
+        if (!IS.Read(out cont) || cont < 0)
         {
             return false;
         }
 
-        list = new List<CommonActivityDetail>(cont);
+        list = new List<CommonActivityDetail>();
 
         for (int i = 0; i < cont; ++i)
         {
@@ -743,12 +743,12 @@ public static class CommonActivityPropertySerializer
         list = null;
 
         Int32 cont;
-        if (!IS.Read(out cont))
+        if (!IS.Read(out cont) || cont < 0)
         {
             return false;
         }
 
-        list = new List<CommonActivityProperty>(cont);
+        list = new List<CommonActivityProperty>();
 
         for (int i = 0; i < cont; ++i)
         {

@@ -99,19 +99,19 @@ public static class NextDoubleRewardSerializer
     }
 
     /// <summary>
-    /// list is null only when the count read fails.
+    /// list is null only when the count read fails or the count is negative.
     /// </summary>
     public static bool Read(ViStringIStream IS, out List<NextDoubleReward> list)
     {
         list = null;
 
         Int32 cont;
-        if (!IS.Read(out cont))
+        if (!IS.Read(out cont) || cont < 0)
         {
             return false;
         }
 
-        list = new List<NextDoubleReward>(cont);
+        list = new List<NextDoubleReward>();
 
         for (int i = 0; i < cont; ++i)
         {
@@ -243,12 +243,12 @@ public static class DoubleRewardDetailSerializer
         list = null;
 
         Int32 cont;
-        if (!IS.Read(out cont))
+        if (!IS.Read(out cont) || cont < 0)
         {
             return false;
         }
 
-        list = new List<DoubleRewardDetail>(cont);
+        list = new List<DoubleRewardDetail>();
 
         for (int i = 0; i < cont; ++i)
         {

@@ -93,12 +93,12 @@ public static class ZhengBaRankRewardSerializer
         list = null;
 
         Int32 cont;
-        if (!IS.Read(out cont))
+        if (!IS.Read(out cont) || cont < 0)
         {
             return false;
         }
 
-        list = new List<ZhengBaRankReward>(cont);
+        list = new List<ZhengBaRankReward>();
 
         for (int i = 0; i < cont; ++i)
         {
@@ -196,12 +196,12 @@ public static class ConditionInfoSerializer
         list = null;
 
         Int32 cont;
-        if (!IS.Read(out cont))
+        if (!IS.Read(out cont) || cont < 0)
         {
             return false;
         }
 
-        list = new List<ConditionInfo>(cont);
+        list = new List<ConditionInfo>();
 
         for (int i = 0; i < cont; ++i)
         {
@@ -345,12 +345,12 @@ public static class ZhuZaiZhengBaDailyInfoSerializer
         list = null;
 
         Int32 cont;
-        if (!IS.Read(out cont))
+        if (!IS.Read(out cont) || cont < 0)
         {
             return false;
         }
 
-        list = new List<ZhuZaiZhengBaDailyInfo>(cont);
+        list = new List<ZhuZaiZhengBaDailyInfo>();
 
         for (int i = 0; i < cont; ++i)
         {

@@ -72,17 +72,17 @@ public static class ShopItemPropertySerializer
         return true;
     }
     /// <summary>
-    /// If the text count is negative, the List constructor throws instead of returning false.
+    /// A negative text count returns false with a null list.
     /// </summary>
     public static bool Read (ViStringIStream IS, out List<ShopItemProperty> list)
     {
         list = null;
         int len;
-        if(!IS.Read(out len))
+        if(!IS.Read(out len) || len < 0)
         {
             return false;
         }
-        list = new List<ShopItemProperty>(len);
+        list = new List<ShopItemProperty>();
         for(int i = 0;i<len ;++i )
         {
             ShopItemProperty value;

@@ -66,11 +66,11 @@ public static class SpaceTreasureStructSerializer
     {
         list = null;
         int len;
-        if(!IS.Read(out len))
+        if(!IS.Read(out len) || len < 0)
         {
             return false;
         }
-        list = new List<SpaceTreasureStruct>(len);
+        list = new List<SpaceTreasureStruct>();
         for(int i = 0;i<len ;++i )
         {
             SpaceTreasureStruct value;

@@ -172,11 +172,11 @@ public static class SummonObjectInfoSerializer
 		// leaves it null.
 		list = null;
 		int num;
-		if (!IS.Read(out num))
+		if (!IS.Read(out num) || num < 0)
 		{
 			return false;
 		}
-		list = new System.Collections.Generic.List<SummonObjectInfo>(num);
+		list = new System.Collections.Generic.List<SummonObjectInfo>();
 		for (int i = 0; i < num; i++)
 		{
 			SummonObjectInfo value;

@@ -78,11 +78,11 @@ public static class TreasureBoxPropertySerializer
     {
         list = null;
         int len;
-        if(!IS.Read(out len))
+        if(!IS.Read(out len) || len < 0)
         {
             return false;
         }
-        list = new List<TreasureBoxProperty>(len);
+        list = new List<TreasureBoxProperty>();
         for(int i = 0;i<len ;++i )
         {
             TreasureBoxProperty value;

@@ -95,11 +95,11 @@ public static class TreasureEliteInfoSerializer
     {
         list = null;
         int len;
-        if(!IS.Read(out len))
+        if(!IS.Read(out len) || len < 0)
         {
             return false;
         }
-        list = new List<TreasureEliteInfo>(len);
+        list = new List<TreasureEliteInfo>();
         for(int i = 0;i<len ;++i )
         {
             TreasureEliteInfo value;

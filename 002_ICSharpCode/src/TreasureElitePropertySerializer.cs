@@ -107,17 +107,17 @@ public static class TreasureElitePropertySerializer
         return true;
     }
     /// <summary>
-    /// If the text count is negative, the List constructor throws instead of returning false.
+    /// A negative text count returns false with a null list.
     /// </summary>
     public static bool Read (ViStringIStream IS, out List<TreasureEliteProperty> list)
     {
         list = null;
         int len;
-        if(!IS.Read(out len))
+        if(!IS.Read(out len) || len < 0)
         {
             return false;
         }
-        list = new List<TreasureEliteProperty>(len);
+        list = new List<TreasureEliteProperty>();
         for(int i = 0;i<len ;++i )
         {
             TreasureEliteProperty value;

@@ -91,11 +91,11 @@ public static class TreasureFriendBoxInfoSerializer
     {
         list = null;
         int len;
-        if(!IS.Read(out len))
+        if(!IS.Read(out len) || len < 0)
         {
             return false;
         }
-        list = new List<TreasureFriendBoxInfo>(len);
+        list = new List<TreasureFriendBoxInfo>();
         for(int i = 0;i<len ;++i )
         {
             TreasureFriendBoxInfo value;

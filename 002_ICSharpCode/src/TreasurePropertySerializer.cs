@@ -78,11 +78,11 @@ public static class TreasurePropertySerializer
     {
         list = null;
         int len;
-        if(!IS.Read(out len))
+        if(!IS.Read(out len) || len < 0)
         {
             return false;
         }
-        list = new List<TreasureProperty>(len);
+        list = new List<TreasureProperty>();
         for(int i = 0;i<len ;++i )
         {
             TreasureProperty value;

@@ -97,7 +97,11 @@ public static class ViVector3Serialize
 	{
 		int _l_;
 		IS.Read(out _l_);
-		list = new System.Collections.Generic.List<ViVector3>(_l_);
+		list = new System.Collections.Generic.List<ViVector3>();
+		if (_l_ < 0)
+		{
+			return false;
+		}
 		for (int _i_ = 0; _i_ < _l_; _i_++)
 		{
 			ViVector3 item;

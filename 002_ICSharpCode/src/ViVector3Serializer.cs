@@ -103,7 +103,11 @@ public static class ViVector3Serializer
 		int _l_;
 		IS.Read(out _l_);
 		// On a false return, the list keeps the items read before the failure.
-		list = new System.Collections.Generic.List<ViVector3>(_l_);
+		list = new System.Collections.Generic.List<ViVector3>();
+		if (_l_ < 0)
+		{
+			return false;
+		}
 		for (int _i_ = 0; _i_ < _l_; _i_++)
 		{
 			ViVector3 item;
