@@ -50,7 +50,7 @@ public class GhostPlayerReceiveProperty : ViReceiveProperty
         this.HeroRankList.RegisterTo((ushort)1, (ViReceiveProperty)this);
         this.ArenaInfo.RegisterTo((ushort)1, (ViReceiveProperty)this);
         this.DominateAttrList.RegisterTo((ushort)1, (ViReceiveProperty)this);
-        this.EquipedBadget.RegisterTo((ushort)0, (ViReceiveProperty)this);
+        this.EquipedBadget.RegisterTo((ushort)1, (ViReceiveProperty)this);
         this.OfflineRechargeList.RegisterTo((ushort)1, (ViReceiveProperty)this);
         this.OperateActivityVersion.RegisterTo((ushort)1, (ViReceiveProperty)this);
         this.GTClientID.RegisterTo((ushort)1, (ViReceiveProperty)this);
