@@ -263,6 +263,10 @@ public class ViStringIStream {
 			// A null token parses as 0 and counts as a success.
 			value = Convert.ToSByte( _buffer[_offset] );
 		}
+		catch( OverflowException ) {
+			value = 0;
+			return false;
+		}
 		catch( FormatException  ) {
 			value = 0;
 			return false;
@@ -294,6 +298,10 @@ public class ViStringIStream {
 		try {
 			value = Convert.ToByte( _buffer[_offset] );
 		}
+		catch( OverflowException ) {
+			value = 0;
+			return false;
+		}
 		catch( FormatException  ) {
 			value = 0;
 			return false;
@@ -321,6 +329,10 @@ public class ViStringIStream {
 		try {
 			value = Convert.ToInt16( _buffer[_offset] );
 		}
+		catch( OverflowException ) {
+			value = 0;
+			return false;
+		}
 		catch( FormatException  ) {
 			value = 0;
 			return false;
@@ -344,6 +356,10 @@ public class ViStringIStream {
 
 		try {
 			value = Convert.ToUInt16( _buffer[_offset] );
+		}
+		catch( OverflowException ) {
+			value = 0;
+			return false;
 		}
 		catch( FormatException  ) {
 			value = 0;
@@ -369,6 +385,10 @@ public class ViStringIStream {
 		try {
 			value = Convert.ToInt32( _buffer[_offset] );
 		}
+		catch( OverflowException ) {
+			value = 0;
+			return false;
+		}
 		catch( FormatException  ) {
 			value = 0;
 			return false;
@@ -392,6 +412,10 @@ public class ViStringIStream {
 
 		try {
 			value = Convert.ToUInt32( _buffer[_offset] );
+		}
+		catch( OverflowException ) {
+			value = 0;
+			return false;
 		}
 		catch( FormatException  ) {
 			value = 0;
@@ -418,6 +442,10 @@ public class ViStringIStream {
 		try {
 			value = Convert.ToInt64( _buffer[_offset] );
 		}
+		catch( OverflowException ) {
+			value = 0;
+			return false;
+		}
 		catch( FormatException  ) {
 			value = 0;
 			return false;
@@ -441,6 +469,10 @@ public class ViStringIStream {
 
 		try {
 			value = Convert.ToUInt64( _buffer[_offset] );
+		}
+		catch( OverflowException ) {
+			value = 0;
+			return false;
 		}
 		catch( FormatException  ) {
 			value = 0;
