@@ -51,7 +51,7 @@ public static class JiuGongGeRewardSerializer
         int length;
         IS.Read(out length);
         // An oversized count gives an empty list of grids. No partial grid is produced.
-        if (length > IS.RemainLength)
+        if (length < 0 || length > IS.RemainLength)
         {
             list = new List<JiuGongGeReward>();
             return;
