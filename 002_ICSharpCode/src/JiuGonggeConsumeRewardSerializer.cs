@@ -36,7 +36,7 @@ public static class JiuGonggeConsumeRewardSerializer
         int length;
         IS.Read(out length);
         // A count beyond the remaining length returns an empty list.
-        if (length > IS.RemainLength)
+        if (length < 0 || length > IS.RemainLength)
         {
             list = new List<JiuGonggeConsumeReward>();
             return;
