@@ -50,7 +50,7 @@ public static class JuGongGeDetailSerializer
         int length;
         IS.Read(out length);
         // A count larger than what remains gives an empty list.
-        if (length > IS.RemainLength)
+        if (length < 0 || length > IS.RemainLength)
         {
             list = new List<JuGongGeDetail>();
             return;
