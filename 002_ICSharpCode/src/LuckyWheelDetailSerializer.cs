@@ -62,7 +62,7 @@ public static class LuckyWheelDetailSerializer
     {
         int count;
         IS.Read(out count);
-        if (count > IS.RemainLength)
+        if (count < 0 || count > IS.RemainLength)
         {
             list = new List<LuckyWheelDetail>();
             return;
