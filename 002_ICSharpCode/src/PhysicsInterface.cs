@@ -91,6 +91,7 @@ public class PhysicsInterface
             _bodyRadius = value;
             _moveRouteMotor.BodyRadius = value;
             _chargeRouteMotor.BodyRadius = value;
+            _moveDirectionMotor.BodyRadius = value;
             // Snaps the current position again, since the ground sampling depends on radius.
             _UpdatePosition(this.Position);
         }
@@ -315,8 +316,8 @@ public class PhysicsInterface
     {
         BreakCurrentRoute();
         _updateYaw = true;
-        // Starts along the current Direction; the dir argument is not used.
-        _moveDirectionMotor.Start(this.Position, this.Direction);
+        // Starts along the given dir.
+        _moveDirectionMotor.Start(this.Position, dir);
         _moveDirectionMotor.Speed = this.Speed;
         _currentRoute = _moveDirectionMotor;
 
