@@ -41,7 +41,7 @@ public static class SyncPosInfoSerializer
 		IS.Read(out num);
 		// A count larger than the remaining byte length is treated as corrupt and gives an empty
 		// list without consuming the element bytes.
-		if (num <= IS.RemainLength)
+		if (num >= 0 && num <= IS.RemainLength)
 		{
 			list = new System.Collections.Generic.List<SyncPosInfo>(num);
 			for (int i = 0; i < num; i++)
@@ -95,7 +95,11 @@ public static class SyncPosInfoSerializer
 		{
 			return false;
 		}
-		list = new System.Collections.Generic.List<SyncPosInfo>(num);
+		list = new System.Collections.Generic.List<SyncPosInfo>();
+		if (num < 0)
+		{
+			return false;
+		}
 		for (int i = 0; i < num; i++)
 		{
 			SyncPosInfo value;
