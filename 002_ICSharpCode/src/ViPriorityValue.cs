@@ -64,8 +64,8 @@ public class ViPriorityValue<T> {
     // twice.
     Detach( node );
     _Attach( node );
-    // True whenever the attached node was not the old top, even if it lands below it.
-    return !ReferenceEquals( oldTopNode, node );
+    // True whenever the top node differs from the one before the attach.
+    return !ReferenceEquals( oldTopNode, TopNode );
   }
   
   private bool _Attach(ViPriorityNode<T> node) {
