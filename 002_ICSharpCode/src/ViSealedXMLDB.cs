@@ -48,7 +48,10 @@ public static class ViSealedXMLDB<T> where T : ViSealedXMLData, new()
 	{
 		string text = "<?xml version=\"1.0\" encoding=\"utf-8\"?>";
 		Clear();
-		content = text + content;
+		if (!content.TrimStart().StartsWith("<?xml", StringComparison.Ordinal))
+		{
+			content = text + content;
+		}
 		using (MemoryStream input = new MemoryStream(Encoding.UTF8.GetBytes(content)))
 		{
 			using (XmlReader reader = XmlReader.Create(input))

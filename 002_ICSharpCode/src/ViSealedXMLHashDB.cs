@@ -200,7 +200,10 @@ public static class ViSealedXMLHashDB<DataT, DataCollectT> where DataT : ViSeale
 	{
 		Clear();
 		string text = "<?xml version=\"1.0\" encoding=\"utf-8\"?>";
-		content = text + content;
+		if (!content.TrimStart().StartsWith("<?xml", StringComparison.Ordinal))
+		{
+			content = text + content;
+		}
 		using (MemoryStream input = new MemoryStream(Encoding.UTF8.GetBytes(content)))
 		{
 			using (XmlReader reader = XmlReader.Create(input))
