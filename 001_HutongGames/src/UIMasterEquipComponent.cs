@@ -1755,14 +1755,7 @@ public class UIMasterEquipComponent : ActivityBase {
                 break;
             case EquipUpType.Type_StarUp:
                 SoundManager.Instance.PlayUISound(CommonResourceName.UISoundNames[15], 150, 1f);
-                if (this.equipCheckBox.GetComponent<UIToggle>().value)
-                {
-                    PlayerClientCellInvoker.DominateEquipStar(Player.LocalPlayer, (sbyte)((sbyte)this._curEquipPartType + 1), 1);
-                }
-                else
-                {
-                    PlayerClientCellInvoker.DominateEquipStar(Player.LocalPlayer, (sbyte)((sbyte)this._curEquipPartType + 1), 0);
-                }
+                PlayerClientCellInvoker.DominateEquipStar(Player.LocalPlayer, (sbyte)((sbyte)this._curEquipPartType + 1), (sbyte)(this.equipCheckBox.GetComponent<UIToggle>().value ? 1 : 0));
                 break;
             case EquipUpType.Type_QualityUp:
                 // Quality up also needs the set-quality level to reach RankMasterLevel.
