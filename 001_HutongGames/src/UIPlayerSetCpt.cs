@@ -2,8 +2,6 @@ using UnityEngine;
 
 public class UIPlayerSetCpt : BaseWinPanel
 {
-    public static string PlayerSetSoundState = "PlayerSetSoundState";
-
     public UILabel _tittleLab;
     public UILabel _AudioTittleLab;
     public UILabel _quantityTittleLab;
