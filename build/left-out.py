@@ -59,7 +59,18 @@ def main():
             kept[path.strip()] = reason.strip()
     git = lambda *a: subprocess.run(['git', '-C', ROOT, *a], capture_output=True, text=True).stdout
     first = git('rev-list', '--max-parents=0', 'HEAD').split()[-1]
-    files = sorted(p for p in git('ls-tree', '-r', '--name-only', first).splitlines() if p.endswith('.cs'))
+    # A first-commit file renamed since (a piece named by what it holds, a file moved) counts under its
+    # present path: the renames are followed commit by commit, oldest first.
+    where = {p: p for p in git('ls-tree', '-r', '--name-only', first).splitlines() if p.endswith('.cs')}
+    now = {p: p for p in where}
+    for line in git('log', '--reverse', '-M', '--diff-filter=R', '--name-status', '--format=',
+                    first + '..HEAD').splitlines():
+        if line.startswith('R'):
+            _, old, new = line.split('\t')
+            if old in now:
+                now[new] = now.pop(old)
+                where[now[new]] = new
+    files = sorted(where.values())
     # The game's own missing classes (GameMissing/) may wait, like the first commit's files, on files still left out.
     files += sorted(os.path.relpath(os.path.join(d, f), ROOT) for d, _, fs in os.walk(os.path.join(ROOT, MISSING))
                     for f in fs if f.endswith('.cs'))
