@@ -271,8 +271,7 @@ public class LingZangData
             {
                 for (int i = 0; i < this.TreasureList.Count; i++)
                 {
-                    bool flag = this.TreasureList[i].Rank < 5;
-                    if (flag)
+                    if (this.TreasureList[i].Rank < 5)
                     {
                         return true;
                     }
@@ -284,8 +283,7 @@ public class LingZangData
             {
                 for (int j = 0; j < this.TreasureList.Count; j++)
                 {
-                    bool flag2 = this.TreasureList[j].Rank < 4;
-                    if (flag2)
+                    if (this.TreasureList[j].Rank < 4)
                     {
                         return true;
                     }
@@ -314,10 +312,9 @@ public class LingZangData
                     while (enumerator1.MoveNext())
                     {
                         CostData up = enumerator1.Current;
-                        bool flag = up.ID == 7;
-                        if (flag)
+                        if (up.ID == 7)
                         {
-                            result = (int) up.NumCostDatas[0].Cost;
+                            result = up.NumCostDatas[0].Cost;
                         }
                     }
                 }
@@ -327,10 +324,9 @@ public class LingZangData
             {
                 for (int i = 0; i < ViSealedXMLDB<CostDatalist>.GetData(0).list.Count; i++)
                 {
-                    bool flag2 = ViSealedXMLDB<CostDatalist>.GetData(0).list[i].ID == 8;
-                    if (flag2)
+                    if (ViSealedXMLDB<CostDatalist>.GetData(0).list[i].ID == 8)
                     {
-                        result = (int) ViSealedXMLDB<CostDatalist>.GetData(0).list[i].NumCostDatas[0].Cost;
+                        result = ViSealedXMLDB<CostDatalist>.GetData(0).list[i].NumCostDatas[0].Cost;
                     }
                 }
 
@@ -340,10 +336,9 @@ public class LingZangData
             {
                 for (int j = 0; j < ViSealedXMLDB<CostDatalist>.GetData(0).list.Count; j++)
                 {
-                    bool flag3 = ViSealedXMLDB<CostDatalist>.GetData(0).list[j].ID == 9;
-                    if (flag3)
+                    if (ViSealedXMLDB<CostDatalist>.GetData(0).list[j].ID == 9)
                     {
-                        result = (int) ViSealedXMLDB<CostDatalist>.GetData(0).list[j].NumCostDatas[0].Cost;
+                        result = ViSealedXMLDB<CostDatalist>.GetData(0).list[j].NumCostDatas[0].Cost;
                     }
                 }
 
@@ -361,8 +356,8 @@ public class LingZangData
     /// </summary>
     public int GetRefreshCost(LingZangRefreshType type)
     {
-        int num = 0;
-        int num2 = 0;
+        int unitCost = 0;
+        int mapCount = 0;
         switch (type)
         {
             case LingZangRefreshType.suiJi:
@@ -372,20 +367,18 @@ public class LingZangData
                     while (enumerator.MoveNext())
                     {
                         CostData current = enumerator.Current;
-                        bool flag = current.ID == 7;
-                        if (flag)
+                        if (current.ID == 7)
                         {
-                            num = (int) current.NumCostDatas[0].Cost;
+                            unitCost = current.NumCostDatas[0].Cost;
                         }
                     }
                 }
 
                 for (int i = 0; i < this.TreasureList.Count; i++)
                 {
-                    bool flag2 = this.TreasureList[i].Rank < 5;
-                    if (flag2)
+                    if (this.TreasureList[i].Rank < 5)
                     {
-                        num2++;
+                        mapCount++;
                     }
                 }
 
@@ -394,19 +387,17 @@ public class LingZangData
             {
                 for (int j = 0; j < ViSealedXMLDB<CostDatalist>.GetData(0).list.Count; j++)
                 {
-                    bool flag3 = ViSealedXMLDB<CostDatalist>.GetData(0).list[j].ID == 8;
-                    if (flag3)
+                    if (ViSealedXMLDB<CostDatalist>.GetData(0).list[j].ID == 8)
                     {
-                        num = (int) ViSealedXMLDB<CostDatalist>.GetData(0).list[j].NumCostDatas[0].Cost;
+                        unitCost = ViSealedXMLDB<CostDatalist>.GetData(0).list[j].NumCostDatas[0].Cost;
                     }
                 }
 
                 for (int k = 0; k < this.TreasureList.Count; k++)
                 {
-                    bool flag4 = this.TreasureList[k].Rank < 4;
-                    if (flag4)
+                    if (this.TreasureList[k].Rank < 4)
                     {
-                        num2++;
+                        mapCount++;
                     }
                 }
 
@@ -416,19 +407,17 @@ public class LingZangData
             {
                 for (int l = 0; l < ViSealedXMLDB<CostDatalist>.GetData(0).list.Count; l++)
                 {
-                    bool flag5 = ViSealedXMLDB<CostDatalist>.GetData(0).list[l].ID == 9;
-                    if (flag5)
+                    if (ViSealedXMLDB<CostDatalist>.GetData(0).list[l].ID == 9)
                     {
-                        num = (int) ViSealedXMLDB<CostDatalist>.GetData(0).list[l].NumCostDatas[0].Cost;
+                        unitCost = ViSealedXMLDB<CostDatalist>.GetData(0).list[l].NumCostDatas[0].Cost;
                     }
                 }
 
                 for (int m = 0; m < this.TreasureList.Count; m++)
                 {
-                    bool flag6 = this.TreasureList[m].Rank < 5;
-                    if (flag6)
+                    if (this.TreasureList[m].Rank < 5)
                     {
-                        num2++;
+                        mapCount++;
                     }
                 }
 
@@ -436,26 +425,25 @@ public class LingZangData
             }
         }
 
-        return num * num2;
+        return unitCost * mapCount;
     }
 
     /// <summary>
-    /// A CostType of 1, or no matching row, since num starts at 1, gives "JinBi". Any other
+    /// A CostType of 1, or no matching row, since costType starts at 1, gives "JinBi". Any other
     /// CostType gives "ZuanShi".
     /// </summary>
     public string GetRefreshCostType(LingZangRefreshType type)
     {
-        int num = 1;
+        int costType = 1;
         switch (type)
         {
             case LingZangRefreshType.suiJi:
             {
                 for (int i = 0; i < ViSealedXMLDB<CostDatalist>.GetData(0).list.Count; i++)
                 {
-                    bool flag = ViSealedXMLDB<CostDatalist>.GetData(0).list[i].ID == 7;
-                    if (flag)
+                    if (ViSealedXMLDB<CostDatalist>.GetData(0).list[i].ID == 7)
                     {
-                        num = (int) ViSealedXMLDB<CostDatalist>.GetData(0).list[i].CostType;
+                        costType = ViSealedXMLDB<CostDatalist>.GetData(0).list[i].CostType;
                     }
                 }
 
@@ -465,10 +453,9 @@ public class LingZangData
             {
                 for (int j = 0; j < ViSealedXMLDB<CostDatalist>.GetData(0).list.Count; j++)
                 {
-                    bool flag2 = ViSealedXMLDB<CostDatalist>.GetData(0).list[j].ID == 8;
-                    if (flag2)
+                    if (ViSealedXMLDB<CostDatalist>.GetData(0).list[j].ID == 8)
                     {
-                        num = (int) ViSealedXMLDB<CostDatalist>.GetData(0).list[j].CostType;
+                        costType = ViSealedXMLDB<CostDatalist>.GetData(0).list[j].CostType;
                     }
                 }
 
@@ -478,10 +465,9 @@ public class LingZangData
             {
                 for (int k = 0; k < ViSealedXMLDB<CostDatalist>.GetData(0).list.Count; k++)
                 {
-                    bool flag3 = ViSealedXMLDB<CostDatalist>.GetData(0).list[k].ID == 9;
-                    if (flag3)
+                    if (ViSealedXMLDB<CostDatalist>.GetData(0).list[k].ID == 9)
                     {
-                        num = (int) ViSealedXMLDB<CostDatalist>.GetData(0).list[k].CostType;
+                        costType = ViSealedXMLDB<CostDatalist>.GetData(0).list[k].CostType;
                     }
                 }
 
@@ -489,9 +475,8 @@ public class LingZangData
             }
         }
 
-        bool flag4 = num == 1;
         string result;
-        if (flag4)
+        if (costType == 1)
         {
             result = "JinBi";
         }
@@ -553,35 +538,32 @@ public class LingZangData
                 }
 
                 this._treasurePanelList.Clear();
-                int num = 0;
+                int panelIndex = 0;
                 // Adjacent maps go in one panel when they share both TriggerID / 10000 and Rank
                 // with the panel's first entry. Otherwise a new panel is opened. For example,
                 // 30205 and 30117 at rank 3 share a panel, while a following 20990 starts a new
                 // one.
                 for (int i = 0; i < this._treasureList.Count; i++)
                 {
-                    bool flag = this._treasurePanelList.Count > num;
-                    if (flag)
+                    if (this._treasurePanelList.Count > panelIndex)
                     {
-                        bool flag2 = this._treasurePanelList[num][0].TriggerID / 10000 ==
-                                     this._treasureList[i].TriggerID / 10000;
-                        if (flag2)
+                        if (this._treasurePanelList[panelIndex][0].TriggerID / 10000 ==
+                                     this._treasureList[i].TriggerID / 10000)
                         {
-                            bool flag3 = this._treasurePanelList[num][0].Rank == this._treasureList[i].Rank;
-                            if (flag3)
+                            if (this._treasurePanelList[panelIndex][0].Rank == this._treasureList[i].Rank)
                             {
-                                this._treasurePanelList[num].Add(this._treasureList[i]);
+                                this._treasurePanelList[panelIndex].Add(this._treasureList[i]);
                                 continue;
                             }
                         }
 
-                        // num only advances when a panel already exists at num, so the first map
+                        // panelIndex only advances when a panel already exists at panelIndex, so the first map
                         // creates panel 0 without skipping an index.
-                        num++;
+                        panelIndex++;
                     }
 
                     this._treasurePanelList.Add(new List<TreasureProperty>());
-                    this._treasurePanelList[num].Add(this._treasureList[i]);
+                    this._treasurePanelList[panelIndex].Add(this._treasureList[i]);
                 }
             }
 
@@ -593,9 +575,8 @@ public class LingZangData
     {
         get
         {
-            bool flag = Player.LocalPlayer.Property.TreasureList.Array.Count <= 0;
             bool result;
-            if (flag)
+            if (Player.LocalPlayer.Property.TreasureList.Array.Count <= 0)
             {
                 result = false;
             }
@@ -620,25 +601,22 @@ public class LingZangData
     /// </summary>
     public string GetTime()
     {
-        int num = 5184000 - this._timeCherp();
-        bool flag = num <= 0;
+        int remaining = 5184000 - this._timeCherp();
         string result;
-        if (flag)
+        if (remaining <= 0)
         {
             result = null;
         }
         else
         {
-            DateTime dateTime = ViTickCount.Date((long) (num * 100));
-            bool flag2 = dateTime.Hour >= 1;
-            if (flag2)
+            DateTime dateTime = ViTickCount.Date((long) (remaining * 100));
+            if (dateTime.Hour >= 1)
             {
                 result = string.Format(this._GetTextName(15221), dateTime.Hour, dateTime.Minute);
             }
             else
             {
-                bool flag3 = dateTime.Minute >= 1;
-                if (flag3)
+                if (dateTime.Minute >= 1)
                 {
                     result = string.Format(this._GetTextName(15222), dateTime.Minute, dateTime.Second);
                 }
@@ -669,20 +647,18 @@ public class LingZangData
     /// </summary>
     public TreasureAreaData GetTreasureAreaData(int triggerId)
     {
-        bool flag = triggerId <= 0;
-        if (flag)
+        if (triggerId <= 0)
         {
             HayUtil.Debug.Log("mapId不能<= 0");
         }
         else
         {
-            int num = triggerId / 10000;
+            int city = triggerId / 10000;
             TreasureAreaData treasureAreaData = null;
             for (int i = 0; i < this.TreasureDataList.Count; i++)
             {
                 treasureAreaData = this.TreasureDataList[i];
-                bool flag2 = treasureAreaData.City == num;
-                if (flag2)
+                if (treasureAreaData.City == city)
                 {
                     return treasureAreaData;
                 }
@@ -709,8 +685,7 @@ public class LingZangData
     public void RemoveFriendBox(int index)
     {
         this._friendBoxInfoList.RemoveAt(index);
-        bool flag = AllWndInstance.Instance.ReLingZangIns.Comp != null;
-        if (flag)
+        if (AllWndInstance.Instance.ReLingZangIns.Comp != null)
         {
             AllWndInstance.Instance.ReLingZangIns.Comp.RefreshFriendBox();
         }
@@ -721,12 +696,10 @@ public class LingZangData
     /// </summary>
     private int BoxCompare(TreasureFriendBoxInfo left, TreasureFriendBoxInfo right)
     {
-        bool flag = left.SelfGain != right.SelfGain;
         int result;
-        if (flag)
+        if (left.SelfGain != right.SelfGain)
         {
-            bool flag2 = left.SelfGain == 0;
-            if (flag2)
+            if (left.SelfGain == 0)
             {
                 result = -1;
             }
@@ -737,22 +710,19 @@ public class LingZangData
         }
         else
         {
-            bool flag3 = left.Rank > right.Rank;
-            if (flag3)
+            if (left.Rank > right.Rank)
             {
                 result = -1;
             }
             else
             {
-                bool flag4 = left.Rank < right.Rank;
-                if (flag4)
+                if (left.Rank < right.Rank)
                 {
                     result = 1;
                 }
                 else
                 {
-                    bool flag5 = left.FinishTime < right.FinishTime;
-                    if (flag5)
+                    if (left.FinishTime < right.FinishTime)
                     {
                         result = -1;
                     }
@@ -773,26 +743,22 @@ public class LingZangData
     /// </summary>
     private int Compare(TreasureFriendBoxInfo left, TreasureFriendBoxInfo right)
     {
-        bool flag = left.SelfGain == right.SelfGain;
         int result;
-        if (flag)
+        if (left.SelfGain == right.SelfGain)
         {
-            bool flag2 = left.Rank > right.Rank;
-            if (flag2)
+            if (left.Rank > right.Rank)
             {
                 result = -1;
             }
             else
             {
-                bool flag3 = left.Rank < right.Rank;
-                if (flag3)
+                if (left.Rank < right.Rank)
                 {
                     result = 1;
                 }
                 else
                 {
-                    bool flag4 = left.FinishTime > right.FinishTime;
-                    if (flag4)
+                    if (left.FinishTime > right.FinishTime)
                     {
                         result = 1;
                     }
@@ -805,8 +771,7 @@ public class LingZangData
         }
         else
         {
-            bool flag5 = left.SelfGain == 0;
-            if (flag5)
+            if (left.SelfGain == 0)
             {
                 result = -1;
             }
@@ -828,11 +793,9 @@ public class LingZangData
         this._friendBoxInfoList = kList;
         for (int i = 0; i < kList.Count; i++)
         {
-            bool flag = kList[i].BoxIndex == this._curGetBoxId;
-            if (flag)
+            if (kList[i].BoxIndex == this._curGetBoxId)
             {
-                bool flag2 = kList[i].SelfGain == 1 && AllWndInstance.Instance.ReLingZangIns.Comp != null;
-                if (flag2)
+                if (kList[i].SelfGain == 1 && AllWndInstance.Instance.ReLingZangIns.Comp != null)
                 {
                     AllWndInstance.Instance.ReLingZangIns.Comp.RefreshSingleBox();
                 }
@@ -842,8 +805,7 @@ public class LingZangData
         }
 
         this._friendBoxInfoList.Sort(BoxCompare);
-        bool flag3 = AllWndInstance.Instance.ReLingZangIns.Comp != null;
-        if (flag3)
+        if (AllWndInstance.Instance.ReLingZangIns.Comp != null)
         {
             AllWndInstance.Instance.ReLingZangIns.Comp.RefreshFriendBox();
         }
@@ -860,8 +822,7 @@ public class LingZangData
     /// </summary>
     public void GetFriendBoxReward(int boxId)
     {
-        bool flag = boxId <= 0;
-        if (flag)
+        if (boxId <= 0)
         {
             HayUtil.Debug.Log(string.Format("ID 有误，boxId = {0}", boxId));
         }
@@ -983,9 +944,8 @@ public class LingZangData
     /// </summary>
     private int Compare(TreasureProperty left, TreasureProperty right)
     {
-        bool flag = left.Rank != right.Rank;
         int result;
-        if (flag)
+        if (left.Rank != right.Rank)
         {
             result = (int) (right.Rank - left.Rank);
         }
@@ -1002,16 +962,14 @@ public class LingZangData
     /// </summary>
     public void OnRefreshTreasure(int errorCode)
     {
-        bool flag = errorCode == 2;
-        if (flag)
+        if (errorCode == 2)
         {
             cWndManager.Instance.OutCallActiveResidentWnd(WndModuleDefine.WNDMODULE.WND_TouchNotice);
             AllWndInstance.Instance.TouchNoticeWndInstance.ShowMessage(string.Empty, this._GetTextName(15038));
         }
         else
         {
-            bool flag2 = errorCode == 3;
-            if (flag2)
+            if (errorCode == 3)
             {
                 cWndManager.Instance.OutCallActiveResidentWnd(WndModuleDefine.WNDMODULE.WND_TouchNotice);
                 AllWndInstance.Instance.TouchNoticeWndInstance.ShowMessage(string.Empty,
@@ -1042,27 +1000,24 @@ public class LingZangData
     /// </summary>
     public bool TryClearCD(ref ControlProperty controlProperty, bool checkFlag = false)
     {
-        long num = this.CheckClearCD(ref controlProperty);
-        bool flag = num > 0L;
-        if (flag)
+        long cdLeft = this.CheckClearCD(ref controlProperty);
+        if (cdLeft > 0L)
         {
-            bool flag2 = !checkFlag || controlProperty.Flag > 0u;
-            if (flag2)
+            if (!checkFlag || controlProperty.Flag > 0u)
             {
-                int num2;
-                int num3;
+                int minutes;
+                int seconds;
                 // The first value from GetTime is multiplied by the unit cost in cost row 14. If
                 // there is no row 14, the price is that value alone. For example, 3 with a unit
                 // cost of 5 gives 15.
-                ViTickCount.GetTime(num, out num2, out num3);
-                int cost = num2;
+                ViTickCount.GetTime(cdLeft, out minutes, out seconds);
+                int cost = minutes;
                 for (int i = 0; i < ViSealedXMLDB<CostDatalist>.GetData(0).list.Count; i++)
                 {
                     CostData costData = ViSealedXMLDB<CostDatalist>.GetData(0).list[i];
-                    bool flag3 = costData.ID == 14;
-                    if (flag3)
+                    if (costData.ID == 14)
                     {
-                        cost = num2 * costData.NumCostDatas[0].Cost;
+                        cost = minutes * costData.NumCostDatas[0].Cost;
                         break;
                     }
                 }
@@ -1072,8 +1027,7 @@ public class LingZangData
                     // The balance is checked when the player confirms, not when the prompt opens,
                     // so it reflects any change made in between. Too little YuanBao leads to the
                     // recharge window instead of the server request.
-                    bool flag4 = Player.LocalPlayer.YuanBao < cost;
-                    if (flag4)
+                    if (Player.LocalPlayer.YuanBao < cost)
                     {
                         UICommon.ShowMessageBox(UICommon.GetTextName(77268), delegate()
                         {
