@@ -307,20 +307,20 @@ public class UITaskComponent : BaseSubPanelComp
         // Picks the first visible index so the chapter sits third of five in view, clamped at both
         // ends. Example: with 10 chapters, index 1 gives 0, index 5 gives 3, index 8 gives 5.
         // Fewer than five chapters near the end gives a negative start.
-        int num = this._chapterDataList.IndexOf(ChapterDataManager.Instance.GetData((uint)chapterId));
-        if (num <= 2)
+        int showIndex = this._chapterDataList.IndexOf(ChapterDataManager.Instance.GetData((uint)chapterId));
+        if (showIndex <= 2)
         {
-            num = 0;
+            showIndex = 0;
         }
-        else if (num >= this._chapterDataList.Count - 3)
+        else if (showIndex >= this._chapterDataList.Count - 3)
         {
-            num = this._chapterDataList.Count - 5;
+            showIndex = this._chapterDataList.Count - 5;
         }
         else
         {
-            num -= 2;
+            showIndex -= 2;
         }
-        return num;
+        return showIndex;
     }
 
     private void _ChapterPanelForceScroll(int chapterId, bool ignoreRedPoint = false)
@@ -333,51 +333,51 @@ public class UITaskComponent : BaseSubPanelComp
         {
             for (int i = 0; i < this._chapterDataList.Count; i++)
             {
-                int num = 0;
+                int starCount = 0;
                 // Chapter reward claim bits are indexed by mode plus one. Example: the normal
                 // mode, index 0, tests bit 1, value 2; nightmare, index 2, tests bit 3, value 8.
-                int num2 = 1 << (int)(this._curTaskType + 1);
+                int rewardBit = 1 << (int)(this._curTaskType + 1);
                 ReceiveDataChapterProperty chapter = Player.LocalPlayer.GetChapter(this._chapterDataList[i].ID);
-                int num3 = 0;
+                int gainReward = 0;
                 if (chapter != null)
                 {
-                    num3 = (int)chapter.GainReward;
+                    gainReward = (int)chapter.GainReward;
                 }
-                int num4 = 0;
+                int fightCount = 0;
                 if (this._curTaskType == TaskType.Type_EMeng)
                 {
                     MissionProperty missionProperty;
                     int count = 0;
                     if (LocalPlayerControler.Instance.TryGetMissionProperty(this._chapterDataList[i].EliteMission, out missionProperty))
                     {
-                        num = UICommon.GetStarCount(missionProperty.Star);
+                        starCount = UICommon.GetStarCount(missionProperty.Star);
                         count = missionProperty.Count;
                     }
-                    num4 = MissionDataManager.Instance.GetEMengFightCountByChapterId(this._chapterDataList[i].ID);
+                    fightCount = MissionDataManager.Instance.GetEMengFightCountByChapterId(this._chapterDataList[i].ID);
                 }
                 else if (this._curTaskType == TaskType.Type_PuTong)
                 {
-                    num = this._puTongChapterStarDic[this._chapterDataList[i].ID];
-                    num4 = MissionDataManager.Instance.GetPuTongFightCountByChapterId(this._chapterDataList[i].ID);
+                    starCount = this._puTongChapterStarDic[this._chapterDataList[i].ID];
+                    fightCount = MissionDataManager.Instance.GetPuTongFightCountByChapterId(this._chapterDataList[i].ID);
                 }
                 else if (this._curTaskType == TaskType.Type_TelvarelYing)
                 {
-                    num = this._telvarelYingChapterStarDic[this._chapterDataList[i].ID];
-                    num4 = MissionDataManager.Instance.GetTelvarelYingFightCountByChapterId(this._chapterDataList[i].ID);
+                    starCount = this._telvarelYingChapterStarDic[this._chapterDataList[i].ID];
+                    fightCount = MissionDataManager.Instance.GetTelvarelYingFightCountByChapterId(this._chapterDataList[i].ID);
                 }
                 // Steers the scroll target to the first chapter before the requested one whose
                 // stars are all earned (three per stage) and whose chest for this mode is still
                 // unclaimed.
-                if (num == num4 * 3 && (num3 & num2) != num2 && this._chapterDataList[i].ID < chapterId)
+                if (starCount == fightCount * 3 && (gainReward & rewardBit) != rewardBit && this._chapterDataList[i].ID < chapterId)
                 {
                     chapterId = this._chapterDataList[i].ID;
                     break;
                 }
             }
         }
-        int num5 = this._GetShowChapterIndex(chapterId);
-        this._showChapterId = this._chapterDataList[num5].ID;
-        this.chapterPanel.ForceScroll(num5);
+        int showIndex = this._GetShowChapterIndex(chapterId);
+        this._showChapterId = this._chapterDataList[showIndex].ID;
+        this.chapterPanel.ForceScroll(showIndex);
     }
 
     public void EMengBtnOnClick(GameObject go)
@@ -603,71 +603,71 @@ public class UITaskComponent : BaseSubPanelComp
         go.transform.Find("Title/Chapter").GetComponent<UILabel>().text = UICommon.GetLocalText(int.Parse(chapterData.NameID)).Replace("\\n", "\n");
         go.transform.Find("Texture").GetComponent<UITexture>().mainTexture = ResourceMoudle.LoadAsset<Texture2D>(SysInfosVars.GetPNGFileName(chapterData.image), ResType.T_UIDynamicTexture);
         go.transform.Find("Texture").GetComponent<UITexture>().mbReleaseResWhenDestroyManualFlag = true;
-        GameObject gameObject = go.transform.Find("StarInfo").gameObject;
-        GameObject gameObject2 = go.transform.Find("TelvarelYing").gameObject;
-        GameObject gameObject3 = go.transform.Find("Limit").gameObject;
-        UILabel component = gameObject3.transform.Find("Label").GetComponent<UILabel>();
-        GameObject gameObject4 = go.transform.Find("TreasureBox/TreasureBoxBtn").gameObject;
-        UIEventListener.Get(gameObject4).onClick = new UIEventListener.VoidDelegate(this._TreasureBoxBtnOnClick);
-        gameObject4.GetComponent<BoxCollider>().enabled = true;
-        UISprite component2 = gameObject4.transform.Find("Background").GetComponent<UISprite>();
-        GameObject gameObject5 = go.transform.Find("TreasureBox/Effect_UI_baoxiangstar").gameObject;
-        CornerMaskComp component3 = gameObject4.transform.Find("UICornerMark").GetComponent<CornerMaskComp>();
-        component3.ItemId = chapterData.ID.ToString();
-        int num = 0;
-        int num2 = 1 << (int)(this._curTaskType + 1);
+        GameObject starInfo = go.transform.Find("StarInfo").gameObject;
+        GameObject telvarelYingObj = go.transform.Find("TelvarelYing").gameObject;
+        GameObject limitObj = go.transform.Find("Limit").gameObject;
+        UILabel limitLabel = limitObj.transform.Find("Label").GetComponent<UILabel>();
+        GameObject treasureBoxBtn = go.transform.Find("TreasureBox/TreasureBoxBtn").gameObject;
+        UIEventListener.Get(treasureBoxBtn).onClick = new UIEventListener.VoidDelegate(this._TreasureBoxBtnOnClick);
+        treasureBoxBtn.GetComponent<BoxCollider>().enabled = true;
+        UISprite boxBackground = treasureBoxBtn.transform.Find("Background").GetComponent<UISprite>();
+        GameObject boxEffect = go.transform.Find("TreasureBox/Effect_UI_baoxiangstar").gameObject;
+        CornerMaskComp cornerMark = treasureBoxBtn.transform.Find("UICornerMark").GetComponent<CornerMaskComp>();
+        cornerMark.ItemId = chapterData.ID.ToString();
+        int starCount = 0;
+        int rewardBit = 1 << (int)(this._curTaskType + 1);
         ReceiveDataChapterProperty chapter = Player.LocalPlayer.GetChapter(chapterData.ID);
-        int num3 = 0;
+        int gainReward = 0;
         if (chapter != null)
         {
-            num3 = (int)chapter.GainReward;
+            gainReward = (int)chapter.GainReward;
         }
-        UISprite component4 = go.transform.Find("Frame").GetComponent<UISprite>();
-        int num4 = 0;
+        UISprite frame = go.transform.Find("Frame").GetComponent<UISprite>();
+        int fightCount = 0;
         if (this._curTaskType == TaskType.Type_EMeng)
         {
             go.transform.Find("spMultiple").gameObject.SetActive(Player.LocalPlayer.GetDoubleRewardRate(DoubleRewardType.TYPE_EMENG) > 1);
-            gameObject2.SetActive(false);
-            component3.targetType = ECornerMark.eTaskNightmareTreasureBox;
-            component4.spriteName = "TongYongKuang1_2";
+            telvarelYingObj.SetActive(false);
+            cornerMark.targetType = ECornerMark.eTaskNightmareTreasureBox;
+            frame.spriteName = "TongYongKuang1_2";
             MissionProperty missionProperty;
             int count = 0;
             if (LocalPlayerControler.Instance.TryGetMissionProperty(taskData.EliteMission.ID, out missionProperty))
             {
-                num = UICommon.GetStarCount(missionProperty.Star);
+                starCount = UICommon.GetStarCount(missionProperty.Star);
                 count = missionProperty.Count;
             }
-            num4 = MissionDataManager.Instance.GetEMengFightCountByChapterId(chapterData.ID);
-            this._SetTreasureBoxState(num, num4 * 3, num3, num2, component2, gameObject5);
+            fightCount = MissionDataManager.Instance.GetEMengFightCountByChapterId(chapterData.ID);
+            this._SetTreasureBoxState(starCount, fightCount * 3, gainReward, rewardBit, boxBackground, boxEffect);
         }
         else
         {
-            gameObject2.SetActive(false);
+            telvarelYingObj.SetActive(false);
             if (this._curTaskType == TaskType.Type_PuTong)
             {
                 go.transform.Find("spMultiple").gameObject.SetActive(Player.LocalPlayer.GetDoubleRewardRate(DoubleRewardType.TYPE_NORMAL) > 1);
-                component3.targetType = ECornerMark.eTaskTreasureBox;
-                num = this._puTongChapterStarDic[chapterData.ID];
-                num4 = MissionDataManager.Instance.GetPuTongFightCountByChapterId(chapterData.ID);
-                component4.spriteName = "TongYongKuang1";
+                cornerMark.targetType = ECornerMark.eTaskTreasureBox;
+                starCount = this._puTongChapterStarDic[chapterData.ID];
+                fightCount = MissionDataManager.Instance.GetPuTongFightCountByChapterId(chapterData.ID);
+                frame.spriteName = "TongYongKuang1";
             }
             else if (this._curTaskType == TaskType.Type_TelvarelYing)
             {
                 go.transform.Find("spMultiple").gameObject.SetActive(Player.LocalPlayer.GetDoubleRewardRate(DoubleRewardType.TYPE_ELITE) > 1);
-                component3.targetType = ECornerMark.eTaskEliteTreasureBox;
-                num = this._telvarelYingChapterStarDic[chapterData.ID];
-                num4 = MissionDataManager.Instance.GetTelvarelYingFightCountByChapterId(chapterData.ID);
-                component4.spriteName = "TongYongKuang1_1";
+                cornerMark.targetType = ECornerMark.eTaskEliteTreasureBox;
+                starCount = this._telvarelYingChapterStarDic[chapterData.ID];
+                fightCount = MissionDataManager.Instance.GetTelvarelYingFightCountByChapterId(chapterData.ID);
+                frame.spriteName = "TongYongKuang1_1";
             }
-            this._SetTreasureBoxState(num, num4 * 3, num3, num2, component2, gameObject5);
+            this._SetTreasureBoxState(starCount, fightCount * 3, gainReward, rewardBit, boxBackground, boxEffect);
         }
-        gameObject.transform.Find("Label").GetComponent<UILabel>().text = (string.Concat(new object[]
+        starInfo.transform.Find("Label").GetComponent<UILabel>().text = (string.Concat(new object[]
 		{
-			num,
+			starCount,
 			"/",
-			num4 * 3
+			fightCount * 3
 		}));
-        gameObject3.SetActive(false);
+        limitObj.SetActive(false);
         Dictionary<int, MissionData> dictionary;
         MissionData data;
         Dictionary<int, Dictionary<int, MissionData>> dictionary2;
@@ -691,18 +691,18 @@ public class UITaskComponent : BaseSubPanelComp
         {
             if (this._curTaskType == TaskType.Type_PuTong)
             {
-                gameObject3.SetActive(true);
-                component.text = string.Format(_GetTextName(696), chapterData.Sequence - 1);
+                limitObj.SetActive(true);
+                limitLabel.text = string.Format(_GetTextName(696), chapterData.Sequence - 1);
             }
             else if (this._curTaskType == TaskType.Type_TelvarelYing)
             {
-                gameObject3.SetActive(true);
-                component.text = string.Format(_GetTextName(690), chapterData.Sequence - 1);
+                limitObj.SetActive(true);
+                limitLabel.text = string.Format(_GetTextName(690), chapterData.Sequence - 1);
             }
             else if (this._curTaskType == TaskType.Type_EMeng)
             {
-                gameObject3.SetActive(true);
-                component.text = string.Format(_GetTextName(691), chapterData.Sequence - 1);
+                limitObj.SetActive(true);
+                limitLabel.text = string.Format(_GetTextName(691), chapterData.Sequence - 1);
             }
         }
         else if (!this._MissionOpen(data))
@@ -710,8 +710,8 @@ public class UITaskComponent : BaseSubPanelComp
             TaskTableData task = UIDataMgr.Ins.TaskBusinessData.GetTask(data.OpenTask);
             if (task != null)
             {
-                gameObject3.SetActive(true);
-                component.text = string.Format(_GetTextName(678), task.ChapterID);
+                limitObj.SetActive(true);
+                limitLabel.text = string.Format(_GetTextName(678), task.ChapterID);
             }
         }
         UIEventListener.Get(go).onClick = new UIEventListener.VoidDelegate(this._OpenMission);
@@ -733,11 +733,11 @@ public class UITaskComponent : BaseSubPanelComp
         }
     }
 
-    private void _SetTreasureBoxState(int starCount, int starTotalCount, int gainReward, int flag, UISprite treasureBox, GameObject effect)
+    private void _SetTreasureBoxState(int starCount, int starTotalCount, int gainReward, int rewardBit, UISprite treasureBox, GameObject effect)
     {
         if (starCount == starTotalCount)
         {
-            if ((gainReward & flag) == flag)
+            if ((gainReward & rewardBit) == rewardBit)
             {
                 treasureBox.spriteName = "YiLingQu";
                 effect.SetActive(false);
@@ -799,46 +799,46 @@ public class UITaskComponent : BaseSubPanelComp
         SoundManager.Instance.PlayBtnScrollOpenSound();
         Item[] items = new Item[0];
         int chapterID = go.transform.parent.parent.GetComponent<TaskData>().ChapterId;
-        int num = 0;
-        bool flag = false;
-        int num2 = 0;
+        int rewardId = 0;
+        bool allStarsEarned = false;
+        int starCount = 0;
         if (this._curTaskType == TaskType.Type_PuTong)
         {
-            num = ChapterDataManager.Instance.GetData((uint)chapterID).ChapterRewardID;
-            num2 = this._puTongChapterStarDic[chapterID];
-            if (num2 == MissionDataManager.Instance.GetPuTongFightCountByChapterId(chapterID) * 3)
+            rewardId = ChapterDataManager.Instance.GetData((uint)chapterID).ChapterRewardID;
+            starCount = this._puTongChapterStarDic[chapterID];
+            if (starCount == MissionDataManager.Instance.GetPuTongFightCountByChapterId(chapterID) * 3)
             {
-                flag = true;
+                allStarsEarned = true;
             }
         }
         else if (this._curTaskType == TaskType.Type_TelvarelYing)
         {
-            num = ChapterDataManager.Instance.GetData((uint)chapterID).ChapterEliteReward;
-            num2 = this._telvarelYingChapterStarDic[chapterID];
-            if (num2 == MissionDataManager.Instance.GetTelvarelYingFightCountByChapterId(chapterID) * 3)
+            rewardId = ChapterDataManager.Instance.GetData((uint)chapterID).ChapterEliteReward;
+            starCount = this._telvarelYingChapterStarDic[chapterID];
+            if (starCount == MissionDataManager.Instance.GetTelvarelYingFightCountByChapterId(chapterID) * 3)
             {
-                flag = true;
+                allStarsEarned = true;
             }
         }
         else if (this._curTaskType == TaskType.Type_EMeng)
         {
-            num = ChapterDataManager.Instance.GetData((uint)chapterID).ChapterNightmareReward;
+            rewardId = ChapterDataManager.Instance.GetData((uint)chapterID).ChapterNightmareReward;
             int id = ChapterDataManager.Instance.GetData((uint)chapterID).EliteMission;
             MissionProperty missionProperty;
             if (LocalPlayerControler.Instance.TryGetMissionProperty(id, out missionProperty))
             {
-                num2 = UICommon.GetStarCount(missionProperty.Star);
+                starCount = UICommon.GetStarCount(missionProperty.Star);
                 // Nightmare chapters hold a single elite stage, so the chest needs exactly its
                 // three stars.
-                if (num2 == 3)
+                if (starCount == 3)
                 {
-                    flag = true;
+                    allStarsEarned = true;
                 }
             }
         }
         for (int i = 0; i < ViSealedXMLDB<RewardDatalist>.GetData(0).missionList.Count; i++)
         {
-            if (ViSealedXMLDB<RewardDatalist>.GetData(0).missionList[i].ID == num)
+            if (ViSealedXMLDB<RewardDatalist>.GetData(0).missionList[i].ID == rewardId)
             {
                 items = new Item[ViSealedXMLDB<RewardDatalist>.GetData(0).missionList[i].Items.Count];
                 for (int j = 0; j < items.Length; j++)
@@ -849,20 +849,20 @@ public class UITaskComponent : BaseSubPanelComp
             }
         }
         ReceiveDataChapterProperty chapter = Player.LocalPlayer.GetChapter(chapterID);
-        // Same bit layout as the flag used on the chapter cards: bit (mode + 1) of GainReward set
+        // Same bit layout as the rewardBit used on the chapter cards: bit (mode + 1) of GainReward set
         // means this mode's chest was already claimed. A missing chapter record counts as
         // unclaimed.
-        bool flag2 = chapter == null ? false : (((int)chapter.GainReward >> (int)(this._curTaskType + 1) & 1) == 1);
+        bool rewardClaimed = chapter == null ? false : (((int)chapter.GainReward >> (int)(this._curTaskType + 1) & 1) == 1);
         // Full stars with the chest unclaimed sends the claim to the server directly; otherwise
         // the chest window only previews the items with their state.
-        if (flag && !flag2)
+        if (allStarsEarned && !rewardClaimed)
         {
             UIDataMgr.Ins.Task.SetChapterTreasureInfo(this._curTaskType, items);
             PlayerClientCellInvoker.GainChapterReward(Player.LocalPlayer, (uint)chapterID, (sbyte)(this._curTaskType + 1));
             return;
         }
         cWndManager.Instance.OutCallActiveResidentWnd(WndModuleDefine.WNDMODULE.WND_GetStoryTreasureBox);
-        AllWndInstance.Instance.GetStoryTreasureBoxWndInstance.Comp.SetData(items, this._curTaskType, chapterID, flag, flag2);
+        AllWndInstance.Instance.GetStoryTreasureBoxWndInstance.Comp.SetData(items, this._curTaskType, chapterID, allStarsEarned, rewardClaimed);
     }
 
     public void OpenMissionByChaper(int chapter)
@@ -896,12 +896,12 @@ public class UITaskComponent : BaseSubPanelComp
         }
         for (int i = 0; i < this.chapterPanel.Gc.controlList.Count; i++)
         {
-            iTween component2 = this.chapterPanel.Gc.controlList[i].GetComponent<iTween>();
-            if (component2 != null)
+            iTween tween = this.chapterPanel.Gc.controlList[i].GetComponent<iTween>();
+            if (tween != null)
             {
                 // Finishes any running slide-in tweens so the cards don't keep moving while the
                 // chapter screen is hidden.
-                component2.iTweenComplete();
+                tween.iTweenComplete();
             }
         }
         this._OpenMission(component);
@@ -934,7 +934,7 @@ public class UITaskComponent : BaseSubPanelComp
         else
         {
             GameObject original = this.mission.transform.Find("Down/SignBtn").gameObject;
-            GameObject original2 = this.mission.transform.Find("Down/Arrow").gameObject;
+            GameObject originalArrow = this.mission.transform.Find("Down/Arrow").gameObject;
             Dictionary<int, Dictionary<int, MissionData>> dictionary;
             if (this._curTaskType == TaskType.Type_PuTong)
             {
@@ -949,7 +949,7 @@ public class UITaskComponent : BaseSubPanelComp
                 base.Invoke("_SetTopTitle", 0f);
             }
             int count = dictionary[taskData.ChapterId].Count;
-            int num = 120;
+            int btnSpacing = 120;
             for (int j = 0; j < count; j++)
             {
                 // Stage buttons and arrows are cloned from the first ones on demand and reused;
@@ -966,7 +966,7 @@ public class UITaskComponent : BaseSubPanelComp
                 UIEventListener.Get(this._signBtns[j]).onClick = new UIEventListener.VoidDelegate(this._SignBtnOnClick);
                 // Centres the buttons 120 apart around zero. Example: with 3 stages they sit at
                 // -120, 0 and 120.
-                this._signBtns[j].transform.localPosition = new Vector3(-(float)(count - 1) / 2f * (float)num + (float)j * (float)num, 0f, 0f);
+                this._signBtns[j].transform.localPosition = new Vector3(-(float)(count - 1) / 2f * (float)btnSpacing + (float)j * (float)btnSpacing, 0f, 0f);
                 MissionData missionData = dictionary[taskData.ChapterId][j + 1];
                 UISprite component = this._signBtns[j].transform.Find("Background").GetComponent<UISprite>();
                 // The player's mission list for the chapter holds only the reachable stages;
@@ -980,27 +980,27 @@ public class UITaskComponent : BaseSubPanelComp
                     component.spriteName = ((missionData.IsMovie != 1) ? "Hui" : "Hui (2)");
                 }
                 component.MakePixelPerfect();
-                GameObject gameObject2 = this._signBtns[j].transform.Find("Stars").gameObject;
-                gameObject2.SetActive(true);
-                List<GameObject> children = UnityAssisstant.GetChildren(gameObject2, "Star");
+                GameObject starsRoot = this._signBtns[j].transform.Find("Stars").gameObject;
+                starsRoot.SetActive(true);
+                List<GameObject> children = UnityAssisstant.GetChildren(starsRoot, "Star");
                 MissionProperty missionProperty;
                 if (LocalPlayerControler.Instance.TryGetMissionProperty(missionData.ID, out missionProperty))
                 {
-                    int num2 = missionProperty.Star;
-                    int num3 = 0;
+                    int starMask = missionProperty.Star;
+                    int litStars = 0;
                     for (int k = 0; k < children.Count; k++)
                     {
                         // Counts the set bits of the star mask, one per star shown, then lights
                         // that many stars from the left.
-                        int num4 = 1 << k;
-                        if ((num2 & num4) == num4)
+                        int starBit = 1 << k;
+                        if ((starMask & starBit) == starBit)
                         {
-                            num3++;
+                            litStars++;
                         }
                     }
                     for (int l = 0; l < children.Count; l++)
                     {
-                        if (l < num3)
+                        if (l < litStars)
                         {
                             children[l].GetComponent<UISprite>().spriteName = "JinXing";
                         }
@@ -1021,18 +1021,18 @@ public class UITaskComponent : BaseSubPanelComp
                 {
                     if (j >= this._arrows.Count)
                     {
-                        GameObject gameObject3 = UnityEngine.Object.Instantiate<GameObject>(original2);
-                        gameObject3.transform.parent = original2.transform.parent;
-                        gameObject3.transform.localRotation = original2.transform.localRotation;
-                        gameObject3.transform.localScale = original2.transform.localScale;
-                        this._arrows.Add(gameObject3);
+                        GameObject arrow = UnityEngine.Object.Instantiate<GameObject>(originalArrow);
+                        arrow.transform.parent = originalArrow.transform.parent;
+                        arrow.transform.localRotation = originalArrow.transform.localRotation;
+                        arrow.transform.localScale = originalArrow.transform.localScale;
+                        this._arrows.Add(arrow);
                     }
                     this._arrows[j].SetActive(true);
                     // Arrows past the last reachable stage keep their sprite; the ones before it
                     // are hidden and get the flash effect in _PlayArrowEffect.
                     this._arrows[j].GetComponent<UISprite>().enabled = (j >= taskData.PuTongMissionList.Count - 1);
                     this._arrows[j].transform.Find("Effect_Jiantou_Flash").gameObject.SetActive(false);
-                    this._arrows[j].transform.localPosition = this._signBtns[j].transform.localPosition + new Vector3((float)(num / 2), 0f, 0f);
+                    this._arrows[j].transform.localPosition = this._signBtns[j].transform.localPosition + new Vector3((float)(btnSpacing / 2), 0f, 0f);
                 }
             }
             if (count == 1)
@@ -1141,16 +1141,16 @@ public class UITaskComponent : BaseSubPanelComp
         component.estimateLabels[0].GetComponent<UILabel>().text = UICommon.GetVictoryEstimateInfoRequest(data2.VictoryCondition, data2.VictoryConditionPar1, data2.VictoryConditionPar2);
         component.estimateLabels[1].GetComponent<UILabel>().text = UICommon.GetEstimateInfoRequest(data2.StarCondition1, data2.StarCondition1Par1, data2.StarCondition1Par2);
         component.estimateLabels[2].GetComponent<UILabel>().text = UICommon.GetEstimateInfoRequest(data2.StarCondition2, data2.StarCondition2Par1, data2.StarCondition2Par2);
-        int num = 0;
+        int starMask = 0;
         MissionProperty missionProperty;
         int count = 0;
         if (LocalPlayerControler.Instance.TryGetMissionProperty(data.ID, out missionProperty))
         {
-            num = missionProperty.Star;
+            starMask = missionProperty.Star;
             for (int j = 0; j < component.estimateStars.Length; j++)
             {
-                int num2 = 1 << j;
-                if ((num & num2) == num2)
+                int starBit = 1 << j;
+                if ((starMask & starBit) == starBit)
                 {
                     component.estimateStars[j].GetComponent<UISprite>().spriteName = "JinXing";
                 }
@@ -1170,9 +1170,9 @@ public class UITaskComponent : BaseSubPanelComp
         }
         // Star is a bit mask with one bit per condition; 7 means all three are met, and only then
         // can the stage be swept.
-        component.saoDangBtn.SetActive(num == 7);
-        component.saoDangShiBtn.SetActive(num == 7);
-        if (num == 7)
+        component.saoDangBtn.SetActive(starMask == 7);
+        component.saoDangShiBtn.SetActive(starMask == 7);
+        if (starMask == 7)
         {
             UIEventListener.Get(component.saoDangBtn).onClick = new UIEventListener.VoidDelegate(this._SaoDangBtnOnClick);
             UIEventListener.Get(component.saoDangShiBtn).onClick = new UIEventListener.VoidDelegate(this._SaoDangShiBtnOnClick);
