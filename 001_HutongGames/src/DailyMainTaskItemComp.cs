@@ -75,13 +75,13 @@ public class DailyMainTaskItemComp : MonoBehaviour
 		if (info.ProcessValue == 1)
 		{
 			this.processDesLabel.text = string.Empty;
-			int num = (info.AchieveValue > info.enoughNum) ? info.enoughNum : (int)info.AchieveValue;
+			int doneCount = (info.AchieveValue > info.enoughNum) ? info.enoughNum : (int)info.AchieveValue;
 			// The description text holds a literal backslash-n, which is turned into a real line
 			// break here.
 			this.centerLabel.text = info.Desc.Replace("\\n", "\n");
 			this.processInfoLabel.text = string.Concat(new object[]
 			{
-				num,
+				doneCount,
 				"/",
 				info.enoughNum
 			});
@@ -100,12 +100,12 @@ public class DailyMainTaskItemComp : MonoBehaviour
 		// offset by half the other's width so the pair sits centred there.
 		if (info.IsDailyTask)
 		{
-			UILabel component = base.transform.Find("Hot").GetComponent<UILabel>();
-			component.text = UICommon.GetTextName(77294);
-			UILabel component2 = base.transform.Find("HotValue").GetComponent<UILabel>();
-			component2.text = string.Format("x{0}", info.Activity);
-			component.transform.localPosition = new Vector3((float)(-component2.width / 2 + 195), component.transform.localPosition.y, 0f);
-			component2.transform.localPosition = new Vector3((float)(component.width / 2 + 195), component2.transform.localPosition.y, 0f);
+			UILabel hotLabel = base.transform.Find("Hot").GetComponent<UILabel>();
+			hotLabel.text = UICommon.GetTextName(77294);
+			UILabel hotValueLabel = base.transform.Find("HotValue").GetComponent<UILabel>();
+			hotValueLabel.text = string.Format("x{0}", info.Activity);
+			hotLabel.transform.localPosition = new Vector3((float)(-hotValueLabel.width / 2 + 195), hotLabel.transform.localPosition.y, 0f);
+			hotValueLabel.transform.localPosition = new Vector3((float)(hotLabel.width / 2 + 195), hotValueLabel.transform.localPosition.y, 0f);
 		}
 	}
 
@@ -137,7 +137,7 @@ public class DailyMainTaskItemComp : MonoBehaviour
 				RewardData rewardData = enumerator.Current;
 				if (rewardData.ID == info.RewardId)
 				{
-					int num = 0;
+					int shownCount = 0;
 					// itemList keeps every item of the last matching entry, not just the two
 					// shown.
 					this.itemList = rewardData.Items;
@@ -146,12 +146,12 @@ public class DailyMainTaskItemComp : MonoBehaviour
 						while (enumerator2.MoveNext())
 						{
 							Item item = enumerator2.Current;
-							if (num >= 2)
+							if (shownCount >= 2)
 							{
 								break;
 							}
 							list.Add(item);
-							num++;
+							shownCount++;
 						}
 					}
 				}
@@ -253,12 +253,12 @@ public class DailyMainTaskItemComp : MonoBehaviour
 				return;
 			}
 			UIDataMgr.Ins.ActivityDataNew.CurTab = ActivityTab.tabOne;
-			List<Activity> list = new List<Activity>();
-			UIDataMgr.Ins.ActivityDataNew.GetActivitys(ref list);
+			List<Activity> activities = new List<Activity>();
+			UIDataMgr.Ins.ActivityDataNew.GetActivitys(ref activities);
 			Activity curActivity = null;
-			for (int i = 0; i < list.Count; i++)
+			for (int i = 0; i < activities.Count; i++)
 			{
-				curActivity = list[i];
+				curActivity = activities[i];
 				// The loop variable is reset to null on a miss, so if nothing matches, CurActivity
 				// ends up null rather than the last entry.
 				if (curActivity.XiTong == 1 && curActivity.XiTongType == 1)
@@ -283,19 +283,19 @@ public class DailyMainTaskItemComp : MonoBehaviour
 				return;
 			}
 			UIDataMgr.Ins.ActivityDataNew.CurTab = ActivityTab.tabTwo;
-			List<Activity> list2 = new List<Activity>();
-			UIDataMgr.Ins.ActivityDataNew.GetActivitys(ref list2);
-			Activity curActivity2 = null;
-			for (int j = 0; j < list2.Count; j++)
+			List<Activity> activities = new List<Activity>();
+			UIDataMgr.Ins.ActivityDataNew.GetActivitys(ref activities);
+			Activity curActivity = null;
+			for (int j = 0; j < activities.Count; j++)
 			{
-				curActivity2 = list2[j];
-				if (curActivity2.XiTong == 9 && curActivity2.XiTongType == 0)
+				curActivity = activities[j];
+				if (curActivity.XiTong == 9 && curActivity.XiTongType == 0)
 				{
 					break;
 				}
-				curActivity2 = null;
+				curActivity = null;
 			}
-			UIDataMgr.Ins.ActivityDataNew.CurActivity = curActivity2;
+			UIDataMgr.Ins.ActivityDataNew.CurActivity = curActivity;
 			// Here the child window isn't opened directly; it's handed to the expedition info
 			// request, which opens it after the reply.
 			UIDataMgr.Ins.ExpeditionModel.ReqExpeditionInfo(AllWndInstance.Instance.DailyMainTaskIns);
@@ -309,19 +309,19 @@ public class DailyMainTaskItemComp : MonoBehaviour
 				return;
 			}
 			UIDataMgr.Ins.ActivityDataNew.CurTab = ActivityTab.tabOne;
-			List<Activity> list3 = new List<Activity>();
-			UIDataMgr.Ins.ActivityDataNew.GetActivitys(ref list3);
-			Activity curActivity3 = null;
-			for (int k = 0; k < list3.Count; k++)
+			List<Activity> activities = new List<Activity>();
+			UIDataMgr.Ins.ActivityDataNew.GetActivitys(ref activities);
+			Activity curActivity = null;
+			for (int k = 0; k < activities.Count; k++)
 			{
-				curActivity3 = list3[k];
-				if (curActivity3.XiTong == 8 && curActivity3.XiTongType == 0)
+				curActivity = activities[k];
+				if (curActivity.XiTong == 8 && curActivity.XiTongType == 0)
 				{
 					break;
 				}
-				curActivity3 = null;
+				curActivity = null;
 			}
-			UIDataMgr.Ins.ActivityDataNew.CurActivity = curActivity3;
+			UIDataMgr.Ins.ActivityDataNew.CurActivity = curActivity;
 			AllWndInstance.Instance.DailyMainTaskIns.SwitchToChild(WndModuleDefine.WNDMODULE.WND_Ladder);
 			break;
 		}
@@ -369,19 +369,19 @@ public class DailyMainTaskItemComp : MonoBehaviour
 				return;
 			}
 			UIDataMgr.Ins.ActivityDataNew.CurTab = ActivityTab.tabOne;
-			List<Activity> list4 = new List<Activity>();
-			UIDataMgr.Ins.ActivityDataNew.GetActivitys(ref list4);
-			Activity curActivity4 = null;
-			for (int l = 0; l < list4.Count; l++)
+			List<Activity> activities = new List<Activity>();
+			UIDataMgr.Ins.ActivityDataNew.GetActivitys(ref activities);
+			Activity curActivity = null;
+			for (int l = 0; l < activities.Count; l++)
 			{
-				curActivity4 = list4[l];
-				if (curActivity4.XiTong == 1 && curActivity4.XiTongType == 2)
+				curActivity = activities[l];
+				if (curActivity.XiTong == 1 && curActivity.XiTongType == 2)
 				{
 					break;
 				}
-				curActivity4 = null;
+				curActivity = null;
 			}
-			UIDataMgr.Ins.ActivityDataNew.CurActivity = curActivity4;
+			UIDataMgr.Ins.ActivityDataNew.CurActivity = curActivity;
 			AllWndInstance.Instance.DailyMainTaskIns.SwitchToChild(WndModuleDefine.WNDMODULE.WND_DALUOJINCHI);
 			break;
 		}
@@ -391,7 +391,7 @@ public class DailyMainTaskItemComp : MonoBehaviour
 			{
 				return;
 			}
-			// Monster hunt reads the full activity table rather than the tab's list; Find returns
+			// Monster hunt reads the full activity table rather than the tab's activities; Find returns
 			// null when nothing matches.
 			Activity ac = ViSealedXMLDB<ActivityStructNewList>.GetData(0).ActivityList.Find((Activity activity) => activity.XiTong == 5 && activity.XiTongType == 0);
 			UIDataMgr.Ins.MonsterHuntData.Ac = ac;
@@ -414,19 +414,19 @@ public class DailyMainTaskItemComp : MonoBehaviour
 				return;
 			}
 			UIDataMgr.Ins.ActivityDataNew.CurTab = ActivityTab.tabOne;
-			List<Activity> list5 = new List<Activity>();
-			UIDataMgr.Ins.ActivityDataNew.GetActivitys(ref list5);
-			Activity curActivity5 = null;
-			for (int m = 0; m < list5.Count; m++)
+			List<Activity> activities = new List<Activity>();
+			UIDataMgr.Ins.ActivityDataNew.GetActivitys(ref activities);
+			Activity curActivity = null;
+			for (int m = 0; m < activities.Count; m++)
 			{
-				curActivity5 = list5[m];
-				if (curActivity5.XiTong == 1 && curActivity5.XiTongType == 3)
+				curActivity = activities[m];
+				if (curActivity.XiTong == 1 && curActivity.XiTongType == 3)
 				{
 					break;
 				}
-				curActivity5 = null;
+				curActivity = null;
 			}
-			UIDataMgr.Ins.ActivityDataNew.CurActivity = curActivity5;
+			UIDataMgr.Ins.ActivityDataNew.CurActivity = curActivity;
 			AllWndInstance.Instance.DailyMainTaskIns.SwitchToChild(WndModuleDefine.WNDMODULE.WND_DALUOJINCHI);
 			break;
 		}
@@ -437,19 +437,19 @@ public class DailyMainTaskItemComp : MonoBehaviour
 				return;
 			}
 			UIDataMgr.Ins.ActivityDataNew.CurTab = ActivityTab.tabOne;
-			List<Activity> list6 = new List<Activity>();
-			UIDataMgr.Ins.ActivityDataNew.GetActivitys(ref list6);
-			Activity curActivity6 = null;
-			for (int n = 0; n < list6.Count; n++)
+			List<Activity> activities = new List<Activity>();
+			UIDataMgr.Ins.ActivityDataNew.GetActivitys(ref activities);
+			Activity curActivity = null;
+			for (int n = 0; n < activities.Count; n++)
 			{
-				curActivity6 = list6[n];
-				if (curActivity6.XiTong == 1 && curActivity6.XiTongType == 4)
+				curActivity = activities[n];
+				if (curActivity.XiTong == 1 && curActivity.XiTongType == 4)
 				{
 					break;
 				}
-				curActivity6 = null;
+				curActivity = null;
 			}
-			UIDataMgr.Ins.ActivityDataNew.CurActivity = curActivity6;
+			UIDataMgr.Ins.ActivityDataNew.CurActivity = curActivity;
 			AllWndInstance.Instance.DailyMainTaskIns.SwitchToChild(WndModuleDefine.WNDMODULE.WND_DALUOJINCHI);
 			break;
 		}
@@ -460,19 +460,19 @@ public class DailyMainTaskItemComp : MonoBehaviour
 				return;
 			}
 			UIDataMgr.Ins.ActivityDataNew.CurTab = ActivityTab.tabOne;
-			List<Activity> list7 = new List<Activity>();
-			UIDataMgr.Ins.ActivityDataNew.GetActivitys(ref list7);
-			Activity curActivity7 = null;
-			for (int num = 0; num < list7.Count; num++)
+			List<Activity> activities = new List<Activity>();
+			UIDataMgr.Ins.ActivityDataNew.GetActivitys(ref activities);
+			Activity curActivity = null;
+			for (int i = 0; i < activities.Count; i++)
 			{
-				curActivity7 = list7[num];
-				if (curActivity7.XiTong == 4 && curActivity7.XiTongType == 0)
+				curActivity = activities[i];
+				if (curActivity.XiTong == 4 && curActivity.XiTongType == 0)
 				{
 					break;
 				}
-				curActivity7 = null;
+				curActivity = null;
 			}
-			UIDataMgr.Ins.ActivityDataNew.CurActivity = curActivity7;
+			UIDataMgr.Ins.ActivityDataNew.CurActivity = curActivity;
 			AllWndInstance.Instance.DailyMainTaskIns.SwitchToChild(WndModuleDefine.WNDMODULE.WND_ReLingZang);
 			break;
 		}
@@ -488,21 +488,21 @@ public class DailyMainTaskItemComp : MonoBehaviour
 				return;
 			}
 			UIDataMgr.Ins.ActivityDataNew.CurTab = ActivityTab.tabTwo;
-			List<Activity> list8 = new List<Activity>();
-			UIDataMgr.Ins.ActivityDataNew.GetActivitys(ref list8);
-			Activity curActivity8 = null;
-			for (int num2 = 0; num2 < list8.Count; num2++)
+			List<Activity> activities = new List<Activity>();
+			UIDataMgr.Ins.ActivityDataNew.GetActivitys(ref activities);
+			Activity curActivity = null;
+			for (int i = 0; i < activities.Count; i++)
 			{
-				curActivity8 = list8[num2];
+				curActivity = activities[i];
 				// Only XiTong is compared here, so the first tab-two activity with XiTong 2 is
 				// taken whatever its type.
-				if (curActivity8.XiTong == 2)
+				if (curActivity.XiTong == 2)
 				{
 					break;
 				}
-				curActivity8 = null;
+				curActivity = null;
 			}
-			UIDataMgr.Ins.ActivityDataNew.CurActivity = curActivity8;
+			UIDataMgr.Ins.ActivityDataNew.CurActivity = curActivity;
 			UIDataMgr.Ins.ArenaDataNew.RequestArenaBaseInfo(AllWndInstance.Instance.DailyMainTaskIns);
 			break;
 		}
