@@ -338,20 +338,20 @@ public class UIBattleComponent : NBaseWindow
             // The remaining-time fraction is scaled to three stars and poured across them in
             // order, each star taking at most 1. For example, half the time left gives 1.5: the
             // first star is full, the second half full and the third empty.
-            float num = LevelTimeModule.RemainLevelTime / LevelTimeModule.TotalLevelTime * 3f;
+            float starFill = LevelTimeModule.RemainLevelTime / LevelTimeModule.TotalLevelTime * 3f;
             for (int i = 0; i < this._ladderStars.Count; i++)
             {
                 float fillAmount;
-                if (num >= 1f)
+                if (starFill >= 1f)
                 {
                     fillAmount = 1f;
                 }
                 else
                 {
-                    fillAmount = num;
+                    fillAmount = starFill;
                 }
                 this._ladderStars[i].transform.Find("Front").GetComponent<UISprite>().fillAmount = fillAmount;
-                num -= fillAmount;
+                starFill -= fillAmount;
             }
         }
         // Counts frames since the last energy-skill release. Once the count reaches
@@ -417,11 +417,11 @@ public class UIBattleComponent : NBaseWindow
         this._skillTemplete = base.transform.Find("AnchorBottomRight/BottomsUP/Bottom0").gameObject;
         // Bottom0 is only a clone source for skill buttons and stays hidden.
         this._skillTemplete.SetActive(false);
-        GameObject gameObject = base.transform.Find("AnchorBottomRight/RollBtn/Common").gameObject;
-        this._commSkill = UISkillCDTemplate.Get(gameObject);
+        GameObject commonSkillBtn = base.transform.Find("AnchorBottomRight/RollBtn/Common").gameObject;
+        this._commSkill = UISkillCDTemplate.Get(commonSkillBtn);
         this._commSkill.AddReference();
-        GameObject gameObject2 = base.transform.Find("AnchorBottomRight/BeastSkillBtn").gameObject;
-        this._beastSkillCDTemplete = UISkillCDTemplate.Get(gameObject2);
+        GameObject beastSkillBtn = base.transform.Find("AnchorBottomRight/BeastSkillBtn").gameObject;
+        this._beastSkillCDTemplete = UISkillCDTemplate.Get(beastSkillBtn);
         this._beastSkillCDTemplete.AddReference();
         this._skillRoot = base.transform.Find("AnchorBottomRight/BottomsUP").gameObject;
         this._funBtn1 = this._AnchorBottomLeftObj.transform.Find("BattleBtn").gameObject;
@@ -1049,8 +1049,8 @@ public class UIBattleComponent : NBaseWindow
         if (LocalPlayerControler.Instance.BattleSpaceInfo.BattleType == 210 && LevelConditionManager.LocalHeroAllDeath)
         {
             int useCount = Player.LocalPlayer.GetControlProperty(ControlType.TYPE_TOWER_RELIVE).UseCount;
-            int num = ViSealedXMLDB<VIPDatalist>.GetData(0).GetDataByLevel((int)Player.LocalPlayer.Property.VIPLevel).PataRebirth - useCount;
-            if (num <= 0)
+            int revivesLeft = ViSealedXMLDB<VIPDatalist>.GetData(0).GetDataByLevel((int)Player.LocalPlayer.Property.VIPLevel).PataRebirth - useCount;
+            if (revivesLeft <= 0)
             {
                 LevelConditionManager.LevelConditionExternalFailFlag = true;
                 return;
@@ -1068,21 +1068,21 @@ public class UIBattleComponent : NBaseWindow
             // closes the prompt and fails the level.
             this._reviveCountDownNum = 10;
             this.InvokeRepeating("_ReviveCountDown", 0f, 1f);
-            int num2 = 0;
+            int reviveCost = 0;
             // The price comes from the cost table entry with ID 11, priced for the next use
             // (useCount + 1). If no such entry exists, the revive costs 0.
             for (int j = 0; j < ViSealedXMLDB<CostDatalist>.GetData(0).list.Count; j++)
             {
                 if (ViSealedXMLDB<CostDatalist>.GetData(0).list[j].ID == 11)
                 {
-                    num2 = ViSealedXMLDB<CostDatalist>.GetData(0).list[j].GetCostByNum(useCount + 1);
+                    reviveCost = ViSealedXMLDB<CostDatalist>.GetData(0).list[j].GetCostByNum(useCount + 1);
                     break;
                 }
             }
-            this._reviveTimes.text = string.Format(this._GetTextName(77045), num);
-            this._reviveCost.text = num2.ToString();
+            this._reviveTimes.text = string.Format(this._GetTextName(77045), revivesLeft);
+            this._reviveCost.text = reviveCost.ToString();
             // White diamond styling when affordable, plain red otherwise.
-            if (Player.LocalPlayer.YuanBao >= num2)
+            if (Player.LocalPlayer.YuanBao >= reviveCost)
             {
                 this._reviveCost.color = UICommon.White;
                 UICommon.SetLabEffectByType(this._reviveCost, LabType.ZuanShi);
@@ -1396,27 +1396,27 @@ public class UIBattleComponent : NBaseWindow
         {
             return;
         }
-        int num = 0;
+        int warningTextId = 0;
         switch (_failType)
         {
             case SkillControllerContextConfigData.SkillExecFailType.MAXSKILLDISTANCEERROR:
-                num = 173;
+                warningTextId = 173;
                 break;
             case SkillControllerContextConfigData.SkillExecFailType.MINSKILLDISTANCEERROR:
-                num = 174;
+                warningTextId = 174;
                 break;
             case SkillControllerContextConfigData.SkillExecFailType.NOMATCHTARGET:
-                num = 175;
+                warningTextId = 175;
                 break;
             case SkillControllerContextConfigData.SkillExecFailType.SNEERSTATE:
-                num = 176;
+                warningTextId = 176;
                 break;
         }
         iCharacterControllerBaseInterface characterInAllGroup = cCharacterManager.GetCharacterInAllGroup(id);
-        if (characterInAllGroup != null && num > 0)
+        if (characterInAllGroup != null && warningTextId > 0)
         {
             Vector3 dummyPoint = characterInAllGroup.GetDummyPoint(FutterTextType.TOP);
-            DamageTextWnd.Instance.PlayTextEffect(DamageTextWnd.FontStyle.WarningText, dummyPoint, this._GetTextName(num), null);
+            DamageTextWnd.Instance.PlayTextEffect(DamageTextWnd.FontStyle.WarningText, dummyPoint, this._GetTextName(warningTextId), null);
         }
     }
 
@@ -1516,8 +1516,8 @@ public class UIBattleComponent : NBaseWindow
         // becomes 2.
         sKillCDItem.Init(id, (uint)data.ID, data.CD / 100);
         SKillCDItem sKillCDItem2 = sKillCDItem;
-        bool flag = !CDManager.Instance.GetItem(sKillCDItem2, ref sKillCDItem2);
-        if (flag)
+        bool isNewCDItem = !CDManager.Instance.GetItem(sKillCDItem2, ref sKillCDItem2);
+        if (isNewCDItem)
         {
             CDManager.Instance.Add(sKillCDItem2);
         }
@@ -1534,7 +1534,7 @@ public class UIBattleComponent : NBaseWindow
             {
                 this._commSkill.SetData(id, data, needLevel, sKillCDItem2);
                 this._commSkill.SetKey(key);
-                if (flag)
+                if (isNewCDItem)
                 {
                     this._petList.Find((UIBattlePetComponent t) => t.GetID() == id).SetSkillCDTempletes(this._commSkill);
                 }
@@ -1564,7 +1564,7 @@ public class UIBattleComponent : NBaseWindow
                 uISkillCDTemplate.transform.localScale = Vector3.one * 0.7f;
 
                 this._skillList.Add(uISkillCDTemplate);
-                if (flag)
+                if (isNewCDItem)
                 {
                     this._petList.Find((UIBattlePetComponent t) => t.GetID() == id).SetSkillCDTempletes(uISkillCDTemplate);
                 }
@@ -1579,17 +1579,17 @@ public class UIBattleComponent : NBaseWindow
     /// </summary>
     private void _SetSkillsPos(bool haveRollSkill)
     {
-        float num = 0f;
+        float startAngle = 0f;
         if (haveRollSkill)
         {
-            num += ViMathDefine.PI_X2 * 45f / 360f;
+            startAngle += ViMathDefine.PI_X2 * 45f / 360f;
         }
         for (int i = 0; i < this._skillList.Count; i++)
         {
-            float num2 = num + ViMathDefine.PI_X2 * 45f * i / 360f;
-            float num3 = ViMathDefine.Cos(num2);
-            float num4 = ViMathDefine.Sin(num2);
-            this._skillList[i].transform.localPosition = new Vector3(-this.CDRadis * num3, this.CDRadis * num4, 0f);
+            float angle = startAngle + ViMathDefine.PI_X2 * 45f * i / 360f;
+            float cos = ViMathDefine.Cos(angle);
+            float sin = ViMathDefine.Sin(angle);
+            this._skillList[i].transform.localPosition = new Vector3(-this.CDRadis * cos, this.CDRadis * sin, 0f);
         }
     }
 
@@ -1648,15 +1648,15 @@ public class UIBattleComponent : NBaseWindow
         {
             // The position after the current skill. If the current skill is not in the list,
             // IndexOf gives -1, so this becomes 0 and the first entry is used.
-            int num = this._battleBeasts.IndexOf(this._battleBeasts.Find((KeyValuePair<ulong, int> battleBeast) => battleBeast.Value == this._beastSkillCDTemplete.SkillId)) + 1;
+            int nextIndex = this._battleBeasts.IndexOf(this._battleBeasts.Find((KeyValuePair<ulong, int> battleBeast) => battleBeast.Value == this._beastSkillCDTemplete.SkillId)) + 1;
             // After the last beast has been used the button stays off. _beastSkillTest instead
             // wraps around to the first beast.
-            if (num == this._battleBeasts.Count && !this._beastSkillTest)
+            if (nextIndex == this._battleBeasts.Count && !this._beastSkillTest)
             {
                 this._beastSkillCDTemplete.SetDeactive();
                 return false;
             }
-            KeyValuePair<ulong, int> keyValuePair = this._battleBeasts[num % this._battleBeasts.Count];
+            KeyValuePair<ulong, int> keyValuePair = this._battleBeasts[nextIndex % this._battleBeasts.Count];
             SpellStruct3 skill = ViSealedDB<SpellStruct3>.Data(keyValuePair.Value);
             ulong key = keyValuePair.Key;
             // Listeners are detached around rebinding so the button does not fire while its data
@@ -1691,8 +1691,7 @@ public class UIBattleComponent : NBaseWindow
             return;
         }
         int cD = this._beastSkillCDTemplete.SpellStruct3Data.CD;
-        bool flag = this._SetBeastSkill();
-        if (flag)
+        if (this._SetBeastSkill())
         {
             CDManager.Instance.ExecWait(this._beastSkillCDTemplete.ID, (uint)this._beastSkillCDTemplete.SkillId, (uint)this._beastSkillCDTemplete.SkillId, (float)(cD / 100), 0f, 0f);
         }
@@ -1716,48 +1715,48 @@ public class UIBattleComponent : NBaseWindow
         {
             return;
         }
-        GameObject gameObject = this._petsRoot.transform.Find("Pet0").gameObject;
-        GameObject gameObject2 = this._energySkillsRoot.transform.Find("Root").gameObject;
+        GameObject petTemplate = this._petsRoot.transform.Find("Pet0").gameObject;
+        GameObject rootTemplate = this._energySkillsRoot.transform.Find("Root").gameObject;
         for (int i = 0; i < 4; i++)
         {
-            GameObject gameObject3;
+            GameObject slot;
             if (i == 0)
             {
-                gameObject3 = gameObject;
+                slot = petTemplate;
             }
             else
             {
-                gameObject3 = UnityEngine.Object.Instantiate<GameObject>(gameObject);
+                slot = UnityEngine.Object.Instantiate<GameObject>(petTemplate);
             }
-            gameObject3.transform.parent = gameObject.transform.parent;
-            gameObject3.transform.localRotation = gameObject.transform.localRotation;
-            gameObject3.transform.localScale = gameObject.transform.localScale;
-            gameObject3.transform.localPosition = gameObject.transform.localPosition + new Vector3(0f, (float)(-98 * i), 0f);
-            this._petPosList.Add(gameObject3.transform.localPosition);
-            gameObject3.name = "Pet" + i.ToString();
-            UIBattlePetComponent component = gameObject3.GetComponent<UIBattlePetComponent>();
+            slot.transform.parent = petTemplate.transform.parent;
+            slot.transform.localRotation = petTemplate.transform.localRotation;
+            slot.transform.localScale = petTemplate.transform.localScale;
+            slot.transform.localPosition = petTemplate.transform.localPosition + new Vector3(0f, (float)(-98 * i), 0f);
+            this._petPosList.Add(slot.transform.localPosition);
+            slot.name = "Pet" + i.ToString();
+            UIBattlePetComponent component = slot.GetComponent<UIBattlePetComponent>();
             if (i == 0)
             {
-                gameObject3 = gameObject2;
+                slot = rootTemplate;
             }
             else
             {
-                gameObject3 = UnityEngine.Object.Instantiate<GameObject>(gameObject2);
+                slot = UnityEngine.Object.Instantiate<GameObject>(rootTemplate);
             }
-            gameObject3.transform.parent = gameObject2.transform.parent;
-            gameObject3.transform.localRotation = gameObject2.transform.localRotation;
-            gameObject3.transform.localScale = gameObject2.transform.localScale;
-            gameObject3.transform.localPosition = gameObject2.transform.localPosition + new Vector3(0f, (float)(-98 * i), 0f);
-            this._energySkillPosList.Add(gameObject3.transform.localPosition);
-            component.EnergySkill = UISkillCDTemplate.Get(gameObject3.transform.Find("EnergySkillBtn").gameObject);
+            slot.transform.parent = rootTemplate.transform.parent;
+            slot.transform.localRotation = rootTemplate.transform.localRotation;
+            slot.transform.localScale = rootTemplate.transform.localScale;
+            slot.transform.localPosition = rootTemplate.transform.localPosition + new Vector3(0f, (float)(-98 * i), 0f);
+            this._energySkillPosList.Add(slot.transform.localPosition);
+            component.EnergySkill = UISkillCDTemplate.Get(slot.transform.Find("EnergySkillBtn").gameObject);
             component.EnergySkill.AddReference();
-            component.EnergySkillOnEffect = gameObject3.transform.Find("Effect_UI_BattleWnd_SpecialSkillButton").gameObject;
+            component.EnergySkillOnEffect = slot.transform.Find("Effect_UI_BattleWnd_SpecialSkillButton").gameObject;
             this._energySkillList.Add(component.EnergySkill);
-            gameObject3.name = "Root" + i.ToString();
+            slot.name = "Root" + i.ToString();
             // The click handler sits on the energy root, not on the button. _EnergySkillBtnOnClick
             // maps the root back to its button.
-            UIEventListener.Get(gameObject3).onClick = new UIEventListener.VoidDelegate(this._EnergySkillBtnOnClick);
-            gameObject3.SetActive(false);
+            UIEventListener.Get(slot).onClick = new UIEventListener.VoidDelegate(this._EnergySkillBtnOnClick);
+            slot.SetActive(false);
             component.AddReference();
             component.SetContainerIndex(i);
             this._petList.Add(component);
@@ -1802,8 +1801,8 @@ public class UIBattleComponent : NBaseWindow
         {
             return;
         }
-        string text2 = UICommon.GetTextName(data.NameID);
-        text = string.Format(text, text2);
+        string bossName = UICommon.GetTextName(data.NameID);
+        text = string.Format(text, bossName);
         this._bossTip.gameObject.SetActive(true);
         if (this._tipItem != null)
         {
@@ -1930,22 +1929,22 @@ public class UIBattleComponent : NBaseWindow
                 break;
             }
         }
-        int num = 0;
+        int posIndex = 0;
         for (int j = 0; j < this._petList.Count; j++)
         {
             if (this._petList[j].gameObject.activeInHierarchy)
             {
-                this._petList[j].transform.localPosition = this._petPosList[num];
-                num++;
+                this._petList[j].transform.localPosition = this._petPosList[posIndex];
+                posIndex++;
             }
         }
-        num = 0;
+        posIndex = 0;
         for (int k = 0; k < this._energySkillList.Count; k++)
         {
             if (this._energySkillList[k].transform.parent.gameObject.activeInHierarchy)
             {
-                this._energySkillList[k].transform.parent.localPosition = this._energySkillPosList[num];
-                num++;
+                this._energySkillList[k].transform.parent.localPosition = this._energySkillPosList[posIndex];
+                posIndex++;
             }
         }
     }
@@ -1970,22 +1969,22 @@ public class UIBattleComponent : NBaseWindow
                 break;
             }
         }
-        int num = 0;
+        int posIndex = 0;
         for (int j = 0; j < this._petList.Count; j++)
         {
             if (this._petList[j].gameObject.activeInHierarchy)
             {
-                this._petList[j].transform.localPosition = this._petPosList[num];
-                num++;
+                this._petList[j].transform.localPosition = this._petPosList[posIndex];
+                posIndex++;
             }
         }
-        num = 0;
+        posIndex = 0;
         for (int k = 0; k < this._energySkillList.Count; k++)
         {
             if (this._energySkillList[k].transform.parent.gameObject.activeInHierarchy)
             {
-                this._energySkillList[k].transform.parent.localPosition = this._energySkillPosList[num];
-                num++;
+                this._energySkillList[k].transform.parent.localPosition = this._energySkillPosList[posIndex];
+                posIndex++;
             }
         }
     }
@@ -2008,29 +2007,29 @@ public class UIBattleComponent : NBaseWindow
                 break;
             }
         }
-        List<UIBattlePetComponent> list2 = new List<UIBattlePetComponent>();
+        List<UIBattlePetComponent> shownPets = new List<UIBattlePetComponent>();
         for (int j = 0; j < this._petList.Count; j++)
         {
             if (this._petList[j].gameObject.activeInHierarchy)
             {
-                list2.Add(this._petList[j]);
+                shownPets.Add(this._petList[j]);
             }
         }
-        for (int k = 0; k < list2.Count; k++)
+        for (int k = 0; k < shownPets.Count; k++)
         {
-            list2[k].transform.localPosition = this._petPosList[k];
+            shownPets[k].transform.localPosition = this._petPosList[k];
         }
-        List<UISkillCDTemplate> list3 = new List<UISkillCDTemplate>();
+        List<UISkillCDTemplate> shownSkills = new List<UISkillCDTemplate>();
         for (int l = 0; l < this._energySkillList.Count; l++)
         {
             if (this._energySkillList[l].transform.parent.gameObject.activeInHierarchy)
             {
-                list3.Add(this._energySkillList[l]);
+                shownSkills.Add(this._energySkillList[l]);
             }
         }
-        for (int m = 0; m < list3.Count; m++)
+        for (int m = 0; m < shownSkills.Count; m++)
         {
-            list3[m].transform.parent.localPosition = this._energySkillPosList[m];
+            shownSkills[m].transform.parent.localPosition = this._energySkillPosList[m];
         }
     }
 
@@ -2041,35 +2040,34 @@ public class UIBattleComponent : NBaseWindow
     /// </summary>
     private void _BindPetsNew(List<ulong> list)
     {
-        List<ulong> list2 = list;
-        List<int> list3 = new List<int>();
-        LocalPlayerControler.Instance.TryGetInvisibleServants(ref list3);
+        List<int> invisibleServants = new List<int>();
+        LocalPlayerControler.Instance.TryGetInvisibleServants(ref invisibleServants);
         for (int i = 0; i < this._petList.Count; i++)
         {
             ulong containerOfIndex = this._petContainer.GetContainerOfIndex(i);
             GameBattleEntity gameBattleEntity = GameEntityManager.Get(containerOfIndex);
             // A missing entity reads as template 0, which is logged when the slot should be filled
             // and is then hidden.
-            int num = (int)((gameBattleEntity != null) ? gameBattleEntity.TemplateID : 0u);
-            if (i < list2.Count && num == 0)
+            int templateId = (int)((gameBattleEntity != null) ? gameBattleEntity.TemplateID : 0u);
+            if (i < list.Count && templateId == 0)
             {
                 HayUtil.Debug.LogError("存在无效ID" + containerOfIndex);
             }
-            if (i >= list2.Count || num == 0)
+            if (i >= list.Count || templateId == 0)
             {
                 this._petList[i].gameObject.SetActive(false);
                 this._energySkillList[i].transform.parent.gameObject.SetActive(false);
             }
             else
             {
-                if (list3.Contains(num))
+                if (invisibleServants.Contains(templateId))
                 {
                     this._petList[i].gameObject.SetActive(false);
                     this._energySkillList[i].transform.parent.gameObject.SetActive(false);
                 }
                 else
                 {
-                    if (num != this._hideInvisibleServantId)
+                    if (templateId != this._hideInvisibleServantId)
                     {
                         this._petList[i].gameObject.SetActive(true);
                         if (!GameWorld.Instance.IsLockSpace() && gameBattleEntity.EntityControlType == LocalEntityControlMode.LECM_LOCALMASTER)
@@ -2130,15 +2128,15 @@ public class UIBattleComponent : NBaseWindow
     {
         if (GameWorld.Instance.IsOnlineGVsBossMode())
         {
-            ulong num = (ulong)LocalPlayerControler.Instance.OnlineGveSelfID;
-            GameBattleEntity gameBattleEntity = GameEntityManager.Get(num);
+            ulong selfId = (ulong)LocalPlayerControler.Instance.OnlineGveSelfID;
+            GameBattleEntity gameBattleEntity = GameEntityManager.Get(selfId);
             if (gameBattleEntity == null)
             {
-                HayUtil.Debug.LogError("无法找到GameBattleEntity，ID:" + num);
+                HayUtil.Debug.LogError("无法找到GameBattleEntity，ID:" + selfId);
                 return;
             }
             uint templateID = gameBattleEntity.TemplateID;
-            this._GetPetSkills(num, templateID);
+            this._GetPetSkills(selfId, templateID);
         }
         else
         {
@@ -2171,7 +2169,7 @@ public class UIBattleComponent : NBaseWindow
     /// </summary>
     private void _GetPetSkills(ulong petid, uint template)
     {
-        bool flag = false;
+        bool haveRollSkill = false;
         _DestroySkillObjs();
         int index = 0;
         HeroProperty _addProperty = LocalPlayerControler.Instance.GetLocalHeroCampBattleHeroProperty(petid);
@@ -2193,7 +2191,7 @@ public class UIBattleComponent : NBaseWindow
                 index++;
             }
         }
-        this._SetSkillsPos(flag);
+        this._SetSkillsPos(haveRollSkill);
         this._AddEvents();
     }
 
@@ -2542,7 +2540,7 @@ public class UIBattleComponent : NBaseWindow
             }
         }
         int templeteID = this._GetTemplateID(endID);
-        int num = this._GetTemplateID(startID);
+        int startTemplateId = this._GetTemplateID(startID);
         List<ulong> list = new List<ulong>();
         BattlePetContainer.Instance.TryGetList(ref list);
         this._BindPetsNew(list);
@@ -2558,8 +2556,8 @@ public class UIBattleComponent : NBaseWindow
     /// </summary>
     private void OnStartTime(ViTimeNodeInterface node)
     {
-        double num = ViTimerInstance.LocalTime - this._LastestUpdateTime;
-        CDManager.Instance.ExecDeltaTime((float)num);
+        double elapsed = ViTimerInstance.LocalTime - this._LastestUpdateTime;
+        CDManager.Instance.ExecDeltaTime((float)elapsed);
         SerialDamageDAL.Instance.ExecTime();
         if (this._switchCD > 0f)
         {
@@ -2766,11 +2764,11 @@ public class UIBattleComponent : NBaseWindow
         }
     }
 
-    private void _ShowSerialMonsterDeadCountText(int num)
+    private void _ShowSerialMonsterDeadCountText(int deadCount)
     {
-        if (num > 0)
+        if (deadCount > 0)
         {
-            this._killInfoNumText.text = num.ToString();
+            this._killInfoNumText.text = deadCount.ToString();
             this._killInfoNumText.GetComponent<TweenScale>().ResetToBeginning();
             this._killInfoNumText.GetComponent<TweenScale>().PlayForward();
         }
@@ -2825,12 +2823,12 @@ public class UIBattleComponent : NBaseWindow
         {
             return Mathf.CeilToInt(LevelTimeModule.RemainLevelTime / LevelTimeModule.TotalLevelTime * 3f);
         }
-        int num = 0;
+        int starMask = 0;
         for (int i = 0; i < this._starFlag.Count; i++)
         {
-            num += (int)Mathf.Pow(2f, (float)(this._starFlag[i] - 1));
+            starMask += (int)Mathf.Pow(2f, (float)(this._starFlag[i] - 1));
         }
-        return num;
+        return starMask;
     }
 
     /// <summary>
@@ -2886,15 +2884,15 @@ public class UIBattleComponent : NBaseWindow
     /// </summary>
     private void _ShowGetStar()
     {
-        GameObject gameObject = this._switchInfoBoard.transform.Find("Estimate/Star").gameObject;
-        GameObject gameObject2 = UnityEngine.Object.Instantiate<GameObject>(gameObject);
-        gameObject2.SetActive(true);
-        gameObject2.transform.parent = gameObject.transform.parent;
+        GameObject starTemplate = this._switchInfoBoard.transform.Find("Estimate/Star").gameObject;
+        GameObject star = UnityEngine.Object.Instantiate<GameObject>(starTemplate);
+        star.SetActive(true);
+        star.transform.parent = starTemplate.transform.parent;
         if (!this._boardClose && this._boardMoverOver)
         {
-            gameObject2.transform.localPosition = Vector3.zero;
-            gameObject2.transform.localScale = Vector3.one * 10f;
-            iTween.MoveTo(gameObject2, iTween.Hash(new object[]
+            star.transform.localPosition = Vector3.zero;
+            star.transform.localScale = Vector3.one * 10f;
+            iTween.MoveTo(star, iTween.Hash(new object[]
             {
                 "position",
                 this._estimateList[this._estimateGetIndexList[0] - 1].transform.localPosition,
@@ -2903,12 +2901,12 @@ public class UIBattleComponent : NBaseWindow
                 "time",
                 0.5f
             }));
-            iTween.ScaleTo(gameObject2, Vector3.one, 0.5f);
+            iTween.ScaleTo(star, Vector3.one, 0.5f);
         }
         else
         {
-            gameObject2.transform.localPosition = this._estimateList[this._estimateGetIndexList[0] - 1].transform.localPosition;
-            gameObject2.transform.localScale = Vector3.one;
+            star.transform.localPosition = this._estimateList[this._estimateGetIndexList[0] - 1].transform.localPosition;
+            star.transform.localScale = Vector3.one;
         }
         if (this._estimateGetIndexList[0] == 1)
         {
@@ -3020,8 +3018,8 @@ public class UIBattleComponent : NBaseWindow
     {
         for (int i = 0; i < this._petList.Count; i++)
         {
-            int num = (int)this._petList[i].GetID();
-            if (LocalPlayerControler.Instance.GetServantTempleteID((ulong)num) == templeteId)
+            int petId = (int)this._petList[i].GetID();
+            if (LocalPlayerControler.Instance.GetServantTempleteID((ulong)petId) == templeteId)
             {
                 this._petList[i]._OnClick(null);
                 break;
@@ -3113,12 +3111,12 @@ public class UIBattleComponent : NBaseWindow
     public void SetDamageText(int damage, int totalDamage)
     {
         // Percentage truncated and capped at 100. For example, 30 of 120 gives "25%".
-        float num = (float)damage / (float)totalDamage;
-        if (num > 1f)
+        float damageRate = (float)damage / (float)totalDamage;
+        if (damageRate > 1f)
         {
-            num = 1f;
+            damageRate = 1f;
         }
-        string text = ((int)(num * 100f)).ToString() + "%";
+        string text = ((int)(damageRate * 100f)).ToString() + "%";
         this._pbInfo.text = string.Format(this._GetTextName(76029), text);
     }
 
