@@ -237,13 +237,13 @@ public class UISaoDangComponent : BaseSubPanelComp
 			NGUIGameObjectPoolManager.Instance.ProcessAllDiscardGameObject();
 			UnityEngine.Object.Destroy(this._results[i]);
 		}
-		List<GameObject> children2 = UnityAssisstant.GetChildren(this._extraResult.transform.Find("RewardGrid").gameObject, "Reward");
-		for (int k = 0; k < children2.Count; k++)
+		List<GameObject> extraRewards = UnityAssisstant.GetChildren(this._extraResult.transform.Find("RewardGrid").gameObject, "Reward");
+		for (int k = 0; k < extraRewards.Count; k++)
 		{
-			Transform transform2 = children2[k].transform.Find("P_UIRoleItemIcon");
-			if (transform2 != null)
+			Transform extraIcon = extraRewards[k].transform.Find("P_UIRoleItemIcon");
+			if (extraIcon != null)
 			{
-				this._GetController().RemoveItemFromWnd(transform2.gameObject);
+				this._GetController().RemoveItemFromWnd(extraIcon.gameObject);
 			}
 		}
 		NGUIGameObjectPoolManager.Instance.ProcessAllDiscardGameObject();
@@ -270,7 +270,7 @@ public class UISaoDangComponent : BaseSubPanelComp
 		List<ConsumeItems> list = new List<ConsumeItems>();
 		for (int m = 0; m < this._results.Count; m++)
 		{
-			List<GameObject> children3 = UnityAssisstant.GetChildren(this._results[m].transform.Find("RewardGrid").gameObject, "Reward");
+			List<GameObject> rewardSlots = UnityAssisstant.GetChildren(this._results[m].transform.Find("RewardGrid").gameObject, "Reward");
 			list.Clear();
 			// Arena rows other than the last get a fixed extra entry (type 111, count 2) placed
 			// ahead of the server rewards.
@@ -282,32 +282,32 @@ public class UISaoDangComponent : BaseSubPanelComp
 				consumeItems.ItemCount = 2uL;
 				list.Add(consumeItems);
 			}
-			int num = 0;
-			while (num < ClearSpaceResultList[m].RewardList.Count)
+			int rewardIndex = 0;
+			while (rewardIndex < ClearSpaceResultList[m].RewardList.Count)
 			{
 				// Type 1 fills the Money label and type 4 the Exp label, except in the modes
 				// below, where the Money and Exp labels are hidden; in DaLuoJinChi and Arena, type
 				// 1 is shown as an ordinary icon.
-				if (ClearSpaceResultList[m].RewardList[num].ItemType == 1)
+				if (ClearSpaceResultList[m].RewardList[rewardIndex].ItemType == 1)
 				{
 					if (this._curType == SaoDangType.Type_DaLuoJinChi || this._curType == SaoDangType.Type_Arena)
 					{
 						this._results[m].transform.Find("Money").gameObject.SetActive(false);
 						this._results[m].transform.Find("Exp").gameObject.SetActive(false);
-						list.Add(ClearSpaceResultList[m].RewardList[num]);
+						list.Add(ClearSpaceResultList[m].RewardList[rewardIndex]);
 					}
 					else
 					{
 						this._results[m].transform.Find("Money").gameObject.SetActive(true);
 						this._results[m].transform.Find("Exp").gameObject.SetActive(true);
-						UILabel component = this._results[m].transform.Find("Money/Value").GetComponent<UILabel>();
+						UILabel moneyLabel = this._results[m].transform.Find("Money/Value").GetComponent<UILabel>();
 						RewardProperty rewardProperty = ClearSpaceResultList[m];
-						ConsumeItems consumeItems2 = rewardProperty.RewardList[num];
-						component.text = consumeItems2.ItemCount.ToString();
-						UICommon.SetLabEffectByType(component, LabType.JinBi);
+						ConsumeItems consumeItems2 = rewardProperty.RewardList[rewardIndex];
+						moneyLabel.text = consumeItems2.ItemCount.ToString();
+						UICommon.SetLabEffectByType(moneyLabel, LabType.JinBi);
 					}
 				}
-				else if (ClearSpaceResultList[m].RewardList[num].ItemType == 4)
+				else if (ClearSpaceResultList[m].RewardList[rewardIndex].ItemType == 4)
 				{
 					if (this._curType == SaoDangType.Type_DaLuoJinChi)
 					{
@@ -318,18 +318,18 @@ public class UISaoDangComponent : BaseSubPanelComp
 					{
 						this._results[m].transform.Find("Exp").gameObject.SetActive(true);
 						this._results[m].transform.Find("Money").gameObject.SetActive(true);
-						UILabel component2 = this._results[m].transform.Find("Exp/Value").GetComponent<UILabel>();
+						UILabel expLabel = this._results[m].transform.Find("Exp/Value").GetComponent<UILabel>();
 						RewardProperty rewardProperty = ClearSpaceResultList[m];
-						ConsumeItems consumeItems2 = rewardProperty.RewardList[num];
-						component2.text = consumeItems2.ItemCount.ToString();
-						UICommon.SetLabEffectByType(component2, LabType.Exp);
+						ConsumeItems consumeItems2 = rewardProperty.RewardList[rewardIndex];
+						expLabel.text = consumeItems2.ItemCount.ToString();
+						UICommon.SetLabEffectByType(expLabel, LabType.Exp);
 					}
 				}
 				else
 				{
-					list.Add(ClearSpaceResultList[m].RewardList[num]);
+					list.Add(ClearSpaceResultList[m].RewardList[rewardIndex]);
 				}
-				num++;
+				rewardIndex++;
 			}
 			// Stable ordering key: items whose data has view type 3 or CHIP_QI_ITEM type sort
 			// first (key 0), everything else after (key 1). Items with no data row sort last.
@@ -343,18 +343,18 @@ public class UISaoDangComponent : BaseSubPanelComp
 				text = text.Replace("{0}", (m + 1).ToString());
 				this._results[m].transform.Find("Number").GetComponent<UILabel>().text = text;
 			}
-			for (int num2 = 0; num2 < children3.Count; num2++)
+			for (int slotIndex = 0; slotIndex < rewardSlots.Count; slotIndex++)
 			{
-				children3[num2].transform.Find("RewardBtn").gameObject.SetActive(false);
+				rewardSlots[slotIndex].transform.Find("RewardBtn").gameObject.SetActive(false);
 				// Slots past the number of icons are left active and empty, while filled slots are
 				// hidden here so _ShowReward can pop them in one by one. _ShowReward stops at the
 				// first slot already active.
-				if (num2 < list.Count)
+				if (slotIndex < list.Count)
 				{
-					ConsumeItems itemInfo = list[num2];
+					ConsumeItems itemInfo = list[slotIndex];
 					Vector3 localScale = Vector3.one * 0.65f;
 					Vector3 localPosition = Vector3.zero;
-					Transform parent = children3[num2].transform;
+					Transform parent = rewardSlots[slotIndex].transform;
 					int itemlevel = 0;
 					int maxDurlevel = 0;
 					string forgingPostfix = string.Empty;
@@ -362,20 +362,20 @@ public class UISaoDangComponent : BaseSubPanelComp
 					string rightDown;
 					// Type 106 items show "1" in the corner instead of their count; the real count
 					// is still stored in Amount below.
-					if (list[num2].ItemType == 106)
+					if (list[slotIndex].ItemType == 106)
 					{
 						rightDown = "1";
 					}
 					else
 					{
-						rightDown = list[num2].ItemCount.ToString();
+						rightDown = list[slotIndex].ItemCount.ToString();
 					}
 					GameObject gameObject = UIItemTempleteFactory.CreateItemTemplete(itemInfo, localScale, localPosition, parent, itemlevel, maxDurlevel, false, forgingPrefix, forgingPostfix, string.Empty, rightDown, null, false);
 					gameObject.transform.Find("RightDown").GetComponent<UILabel>().fontSize = 26;
 					gameObject.AddComponent<UIDragScrollView>();
-					UIItemTempleteData component3 = gameObject.GetComponent<UIItemTempleteData>();
-					component3.Amount = (int)list[num2].ItemCount;
-					if (list[num2].ItemType == 106)
+					UIItemTempleteData itemData = gameObject.GetComponent<UIItemTempleteData>();
+					itemData.Amount = (int)list[slotIndex].ItemCount;
+					if (list[slotIndex].ItemType == 106)
 					{
 						UIEventListener.Get(gameObject).onClick = new UIEventListener.VoidDelegate(this._EquipInfoOnClick);
 					}
@@ -383,11 +383,11 @@ public class UISaoDangComponent : BaseSubPanelComp
 					{
 						UIEventListener.Get(gameObject).onClick = new UIEventListener.VoidDelegate(this._ItemInfoOnClick);
 					}
-					children3[num2].SetActive(false);
+					rewardSlots[slotIndex].SetActive(false);
 				}
 				else
 				{
-					children3[num2].SetActive(true);
+					rewardSlots[slotIndex].SetActive(true);
 				}
 			}
 		}
@@ -569,8 +569,8 @@ public class UISaoDangComponent : BaseSubPanelComp
 				// Run count is limited by stamina: floor(Tili / LevelCost), capped by the
 				// remaining attempts or by 10 when unlimited. E.g. Tili 55, cost 6, 4 attempts
 				// left gives 4. The result is truncated to ushort.
-				ushort num = (ushort)(Player.LocalPlayer.Tili / this._battleDropData.LevelCost);
-				PlayerClientCellInvoker.SweepBattleSpace(Player.LocalPlayer, 200, (uint)this._missionId, (this._challengeNum == 999) ? ((num < 10) ? num : (ushort)10) : ((num < this._challengeNum) ? num : ((ushort)this._challengeNum)));
+				ushort runCount = (ushort)(Player.LocalPlayer.Tili / this._battleDropData.LevelCost);
+				PlayerClientCellInvoker.SweepBattleSpace(Player.LocalPlayer, 200, (uint)this._missionId, (this._challengeNum == 999) ? ((runCount < 10) ? runCount : (ushort)10) : ((runCount < this._challengeNum) ? runCount : ((ushort)this._challengeNum)));
 			}
 			else
 			{
@@ -600,71 +600,71 @@ public class UISaoDangComponent : BaseSubPanelComp
 	{
 		if (this._resultCount < this._results.Count)
 		{
-			float num = (this._resultCount == 0) ? 0f : this._results[this._resultCount - 1].transform.Find("Sprite").GetComponent<UISprite>().height;
-			float num2 = this._results[this._resultCount].transform.Find("Sprite").GetComponent<UISprite>().height;
+			float prevHeight = (this._resultCount == 0) ? 0f : this._results[this._resultCount - 1].transform.Find("Sprite").GetComponent<UISprite>().height;
+			float rowHeight = this._results[this._resultCount].transform.Find("Sprite").GetComponent<UISprite>().height;
 			this._results[this._resultCount].SetActive(true);
 			this._rewards = UnityAssisstant.GetChildren(this._results[this._resultCount].transform.Find("RewardGrid").gameObject, "Reward");
 			// The first _showLine rows slide straight into free space, each stopping one
 			// previous-row height lower than the one before.
 			if (this._resultCount < this._showLine)
 			{
-				float num3 = this._resultPanel.GetViewSize().y - this._resultPanel.clipSoftness.y - (float)this._resultCount * num;
+				float moveDistance = this._resultPanel.GetViewSize().y - this._resultPanel.clipSoftness.y - (float)this._resultCount * prevHeight;
 				iTween.MoveTo(this._results[this._resultCount], iTween.Hash(new object[]
 				{
 					"position",
-					this._results[this._resultCount].transform.parent.TransformPoint(this._results[this._resultCount].transform.localPosition + new Vector3(0f, num3, 0f)),
+					this._results[this._resultCount].transform.parent.TransformPoint(this._results[this._resultCount].transform.localPosition + new Vector3(0f, moveDistance, 0f)),
 					"time",
-					num3 / this._speed,
+					moveDistance / this._speed,
 					"easetype",
 					iTween.EaseType.linear
 				}));
-				base.Invoke("_ShowRewards", num3 / this._speed);
+				base.Invoke("_ShowRewards", moveDistance / this._speed);
 			}
 			else if (this._resultCount == this._showLine)
 			{
-				float num3 = num2 + this._resultPanel.clipSoftness.y;
+				float moveDistance = rowHeight + this._resultPanel.clipSoftness.y;
 				iTween.MoveTo(this._results[this._resultCount], iTween.Hash(new object[]
 				{
 					"position",
-					this._results[this._resultCount].transform.parent.TransformPoint(this._results[this._resultCount].transform.localPosition + new Vector3(0f, num3, 0f)),
+					this._results[this._resultCount].transform.parent.TransformPoint(this._results[this._resultCount].transform.localPosition + new Vector3(0f, moveDistance, 0f)),
 					"time",
-					num3 / this._speed,
+					moveDistance / this._speed,
 					"easetype",
 					iTween.EaseType.linear
 				}));
-				float num4 = this._resultPanel.GetViewSize().y - this._resultPanel.clipSoftness.y - (float)this._resultCount * num;
+				float freeSpace = this._resultPanel.GetViewSize().y - this._resultPanel.clipSoftness.y - (float)this._resultCount * prevHeight;
 				for (int i = 0; i < this._resultCount; i++)
 				{
 					iTween.MoveTo(this._results[i], iTween.Hash(new object[]
 					{
 						"position",
-						this._results[i].transform.parent.TransformPoint(this._results[i].transform.localPosition + new Vector3(0f, num3 - num4, 0f)),
+						this._results[i].transform.parent.TransformPoint(this._results[i].transform.localPosition + new Vector3(0f, moveDistance - freeSpace, 0f)),
 						"time",
-						num3 / this._speed * (num4 / num3),
+						moveDistance / this._speed * (freeSpace / moveDistance),
 						"delay",
-						num3 / this._speed * (1f - num4 / num3),
+						moveDistance / this._speed * (1f - freeSpace / moveDistance),
 						"easetype",
 						iTween.EaseType.linear
 					}));
 				}
-				base.Invoke("_ShowRewards", num3 / this._speed);
+				base.Invoke("_ShowRewards", moveDistance / this._speed);
 			}
 			else
 			{
-				float num3 = num2 + this._resultPanel.clipSoftness.y;
+				float moveDistance = rowHeight + this._resultPanel.clipSoftness.y;
 				for (int j = 0; j <= this._resultCount; j++)
 				{
 					iTween.MoveTo(this._results[j], iTween.Hash(new object[]
 					{
 						"position",
-						this._results[j].transform.parent.TransformPoint(this._results[j].transform.localPosition + new Vector3(0f, num3, 0f)),
+						this._results[j].transform.parent.TransformPoint(this._results[j].transform.localPosition + new Vector3(0f, moveDistance, 0f)),
 						"time",
-						num3 / this._speed,
+						moveDistance / this._speed,
 						"easetype",
 						iTween.EaseType.linear
 					}));
 				}
-				base.Invoke("_ShowRewards", num3 / this._speed);
+				base.Invoke("_ShowRewards", moveDistance / this._speed);
 			}
 			this._resultCount++;
 		}
