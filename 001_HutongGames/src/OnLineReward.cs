@@ -63,7 +63,7 @@ public class OnLineReward : MonoBehaviour
     {
         List<long> listLaterReward = new List<long>();
         long acctime = Player.LocalPlayer.GetControlProperty(ControlType.CONTROL_TYPE_ACCTIMEREWARD).Time;
-        uint flag = Player.LocalPlayer.GetControlProperty(ControlType.CONTROL_TYPE_ACCTIMEREWARD).Flag;
+        uint claimedFlags = Player.LocalPlayer.GetControlProperty(ControlType.CONTROL_TYPE_ACCTIMEREWARD).Flag;
         List<FestivalData> listFesive = ViSealedXMLDB<FestivalDatas>.GetData(0).DataList;
         FestivalData festive = null;
 
@@ -83,8 +83,8 @@ public class OnLineReward : MonoBehaviour
             if (IsToday && steps.Day == 1)
             {
                 // Bit steps.ID of Flag marks that step as claimed; for example ID 3 tests mask 8.
-                int flag1 = 1 << steps.ID;
-                if ((flag & flag1) != flag1)
+                int stepBit = 1 << steps.ID;
+                if ((claimedFlags & stepBit) != stepBit)
                 {
                     // Time left is accumulated time plus the step length minus the server time;
                     // zero or less means ready.
@@ -108,9 +108,9 @@ public class OnLineReward : MonoBehaviour
             }
             else if (!IsToday && steps.Day == 2)
             {
-                int flag2 = 1 << steps.ID;
+                int stepBit = 1 << steps.ID;
 
-                if ((flag & flag2) != flag2)
+                if ((claimedFlags & stepBit) != stepBit)
                 {
                     long time = acctime + ViTickCount.GetCount(0, steps.Step, 0) - ViTimerInstance.SeverTime;
                     listLaterReward.Add(time);
