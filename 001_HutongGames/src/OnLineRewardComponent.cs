@@ -100,18 +100,18 @@ public class OnLineRewardComponent : BaseSubPanelComp
 
             long y_endTime = timeStamp + ViTickCount.GetCount(0, y.Step, 0) - ViTimerInstance.SeverTime;
 
-            uint flags = (uint)Player.LocalPlayer.GetControlProperty(ControlType.CONTROL_TYPE_ACCTIMEREWARD).Flag;
+            uint flags = Player.LocalPlayer.GetControlProperty(ControlType.CONTROL_TYPE_ACCTIMEREWARD).Flag;
             // Each step ID is one bit in the claimed flags, e.g. ID 3 tests bit 8.
-            int flag = 1 << x.ID;
+            int xBit = 1 << x.ID;
             bool isGeted_x=false;
-            if ((flags & flag) == flag)
+            if ((flags & xBit) == xBit)
             {
                 isGeted_x = true;
             }
 
-            int flag1 = 1 << y.ID;
+            int yBit = 1 << y.ID;
             bool isGeted_y = false;
-            if ((flags & flag1) == flag1)
+            if ((flags & yBit) == yBit)
             {
                 isGeted_y = true;
             }
