@@ -310,21 +310,21 @@ public class UISkillCDTemplate : BaseSubPanelComp
 	{
 		// Rounds up: _cdTime 5 and value 0.43 give 2.15, shown as 3; at 1 or less the raw product
 		// is shown.
-		int num = (int)(_cdTime * value);
-		float num1 = _cdTime * value;
+		int seconds = (int)(_cdTime * value);
+		float exactSeconds = _cdTime * value;
 		
-		if (num1 > num)
+		if (exactSeconds > seconds)
 		{
-			num += 1;
+			seconds += 1;
 		}
 		
-		if (num1 > 1)
+		if (exactSeconds > 1)
 		{
-			_timeLabel.text = num.ToString();
+			_timeLabel.text = seconds.ToString();
 		}
 		else
 		{
-			_timeLabel.text = num1.ToString();
+			_timeLabel.text = exactSeconds.ToString();
 		}
 		
 		_SetCoverRange(value);
