@@ -574,15 +574,15 @@ class AttributeControler
                     {
                         AttributeList Addlist = null;
                         kAttr.TryGetValue(kHero, out Addlist);
-                        AttributeList list2 = null;
-                        if (PassiveAttr.TryGetValue(kHero, out list2))
+                        AttributeList existing = null;
+                        if (PassiveAttr.TryGetValue(kHero, out existing))
                         {
                             // When a hero already has a bonus from an earlier skill, the old list
                             // and the new one are added into a fresh list. That list then replaces
                             // the entry, so bonuses from several skills add up.
                             AttributeList merged = new AttributeList();
                             merged.Add(Addlist);
-                            merged.Add(list2);
+                            merged.Add(existing);
                             Addlist = merged;
                         }
                         PassiveAttr[kHero] = Addlist;

@@ -66,14 +66,14 @@ public partial class SkillControllerContext : iManagedObjectInterface
             if (!GameWorld.VerifyTargetConditionAvailable(mAttackerRef, enemy))
                 continue;
 
-            var vector3 = allCharacters[i].RootPosition;
-            Vector2 vector2 = Vector2.zero;
-            vector2.x = vector3.x;
-            vector2.y = vector3.z;
+            var rootPos = allCharacters[i].RootPosition;
+            Vector2 pos2d = Vector2.zero;
+            pos2d.x = rootPos.x;
+            pos2d.y = rootPos.z;
 
             // Distance is measured on the x/z plane only, so height differences never push an
             // enemy out of range.
-            if (ArpgAUX.PositionDistanceIsLessEqual(selfCharacterPosFor2d, vector2, maxSkillDistance))
+            if (ArpgAUX.PositionDistanceIsLessEqual(selfCharacterPosFor2d, pos2d, maxSkillDistance))
             {
                 // Entries come from an "as" cast and are used without a null check below. This
                 // assumes every battle character that passes the filters also implements the
@@ -98,11 +98,11 @@ public partial class SkillControllerContext : iManagedObjectInterface
 
         for (int i = 0; i < _enemyTargets.Count; ++i)
         {
-            var vector3 = _enemyTargets[i].RootPosition;
-            Vector2 vector2 = Vector2.zero;
-            vector2.x = vector3.x;
-            vector2.y = vector3.z;
-            Vector2 direction = vector2 - selfCharacterPosFor2d;
+            var rootPos = _enemyTargets[i].RootPosition;
+            Vector2 pos2d = Vector2.zero;
+            pos2d.x = rootPos.x;
+            pos2d.y = rootPos.z;
+            Vector2 direction = pos2d - selfCharacterPosFor2d;
 
             // Angles are unsigned and range over 0 to 180, so a target straight ahead scores 0 and
             // one directly behind scores 180. For example, an enemy 90 degrees to the side scores

@@ -75,11 +75,11 @@ public class UIEquipSlot : MonoBehaviour
         // The icon is chosen for the local player's occupation, so one item can show different art
         // per class.
         byte jon=Player.LocalPlayer.Property.Occupation.Value;
-        ItemStruct struct1=ViSealedDB<ItemStruct>.Data(_data.Template.Value);
-        string icon=struct1.GetIcon(jon);
+        ItemStruct itemData=ViSealedDB<ItemStruct>.Data(_data.Template.Value);
+        string icon=itemData.GetIcon(jon);
         if (_nameLabel != null)
         {
-            _nameLabel.text = UICommon.GetTextName(struct1.NoteLocalID);
+            _nameLabel.text = UICommon.GetTextName(itemData.NoteLocalID);
         }
 
         if (_yuanIconSprite != null)

@@ -358,10 +358,10 @@ public class UIPlayerLevelUpComponent : BaseSubPanelComp
     {
         transform.Find("AnchorCenter").gameObject.SetActive(false);
         transform.parent.Find("Shader").gameObject.SetActive(false);
-        PlayerLevelStruct struct1 = ViSealedDB<PlayerLevelStruct>.Data((int)Player.LocalPlayer.Property.Level.Value);
+        PlayerLevelStruct levelData = ViSealedDB<PlayerLevelStruct>.Data((int)Player.LocalPlayer.Property.Level.Value);
         _prePlayerLevel = Player.LocalPlayer.Property.Level.Value;
-        _preMaxTiLi = struct1.m_iStrengthMax;
-        _preHeroMaxLevel = struct1.m_iHeroLevelMax;
+        _preMaxTiLi = levelData.m_iStrengthMax;
+        _preHeroMaxLevel = levelData.m_iHeroLevelMax;
     }
 
     public bool IsShowEnable()
