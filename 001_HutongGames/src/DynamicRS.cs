@@ -335,15 +335,15 @@ public class DynamicRS : ActivityBase
     /// <param name="obj1"></param>
     /// <param name="obj2"></param>
     /// <returns></returns>
-    private int SortCommonActivityInfo(CommonActivityInfo obj1, CommonActivityInfo obj2)
+    private int SortCommonActivityInfo(CommonActivityInfo left, CommonActivityInfo right)
     {
         // The comparer reads live player progress for both tasks, so the order reflects the state
         // at the moment of sorting.
-        statusa = GetStatus(Player.LocalPlayer.GetCommonActivity(obj1.TaskID), obj1.MaxNum);
-        statusb = GetStatus(Player.LocalPlayer.GetCommonActivity(obj2.TaskID), obj2.MaxNum);
+        statusa = GetStatus(Player.LocalPlayer.GetCommonActivity(left.TaskID), left.MaxNum);
+        statusb = GetStatus(Player.LocalPlayer.GetCommonActivity(right.TaskID), right.MaxNum);
         if (statusa == statusb)
         {
-            return obj1.TaskID - obj2.TaskID;
+            return left.TaskID - right.TaskID;
         }
         return statusa - statusb;
     }
@@ -494,13 +494,13 @@ public class DynamicRS : ActivityBase
     /// <param name="obj1"></param>
     /// <param name="obj2"></param>
     /// <returns></returns>
-    private int SortTotalRechargeActivityInfo(CommonActivityInfo obj1, CommonActivityInfo obj2)
+    private int SortTotalRechargeActivityInfo(CommonActivityInfo left, CommonActivityInfo right)
     {
-        statusa = GetTotalRechargeStatus(Player.LocalPlayer.GetCommonActivity(obj1.TaskID), obj1.MaxNum);
-        statusb = GetTotalRechargeStatus(Player.LocalPlayer.GetCommonActivity(obj2.TaskID), obj2.MaxNum);
+        statusa = GetTotalRechargeStatus(Player.LocalPlayer.GetCommonActivity(left.TaskID), left.MaxNum);
+        statusb = GetTotalRechargeStatus(Player.LocalPlayer.GetCommonActivity(right.TaskID), right.MaxNum);
         if (statusa == statusb)
         {
-            return obj1.TaskID - obj2.TaskID;
+            return left.TaskID - right.TaskID;
         }
         return statusa - statusb;
     }
@@ -653,13 +653,13 @@ public class DynamicRS : ActivityBase
     /// <param name="obj1"></param>
     /// <param name="obj2"></param>
     /// <returns></returns>
-    private int SortExChangeActivityInfo(CommonActivityInfo obj1, CommonActivityInfo obj2)
+    private int SortExChangeActivityInfo(CommonActivityInfo left, CommonActivityInfo right)
     {
-        statusa = GetExChangeStatus(Player.LocalPlayer.GetCommonActivity(obj1.TaskID), obj1.MaxNum, obj1.Consume.RewardList);
-        statusb = GetExChangeStatus(Player.LocalPlayer.GetCommonActivity(obj2.TaskID), obj2.MaxNum, obj2.Consume.RewardList);
+        statusa = GetExChangeStatus(Player.LocalPlayer.GetCommonActivity(left.TaskID), left.MaxNum, left.Consume.RewardList);
+        statusb = GetExChangeStatus(Player.LocalPlayer.GetCommonActivity(right.TaskID), right.MaxNum, right.Consume.RewardList);
         if (statusa == statusb)
         {
-            return obj1.TaskID - obj2.TaskID;
+            return left.TaskID - right.TaskID;
         }
         return statusa - statusb;
     }
