@@ -331,7 +331,7 @@ public class PlateRightControl : MonoBehaviour
             firstCount++;
         }
 
-        bool flag = true;
+        bool allSecondZero = true;
 
         int secondCount = 0;
         for (int i = 0; i < mSecondList.Count; i++)
@@ -350,7 +350,7 @@ public class PlateRightControl : MonoBehaviour
                 continue;
             }
 
-            flag = false;
+            allSecondZero = false;
             mSecondList[secondCount].gameObject.SetActive(true);
             string name = UICommon.GetAttriNameByPropertyIndex((PropertyIndex)pair.Key);
             mSecondList[secondCount].Find("text").GetComponent<UILabel>().text = name + ":";
@@ -359,7 +359,7 @@ public class PlateRightControl : MonoBehaviour
         }
 
         // The empty hint shows only when every secondary total is zero, or when there are none.
-        if (flag)
+        if (allSecondZero)
         {
             mIsKong.gameObject.SetActive(true);
         }
@@ -431,7 +431,7 @@ public class PlateRightControl : MonoBehaviour
                 }
             }
 
-            bool flag = true;
+            bool allSecondZero = true;
             int secondTotalCount = mStrenSecongList.Count;
             int secondCount = 0;
             for (int i = 0; i < mStrenSecongList.Count; i++)
@@ -452,14 +452,14 @@ public class PlateRightControl : MonoBehaviour
                 {
                     continue;
                 }
-                flag = false;
+                allSecondZero = false;
                 string name = UICommon.GetAttriNameByPropertyIndex((PropertyIndex)pair.Key);
                 mStrenSecongList[secondCount - 1].gameObject.SetActive(true);
                 mStrenSecongList[secondCount - 1].Find("text").GetComponent<UILabel>().text = string.Format("{0}{1}:[-]", UICommon.GetNameColorByRank(pair.Value[1],SystemType.item),name);
                 mStrenSecongList[secondCount - 1].Find("value").GetComponent<UILabel>().text = string.Format("{0}{1}[-]", UICommon.GetNameColorByRank(pair.Value[1], SystemType.item), pair.Value[0]);
             }
 
-            if (flag)
+            if (allSecondZero)
             {
                 mStrenIsKong.SetActive(true);
             }
