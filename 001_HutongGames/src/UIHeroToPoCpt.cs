@@ -268,28 +268,28 @@ public class UIHeroToPoCpt : BaseSubPanelComp
         }
         //总生命
         PropertyIndex index = (PropertyIndex)_curRankStruct.Attributes[0].Idx.Value;
-        int num = rankStruct.Attributes[0].Num;
-        SetAttribute(_hpGo, index, num, IsMax);
+        int attrValue = rankStruct.Attributes[0].Num;
+        SetAttribute(_hpGo, index, attrValue, IsMax);
         //物攻
         index = (PropertyIndex)_curRankStruct.Attributes[1].Idx.Value;
-        num = rankStruct.Attributes[1].Num;
-        SetAttribute(_phyAttack, index, num, IsMax);
+        attrValue = rankStruct.Attributes[1].Num;
+        SetAttribute(_phyAttack, index, attrValue, IsMax);
         //法攻
         index = (PropertyIndex)_curRankStruct.Attributes[2].Idx.Value;
-        num = rankStruct.Attributes[2].Num;
-        SetAttribute(_magAttack, index, num, IsMax);
+        attrValue = rankStruct.Attributes[2].Num;
+        SetAttribute(_magAttack, index, attrValue, IsMax);
         //物防
         index = (PropertyIndex)_curRankStruct.Attributes[3].Idx.Value;
-        num = rankStruct.Attributes[3].Num;
-        SetAttribute(_phyDefence, index, num, IsMax);
+        attrValue = rankStruct.Attributes[3].Num;
+        SetAttribute(_phyDefence, index, attrValue, IsMax);
         //法防
         index = (PropertyIndex)_curRankStruct.Attributes[4].Idx.Value;
-        num = rankStruct.Attributes[4].Num;
-        SetAttribute(_magDefence, index, num, IsMax);
+        attrValue = rankStruct.Attributes[4].Num;
+        SetAttribute(_magDefence, index, attrValue, IsMax);
     }
 
     //内容属性
-    private void SetAttribute(GameObject go, PropertyIndex index, int num, bool IsMax)
+    private void SetAttribute(GameObject go, PropertyIndex index, int addValue, bool IsMax)
     {
         //属性名字
         UILabel lab = GetElement<UILabel>(go, "Word");
@@ -303,7 +303,7 @@ public class UIHeroToPoCpt : BaseSubPanelComp
         {
             // The preview is the current total plus the flat gain, so a current value of 500 with
             // a gain of 40 shows 540.
-            lab.text = (kAllAttr.Get(index) + num).ToString();
+            lab.text = (kAllAttr.Get(index) + addValue).ToString();
         }
         else
         {
@@ -422,7 +422,7 @@ public class UIHeroToPoCpt : BaseSubPanelComp
         {
             return;
         }
-        bool flag = true;
+        bool haveEnough = true;
         //显示追溯图标
         UIEventListener.Get(go).onClick = OnShowZhuiSu;
         //材料信息
@@ -438,7 +438,7 @@ public class UIHeroToPoCpt : BaseSubPanelComp
         int haveCount = Player.LocalPlayer.GetItemCount(iSt.ID);
         if (haveCount < oneMaterialCount)
         {
-            flag = false;
+            haveEnough = false;
         }
         UILabel lab = GetElement<UILabel>(go, "ExpNum");
         if (haveCount >= oneMaterialCount)
@@ -457,7 +457,7 @@ public class UIHeroToPoCpt : BaseSubPanelComp
             string.Empty, string.Empty, string.Empty, string.Empty,
             tmp == null ? null : tmp.gameObject, false).transform;
         (tmp.GetComponent<BoxCollider>() as Collider).enabled = false;
-        if (!flag)
+        if (!haveEnough)
         {
             //图标换成灰色图集
             UIItemTempleteFactory.GetIcon(tmp.gameObject).atlas = _greyAtlas;
@@ -470,12 +470,12 @@ public class UIHeroToPoCpt : BaseSubPanelComp
             UIItemTempleteFactory.ResetFrame(tmp.gameObject);
         }
         //遮罩(英雄使用遮罩，装备使用底框变灰)
-        GetGo(go, "Icon").SetActive(!flag);
+        GetGo(go, "Icon").SetActive(!haveEnough);
         // Only a shortage writes the flag, so one missing material keeps the whole set marked as
         // not full.
-        if (!flag)
+        if (!haveEnough)
         {
-            _materialIsFull = flag;
+            _materialIsFull = haveEnough;
         }
     }
 
