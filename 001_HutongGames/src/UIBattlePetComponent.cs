@@ -925,8 +925,7 @@ public class UIBattlePetComponent : BaseSubPanelComp
     public void SetSkillCDTempletes(UISkillCDTemplate skill)
     {
         // At most one template per skill ID; later ones with the same ID are dropped.
-        bool flag = _skillCDTemplates.Exists((t) => { return t.SkillId == skill.SkillId; });
-        if (!flag)
+        if (!_skillCDTemplates.Exists((t) => { return t.SkillId == skill.SkillId; }))
         {
             _skillCDTemplates.Add(skill);
         }
