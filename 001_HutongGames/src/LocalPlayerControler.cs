@@ -497,7 +497,6 @@ class LocalPlayerControler
     {
         HayUtil.Debug.LogWarning("点击NPC：" + uiNPCTemplate);
         AllWndInstance.Instance.MainWndInstance.CloseSubMenus();
-        bool flag = false;
     }
 
     public void OnClickClearSpaceRewardBt()
@@ -634,7 +633,6 @@ class LocalPlayerControler
         var servantSkillsLists = new List<int>();
         GetServantSkillLists(id, ref servantSkillsLists);
 
-        int num = 0;
         switch (color)
         {
             // Colors 1 and 2 map to spell slots 1 and 2. The INGNORE and PASSIVITY types map to
