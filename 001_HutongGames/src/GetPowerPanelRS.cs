@@ -86,27 +86,27 @@ public class GetPowerPanelRS : ActivityBase
             lastGainDataTime.Second);
         bool sameDay = timeNow.Date == lastGainDataTime.Date;
 
-        bool flag = false;
+        bool canGain = false;
 
         if (!sameDay || timeCounts > lastGainTiLiTimeCounts)
         {
 
-            int num = 0;
+            int rangeIndex = 0;
             if (_upGetBtn.transform.parent.gameObject == panel)
             {
-                num = 0;
+                rangeIndex = 0;
             }
             else if (_downGetBtn.transform.parent.gameObject == panel)
             {
-                num = 1;
+                rangeIndex = 1;
             }
-            if (_timeRange[num][0] <= timeCounts && timeCounts <= _timeRange[num][1])
-                if (!sameDay || !(_timeRange[num][0] <= lastGainTiLiTimeCounts && lastGainTiLiTimeCounts <= _timeRange[num][1]) || lastGainTiLiTimeCounts == 0)
+            if (_timeRange[rangeIndex][0] <= timeCounts && timeCounts <= _timeRange[rangeIndex][1])
+                if (!sameDay || !(_timeRange[rangeIndex][0] <= lastGainTiLiTimeCounts && lastGainTiLiTimeCounts <= _timeRange[rangeIndex][1]) || lastGainTiLiTimeCounts == 0)
                 {
-                    flag = true;
+                    canGain = true;
                 }
         }
-        return flag;
+        return canGain;
     }
 
     /// <summary>
@@ -186,16 +186,16 @@ public class GetPowerPanelRS : ActivityBase
         DateTime timeNow = ViTickCount.Date(ViTimerInstance.SeverTime);
         long timeCounts = ViTickCount.GetCount(timeNow.Hour, timeNow.Minute, timeNow.Second);
         bool inTimeRange = false;
-        int num = 0;
+        int rangeIndex = 0;
         if (_upGetBtn == go)
         {
-            num = 0;
+            rangeIndex = 0;
         }
         else if (_downGetBtn == go)
         {
-            num = 1;
+            rangeIndex = 1;
         }
-        if (_timeRange[num][0] <= timeCounts && timeCounts <= _timeRange[num][1])
+        if (_timeRange[rangeIndex][0] <= timeCounts && timeCounts <= _timeRange[rangeIndex][1])
         {
             inTimeRange = true;
         }
@@ -212,16 +212,16 @@ public class GetPowerPanelRS : ActivityBase
     {
         DateTime timeNow = ViTickCount.Date(ViTimerInstance.SeverTime);
         long currentTimeCounts = ViTickCount.GetCount(timeNow.Hour, timeNow.Minute, timeNow.Second);
-        int num = 0;
+        int rangeIndex = 0;
         if (_upGetBtn == go)
         {
-            num = 0;
+            rangeIndex = 0;
         }
         else if (_downGetBtn == go)
         {
-            num = 1;
+            rangeIndex = 1;
         }
-        if (currentTimeCounts < _timeRange[num][0])
+        if (currentTimeCounts < _timeRange[rangeIndex][0])
         {
             return false;
         }
