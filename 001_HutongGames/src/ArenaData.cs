@@ -420,8 +420,8 @@ public class ArenaData
     /// </summary>
     public bool SettingDefenseFormation()
     {
-        bool flag = false;
-        int num = 0;
+        bool notFull = false;
+        int filledCount = 0;
         var StreamInt = new ViStreamInt32(202);
         ReceiveDataSpaceServantProperty ServantListIndex;
         // Lineup 202 is the one counted; when it is missing, the count stays 0 and the check
@@ -435,7 +435,7 @@ public class ArenaData
                 int servantId = ServantListIndex.Servants[servantIndex].Value;
                 if (servantId > 0)
                 {
-                    num++;
+                    filledCount++;
                 }
             }
         }
@@ -452,11 +452,11 @@ public class ArenaData
         {
             maxNum = 3;
         }
-        if (num < maxNum)
+        if (filledCount < maxNum)
         {
-            flag = true;
+            notFull = true;
         }
-        return flag;
+        return notFull;
     }
 
     //请求重置排位CD
