@@ -842,7 +842,7 @@ public class ActivitySystemComp : BaseSubPanelComp
     /// <summary> 判断该时间是否还在 </summary>
     bool IsDuringTime(int activityId)
     {
-        bool flag = true;
+        bool isDuring = true;
         switch (activityId)
         {
             //特惠自选  之前创角便显示，此处进行特殊处理
@@ -851,18 +851,18 @@ public class ActivitySystemComp : BaseSubPanelComp
                 // other IDs always count as active.
                 if (ViTimerInstance.SeverTime >= _curUsedFinished)
                 {
-                    flag = false;
+                    isDuring = false;
                 }
                 else
                 {
-                    flag = true;
+                    isDuring = true;
                 }
                 break;
             default:
                 break;
 
         }
-        return flag;
+        return isDuring;
     }
 
     #endregion
