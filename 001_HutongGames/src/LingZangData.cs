@@ -947,7 +947,7 @@ public class LingZangData
         int result;
         if (left.Rank != right.Rank)
         {
-            result = (int) (right.Rank - left.Rank);
+            result = right.Rank - left.Rank;
         }
         else
         {
