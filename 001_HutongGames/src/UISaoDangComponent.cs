@@ -132,7 +132,7 @@ public class UISaoDangComponent : BaseSubPanelComp
 	public void ShowNeed(int id, int need)
 	{
 		this._needId = id;
-		this._needName = UICommon.GetTextName((int)ViSealedDB<ItemStruct>.GetData(id).NameLocalID);
+		this._needName = UICommon.GetTextName(ViSealedDB<ItemStruct>.GetData(id).NameLocalID);
 		this._curNum = LocalPlayerControler.Instance.GetItemCount(id);
 		this._needNum = need;
 		this._showNeed = true;
