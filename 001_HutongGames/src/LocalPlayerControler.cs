@@ -2436,7 +2436,7 @@ class LocalPlayerControler
 
         float fScale = (npc.Scale * 0.01f);
         float fDirect = Direct;
-        LocalEntityCamp eCamp = CharacterConfigDefine.TranFaction((Faction)(summonMasterEntity.GetFaction()));
+        LocalEntityCamp eCamp = CharacterConfigDefine.TranFaction(summonMasterEntity.GetFaction());
 
         cCharacterManager.Instance.CreateLocalCharacter(
             uiNPCID,//服务器实例
@@ -2522,7 +2522,7 @@ class LocalPlayerControler
 
         float fScale = (kMonster.Scale * 0.01f);
         float fDirect = Direct;
-        LocalEntityCamp eCamp = CharacterConfigDefine.TranFaction((Faction)(l_pBattleEntity.GetFaction()));
+        LocalEntityCamp eCamp = CharacterConfigDefine.TranFaction(l_pBattleEntity.GetFaction());
 
         cCharacterManager.Instance.CreateLocalCharacter(
             _GuardianInstanceID,//服务器实例
@@ -2956,7 +2956,7 @@ class LocalPlayerControler
         //初始化信息
         float fScale = (npc.Scale * 0.01f);
         float fDirect = Direct;
-        LocalEntityCamp eCamp = CharacterConfigDefine.TranFaction((Faction)(summonMasterEntity.GetFaction()));
+        LocalEntityCamp eCamp = CharacterConfigDefine.TranFaction(summonMasterEntity.GetFaction());
 
         //创建战斗实例异常：
         if (summonMonsterEntity == null || summonMonsterEntity.HP <= 0 || summonMonsterEntity.GetHPMax() <= 0)
