@@ -75,7 +75,7 @@ public class BattleProperty	// 属性集合，具体的战斗单位自己持有�
             return;
         }
 
-        _Values[(ushort)uiIdx] =  (EncFloat)(float)iValue;
+        _Values[(ushort)uiIdx] =  (EncFloat)iValue;
     }
     
     /// <summary>
