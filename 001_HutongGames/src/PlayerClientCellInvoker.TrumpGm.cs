@@ -43,7 +43,7 @@ public partial class PlayerClientCellInvoker
         Int8Serializer.Append(rpc.OS, ActiveID);
         // The same message type is used for every request in this class. The server tells the
         // calls apart only by the method number written above.
-        conn.SendMessage((NetMessageType)2);
+        conn.SendMessage(NetMessageType.NeedRetry);
         return MethodID;
     }
     public static ushort BadgeChange(Player entity, sbyte ActiveID)
@@ -64,7 +64,7 @@ public partial class PlayerClientCellInvoker
         rpc.OS.Append(MethodID);
         rpc.OS.Append(entity.ID);
         Int8Serializer.Append(rpc.OS, ActiveID);
-        conn.SendMessage((NetMessageType)2);
+        conn.SendMessage(NetMessageType.NeedRetry);
         return MethodID;
     }
     public static ushort GainDownloadReward(Player entity, sbyte Flag)
@@ -85,7 +85,7 @@ public partial class PlayerClientCellInvoker
         rpc.OS.Append(MethodID);
         rpc.OS.Append(entity.ID);
         Int8Serializer.Append(rpc.OS, Flag);
-        conn.SendMessage((NetMessageType)2);
+        conn.SendMessage(NetMessageType.NeedRetry);
         return MethodID;
     }
     public static ushort RequestChargeSign(Player entity, string ParamList)
@@ -108,7 +108,7 @@ public partial class PlayerClientCellInvoker
         // The string is written with its own serializer. A long or empty string changes the
         // payload length, but not the position of the fields before it.
         StringSerializer.Append(rpc.OS, ParamList);
-        conn.SendMessage((NetMessageType)2);
+        conn.SendMessage(NetMessageType.NeedRetry);
         return MethodID;
     }
     public static ushort RechargeOrderState(Player entity, string OrderID)
@@ -129,7 +129,7 @@ public partial class PlayerClientCellInvoker
         rpc.OS.Append(MethodID);
         rpc.OS.Append(entity.ID);
         StringSerializer.Append(rpc.OS, OrderID);
-        conn.SendMessage((NetMessageType)2);
+        conn.SendMessage(NetMessageType.NeedRetry);
         return MethodID;
     }
     public static ushort TrumpAvatarChange(Player entity, int TrumpTemplateID)
@@ -150,7 +150,7 @@ public partial class PlayerClientCellInvoker
         rpc.OS.Append(MethodID);
         rpc.OS.Append(entity.ID);
         Int32Serializer.Append(rpc.OS, TrumpTemplateID);
-        conn.SendMessage((NetMessageType)2);
+        conn.SendMessage(NetMessageType.NeedRetry);
         return MethodID;
     }
     public static ushort TrumpChange(Player entity, sbyte Slot, int TrumpID)
@@ -174,7 +174,7 @@ public partial class PlayerClientCellInvoker
         // lines would change how the server splits the payload.
         Int8Serializer.Append(rpc.OS, Slot);
         Int32Serializer.Append(rpc.OS, TrumpID);
-        conn.SendMessage((NetMessageType)2);
+        conn.SendMessage(NetMessageType.NeedRetry);
         return MethodID;
     }
     public static ushort TrumpLevelUp(Player entity, int TrumpID, sbyte Success)
@@ -198,7 +198,7 @@ public partial class PlayerClientCellInvoker
         // one-byte Success flag.
         Int32Serializer.Append(rpc.OS, TrumpID);
         Int8Serializer.Append(rpc.OS, Success);
-        conn.SendMessage((NetMessageType)2);
+        conn.SendMessage(NetMessageType.NeedRetry);
         return MethodID;
     }
     public static ushort TrumpDecompose(Player entity, int TrumpID)
@@ -219,7 +219,7 @@ public partial class PlayerClientCellInvoker
         rpc.OS.Append(MethodID);
         rpc.OS.Append(entity.ID);
         Int32Serializer.Append(rpc.OS, TrumpID);
-        conn.SendMessage((NetMessageType)2);
+        conn.SendMessage(NetMessageType.NeedRetry);
         return MethodID;
     }
     public static ushort TrumpDecomposeAll(Player entity, List<Int32Property> TrmpIDList)
@@ -242,7 +242,7 @@ public partial class PlayerClientCellInvoker
         // The whole list is written as one field by its own serializer. The server receives every
         // entry in a single request.
         Int32PropertySerializer.Append(rpc.OS, TrmpIDList);
-        conn.SendMessage((NetMessageType)2);
+        conn.SendMessage(NetMessageType.NeedRetry);
         return MethodID;
     }
     public static ushort CeMaYangBianGainReward(Player entity, int TargetID)
@@ -263,7 +263,7 @@ public partial class PlayerClientCellInvoker
         rpc.OS.Append(MethodID);
         rpc.OS.Append(entity.ID);
         Int32Serializer.Append(rpc.OS, TargetID);
-        conn.SendMessage((NetMessageType)2);
+        conn.SendMessage(NetMessageType.NeedRetry);
         return MethodID;
     }
     /// <summary>
@@ -286,7 +286,7 @@ public partial class PlayerClientCellInvoker
         rpc.ResetSendStream();
         rpc.OS.Append(MethodID);
         rpc.OS.Append(entity.ID);
-        conn.SendMessage((NetMessageType)2);
+        conn.SendMessage(NetMessageType.NeedRetry);
         return MethodID;
     }
     public static ushort JiuGongGeBoxReward(Player entity, int Index, sbyte BoxIndex)
@@ -310,7 +310,7 @@ public partial class PlayerClientCellInvoker
         // given; the client does not check their range.
         Int32Serializer.Append(rpc.OS, Index);
         Int8Serializer.Append(rpc.OS, BoxIndex);
-        conn.SendMessage((NetMessageType)2);
+        conn.SendMessage(NetMessageType.NeedRetry);
         return MethodID;
     }
     public static ushort JiuGongGeConsumeReward(Player entity, int Index, sbyte ConsumeIndex)
@@ -332,7 +332,7 @@ public partial class PlayerClientCellInvoker
         rpc.OS.Append(entity.ID);
         Int32Serializer.Append(rpc.OS, Index);
         Int8Serializer.Append(rpc.OS, ConsumeIndex);
-        conn.SendMessage((NetMessageType)2);
+        conn.SendMessage(NetMessageType.NeedRetry);
         return MethodID;
     }
     public static ushort JiuGongGeResetBoxReward(Player entity, int Index)
@@ -353,7 +353,7 @@ public partial class PlayerClientCellInvoker
         rpc.OS.Append(MethodID);
         rpc.OS.Append(entity.ID);
         Int32Serializer.Append(rpc.OS, Index);
-        conn.SendMessage((NetMessageType)2);
+        conn.SendMessage(NetMessageType.NeedRetry);
         return MethodID;
     }
     public static ushort SetRank(Player entity, short Rank)
@@ -378,7 +378,7 @@ public partial class PlayerClientCellInvoker
         // Rank is sent as a two-byte signed value, so it can only hold numbers from -32768 to
         // 32767.
         Int16Serializer.Append(rpc.OS, Rank);
-        conn.SendMessage((NetMessageType)2);
+        conn.SendMessage(NetMessageType.NeedRetry);
         return MethodID;
     }
     /// <summary>
@@ -405,7 +405,7 @@ public partial class PlayerClientCellInvoker
         // TemplateID is unsigned, so it goes through the unsigned 32-bit serializer, not the
         // signed one.
         UInt32Serializer.Append(rpc.OS, TemplateID);
-        conn.SendMessage((NetMessageType)2);
+        conn.SendMessage(NetMessageType.NeedRetry);
         return MethodID;
     }
     public static ushort AddItem(Player entity, uint TemplateID, int Count)
@@ -429,7 +429,7 @@ public partial class PlayerClientCellInvoker
         rpc.OS.Append(entity.ID);
         UInt32Serializer.Append(rpc.OS, TemplateID);
         Int32Serializer.Append(rpc.OS, Count);
-        conn.SendMessage((NetMessageType)2);
+        conn.SendMessage(NetMessageType.NeedRetry);
         return MethodID;
     }
     public static ushort SetTeamLevel(Player entity, short Level)
@@ -450,7 +450,7 @@ public partial class PlayerClientCellInvoker
         rpc.OS.Append(MethodID);
         rpc.OS.Append(entity.ID);
         Int16Serializer.Append(rpc.OS, Level);
-        conn.SendMessage((NetMessageType)2);
+        conn.SendMessage(NetMessageType.NeedRetry);
         return MethodID;
     }
     /// <summary>
@@ -476,7 +476,7 @@ public partial class PlayerClientCellInvoker
         rpc.OS.Append(entity.ID);
         // The delta is sent as given. Any clamping of the resulting level is left to the receiver.
         Int16Serializer.Append(rpc.OS, DeltaLevel);
-        conn.SendMessage((NetMessageType)2);
+        conn.SendMessage(NetMessageType.NeedRetry);
         return MethodID;
     }
     public static ushort AddServant(Player entity, uint ServantTemplateID)
@@ -497,7 +497,7 @@ public partial class PlayerClientCellInvoker
         rpc.OS.Append(MethodID);
         rpc.OS.Append(entity.ID);
         UInt32Serializer.Append(rpc.OS, ServantTemplateID);
-        conn.SendMessage((NetMessageType)2);
+        conn.SendMessage(NetMessageType.NeedRetry);
         return MethodID;
     }
     public static ushort ModServantExp(Player entity, uint ServantTemplateID, int Exp)
@@ -521,7 +521,7 @@ public partial class PlayerClientCellInvoker
         // would still parse but would mix up their meaning.
         UInt32Serializer.Append(rpc.OS, ServantTemplateID);
         Int32Serializer.Append(rpc.OS, Exp);
-        conn.SendMessage((NetMessageType)2);
+        conn.SendMessage(NetMessageType.NeedRetry);
         return MethodID;
     }
     public static ushort ModServantLevel(Player entity, uint ServantTemplateID, short Level)
@@ -543,7 +543,7 @@ public partial class PlayerClientCellInvoker
         rpc.OS.Append(entity.ID);
         UInt32Serializer.Append(rpc.OS, ServantTemplateID);
         Int16Serializer.Append(rpc.OS, Level);
-        conn.SendMessage((NetMessageType)2);
+        conn.SendMessage(NetMessageType.NeedRetry);
         return MethodID;
     }
     public static ushort TestTreasure(Player entity, sbyte Type)
@@ -564,7 +564,7 @@ public partial class PlayerClientCellInvoker
         rpc.OS.Append(MethodID);
         rpc.OS.Append(entity.ID);
         Int8Serializer.Append(rpc.OS, Type);
-        conn.SendMessage((NetMessageType)2);
+        conn.SendMessage(NetMessageType.NeedRetry);
         return MethodID;
     }
     /// <summary>
@@ -590,7 +590,7 @@ public partial class PlayerClientCellInvoker
         rpc.OS.Append(entity.ID);
         Int16Serializer.Append(rpc.OS, Type);
         Int32Serializer.Append(rpc.OS, Value);
-        conn.SendMessage((NetMessageType)2);
+        conn.SendMessage(NetMessageType.NeedRetry);
         return MethodID;
     }
     /// <summary>
@@ -614,7 +614,7 @@ public partial class PlayerClientCellInvoker
         rpc.ResetSendStream();
         rpc.OS.Append(MethodID);
         rpc.OS.Append(entity.ID);
-        conn.SendMessage((NetMessageType)2);
+        conn.SendMessage(NetMessageType.NeedRetry);
         return MethodID;
     }
     public static ushort SetTask(Player entity, int TaskID)
@@ -635,7 +635,7 @@ public partial class PlayerClientCellInvoker
         rpc.OS.Append(MethodID);
         rpc.OS.Append(entity.ID);
         Int32Serializer.Append(rpc.OS, TaskID);
-        conn.SendMessage((NetMessageType)2);
+        conn.SendMessage(NetMessageType.NeedRetry);
         return MethodID;
     }
     public static ushort Test(Player entity, sbyte Flag)
@@ -656,7 +656,7 @@ public partial class PlayerClientCellInvoker
         rpc.OS.Append(MethodID);
         rpc.OS.Append(entity.ID);
         Int8Serializer.Append(rpc.OS, Flag);
-        conn.SendMessage((NetMessageType)2);
+        conn.SendMessage(NetMessageType.NeedRetry);
         return MethodID;
     }
     public static ushort HeroAttribute(Player entity, int HeroID)
@@ -677,7 +677,7 @@ public partial class PlayerClientCellInvoker
         rpc.OS.Append(MethodID);
         rpc.OS.Append(entity.ID);
         Int32Serializer.Append(rpc.OS, HeroID);
-        conn.SendMessage((NetMessageType)2);
+        conn.SendMessage(NetMessageType.NeedRetry);
         return MethodID;
     }
     public static ushort SetVip(Player entity, short VipLv)
@@ -698,7 +698,7 @@ public partial class PlayerClientCellInvoker
         rpc.OS.Append(MethodID);
         rpc.OS.Append(entity.ID);
         Int16Serializer.Append(rpc.OS, VipLv);
-        conn.SendMessage((NetMessageType)2);
+        conn.SendMessage(NetMessageType.NeedRetry);
         return MethodID;
     }
     public static ushort ClearPackage(Player entity)
@@ -718,7 +718,7 @@ public partial class PlayerClientCellInvoker
         rpc.ResetSendStream();
         rpc.OS.Append(MethodID);
         rpc.OS.Append(entity.ID);
-        conn.SendMessage((NetMessageType)2);
+        conn.SendMessage(NetMessageType.NeedRetry);
         return MethodID;
     }
     public static ushort LenendaryHero(Player entity, int HeroID)
@@ -739,7 +739,7 @@ public partial class PlayerClientCellInvoker
         rpc.OS.Append(MethodID);
         rpc.OS.Append(entity.ID);
         Int32Serializer.Append(rpc.OS, HeroID);
-        conn.SendMessage((NetMessageType)2);
+        conn.SendMessage(NetMessageType.NeedRetry);
         return MethodID;
     }
     /// <summary>
@@ -763,7 +763,7 @@ public partial class PlayerClientCellInvoker
         rpc.OS.Append(MethodID);
         rpc.OS.Append(entity.ID);
         StringSerializer.Append(rpc.OS, FileName);
-        conn.SendMessage((NetMessageType)2);
+        conn.SendMessage(NetMessageType.NeedRetry);
         return MethodID;
     }
     public static ushort SkipGuide(Player entity, int GuideID)
@@ -784,7 +784,7 @@ public partial class PlayerClientCellInvoker
         rpc.OS.Append(MethodID);
         rpc.OS.Append(entity.ID);
         Int32Serializer.Append(rpc.OS, GuideID);
-        conn.SendMessage((NetMessageType)2);
+        conn.SendMessage(NetMessageType.NeedRetry);
         return MethodID;
     }
     public static ushort AddTreasure(Player entity, int TreasureID)
@@ -805,7 +805,7 @@ public partial class PlayerClientCellInvoker
         rpc.OS.Append(MethodID);
         rpc.OS.Append(entity.ID);
         Int32Serializer.Append(rpc.OS, TreasureID);
-        conn.SendMessage((NetMessageType)2);
+        conn.SendMessage(NetMessageType.NeedRetry);
         return MethodID;
     }
     public static ushort IAmGod(Player entity)
@@ -825,7 +825,7 @@ public partial class PlayerClientCellInvoker
         rpc.ResetSendStream();
         rpc.OS.Append(MethodID);
         rpc.OS.Append(entity.ID);
-        conn.SendMessage((NetMessageType)2);
+        conn.SendMessage(NetMessageType.NeedRetry);
         return MethodID;
     }
     public static ushort BuildTestAccount(Player entity, sbyte Flag)
@@ -846,7 +846,7 @@ public partial class PlayerClientCellInvoker
         rpc.OS.Append(MethodID);
         rpc.OS.Append(entity.ID);
         Int8Serializer.Append(rpc.OS, Flag);
-        conn.SendMessage((NetMessageType)2);
+        conn.SendMessage(NetMessageType.NeedRetry);
         return MethodID;
     }
     public static ushort SetAllHeroLevel(Player entity, short Level)
@@ -867,7 +867,7 @@ public partial class PlayerClientCellInvoker
         rpc.OS.Append(MethodID);
         rpc.OS.Append(entity.ID);
         Int16Serializer.Append(rpc.OS, Level);
-        conn.SendMessage((NetMessageType)2);
+        conn.SendMessage(NetMessageType.NeedRetry);
         return MethodID;
     }
     public static ushort SetAllHeroBreakLevel(Player entity, sbyte Rank)
@@ -888,7 +888,7 @@ public partial class PlayerClientCellInvoker
         rpc.OS.Append(MethodID);
         rpc.OS.Append(entity.ID);
         Int8Serializer.Append(rpc.OS, Rank);
-        conn.SendMessage((NetMessageType)2);
+        conn.SendMessage(NetMessageType.NeedRetry);
         return MethodID;
     }
     /// <summary>
@@ -916,7 +916,7 @@ public partial class PlayerClientCellInvoker
         Int8Serializer.Append(rpc.OS, Type);
         Int8Serializer.Append(rpc.OS, Level);
         Int32Serializer.Append(rpc.OS, Count);
-        conn.SendMessage((NetMessageType)2);
+        conn.SendMessage(NetMessageType.NeedRetry);
         return MethodID;
     }
 }
