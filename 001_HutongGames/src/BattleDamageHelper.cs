@@ -1113,10 +1113,10 @@ static class BattleDamageHelper
                 kCaster.Master.PassiveSkillTriggerEvents(ref bHasProcessMono, ref bHasCancelTrigger, kTarget.ID, kSpellInfo,
                         PassiveSkillStruct.TriggerTypeEnum.TTF_SELF_BIGSKILL_SUCCESS_EXPORTENEMY,
                         PassiveSkillStruct.TriggerTypeEnum.TTE_SELF_SKILLDAMAGEEXPORT_SUCCESS,
-                        hasReturnHurt ? PassiveSkillStruct.TriggerTypeEnum.TTE_SELF_SKILLDAMAGEEXPORT_BEHITRETURNHURT : 0,
-                        eHitType == HitRet.HIT_RET_CRITICAL ? PassiveSkillStruct.TriggerTypeEnum.TTE_SELF_SKILLDAMAGEEXPORT_CIRTICAL : 0,
-                        kTarget.IsDead ? PassiveSkillStruct.TriggerTypeEnum.TTE_SELF_SKILLDAMAGEEXPORT_KILLTARGET : 0,
-                        kTarget.IsDead ? PassiveSkillStruct.TriggerTypeEnum.TTE_ENEMY_DEAD_SELF_KILL : 0);
+                        hasReturnHurt ? PassiveSkillStruct.TriggerTypeEnum.TTE_SELF_SKILLDAMAGEEXPORT_BEHITRETURNHURT : PassiveSkillStruct.TriggerTypeEnum.TTF_EMPTY_TRIIGEREVENT,
+                        eHitType == HitRet.HIT_RET_CRITICAL ? PassiveSkillStruct.TriggerTypeEnum.TTE_SELF_SKILLDAMAGEEXPORT_CIRTICAL : PassiveSkillStruct.TriggerTypeEnum.TTF_EMPTY_TRIIGEREVENT,
+                        kTarget.IsDead ? PassiveSkillStruct.TriggerTypeEnum.TTE_SELF_SKILLDAMAGEEXPORT_KILLTARGET : PassiveSkillStruct.TriggerTypeEnum.TTF_EMPTY_TRIIGEREVENT,
+                        kTarget.IsDead ? PassiveSkillStruct.TriggerTypeEnum.TTE_ENEMY_DEAD_SELF_KILL : PassiveSkillStruct.TriggerTypeEnum.TTF_EMPTY_TRIIGEREVENT);
 
             }
 
