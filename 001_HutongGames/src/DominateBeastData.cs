@@ -139,27 +139,27 @@ public class DominateBeastPropertyData : ViSealedXMLDataKey
             // The lookup is by name, so each string must match a name AttributeList knows; a
             // return of 0 is treated as not found.
             var _Index = AttributeList.GetType("MaxHP");
-            if (_Index != 0)
+            if (_Index != PropertyIndex.PROPERTY_INDEX_NULL)
             {
                 if (MaxHP > 0) _Attr.Add(_Index, MaxHP, 1d);
             }
             _Index = AttributeList.GetType("PhyAttack");
-            if (_Index != 0)
+            if (_Index != PropertyIndex.PROPERTY_INDEX_NULL)
             {
                 if (PhyAttack > 0) _Attr.Add(_Index, PhyAttack, 1d);
             }
             _Index = AttributeList.GetType("MagAttack");
-            if (_Index != 0)
+            if (_Index != PropertyIndex.PROPERTY_INDEX_NULL)
             {
                 if (MagAttack > 0) _Attr.Add(_Index, MagAttack, 1d);
             }
             _Index = AttributeList.GetType("PhyDefence");
-            if (_Index != 0)
+            if (_Index != PropertyIndex.PROPERTY_INDEX_NULL)
             {
                 if (PhyDefence > 0) _Attr.Add(_Index, PhyDefence, 1d);
             }
             _Index = AttributeList.GetType("MagDefence");
-            if (_Index != 0)
+            if (_Index != PropertyIndex.PROPERTY_INDEX_NULL)
             {
                 if (MagDefence > 0) _Attr.Add(_Index, MagDefence, 1d);
             }
@@ -349,33 +349,33 @@ public class DominateBeastStarUpDetailData : ViSealedXMLDataKey
         {
             _Attr = new AttributeList();
             var _Index = AttributeList.GetType("CritDefence");
-            if (_Index != 0)
+            if (_Index != PropertyIndex.PROPERTY_INDEX_NULL)
             {
                 if (CritDefence > 0) _Attr.Add(_Index, CritDefence, 1d);
             }
             _Index = AttributeList.GetType("CritVal");
-            if (_Index != 0)
+            if (_Index != PropertyIndex.PROPERTY_INDEX_NULL)
             {
                 if (CritVal > 0) _Attr.Add(_Index, CritVal, 1d);
             }
             _Index = AttributeList.GetType("Dodge");
-            if (_Index != 0)
+            if (_Index != PropertyIndex.PROPERTY_INDEX_NULL)
             {
                 if (Dodge > 0) _Attr.Add(_Index, Dodge, 1d);
             }
             _Index = AttributeList.GetType("Hit");
-            if (_Index != 0)
+            if (_Index != PropertyIndex.PROPERTY_INDEX_NULL)
             {
                 if (Hit > 0) _Attr.Add(_Index, Hit, 1d);
             }
             // The lookup uses the field name with Scale, not the XML attribute name.
             _Index = AttributeList.GetType("MagDefenceDecScale");
-            if (_Index != 0)
+            if (_Index != PropertyIndex.PROPERTY_INDEX_NULL)
             {
                 if (MagDefenceDecScale > 0) _Attr.Add(_Index, MagDefenceDecScale, 1d);
             }
             _Index = AttributeList.GetType("PhyDefenceDecScale");
-            if (_Index != 0)
+            if (_Index != PropertyIndex.PROPERTY_INDEX_NULL)
             {
                 if (PhyDefenceDecScale > 0) _Attr.Add(_Index, PhyDefenceDecScale, 1d);
             }

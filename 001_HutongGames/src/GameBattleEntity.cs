@@ -763,7 +763,7 @@ public class GameBattleEntity
                         if (!string.IsNullOrEmpty(dmgStr) && dmgStr != "0")
                         {
                             PropertyIndex index = AttributeList.GetType(dmgStr);
-                            if (index != 0)
+                            if (index != PropertyIndex.PROPERTY_INDEX_NULL)
                             {
                                 _BattleProperty.ModValue(index, appendValue);
                             }
