@@ -237,7 +237,7 @@ public class LocalRemoteBattleEntitySyncDataReceiverManage<RemoteEntitySyncDataR
         return false;
     }
 
-    public static SyncDataT GetEmptySyncData(LRBESDTD _dataType = 0)
+    public static SyncDataT GetEmptySyncData(LRBESDTD _dataType = LRBESDTD.LRBESDTD_UNKWON)
     {
         SyncDataT tempNewData = SimpleObjectPoolManager.Instance.GetObject<SyncDataT>();
         tempNewData.DataType = _dataType;

@@ -80,7 +80,7 @@ public abstract class LocalRemoteBattleEntitySyncDataReceiverBase<SyncDataT> : i
     /// Use this to get new updates, so every update comes from the pool that DiscardSyncData
     /// returns it to.
     /// </summary>
-    public static SyncDataT GetEmptySyncData(LRBESDTD _dataType = 0)
+    public static SyncDataT GetEmptySyncData(LRBESDTD _dataType = LRBESDTD.LRBESDTD_UNKWON)
     {
         SyncDataT tempNewData = SimpleObjectPoolManager.Instance.GetObject<SyncDataT>();
         tempNewData.DataType = _dataType;
