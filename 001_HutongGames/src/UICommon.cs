@@ -2541,7 +2541,7 @@ public partial class UICommon
 
     }
 
-    public static void SetLabelEffectNewVer(UILabel label, LabType type = 0)
+    public static void SetLabelEffectNewVer(UILabel label, LabType type = LabType.None)
     {
         if (label == null)
         {
