@@ -848,7 +848,7 @@ public class UIBattlePetComponent : BaseSubPanelComp
         int first = 208;
         int keyCode = (int)_key;
 
-        if ((int)_key == 0)
+        if (_key == KeyCode.None)
         {
             return;
         }
