@@ -1150,18 +1150,17 @@ public class UIMasterEquipComponent : ActivityBase {
         
         this.equipQualityUpSlider.SetActive(this._curEquipUpType == EquipUpType.Type_QualityUp);
         this.equipQualityUpInfo.gameObject.SetActive(!this._curUpMax);
-        // Cast 0 is the quality mode, as in the other (int) == 0 checks.
-        this.equipQualityUpItem.SetActive((int)this._curEquipUpType == 0 && !this._curUpMax);
+        this.equipQualityUpItem.SetActive(this._curEquipUpType == EquipUpType.Type_QualityUp && !this._curUpMax);
         this.equipStrengthUpInfo.SetActive(this._curEquipUpType == EquipUpType.Type_StrengthUp);
         this.equipStars.SetActive(this._curEquipUpType == EquipUpType.Type_StarUp);
         this.upBtn.SetActive((this._curEquipUpType == EquipUpType.Type_StrengthUp || this._curEquipUpType == EquipUpType.Type_StarUp) && !this._curUpMax);
         this.upFiveBtn.SetActive(this._curEquipUpType == EquipUpType.Type_StrengthUp && !this._curUpMax);
-        this.qualityUpBtn.SetActive((int)this._curEquipUpType == 0 && !this._curUpMax);
+        this.qualityUpBtn.SetActive(this._curEquipUpType == EquipUpType.Type_QualityUp && !this._curUpMax);
         this.equipSuccessRate.gameObject.SetActive((this._curEquipUpType == EquipUpType.Type_StrengthUp || this._curEquipUpType == EquipUpType.Type_StarUp) && !this._curUpMax);
         this.equipName.gameObject.SetActive(this._curEquipUpType == EquipUpType.Type_StrengthUp || this._curEquipUpType == EquipUpType.Type_StarUp);
         this._materialItems[0].SetActive(!this._curUpMax);
         this._materialItems[1].SetActive(!this._curUpMax);
-        this.equipTip.gameObject.SetActive((this._curEquipUpType == EquipUpType.Type_StrengthUp || (int)this._curEquipUpType == 0) && !this._curUpMax);
+        this.equipTip.gameObject.SetActive((this._curEquipUpType == EquipUpType.Type_StrengthUp || this._curEquipUpType == EquipUpType.Type_QualityUp) && !this._curUpMax);
         this.equipMaxTip.gameObject.SetActive(this._curUpMax);
         
         DominateEquip equipData = UIDataMgr.Ins.UIMasterData.DominateEquipDatas[(int)this._curEquipPartType + 1][this._curDominateEquipSlotInfo.RankLevel];
@@ -1182,7 +1181,7 @@ public class UIMasterEquipComponent : ActivityBase {
         theParent.GetComponent<BoxCollider>().enabled = false;
         UICommon.SetItemEvoToken(this.equipItem.transform.Find("Evo").gameObject, equipData.Color, equipData.EvoToken);
         
-        if ((int)this._curEquipUpType == 0)
+        if (this._curEquipUpType == EquipUpType.Type_QualityUp)
         {
             this.equipItem.transform.localPosition = new Vector3(-118, 185, 0);
         }
@@ -1271,7 +1270,7 @@ public class UIMasterEquipComponent : ActivityBase {
                 name.transform.localPosition = new Vector3(-(from.width / 2 + name.width /2), 0, 0);
                 from.transform.localPosition = new Vector3(name.width / 2 - from.width / 2, 0, 0);
             }
-            if ((int)this._curEquipUpType == 0 && !this._curUpMax)
+            if (this._curEquipUpType == EquipUpType.Type_QualityUp && !this._curUpMax)
             {
                 this._equipAttributes[i].transform.localPosition = new Vector3(0, 7 - i * 34, 0); 
             }
@@ -1406,7 +1405,7 @@ public class UIMasterEquipComponent : ActivityBase {
             tip.gameObject.SetActive(true);
             List<int> curAttrs = new List<int>();
             List<int> nextAttrs = new List<int>();
-            if ((int)this._curGongMingType == 0)
+            if (this._curGongMingType == GongMingType.Type_Strength)
             {
                 labelTitle.text = UICommon.GetTextName(77145);
                 achieveLevel = this._strengthAchieveLevel;
@@ -1609,7 +1608,7 @@ public class UIMasterEquipComponent : ActivityBase {
         for (int i = 0; i < 8; i++)
         {
             DominateEquipSoltInfo soltInfo = UIDataMgr.Ins.UIMasterData.GetDominateEquipSlotInfo(i + 1);
-            if ((int)this._curGongMingType == 0)
+            if (this._curGongMingType == GongMingType.Type_Strength)
             {
                 level = soltInfo.StrengthLevel;
             }
