@@ -538,7 +538,7 @@ public class UIMasterComponent : BaseSubPanelComp
     private bool CheckFuncOpen(MasterType type)
     {
         //装备的状态限制
-        if ((int) type == 0)
+        if (type == MasterType.Type_Equip)
             return true;
 
         //晶核状态限制
