@@ -217,8 +217,8 @@ public class UIShopComponent : BaseSubPanelComp
 		//if func not open ,set btn grey
 		ShopType type = _GetShopTypeByTabbedBtnIndex(_tabbedBtns.IndexOf(go));
 		OpenFunctionType funcType = AllWndInstance.Instance.ShopWndInstance.GetOpenFunctionTypeByShopType(type);
-		// A function type of 0 means the shop has no unlock requirement.
-		if((int)funcType != 0 &&
+		// A function type of None (0) means the shop has no unlock requirement.
+		if(funcType != OpenFunctionType.None &&
 		   !ReHeroHelper.CheckOpenFunctionState(funcType,false))
 		{
 			UISprite spr = go.transform.Find("Background").GetComponent<UISprite>();
