@@ -255,7 +255,7 @@ public class UIShopComponent : BaseSubPanelComp
         // Shop types 7 and above map to toggle index type minus 2, and lower types map to index
         // type minus 1. Keep this in step with _GetShopTypeByTabbedBtnIndex if the tab order
         // changes.
-        if ((int)_curType >= 7)
+        if (_curType >= ShopType.Type_SoulStone)
         {
             _tabbedBtnTogs[(int)_curType - 2].value = true;
         }
