@@ -268,9 +268,8 @@ public class UIBuyBuffComponent : BaseSubPanelComp
 		switch (_curType)
 		{
 			case BuyBuffType.Type_Score:
-				// A value of 0 means no boost was picked; this relies on LadderBuffType having no
-				// 0 member for a real boost.
-				if (_curBuffType == 0)
+				// Type_None means no boost was picked.
+				if (_curBuffType == LadderBuffType.Type_None)
 				{
 					cWndManager.Instance.OutCallActiveResidentWnd(WndModuleDefine.WNDMODULE.WND_TouchNotice);
 					AllWndInstance.Instance.TouchNoticeWndInstance.ShowMessage(string.Empty, _GetTextName(77039));
