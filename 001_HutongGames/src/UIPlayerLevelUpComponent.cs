@@ -185,7 +185,7 @@ public class UIPlayerLevelUpComponent : BaseSubPanelComp
         _show = false;
 
         //处理虚拟摇杆的关闭问题
-        if (JoyStickManager.Instance.SetJoyStickActive(45, false))
+        if (JoyStickManager.Instance.SetJoyStickActive((int)WndModuleDefine.WNDMODULE.WND_PlayerLevelUp, false))
         {
             _doCloseJoyStick = true;
         }
@@ -389,7 +389,7 @@ public class UIPlayerLevelUpComponent : BaseSubPanelComp
     {
         if (_doCloseJoyStick)
         {
-            JoyStickManager.Instance.SetJoyStickActive(45, true);
+            JoyStickManager.Instance.SetJoyStickActive((int)WndModuleDefine.WNDMODULE.WND_PlayerLevelUp, true);
         }
         HideWnd();
         PopupShowManager.Instance.Finish(0f);
