@@ -657,7 +657,7 @@ public class UIFriendComponent : BaseSubPanelComp
         prop.TargetPlayerID = (long)friendInfo.Info.PlayerID;
         // For apply processing, 2 accepts and 1 declines, as used by the agree and disagree
         // buttons.
-        prop.ProcessType = 2;
+        prop.ProcessType = (int)TipMsgReturnType.Agree;
         PlayerClientCellInvoker.FriendProcessApply(Player.LocalPlayer, new List<FriendProcessProperty> { prop });
         _refresh = true;
     }
@@ -668,7 +668,7 @@ public class UIFriendComponent : BaseSubPanelComp
         FriendProcessProperty prop = new FriendProcessProperty();
         var friendInfo = go.transform.parent.parent.parent.GetComponent<FriendData>().PlayerProperty;
         prop.TargetPlayerID = (long)friendInfo.Info.PlayerID;
-        prop.ProcessType = 1;
+        prop.ProcessType = (int)TipMsgReturnType.Reject;
         PlayerClientCellInvoker.FriendProcessApply(Player.LocalPlayer, new List<FriendProcessProperty> { prop });
         _refresh = true;
     }

@@ -2590,13 +2590,13 @@ public class UIMainComponent : BaseWindow
             FriendProcessProperty _process = new FriendProcessProperty();
             _process.TargetPlayerID = (long)MessageData.FriendProperty.Info.PlayerID;
             // ProcessType 2 is sent from the confirm callback and 1 from the cancel callback.
-            _process.ProcessType = 2;            
+            _process.ProcessType = (int)TipMsgReturnType.Agree;            
             PlayerClientCellInvoker.FriendProcessApply(Player.LocalPlayer, new List<FriendProcessProperty> { _process });
         }, () =>
         {
             FriendProcessProperty _process = new FriendProcessProperty();
             _process.TargetPlayerID = (long)MessageData.FriendProperty.Info.PlayerID;
-            _process.ProcessType = 1;            
+            _process.ProcessType = (int)TipMsgReturnType.Reject;            
             PlayerClientCellInvoker.FriendProcessApply(Player.LocalPlayer, new List<FriendProcessProperty> { _process });
         });
     }
