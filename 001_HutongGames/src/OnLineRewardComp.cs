@@ -177,7 +177,7 @@ public class OnLineRewardComp : BaseSubPanelComp
         try
         {
             // Key 99 is the online reward entry; any update to it closes this window.
-            if (Key.Value == 99)
+            if (Key.Value == (int)ControlType.TYPE_TOTAL_TIME)
             {
                 cWndManager.Instance.OutCallDestoryResidentWnd( WndModuleDefine.WNDMODULE.WND_OnLineReward, true);
             }

@@ -145,7 +145,7 @@ public class OnLineRewardComponent : BaseSubPanelComp
         try
         {
             // Key 122 is the accumulated time reward entry; its updates rebuild the list.
-            if (Key.Value == 122)
+            if (Key.Value == (int)ControlType.CONTROL_TYPE_ACCTIMEREWARD)
             {
                 RefreshRewardList();
             }            

@@ -116,7 +116,7 @@ public class ReSkillUpCpt : HeroSubUiBase, IUINohero {
 
     private void OnControlListCallback(uint eventID, ViStreamUInt16 param0, ReceiveDataControlProperty param1) {
         // Only control entry 55 concerns this panel; every other control-list update is ignored.
-        if (param0.Value != 55) {
+        if (param0.Value != (int)ControlType.TYPE_SPELLPOINT_RECOVER) {
             return;
         }
         // The recovery deadline is the server's last recovery time plus the configured interval

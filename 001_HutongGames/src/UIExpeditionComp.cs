@@ -608,7 +608,7 @@ public class UIExpeditionComp : BaseSubPanelComp
     private void _OnControlListCallback(uint eventID, ViStreamUInt16 param0, ReceiveDataControlProperty param1)
     {
         // Only control entry 104 affects the reset count; other control updates are ignored.
-        if (param0.Value != 104)
+        if (param0.Value != (int)ControlType.TYPE_EXPEDITION)
         {
             return;
         }
