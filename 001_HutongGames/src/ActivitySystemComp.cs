@@ -725,7 +725,7 @@ public class ActivitySystemComp : BaseSubPanelComp
 				}
                 activityscr.Init(data.ID);
             }
-            else if (data.Type == 107)//元宵节
+            else if (data.Type == (int)OperateActivityType.ACTIVITY_DROP)//元宵节
             {
                 DoubleRS temp = activityscr as DoubleRS;
                 if (temp != null)

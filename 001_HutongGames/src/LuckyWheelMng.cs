@@ -66,7 +66,7 @@ public class LuckyWheelMng
     {
         foreach (var activityOperate in Player.LocalPlayer.Property.OperateActivityList.Array)
         {
-            if (activityOperate.Value.Property.Type.Value != 106) continue;
+            if (activityOperate.Value.Property.Type.Value != (int)OperateActivityType.LUCKY_WHEEL) continue;
             
             long nowTime = ViTimerInstance.SeverTime;
             long startTime = activityOperate.Value.Property.StartTime.Value;
@@ -89,7 +89,7 @@ public class LuckyWheelMng
     {
         foreach (var activityOperate in Player.LocalPlayer.Property.OperateActivityList.Array)
         {
-            if (activityOperate.Value.Property.Type.Value != 106) continue;
+            if (activityOperate.Value.Property.Type.Value != (int)OperateActivityType.LUCKY_WHEEL) continue;
 
             long nowTime = ViTimerInstance.SeverTime;
             long startTime = activityOperate.Value.Property.StartTime.Value;
@@ -229,7 +229,7 @@ public class LuckyWheelMng
     {
         foreach (var activityOperate in Player.LocalPlayer.Property.OperateActivityList.Array)
         {
-            if (activityOperate.Value.Property.Type.Value != 106) continue;
+            if (activityOperate.Value.Property.Type.Value != (int)OperateActivityType.LUCKY_WHEEL) continue;
 
             long nowTime = ViTimerInstance.SeverTime;
             long startTime = activityOperate.Value.Property.StartTime.Value;
