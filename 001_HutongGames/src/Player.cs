@@ -2019,13 +2019,13 @@ public class Player : ViSimpleEntity<PlayerReceiveProperty>, ViEntity
         }
         // Rank types 8 and 103 are also sent to the ladder and lucky wheel windows after the
         // general rank window.
-        if (RankList.RankType == 8)
+        if (RankList.RankType == (int)RankType.RANK_LADDER)
         {
             if (AllWndInstance.Instance.LadderWndInstance.IsOpen())
                 AllWndInstance.Instance.LadderWndInstance.Comp.SetPlayerRankList(RankList);
             return;
         }
-        else if (RankList.RankType == 103)
+        else if (RankList.RankType == (int)RankType.RANK_LUCKYWHEEL)
         {
             if (AllWndInstance.Instance.LuckyWheelWnd.IsOpen())
                 AllWndInstance.Instance.LuckyWheelWnd.Comp.OnPlayerRankInfo(RankList);
@@ -2051,11 +2051,11 @@ public class Player : ViSimpleEntity<PlayerReceiveProperty>, ViEntity
     {
         // Rank 52 is stored as the ground ranking and 51 as the sky ranking. The self rank is
         // updated for any type.
-        if (RankList.RankType == 52)
+        if (RankList.RankType == (int)RankType.RANK_SEVEN_BATTLE_DI)
         {
             UIDataMgr.Ins.UISevenVSSevenDataMgr.GroundRank = RankList;
         }
-        else if (RankList.RankType == 51)
+        else if (RankList.RankType == (int)RankType.RANK_SEVEN_BATTLE_TIAN)
         {
             UIDataMgr.Ins.UISevenVSSevenDataMgr.SkyRank = RankList;
         }

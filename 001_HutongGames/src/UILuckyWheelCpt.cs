@@ -458,14 +458,14 @@ public class UILuckyWheelCpt : BaseSubPanelComp
         DataMng.IsRank = true;
         // The rank and look buttons send the same rank request. IsRank records which panel
         // OnPlayerRankInfo should fill.
-        PlayerClientCellInvoker.ReqRankInfo(Player.LocalPlayer, 103, 0, 20);
+        PlayerClientCellInvoker.ReqRankInfo(Player.LocalPlayer, (int)RankType.RANK_LUCKYWHEEL, 0, 20);
         SoundManager.Instance.PlayUISound(CommonResourceName.UISoundNameIndicator.UISound_scroll_open, 150, 1);
     }
 
     public void OnClickLook(GameObject go)
     {
         DataMng.IsRank = false;
-        PlayerClientCellInvoker.ReqRankInfo(Player.LocalPlayer, 103, 0, 20);
+        PlayerClientCellInvoker.ReqRankInfo(Player.LocalPlayer, (int)RankType.RANK_LUCKYWHEEL, 0, 20);
         SoundManager.Instance.PlayUISound(CommonResourceName.UISoundNameIndicator.UISound_scroll_open, 150, 1);
     }
     //-----------------------------------------------------------------
@@ -550,7 +550,7 @@ public class UILuckyWheelCpt : BaseSubPanelComp
     public void OnPlayerRankInfo(PlayerRankList RankList)
     {
         // Handles only rank type 103, and only while this window is open.
-        if (RankList.RankType != 103 || !AllWndInstance.Instance.LuckyWheelWnd.IsOpen())
+        if (RankList.RankType != (int)RankType.RANK_LUCKYWHEEL || !AllWndInstance.Instance.LuckyWheelWnd.IsOpen())
         {
             return;
         }
