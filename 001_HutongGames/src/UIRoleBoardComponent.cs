@@ -646,7 +646,7 @@ public class UIRoleBoardComponent : UIRoleBoardLeftBase
             assetComp.init();
             assetComps.Add(assetComp);
         }
-        assetComp.SetData(2, _GetController());
+        assetComp.SetData((int)EMoneyType.YuanBao, _GetController());
         // * 银币
         assetComp = _Silver.GetComponent<AssetComponent>();
         if (assetComp == null)
@@ -655,7 +655,7 @@ public class UIRoleBoardComponent : UIRoleBoardLeftBase
             assetComp.init();
             assetComps.Add(assetComp);
         }
-        assetComp.SetData(1, _GetController());
+        assetComp.SetData((int)EMoneyType.Silver, _GetController());
         // * 体力
         assetComp = _TiLi.GetComponent<AssetComponent>();
         if (assetComp == null)
@@ -664,7 +664,7 @@ public class UIRoleBoardComponent : UIRoleBoardLeftBase
             assetComp.init();
             assetComps.Add(assetComp);
         }
-        assetComp.SetData(4, _GetController());
+        assetComp.SetData((int)EMoneyType.Power, _GetController());
 
         // * 基本属性组件回调
         _mateBaseInfo.AddEventListener();
