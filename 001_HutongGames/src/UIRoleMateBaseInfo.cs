@@ -130,7 +130,7 @@ public class UIRoleMateBaseInfo : UIRoleBoardLeftBase
 
         mLeftPagePoint = tran.Find("RoleInfo/LeftPagePoint").GetComponent<UISprite>();
         mRightPagePoint = tran.Find("RoleInfo/RightPagePoint").GetComponent<UISprite>();
-        mCurPage = 0;
+        mCurPage = (int)AttrPage.BasicAttr;
     }
 
     private void _OpenHeroBasicInfoView(GameObject go)
