@@ -134,7 +134,7 @@ public class UIArenaRecordCpt : BaseWinPanel
         
         if( report.PKResult == 0 )
         {
-            if( report.PKWay == 0 )
+            if( report.PKWay == (uint)GlobalVar.GlobalPVPReportProperty_PKWay.PVP_CHALLENGE )
             {
                 if( report.OldRank == 0 )
                 {
@@ -151,7 +151,7 @@ public class UIArenaRecordCpt : BaseWinPanel
 
         }else if( report.PKResult == 2 )
         {
-            if( report.PKWay == 0 )
+            if( report.PKWay == (uint)GlobalVar.GlobalPVPReportProperty_PKWay.PVP_CHALLENGE )
             {
                 textId = 15030;
             }else 
@@ -161,7 +161,7 @@ public class UIArenaRecordCpt : BaseWinPanel
         }
         else 
         {
-            if( report.PKWay == 0 )
+            if( report.PKWay == (uint)GlobalVar.GlobalPVPReportProperty_PKWay.PVP_CHALLENGE )
             {
                 if( report.NewRank == 0 )
                 {
