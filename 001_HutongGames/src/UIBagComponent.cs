@@ -742,7 +742,7 @@ public class UIBagComponent : BaseSubPanelComp {
             cWndManager.Instance.OutCallActiveResidentWnd(WndModuleDefine.WNDMODULE.WND_ItemData);
             UIItemTempleteData data = new UIItemTempleteData();
             data.Id = itemId;
-            data.Type = 101;
+            data.Type = (int)ResValueType.RES_VALUE_ITEM;
             AllWndInstance.Instance.ItemDataWndInstance.Comp.isUse = true;
             AllWndInstance.Instance.ItemDataWndInstance.SetData(data, go.transform);
         } else {

@@ -344,7 +344,7 @@ public class UINameplateStrengthCpt : MonoBehaviour
 		UIItemTempleteData tmpData = new UIItemTempleteData();
 		// The charm item ID is stored on the listener parameter by Refresh and parsed back here.
 		tmpData.Id = int.Parse(UIEventListener.Get(go).parameter.ToString());
-		tmpData.Type = 101;
+		tmpData.Type = (int)ResValueType.RES_VALUE_ITEM;
 
 		cWndManager.Instance.OutCallActiveResidentWnd(WndModuleDefine.WNDMODULE.WND_ItemData);
 		AllWndInstance.Instance.ItemDataWndInstance.SetData(tmpData, go.transform);
