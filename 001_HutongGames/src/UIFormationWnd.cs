@@ -125,9 +125,9 @@ public class UIFormationWnd : ViewController
     public void SetTowerFormationData()
     {
         formationType = IntercationType.BATTLE_TRIAL_DALUOJINCHI;
-        // The tower trial uses its own queue id instead of the mode number, so its lineup is kept
-        // apart from other modes.
-        _iBattleQueueID = 206;
+        // The tower trial's queue id is the same number as its mode, so its lineup is kept apart
+        // from other modes.
+        _iBattleQueueID = (int)IntercationType.BATTLE_TRIAL_DALUOJINCHI;
     }
 
     public void SetData(IntercationType formationType, uint levelId, ulong arenaPlayId, int arenaRank)

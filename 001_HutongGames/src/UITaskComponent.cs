@@ -1515,7 +1515,7 @@ public class UITaskComponent : BaseSubPanelComp
         insertPos.z = position.z;
         // The mission to open on return is saved before the battle starts, and _CheckOpenInTheTask
         // reads it back.
-        PlayerClientCellInvoker.StartBattleSpace(Player.LocalPlayer, 200, battleForm, insertPos, this._curMissionData.ID, 0);
+        PlayerClientCellInvoker.StartBattleSpace(Player.LocalPlayer, (int)IntercationType.BATTLE_MISSION, battleForm, insertPos, this._curMissionData.ID, 0);
     }
 
     private void _OpenFormation()
