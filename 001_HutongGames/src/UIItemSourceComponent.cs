@@ -295,7 +295,7 @@ public class UIItemSourceComponent : BaseSubPanelComp
 
 		// ResourceType 1 is a level drop. For this type, ChapterID holds a mission ID, not a
 		// chapter ID, and the chapter is looked up through the mission.
-		if (data.ResourceType == 1)
+		if (data.ResourceType == (int)ItemSourceType.Type_Level)
 		{
 			levelObj.SetActive(true); systemObj.SetActive(false);
 			MissionData md = MissionDataManager.Instance.GetData((uint)data.ChapterID);
