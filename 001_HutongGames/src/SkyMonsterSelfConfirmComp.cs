@@ -18,7 +18,7 @@ public class SkyMonsterSelfConfirmComp : MonoBehaviour
 
     public void Refresh()
     {
-        if (UIDataMgr.Ins.SkyMonsterModel.GetRoomMemberClientForSelf().State == 0)
+        if (UIDataMgr.Ins.SkyMonsterModel.GetRoomMemberClientForSelf().State == (int)eSkyMonsterPlayerState.eUnconnect)
         {
             gameObject.SetActive(true);
             UIEventListener.Get(BtnSelfConfirm).onClick = OnBtnSelfConfirmClick;
@@ -46,7 +46,7 @@ public class SkyMonsterSelfConfirmComp : MonoBehaviour
     }
     void OnBtnSelfConfirmClick(GameObject go)
     {
-        PlayerClientCellInvoker.ChangeRoomState(Player.LocalPlayer, 1);
+        PlayerClientCellInvoker.ChangeRoomState(Player.LocalPlayer, (int)eSkyMonsterPlayerState.eUnready);
     }
     string GetRemainTimeStr()
     {
