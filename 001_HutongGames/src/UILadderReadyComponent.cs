@@ -778,7 +778,7 @@ public class UILadderReadyComponent : BaseSubPanelComp
         // the score and bonus.
         if(buffUp == 0)
         {
-            PlayerClientCellInvoker.StartTower(Player.LocalPlayer, UIDataMgr.Ins.UILadderDataMgr.BattleForm, 0);
+            PlayerClientCellInvoker.StartTower(Player.LocalPlayer, UIDataMgr.Ins.UILadderDataMgr.BattleForm, (short)LadderBuffType.Type_None);
         }
         else
         {
