@@ -389,15 +389,15 @@ public class UIRoleMateBaseInfo : UIRoleBoardLeftBase
         // the same text.
         switch (hs.DefinitionType)
         {
-            case 1:
+            case (int)HeroStruct.DefinitionTypeEnum.DEFINITION_TYPE_DEFENSE:
                 textName = ViSealedDB<UITextStruct>.Data(20001).Name;
                 break;
 
-            case 2:
+            case (int)HeroStruct.DefinitionTypeEnum.DEFINITION_TYPE_ATTACK:
                 textName = ViSealedDB<UITextStruct>.Data(20000).Name;
                 break;
 
-            case 5:
+            case (int)HeroStruct.DefinitionTypeEnum.DEFINITION_TYPE_ASSIST:
                 textName = ViSealedDB<UITextStruct>.Data(20002).Name;
                 break;
 
