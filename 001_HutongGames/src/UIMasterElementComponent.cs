@@ -1348,11 +1348,11 @@ public class UIMasterElementComponent : BaseSubPanelComp
         {
             // Element codes 3, 2 and 4 each map to their own colour. Any other code is shown in
             // white.
-            case 3:
+            case (int)HeroStruct.ElementTypeEnum.ELEMENT_TYPE_FIRE:
                 return "[FFBF44]";
-            case 2:
+            case (int)HeroStruct.ElementTypeEnum.ELEMENT_TYPE_WATER:
                 return UICommon.BlueStr;
-            case 4:
+            case (int)HeroStruct.ElementTypeEnum.ELEMENT_TYPE_WIND:
                 return UICommon.GreenStr;
             default:
                 return "[FFFFFF]";
