@@ -4,7 +4,7 @@ using System.Threading;
 using UnityEngine;
 using Xunit;
 
-// The main city's jobs: the tasks (the quest panel's rows), the daily tasks' data, the activity window's
+// The main city's parts: the tasks (the quest panel's rows), the daily tasks' data, the activity window's
 // cards, through the game's own classes and the tables the Launcher ships.
 [Collection("Engine")]
 public class CityTests : IDisposable

@@ -41,7 +41,7 @@ namespace Game.Tests
         }
 
         // A monster of either camp: its battle entity as LocalPlayerControler.CreateNPC (internal) makes it, and its
-        // character without AI (the AI's decision nodes are another job).
+        // character without AI (AiTests covers the AI's decision nodes).
         static void BearNpc(ulong id, Vector3 pos, bool enemy)
         {
             Type controler = typeof(GameWorld).Assembly.GetType("LocalPlayerControler");

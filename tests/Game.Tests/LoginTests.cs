@@ -6,7 +6,7 @@ using System.Threading;
 using UnityEngine;
 using Xunit;
 
-// The login jobs against the game-server stand-in's TCP part, started in-process on a free port: the
+// The login path against the game-server stand-in's TCP part, started in-process on a free port: the
 // login window's own account panel, GameApplication.Login, CellConnect and the Account and Player
 // entities the server creates, as the program joins them once the start has reached the login window.
 [Collection("Engine")]

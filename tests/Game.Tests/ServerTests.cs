@@ -5,7 +5,7 @@ using TLProtocol.Data;
 using UnityEngine;
 using Xunit;
 
-// The game-server stand-in's part of every job, against its TCP part started in-process (the start at
+// The game-server stand-in's part of every feature, against its TCP part started in-process (the start at
 // the login window, as LoginTests leaves it): the player's start data (player.txt) read by the client's
 // property classes, the server's calls read by the shipped Lua (Net.PlayerCellClientExecer) into the
 // Player's methods, its property updates, its replies (a stored choice, a register) and its GM log.

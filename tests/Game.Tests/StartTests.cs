@@ -9,7 +9,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-    // The start path's jobs against the game-server stand-in's HTTP part, started in-process on a free
+    // The start path against the game-server stand-in's HTTP part, started in-process on a free
     // port (its files copied with the code's port 8093 replaced by that port; the code's fixed host is
     // mapped to 127.0.0.1).
     [Collection("Engine")]
