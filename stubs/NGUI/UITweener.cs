@@ -67,8 +67,7 @@ public abstract class UITweener : MonoBehaviour
 			mDelayLeft = 0f;
 		}
 
-		float apd = amountPerDelta;
-		mFactor += apd * delta;
+		mFactor += amountPerDelta * delta;
 		if (style == Style.Loop)
 		{
 			if (mFactor > 1f) mFactor -= Mathf.Floor(mFactor);
