@@ -8,7 +8,7 @@ public static class NGUITools
 	/// <summary>Instantiates prefab (or a new object) under parent, at zero local position and unit scale, on the parent's layer.</summary>
 	public static GameObject AddChild(GameObject parent, GameObject prefab)
 	{
-		GameObject go = prefab != null ? (GameObject)Object.Instantiate(prefab) : new GameObject();
+		GameObject go = prefab != null ? Object.Instantiate(prefab) : new GameObject();
 		if (go != null && parent != null)
 		{
 			Transform t = go.transform;

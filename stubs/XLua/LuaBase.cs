@@ -146,7 +146,7 @@ namespace XLua
                 {
                     LuaDLL.Lua.EnsureStack(luaEnv.rawL, 1);
                     push(luaEnv.rawL);
-                    int length = (int)luaEnv.state.RawLen(-1);
+                    int length = luaEnv.state.RawLen(-1);
                     luaEnv.state.Pop(1);
                     return length;
                 }

@@ -75,7 +75,7 @@ public class BuffControllerContextManager : iMemoryEventInterface
                 continue;
             }
             BuffControllerContextConfigData _configData = new BuffControllerContextConfigData();
-            _configData.BuffTemplateID = (int)_struct.ID;
+            _configData.BuffTemplateID = _struct.ID;
             _configData.BuffControllerName = _struct.PrefabName;
             _configData.EnableDamageMonitor = _struct.DamageMonitor != 0;
             _configData.BuffNeedControlCharacter = _struct.Control != 0;

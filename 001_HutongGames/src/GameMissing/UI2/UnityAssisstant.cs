@@ -103,12 +103,12 @@ public static class UnityAssisstant
 
     public static GameObject Instantiate(GameObject original)
     {
-        return Object.Instantiate(original) as GameObject;
+        return Object.Instantiate(original);
     }
 
     public static GameObject Instantiate(GameObject original, Vector3 position, Quaternion rotation)
     {
-        return Object.Instantiate(original, position, rotation) as GameObject;
+        return Object.Instantiate(original, position, rotation);
     }
 
     /// <summary>
