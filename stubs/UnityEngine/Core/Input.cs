@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine: Input and Touch. Empty unless the host feeds it (EngineHost's caller:
-// Input.SetKey/SetMouse/AddTouch); keys and buttons pressed this frame count as "down" until the frame ends.
+// Input.SetKey/mousePosition/AddTouch); keys and buttons pressed this frame count as "down" until the frame ends.
 using System.Collections.Generic;
 
 namespace UnityEngine

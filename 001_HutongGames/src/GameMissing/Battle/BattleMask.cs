@@ -1,7 +1,7 @@
 /// <summary>
 /// The state masks buffs set on a GameBattleEntity through AddMask/DelMask. Those that stand for
 /// the same state as a GameBattleEntityMask bit share its bit, so the entity's own checks
-/// (IsSpellForbid, IsInvincible, CanMove, knock-down) see them; the rest have bits of their own.
+/// (HaveSpellImmuneBuff, HaveInvincibleBuff, CanMove, knock-down) see them; the rest have bits of their own.
 /// </summary>
 [System.Flags]
 public enum BattleMask : ulong

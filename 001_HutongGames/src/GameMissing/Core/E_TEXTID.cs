@@ -1,5 +1,5 @@
 /// <summary>
-/// 界面文字表(TextData)的编号: eTextIdN 即第N条文字.
+/// 界面文字表(UITextStruct)的编号: eTextIdN 即第N条文字.
 /// </summary>
 public enum E_TEXTID
 {

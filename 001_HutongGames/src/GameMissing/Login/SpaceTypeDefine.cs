@@ -1,5 +1,5 @@
 /// <summary>
-/// 战斗空间的类型 (SpaceBattleProperty.BattleType): 取发起战斗的交互类型.
+/// 战斗空间的类型 (BattleSpaceProperty.BattleType): 取发起战斗的交互类型.
 /// </summary>
 public static class SpaceTypeDefine
 {

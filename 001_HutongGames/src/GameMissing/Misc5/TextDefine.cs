@@ -1,5 +1,5 @@
 /// <summary>
-/// 界面文字表(TextData)的编号, 用UICommon.GetTextName((int)TextDefine.X)取文字.
+/// 界面文字表(UITextStruct)的编号, 用UICommon.GetTextName((int)TextDefine.X)取文字.
 /// The numbers are not known: they are numbered in order here. TEXT_ID_Tianshouzhan_NoBuy + 1 and
 /// TEXT_ID_Task_SkyMonterSkill + i (one per skill title) are read as the entries that follow.
 /// </summary>
