@@ -71,9 +71,9 @@ namespace GameServer.Replies
         {
             switch (_ActivityType(call, call.Arg<int>(0)))
             {
-                case 106: call.Exec("OnLuckyWheelDetail", Blank<LuckyWheelDetail>()); break;
-                case 103: call.Exec("OnZhuZaiZhengBaDetail", Parse<ZhuZaiZhengBaDailyInfo>(call.Session.Value("ZhuZaiZhengBaDaily", string.Empty))); break;
-                case 108: Element.Detail(call); break;
+                case (int)OperateActivityType.LUCKY_WHEEL: call.Exec("OnLuckyWheelDetail", Blank<LuckyWheelDetail>()); break;
+                case (int)OperateActivityType.ZHUZAIZHENGBA: call.Exec("OnZhuZaiZhengBaDetail", Parse<ZhuZaiZhengBaDailyInfo>(call.Session.Value("ZhuZaiZhengBaDaily", string.Empty))); break;
+                case (int)OperateActivityType.ELEMENT_BATTLE: Element.Detail(call); break;
             }
         }
 

@@ -369,7 +369,7 @@ public class LevelConditionManager : MonoBehaviour
 
     static bool IsTowerBattle
     {
-        get { return LocalPlayerControler.Instance != null && LocalPlayerControler.Instance.BattleSpaceInfo.BattleType == 210; }
+        get { return LocalPlayerControler.Instance != null && LocalPlayerControler.Instance.BattleSpaceInfo.BattleType == (int)IntercationType.BATTLE_TOWER; }
     }
     #endregion
 }
