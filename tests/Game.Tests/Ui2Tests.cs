@@ -5,10 +5,10 @@ using Xunit;
 
 namespace Game.Tests
 {
-    // The UI helpers of the second half as the game reaches them: Lua scripts call UnityAssisstant
-    // through its generated wrapper (UnityAssisstantWrap).
+    // The UI helper UnityAssisstant as the game reaches it: Lua scripts call it through its generated
+    // wrapper (UnityAssisstantWrap).
     [Collection("Engine")]
-    public class Ui2Tests : IDisposable
+    public class UnityAssisstantTests : IDisposable
     {
         readonly LuaEnv luaEnv = new LuaEnv();
 
@@ -29,7 +29,7 @@ namespace Game.Tests
             object[] results = luaEnv.DoString(@"
                 CS.UnityAssisstant.JionTransform(model, target)
                 return CS.UnityAssisstant.Destroy(model)
-            ", "ui2");
+            ", "UnityAssisstant");
 
             Assert.Same(target.transform, model.transform.parent);
             Assert.Equal(Vector3.zero, model.transform.localPosition);
