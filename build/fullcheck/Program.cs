@@ -1,4 +1,4 @@
-// Full semantic check of the Game assembly's sources (every file under the two parts and the stubs that
+// Full semantic check of the Game assembly's sources (every file under Game/ and the stubs that
 // compile into Game, less the pinned lines of left-out.txt), all at once: every error by file, the missing
 // names and members included. Usage: dotnet run --project build/fullcheck -- REPO OUTFILE (build the stubs first).
 using Microsoft.CodeAnalysis;
@@ -6,12 +6,11 @@ using Microsoft.CodeAnalysis.CSharp;
 using System.Collections.Concurrent;
 string repo = args[0]; string outFile = args[1];
 var files = new List<string>();
-foreach (var part in new[] { "001_HutongGames/src", "002_ICSharpCode/src", "stubs/XLua", "stubs/NGUI", "stubs/ThirdParty" })
+foreach (var part in new[] { "Game", "stubs/XLua", "stubs/NGUI", "stubs/ThirdParty" })
 {
     var d = Path.Combine(repo, part);
     if (Directory.Exists(d)) files.AddRange(Directory.GetFiles(d, "*.cs", SearchOption.AllDirectories).Where(f => !f.Contains("/obj/") && !f.Contains("/bin/")));
 }
-files.Add(Path.Combine(repo, "Game/GlobalUsings.cs"));
 var pinned = new HashSet<string>();
 foreach (var line in File.ReadAllLines(Path.Combine(repo, "build/left-out.txt")))
 {

@@ -1,6 +1,6 @@
 // Stand-in for the XLua bridge: the LuaDLL.Lua API (LuaAPI) that the generated wrappers and
 // DelegateBridge call, each done on KeraLua's Lua 5.4. The lua_CSFunction delegate is the first
-// commit's (001_HutongGames/src/XLua/LuaDLL/LuaDLL.cs).
+// commit's (Game/XLua/LuaDLL/LuaDLL.cs).
 using System;
 using System.Collections.Generic;
 using System.Reflection;

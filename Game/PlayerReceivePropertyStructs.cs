@@ -1,6 +1,6 @@
 using System;
 
-// The PlayerReceiveProperty class stands in 001_HutongGames/src/PlayerReceiveProperty.cs; this file holds the structs.
+// The PlayerReceiveProperty class stands in PlayerReceiveProperty.cs; this file holds the structs.
 
 /// <summary>
 /// Wire tuple ids follow a fixed pattern: each struct has a TUPLE_TYPE and a TUPLE_LIST_TYPE one
