@@ -1,6 +1,6 @@
 #!/usr/bin/env python3
 """Rewrites build/left-out.txt: builds Game.csproj and leaves out each file that has an error, until the
-rest compiles (only first-commit files and the game's missing classes under GameMissing/ are left out;
+rest compiles (only first-commit files and the game's missing classes beside them in Game/ are left out;
 an error elsewhere stops it). Lines whose reason does not start with 'does not compile' are kept as they are.
   python3 build/left-out.py            rewrite the list
   python3 build/left-out.py --errors   only build every file and write build/errors.txt (a summary of
@@ -9,7 +9,6 @@ import collections, os, re, subprocess, sys, tempfile
 
 ROOT = os.path.dirname(os.path.dirname(os.path.abspath(__file__)))
 LIST = os.path.join(ROOT, 'build', 'left-out.txt')
-MISSING = '001_HutongGames/src/GameMissing'
 ERR = re.compile(r'^(/[^(]+)\((\d+),\d+\): error (CS\d+): (.*?) \[', re.M)
 
 def build(left_out_file=None, all_files=False):
@@ -70,10 +69,11 @@ def main():
             if old in now:
                 now[new] = now.pop(old)
                 where[now[new]] = new
-    files = sorted(where.values())
-    # The game's own missing classes (GameMissing/) may wait, like the first commit's files, on files still left out.
-    files += sorted(os.path.relpath(os.path.join(d, f), ROOT) for d, _, fs in os.walk(os.path.join(ROOT, MISSING))
-                    for f in fs if f.endswith('.cs'))
+    first_files = sorted(where.values())
+    # The game's own missing classes (the other files in Game/) may wait, like the first commit's files, on
+    # files still left out.
+    files = first_files + sorted(p for p in git('ls-files', 'Game').splitlines()
+                                 if p.endswith('.cs') and p not in where.values())
     out = dict((p, '# ' + r) for p, r in kept.items())
     with tempfile.NamedTemporaryFile('w', suffix='.txt', delete=False) as tmp:
         name = tmp.name
@@ -93,7 +93,6 @@ def main():
         print(f'{len(out)} left out', file=sys.stderr)
     with open(LIST, 'w') as f:
         f.writelines(f'{p}  {out[p]}\n' for p in files if p in out)
-    first_files = [p for p in files if not p.startswith(MISSING)]
     print(f'compiled {len([p for p in first_files if p not in out])} of {len(first_files)} first-commit files')
 
 main()
