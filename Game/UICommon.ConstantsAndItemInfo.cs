@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// UICommon's members that the first commit's UICommon.cs lacks: index and count constants, and the
-/// item info display that an icon's click callback opens.
+/// UICommon's index and count constants, and the item info display that an icon's click callback
+/// opens.
 /// </summary>
 public partial class UICommon
 {
