@@ -330,7 +330,7 @@ namespace HutongGames.PlayMaker.Actions
             // fails silently rather than throwing.
             TriggerObjectStruct trigger = LevelMainLogicModule.Instance.GetTrigger(TriggerID.Value);
 
-            if ((object)trigger == null)
+            if (trigger == null)
             {
                 Finish();
                 return;
@@ -622,7 +622,7 @@ namespace HutongGames.PlayMaker.Actions
                                     // Only the skill template comes from the action. Each call
                                     // draws a fresh skill ID, and the remaining arguments are
                                     // fixed.
-                                    heroController.Attack_AICommand((int)SkillTemplate.Value,
+                                    heroController.Attack_AICommand(SkillTemplate.Value,
                                         SkillControllerContextManager.DistributeSkillUniqueID(int.MinValue),
                                         Vector3.zero,
                                         null,
