@@ -92,7 +92,7 @@ namespace XLua.CSObjectWrap
                     ViOStream _stream = (ViOStream)translator.GetObject(L, 1, typeof(ViOStream));
                     // The Lua number is narrowed to uint before the call. Values outside
                     // 0..4294967295 are not range-checked here.
-                    uint _u32 = (uint)LuaAPI.xlua_touint(L, 2);
+                    uint _u32 = LuaAPI.xlua_touint(L, 2);
                     
                     UInt32Serializer.Append( _stream, _u32 );
                     
