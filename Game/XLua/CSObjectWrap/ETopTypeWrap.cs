@@ -32,16 +32,16 @@ namespace XLua.CSObjectWrap
 			
 			// Constants are boxed to object so that Lua keeps the ETopType type rather than a bare
 			// integer.
-			Utils.RegisterObject(L, translator, Utils.CLS_IDX, "E_None", (object)ETopType.E_None);
-			Utils.RegisterObject(L, translator, Utils.CLS_IDX, "E_Diamond", (object)ETopType.E_Diamond);
-			Utils.RegisterObject(L, translator, Utils.CLS_IDX, "E_Diamond_Gold", (object)ETopType.E_Diamond_Gold);
-			Utils.RegisterObject(L, translator, Utils.CLS_IDX, "E_Diamond_Gold_Tili", (object)ETopType.E_Diamond_Gold_Tili);
-			Utils.RegisterObject(L, translator, Utils.CLS_IDX, "E_Diamond_Gold_Daqian", (object)ETopType.E_Diamond_Gold_Daqian);
-			Utils.RegisterObject(L, translator, Utils.CLS_IDX, "E_Diamond_Gold_LingLu", (object)ETopType.E_Diamond_Gold_LingLu);
-			Utils.RegisterObject(L, translator, Utils.CLS_IDX, "E_Diamond_Gold_Tower", (object)ETopType.E_Diamond_Gold_Tower);
-			Utils.RegisterObject(L, translator, Utils.CLS_IDX, "E_Diamond_Gold_SoulStone", (object)ETopType.E_Diamond_Gold_SoulStone);
-			Utils.RegisterObject(L, translator, Utils.CLS_IDX, "E_Diamond_Gold_TelvarelLi", (object)ETopType.E_Diamond_Gold_TelvarelLi);
-			Utils.RegisterObject(L, translator, Utils.CLS_IDX, "E_Diamond_Gold_Element", (object)ETopType.E_Diamond_Gold_Element);
+			Utils.RegisterObject(L, translator, Utils.CLS_IDX, "E_None", ETopType.E_None);
+			Utils.RegisterObject(L, translator, Utils.CLS_IDX, "E_Diamond", ETopType.E_Diamond);
+			Utils.RegisterObject(L, translator, Utils.CLS_IDX, "E_Diamond_Gold", ETopType.E_Diamond_Gold);
+			Utils.RegisterObject(L, translator, Utils.CLS_IDX, "E_Diamond_Gold_Tili", ETopType.E_Diamond_Gold_Tili);
+			Utils.RegisterObject(L, translator, Utils.CLS_IDX, "E_Diamond_Gold_Daqian", ETopType.E_Diamond_Gold_Daqian);
+			Utils.RegisterObject(L, translator, Utils.CLS_IDX, "E_Diamond_Gold_LingLu", ETopType.E_Diamond_Gold_LingLu);
+			Utils.RegisterObject(L, translator, Utils.CLS_IDX, "E_Diamond_Gold_Tower", ETopType.E_Diamond_Gold_Tower);
+			Utils.RegisterObject(L, translator, Utils.CLS_IDX, "E_Diamond_Gold_SoulStone", ETopType.E_Diamond_Gold_SoulStone);
+			Utils.RegisterObject(L, translator, Utils.CLS_IDX, "E_Diamond_Gold_TelvarelLi", ETopType.E_Diamond_Gold_TelvarelLi);
+			Utils.RegisterObject(L, translator, Utils.CLS_IDX, "E_Diamond_Gold_Element", ETopType.E_Diamond_Gold_Element);
 			
 			// Exposes the System.Type of ETopType to scripts.
 			Utils.RegisterObject(L, translator, Utils.CLS_IDX, "UnderlyingSystemType", typeof(ETopType));

@@ -35,24 +35,24 @@ namespace XLua.CSObjectWrap
 			
 			// Each constant is boxed to object, so Lua receives the enum value itself rather than
 			// a plain number.
-			Utils.RegisterObject(L, translator, Utils.CLS_IDX, "MAIN_SPACE", (object)SpaceType.MAIN_SPACE);
-			Utils.RegisterObject(L, translator, Utils.CLS_IDX, "BATTLE_SPACE", (object)SpaceType.BATTLE_SPACE);
-			Utils.RegisterObject(L, translator, Utils.CLS_IDX, "ARENA_SPACE", (object)SpaceType.ARENA_SPACE);
-			Utils.RegisterObject(L, translator, Utils.CLS_IDX, "EXPEDITION_SPACE", (object)SpaceType.EXPEDITION_SPACE);
-			Utils.RegisterObject(L, translator, Utils.CLS_IDX, "ROB_SPACE", (object)SpaceType.ROB_SPACE);
-			Utils.RegisterObject(L, translator, Utils.CLS_IDX, "ELEMENTBATTLE_SPACE", (object)SpaceType.ELEMENTBATTLE_SPACE);
-			Utils.RegisterObject(L, translator, Utils.CLS_IDX, "ACTIVITY_SPACE", (object)SpaceType.ACTIVITY_SPACE);
-			Utils.RegisterObject(L, translator, Utils.CLS_IDX, "CRAFT_SPACE", (object)SpaceType.CRAFT_SPACE);
-			Utils.RegisterObject(L, translator, Utils.CLS_IDX, "HANG_SPACE", (object)SpaceType.HANG_SPACE);
-			Utils.RegisterObject(L, translator, Utils.CLS_IDX, "INIT_SPACE", (object)SpaceType.INIT_SPACE);
-			Utils.RegisterObject(L, translator, Utils.CLS_IDX, "LINGZHEN_SPACE", (object)SpaceType.LINGZHEN_SPACE);
-			Utils.RegisterObject(L, translator, Utils.CLS_IDX, "RUSH_TOWER", (object)SpaceType.RUSH_TOWER);
-			Utils.RegisterObject(L, translator, Utils.CLS_IDX, "REALTIMEPVP_SPACE", (object)SpaceType.REALTIMEPVP_SPACE);
-			Utils.RegisterObject(L, translator, Utils.CLS_IDX, "GVSBOSSBATTLE_SPACE", (object)SpaceType.GVSBOSSBATTLE_SPACE);
+			Utils.RegisterObject(L, translator, Utils.CLS_IDX, "MAIN_SPACE", SpaceType.MAIN_SPACE);
+			Utils.RegisterObject(L, translator, Utils.CLS_IDX, "BATTLE_SPACE", SpaceType.BATTLE_SPACE);
+			Utils.RegisterObject(L, translator, Utils.CLS_IDX, "ARENA_SPACE", SpaceType.ARENA_SPACE);
+			Utils.RegisterObject(L, translator, Utils.CLS_IDX, "EXPEDITION_SPACE", SpaceType.EXPEDITION_SPACE);
+			Utils.RegisterObject(L, translator, Utils.CLS_IDX, "ROB_SPACE", SpaceType.ROB_SPACE);
+			Utils.RegisterObject(L, translator, Utils.CLS_IDX, "ELEMENTBATTLE_SPACE", SpaceType.ELEMENTBATTLE_SPACE);
+			Utils.RegisterObject(L, translator, Utils.CLS_IDX, "ACTIVITY_SPACE", SpaceType.ACTIVITY_SPACE);
+			Utils.RegisterObject(L, translator, Utils.CLS_IDX, "CRAFT_SPACE", SpaceType.CRAFT_SPACE);
+			Utils.RegisterObject(L, translator, Utils.CLS_IDX, "HANG_SPACE", SpaceType.HANG_SPACE);
+			Utils.RegisterObject(L, translator, Utils.CLS_IDX, "INIT_SPACE", SpaceType.INIT_SPACE);
+			Utils.RegisterObject(L, translator, Utils.CLS_IDX, "LINGZHEN_SPACE", SpaceType.LINGZHEN_SPACE);
+			Utils.RegisterObject(L, translator, Utils.CLS_IDX, "RUSH_TOWER", SpaceType.RUSH_TOWER);
+			Utils.RegisterObject(L, translator, Utils.CLS_IDX, "REALTIMEPVP_SPACE", SpaceType.REALTIMEPVP_SPACE);
+			Utils.RegisterObject(L, translator, Utils.CLS_IDX, "GVSBOSSBATTLE_SPACE", SpaceType.GVSBOSSBATTLE_SPACE);
 			// The spelling SPACE_UNKOWN is the enum member name as it stands. Scripts must use
 			// this exact spelling.
-			Utils.RegisterObject(L, translator, Utils.CLS_IDX, "SPACE_UNKOWN", (object)SpaceType.SPACE_UNKOWN);
-			Utils.RegisterObject(L, translator, Utils.CLS_IDX, "SPACE_TYPE_MAX", (object)SpaceType.SPACE_TYPE_MAX);
+			Utils.RegisterObject(L, translator, Utils.CLS_IDX, "SPACE_UNKOWN", SpaceType.SPACE_UNKOWN);
+			Utils.RegisterObject(L, translator, Utils.CLS_IDX, "SPACE_TYPE_MAX", SpaceType.SPACE_TYPE_MAX);
 			
 			// Lets scripts reach the System.Type of SpaceType, for example to compare against
 			// types handed over from C#.
