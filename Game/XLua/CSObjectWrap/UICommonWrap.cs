@@ -3028,10 +3028,10 @@ namespace XLua.CSObjectWrap
 				UnityEngine.GameObject go = (UnityEngine.GameObject)translator.GetObject(L, 1, typeof(UnityEngine.GameObject));
 				// Both numbers are read as integers. A missing one reads as 0 rather than raising
 				// an error.
-				int goid = LuaAPI.xlua_tointeger(L, 2);
-				int num = LuaAPI.xlua_tointeger(L, 3);
+				int color = LuaAPI.xlua_tointeger(L, 2);
+				int token = LuaAPI.xlua_tointeger(L, 3);
                 
-                UICommon.SetItemEvoToken( go, goid, num );
+                UICommon.SetItemEvoToken( go, color, token );
                 
                 
                 
