@@ -623,7 +623,7 @@ namespace HutongGames.PlayMaker.Actions
                                     // draws a fresh skill ID, and the remaining arguments are
                                     // fixed.
                                     heroController.Attack_AICommand(SkillTemplate.Value,
-                                        SkillControllerContextManager.DistributeSkillUniqueID(int.MinValue),
+                                        SkillControllerContextManager.DistributeSkillUniqueID(SkillControllerContextManager.ErrorUniqueSkillID),
                                         Vector3.zero,
                                         null,
                                         0,
