@@ -35,7 +35,7 @@ public class AccountClientCellInvoker {
 		invoker.OS.Append(entity.ID);
 		UInt8Serializer.Append(invoker.OS, Gender);
 		
-		conn.SendMessage((NetMessageType)NetMessageType.C2S);
+		conn.SendMessage(NetMessageType.C2S);
 		return func;
 	}
 	public static ushort CreateRole(Account entity, CreateRoleProperty RoleProperty)
@@ -63,7 +63,7 @@ public class AccountClientCellInvoker {
 		invoker.OS.Append(entity.ID);
 		CreateRolePropertySerializer.Append(invoker.OS, RoleProperty);
 		
-		conn.SendMessage((NetMessageType)NetMessageType.C2S);
+		conn.SendMessage(NetMessageType.C2S);
 		return func;
 	}
 	public static ushort CreateRoleS(Account entity, List<CreateRoleProperty> CreateRolePropertyList)
@@ -91,7 +91,7 @@ public class AccountClientCellInvoker {
 		invoker.OS.Append(entity.ID);
 		CreateRolePropertySerializer.Append(invoker.OS, CreateRolePropertyList);
 		
-		conn.SendMessage((NetMessageType)NetMessageType.C2S);
+		conn.SendMessage(NetMessageType.C2S);
 		return func;
 	}
 	public static ushort Ping(Account entity, long PingTime)
@@ -117,7 +117,7 @@ public class AccountClientCellInvoker {
 		
 		// Ping and LogOut go out as C2C, PingStat as C2S, and EnterGame as Reliable. The message
 		// type differs per request, so keep it when editing.
-		conn.SendMessage((NetMessageType)NetMessageType.C2C);
+		conn.SendMessage(NetMessageType.C2C);
 		return func;
 	}
 	public static ushort PingStat(Account entity, int Min, int Ave, int Max, int TotalTime)
@@ -148,7 +148,7 @@ public class AccountClientCellInvoker {
 		Int32Serializer.Append(invoker.OS, Max);
 		Int32Serializer.Append(invoker.OS, TotalTime);
 		
-		conn.SendMessage((NetMessageType)NetMessageType.C2S);
+		conn.SendMessage(NetMessageType.C2S);
 		return func;
 	}
 	public static ushort LogOut(Account entity)
@@ -169,7 +169,7 @@ public class AccountClientCellInvoker {
 		invoker.OS.Append(func);
 		invoker.OS.Append(entity.ID);
 		
-		conn.SendMessage((NetMessageType)NetMessageType.C2C);
+		conn.SendMessage(NetMessageType.C2C);
 		return func;
 	}
 	public static ushort EnterGame(Account entity)
@@ -196,7 +196,7 @@ public class AccountClientCellInvoker {
 		invoker.OS.Append(func);
 		invoker.OS.Append(entity.ID);
 		
-		conn.SendMessage((NetMessageType)NetMessageType.Reliable);
+		conn.SendMessage(NetMessageType.Reliable);
 		return func;
 	}
 }

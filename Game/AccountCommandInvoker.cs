@@ -77,7 +77,7 @@ public class AccountCommandInvoker : ViEntityCommandInvoker<Account> {
 		var conn = GameApplication.Instance.CellConn;
 		// Every command-built request goes out as C2C, whatever type the matching invoker method
 		// uses, and none of them check for pending acknowledgements.
-		conn.SendMessage( (NetMessageType)NetMessageType.C2C );
+		conn.SendMessage( NetMessageType.C2C );
 		
 		return true;
 	}
@@ -109,7 +109,7 @@ public class AccountCommandInvoker : ViEntityCommandInvoker<Account> {
 		CreateRolePropertySerializer.Append(entity.RPC.OS, RoleProperty);
 		
 		var conn = GameApplication.Instance.CellConn;
-		conn.SendMessage( (NetMessageType)NetMessageType.C2C );
+		conn.SendMessage( NetMessageType.C2C );
 		
 		return true;
 	}
@@ -141,7 +141,7 @@ public class AccountCommandInvoker : ViEntityCommandInvoker<Account> {
 		CreateRolePropertySerializer.Append(entity.RPC.OS, CreateRolePropertyList);
 		
 		var conn = GameApplication.Instance.CellConn;
-		conn.SendMessage( (NetMessageType)NetMessageType.C2C );
+		conn.SendMessage( NetMessageType.C2C );
 		
 		return true;
 	}
@@ -173,7 +173,7 @@ public class AccountCommandInvoker : ViEntityCommandInvoker<Account> {
 		Int64Serializer.Append(entity.RPC.OS, PingTime);
 		
 		var conn = GameApplication.Instance.CellConn;
-		conn.SendMessage( (NetMessageType)NetMessageType.C2C );
+		conn.SendMessage( NetMessageType.C2C );
 		
 		return true;
 	}
@@ -224,7 +224,7 @@ public class AccountCommandInvoker : ViEntityCommandInvoker<Account> {
 		Int32Serializer.Append(entity.RPC.OS, TotalTime);
 		
 		var conn = GameApplication.Instance.CellConn;
-		conn.SendMessage( (NetMessageType)NetMessageType.C2C );
+		conn.SendMessage( NetMessageType.C2C );
 		
 		return true;
 	}
@@ -254,7 +254,7 @@ public class AccountCommandInvoker : ViEntityCommandInvoker<Account> {
 		entity.RPC.OS.Append(entity.ID);
 		
 		var conn = GameApplication.Instance.CellConn;
-		conn.SendMessage( (NetMessageType)NetMessageType.C2C );
+		conn.SendMessage( NetMessageType.C2C );
 		
 		return true;
 	}
@@ -281,7 +281,7 @@ public class AccountCommandInvoker : ViEntityCommandInvoker<Account> {
 		entity.RPC.OS.Append(entity.ID);
 		
 		var conn = GameApplication.Instance.CellConn;
-		conn.SendMessage( (NetMessageType)NetMessageType.C2C );
+		conn.SendMessage( NetMessageType.C2C );
 		
 		return true;
 	}
