@@ -39,7 +39,7 @@ public static class BattleGroupStructSerializer {
 			list = new List<BattleGroupStruct >();
 			return;
 		}
-		list = new List<BattleGroupStruct >((int)count);
+		list = new List<BattleGroupStruct >(count);
 		for(int i = 0; i < count; ++i) {
 			BattleGroupStruct v;
 			Read(IS, out v);

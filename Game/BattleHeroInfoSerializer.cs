@@ -50,7 +50,7 @@ public static class BattleHeroInfoSerializer {
 			list = new List<BattleHeroInfo >();
 			return;
 		}
-		list = new List<BattleHeroInfo >((int)count);
+		list = new List<BattleHeroInfo >(count);
 		for(int i = 0; i < count; ++i) {
 			BattleHeroInfo v;
 			Read(IS, out v);

@@ -41,7 +41,7 @@ public static class BattleSpacePropertySerializer {
 			list = new List<BattleSpaceProperty >();
 			return;
 		}
-		list = new List<BattleSpaceProperty >((int)count);
+		list = new List<BattleSpaceProperty >(count);
 		for(int i = 0; i < count; ++i) {
 			BattleSpaceProperty v;
 			Read(IS, out v);

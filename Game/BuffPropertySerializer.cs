@@ -53,7 +53,7 @@ public static class BuffPropertySerializer {
 			list = new List<BuffProperty >();
 			return;
 		}
-		list = new List<BuffProperty >((int)count);
+		list = new List<BuffProperty >(count);
 		for(int i = 0; i < count; ++i) {
 			BuffProperty v;
 			Read(IS, out v);

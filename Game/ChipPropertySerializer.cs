@@ -42,7 +42,7 @@ public static class ChipPropertySerializer {
 			list = new List<ChipProperty >();
 			return;
 		}
-		list = new List<ChipProperty >((int)count);
+		list = new List<ChipProperty >(count);
 		for(int i = 0; i < count; ++i) {
 			ChipProperty v;
 			Read(IS, out v);

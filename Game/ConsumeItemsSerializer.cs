@@ -33,7 +33,7 @@ public static class ConsumeItemsSerializer {
 			list = new List<ConsumeItems >();
 			return;
 		}
-		list = new List<ConsumeItems >((int)count);
+		list = new List<ConsumeItems >(count);
 		for(int i = 0; i < count; ++i) {
 			ConsumeItems v;
 			Read(IS, out v);

@@ -80,7 +80,7 @@ public class GameRecordReceiveProperty : ViReceiveProperty
     {
         ushort _val;
         IS.Read(out _val);
-        this.OnUpdate((ushort)_val, channel, IS, entity);
+        this.OnUpdate(_val, channel, IS, entity);
     }
 
     /// <summary>

@@ -16,7 +16,7 @@ public class ViStreamInt8 : ViStreamDataInterface {
 	public void Read( ViIStream IS ) { IS.Read( out _value ); }
 	public sbyte Value { get { return (sbyte)_value; } }
 
-	public override int GetHashCode()	{ return (int)_value.GetHashCode(); }
+	public override int GetHashCode()	{ return _value.GetHashCode(); }
 	/// <summary>
 	/// Compares the held value against the other wrapper's plain Value, so two wrappers holding the
 	/// same number are equal.
@@ -44,7 +44,7 @@ public class ViStreamUInt8 : ViStreamDataInterface {
 	public void Read( ViIStream IS ) { IS.Read( out _value ); }
 	public byte Value { get { return (byte)_value; } }
 
-	public override int GetHashCode()	{ return (int)_value.GetHashCode(); }
+	public override int GetHashCode()	{ return _value.GetHashCode(); }
 	public override bool Equals( object other ) {	return other is ViStreamUInt8 && _value.Equals( ((ViStreamUInt8)other).Value );	}
 
 	public static bool operator !=( ViStreamUInt8 lhs, byte rhs ) { return lhs.Value != rhs; }
@@ -61,7 +61,7 @@ public class ViStreamInt16 : ViStreamDataInterface {
 	public void Read( ViIStream IS ) { IS.Read( out _value ); }
 	public Int16 Value { get { return (Int16)_value; } }
 
-	public override int GetHashCode()	{ return (int)_value.GetHashCode(); }
+	public override int GetHashCode()	{ return _value.GetHashCode(); }
 	public override bool Equals( object other ) {	return other is ViStreamInt16 && _value.Equals( ((ViStreamInt16)other).Value );	}
 
 	public static bool operator !=( ViStreamInt16 lhs, Int16 rhs ) { return lhs.Value != rhs; }
@@ -78,7 +78,7 @@ public class ViStreamUInt16 : ViStreamDataInterface {
 	public void Read( ViIStream IS ) { IS.Read( out _value ); }
 	public UInt16 Value { get { return (UInt16)_value; } }
 
-	public override int GetHashCode()	{ return (int)_value.GetHashCode(); }
+	public override int GetHashCode()	{ return _value.GetHashCode(); }
 	public override bool Equals( object other ) {	return other is ViStreamUInt16 && _value.Equals( ((ViStreamUInt16)other).Value );	}
 
 	public static bool operator !=( ViStreamUInt16 lhs, UInt16 rhs ) { return lhs.Value != rhs; }
@@ -95,7 +95,7 @@ public class ViStreamInt32 : ViStreamDataInterface {
 	public void Read( ViIStream IS ) { IS.Read( out _value ); }
 	public Int32 Value { get { return (Int32)_value; } }
 
-	public override int GetHashCode()	{ return (int)_value.GetHashCode(); }
+	public override int GetHashCode()	{ return _value.GetHashCode(); }
 	public override bool Equals( object other ) {	return other is ViStreamInt32 && _value.Equals( ((ViStreamInt32)other).Value );	}
 
 	public static bool operator !=( ViStreamInt32 lhs, Int32 rhs ) { return lhs.Value != rhs; }
@@ -111,7 +111,7 @@ public class ViStreamUInt32 : ViStreamDataInterface {
 	public void Read( ViIStream IS ) { IS.Read( out _value ); }
 	public UInt32 Value { get { return (UInt32)_value; } }
 
-	public override int GetHashCode()	{ return (int)_value.GetHashCode(); }
+	public override int GetHashCode()	{ return _value.GetHashCode(); }
 	public override bool Equals( object other ) {	return other is ViStreamUInt32 && _value.Equals( ((ViStreamUInt32)other).Value );	}
 
 	public static bool operator !=( ViStreamUInt32 lhs, UInt32 rhs ) { return lhs.Value != rhs; }
@@ -131,7 +131,7 @@ public class ViStreamInt64 : ViStreamDataInterface {
 	public void Read( ViIStream IS ) { IS.Read( out _value ); }
 	public Int64 Value { get { return (Int64)_value; } }
 
-	public override int GetHashCode()	{ return (int)_value.GetHashCode(); }
+	public override int GetHashCode()	{ return _value.GetHashCode(); }
 	public override bool Equals( object other ) {	return other is ViStreamInt64 && _value.Equals( ((ViStreamInt64)other).Value );	}
 
 	public static bool operator !=( ViStreamInt64 lhs, Int64 rhs ) { return lhs.Value != rhs; }
@@ -152,7 +152,7 @@ public class ViStreamUInt64 : ViStreamDataInterface {
 	public void Read( ViIStream IS ) { IS.Read( out _value ); }
 	public UInt64 Value { get { return (UInt64)_value; } }
 
-	public override int GetHashCode()	{ return (int)_value.GetHashCode(); }
+	public override int GetHashCode()	{ return _value.GetHashCode(); }
 	public override bool Equals( object other ) {	return other is ViStreamUInt64 && _value.Equals( ((ViStreamUInt64)other).Value );	}
 
 	public static bool operator !=( ViStreamUInt64 lhs, UInt64 rhs ) { return lhs.Value != rhs; }
@@ -172,7 +172,7 @@ public class ViStreamFloat : ViStreamDataInterface {
 	public void Read( ViIStream IS ) { IS.Read( out _value ); }
 	public float Value { get { return (float)_value; } }
 
-	public override int GetHashCode()	{ return (int)_value.GetHashCode(); }
+	public override int GetHashCode()	{ return _value.GetHashCode(); }
 	public override bool Equals( object other ) {	return other is ViStreamFloat && _value.Equals( ((ViStreamFloat)other).Value );	}
 
 	public static implicit operator float( ViStreamFloat data ) { return data.Value; }
@@ -190,7 +190,7 @@ public class ViStreamDouble : ViStreamDataInterface {
 	public void Read( ViIStream IS ) { IS.Read( out _value ); }
 	public double Value { get { return (double)_value; } }
 
-	public override int GetHashCode()	{ return (int)_value.GetHashCode(); }
+	public override int GetHashCode()	{ return _value.GetHashCode(); }
 	public override bool Equals( object other ) {	return other is ViStreamDouble && _value.Equals( ((ViStreamDouble)other).Value );	}
 
 	public static bool operator !=( ViStreamDouble lhs, double rhs ) { return lhs.Value != rhs; }
@@ -214,7 +214,7 @@ public class ViStreamString : ViStreamDataInterface {
 	public void Read( ViIStream IS ) { IS.Read( out _value ); }
 	public string Value { get { return _value; } }
 
-	public override int GetHashCode()	{ return (int)_value.GetHashCode(); }
+	public override int GetHashCode()	{ return _value.GetHashCode(); }
 	public override bool Equals( object other ) {	return other is ViStreamString && _value.Equals( ((ViStreamString)other).Value );	}
 
 	public static bool operator !=( ViStreamString lhs, string rhs ) { return lhs.Value != rhs; }

@@ -13,9 +13,9 @@ public static class HunterPropertySerializer
     /// </summary>
     public static void Append(ViOStream OS, HunterProperty value)
     {
-        Int32Serializer.Append(OS, (int)value.HunterID);
-        Int8Serializer.Append(OS, (sbyte)value.UseCount);
-        Int8Serializer.Append(OS, (sbyte)value.Star);
+        Int32Serializer.Append(OS, value.HunterID);
+        Int8Serializer.Append(OS, value.UseCount);
+        Int8Serializer.Append(OS, value.Star);
     }
 
     /// <summary>

@@ -15,10 +15,10 @@ public static class InscriptionAttrSerializer
     /// </summary>
     public static void Append(ViOStream OS, InscriptionAttr value)
     {
-        Int8Serializer.Append(OS, (sbyte)value.Color);
-        Int8Serializer.Append(OS, (sbyte)value.Type);
-        Int32Serializer.Append(OS, (int)value.Value);
-        Int32Serializer.Append(OS, (int)value.StaticConstID);
+        Int8Serializer.Append(OS, value.Color);
+        Int8Serializer.Append(OS, value.Type);
+        Int32Serializer.Append(OS, value.Value);
+        Int32Serializer.Append(OS, value.StaticConstID);
     }
 
     /// <summary>

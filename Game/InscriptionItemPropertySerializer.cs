@@ -15,13 +15,13 @@ public static class InscriptionItemPropertySerializer
     /// </summary>
     public static void Append(ViOStream OS, InscriptionItemProperty value)
     {
-        Int32Serializer.Append(OS, (int)value.InscriptionID);
-        Int8Serializer.Append(OS, (sbyte)value.StrengthNum);
-        Int32Serializer.Append(OS, (int)value.StrengthID);
-        Int32Serializer.Append(OS, (int)value.TemplateID);
-        Int8Serializer.Append(OS, (sbyte)value.PutOnType);
-        Int8Serializer.Append(OS, (sbyte)value.PutOnSlot);
-        Int8Serializer.Append(OS, (sbyte)value.StaticConstType);
+        Int32Serializer.Append(OS, value.InscriptionID);
+        Int8Serializer.Append(OS, value.StrengthNum);
+        Int32Serializer.Append(OS, value.StrengthID);
+        Int32Serializer.Append(OS, value.TemplateID);
+        Int8Serializer.Append(OS, value.PutOnType);
+        Int8Serializer.Append(OS, value.PutOnSlot);
+        Int8Serializer.Append(OS, value.StaticConstType);
         InscriptionAttrSerializer.Append(OS, value.Attr1);
         InscriptionAttrSerializer.Append(OS, value.Attr2);
         InscriptionAttrSerializer.Append(OS, value.Attr3);

@@ -11,8 +11,8 @@ public static class InscriptionUnlockInfoSerializer
 {
     public static void Append(ViOStream OS, InscriptionUnlockInfo value)
     {
-        Int8Serializer.Append(OS, (sbyte)value.Type);
-        Int8Serializer.Append(OS, (sbyte)value.Slot);
+        Int8Serializer.Append(OS, value.Type);
+        Int8Serializer.Append(OS, value.Slot);
     }
 
     /// <summary>

@@ -15,10 +15,10 @@ public static class LuckyWheelDetailSerializer
     /// </summary>
     public static void Append(ViOStream OS, LuckyWheelDetail value)
     {
-        Int8Serializer.Append(OS, (sbyte)value.OnceScore);
+        Int8Serializer.Append(OS, value.OnceScore);
         ConsumeItemsSerializer.Append(OS, value.CostItem);
-        Int8Serializer.Append(OS, (sbyte)value.CostValue);
-        Int32Serializer.Append(OS, (int)value.EliteMinScore);
+        Int8Serializer.Append(OS, value.CostValue);
+        Int32Serializer.Append(OS, value.EliteMinScore);
         RewardPropertySerializer.Append(OS, value.LuckyWheelList);
         ZhengBaRankRewardSerializer.Append(OS, value.NormalRankList);
         ZhengBaRankRewardSerializer.Append(OS, value.EliteRankList);

@@ -30,7 +30,7 @@ public static class MainSpacePropertySerializer {
 			list = new List<MainSpaceProperty >();
 			return;
 		}
-		list = new List<MainSpaceProperty >((int)count);
+		list = new List<MainSpaceProperty >(count);
 		for(int i = 0; i < count; ++i) {
 			MainSpaceProperty v;
 			Read(IS, out v);

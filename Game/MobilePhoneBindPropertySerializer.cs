@@ -15,7 +15,7 @@ public static class MobilePhoneBindPropertySerializer
     {
         StringSerializer.Append(OS, value.FirstName);
         StringSerializer.Append(OS, value.PhoneNumber);
-        Int8Serializer.Append(OS, (sbyte)value.RewardState);
+        Int8Serializer.Append(OS, value.RewardState);
     }
 
     /// <summary>

@@ -42,7 +42,7 @@ public static class NPCPropertySerializer {
 			list = new List<NPCProperty >();
 			return;
 		}
-		list = new List<NPCProperty >((int)count);
+		list = new List<NPCProperty >(count);
 		for(int i = 0; i < count; ++i) {
 			NPCProperty v;
 			Read(IS, out v);

@@ -14,10 +14,10 @@ public static class OfflineRechargePropertySerializer
     /// </summary>
     public static void Append(ViOStream OS, OfflineRechargeProperty value)
     {
-        UInt64Serializer.Append(OS, (ulong)value.PlayerID);
-        Int32Serializer.Append(OS, (int)value.RechargeID);
-        Int32Serializer.Append(OS, (int)value.RechargeRMB);
-        Int32Serializer.Append(OS, (int)value.Type);
+        UInt64Serializer.Append(OS, value.PlayerID);
+        Int32Serializer.Append(OS, value.RechargeID);
+        Int32Serializer.Append(OS, value.RechargeRMB);
+        Int32Serializer.Append(OS, value.Type);
     }
 
     /// <summary>

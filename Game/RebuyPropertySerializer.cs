@@ -13,7 +13,7 @@ public static class RebuyPropertySerializer
     /// </summary>
     public static void Append(ViOStream OS, RebuyProperty value)
     {
-        Int32Serializer.Append(OS, (int)value.Cost);
+        Int32Serializer.Append(OS, value.Cost);
         ConsumeItemsSerializer.Append(OS, value.Info);
     }
 

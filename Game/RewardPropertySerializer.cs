@@ -27,7 +27,7 @@ public static class RewardPropertySerializer {
 			list = new List<RewardProperty >();
 			return;
 		}
-		list = new List<RewardProperty >((int)count);
+		list = new List<RewardProperty >(count);
 		for(int i = 0; i < count; ++i) {
 			RewardProperty v;
 			Read(IS, out v);

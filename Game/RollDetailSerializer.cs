@@ -17,9 +17,9 @@ public static class RollDetailSerializer
     {
         InscriptionItemPropertySerializer.Append(OS, value.Info);
         RebuyPropertySerializer.Append(OS, value.RebuyInfo);
-        Int8Serializer.Append(OS, (sbyte)value.State);
+        Int8Serializer.Append(OS, value.State);
         RollPlayerSerializer.Append(OS, value.List);
-        Int8Serializer.Append(OS, (sbyte)value.CriticalRatio);
+        Int8Serializer.Append(OS, value.CriticalRatio);
     }
 
     /// <summary>

@@ -15,13 +15,13 @@ public static class RoomBattleResultSerializer
     /// </summary>
     public static void Append(ViOStream OS, RoomBattleResult value)
     {
-        UInt64Serializer.Append(OS, (ulong)value.Index);
-        Int32Serializer.Append(OS, (int)value.TemplateID);
-        Int32Serializer.Append(OS, (int)value.CommonAttackNum);
-        Int32Serializer.Append(OS, (int)value.SkillNum);
-        Int32Serializer.Append(OS, (int)value.AoyiNum);
-        Int32Serializer.Append(OS, (int)value.ForceMoveNum);
-        Int32Serializer.Append(OS, (int)value.ForceMoveDistance);
+        UInt64Serializer.Append(OS, value.Index);
+        Int32Serializer.Append(OS, value.TemplateID);
+        Int32Serializer.Append(OS, value.CommonAttackNum);
+        Int32Serializer.Append(OS, value.SkillNum);
+        Int32Serializer.Append(OS, value.AoyiNum);
+        Int32Serializer.Append(OS, value.ForceMoveNum);
+        Int32Serializer.Append(OS, value.ForceMoveDistance);
     }
 
     /// <summary>

@@ -37,7 +37,7 @@ public static class ServantListSerializer {
 			list = new List<ServantList >();
 			return;
 		}
-		list = new List<ServantList >((int)count);
+		list = new List<ServantList >(count);
 		for(int i = 0; i < count; ++i) {
 			ServantList v;
 			Read(IS, out v);

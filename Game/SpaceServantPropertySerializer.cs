@@ -32,7 +32,7 @@ public static class SpaceServantPropertySerializer {
 			list = new List<SpaceServantProperty >();
 			return;
 		}
-		list = new List<SpaceServantProperty >((int)count);
+		list = new List<SpaceServantProperty >(count);
 		for(int i = 0; i < count; ++i) {
 			SpaceServantProperty v;
 			Read(IS, out v);

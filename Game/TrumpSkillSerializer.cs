@@ -34,7 +34,7 @@ public static class TrumpSkillSerializer {
 			list = new List<TrumpSkill >();
 			return;
 		}
-		list = new List<TrumpSkill >((int)count);
+		list = new List<TrumpSkill >(count);
 		for(int i = 0; i < count; ++i) {
 			TrumpSkill v;
 			Read(IS, out v);

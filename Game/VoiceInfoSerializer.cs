@@ -16,11 +16,11 @@ public static class VoiceInfoSerializer
     /// </summary>
     public static void Append(ViOStream OS, VoiceInfo value)
     {
-        UInt64Serializer.Append(OS, (ulong)value.VoiceMasterID);
-        UInt64Serializer.Append(OS, (ulong)value.VoiceMasterManual);
-        UInt8Serializer.Append(OS, (Byte)value.VoiceControlType);
-        UInt64Serializer.Append(OS, (ulong)value.VoiceControlPara);
-        Int32Serializer.Append(OS, (int)value.VoiceLength);
+        UInt64Serializer.Append(OS, value.VoiceMasterID);
+        UInt64Serializer.Append(OS, value.VoiceMasterManual);
+        UInt8Serializer.Append(OS, value.VoiceControlType);
+        UInt64Serializer.Append(OS, value.VoiceControlPara);
+        Int32Serializer.Append(OS, value.VoiceLength);
         StringSerializer.Append(OS, value.StreamVoiceFileID);
         StringSerializer.Append(OS, value.StreamVoiceDataUrl);
     }

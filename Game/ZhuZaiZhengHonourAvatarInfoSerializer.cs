@@ -14,11 +14,11 @@ public static class ZhuZaiZhengHonourAvatarInfoSerializer
     /// </summary>
     public static void Append(ViOStream OS, ZhuZaiZhengHonourAvatarInfo value)
     {
-        Int32Serializer.Append(OS, (int)value.ShowID);
-        Int32Serializer.Append(OS, (int)value.PlayerLevel);
+        Int32Serializer.Append(OS, value.ShowID);
+        Int32Serializer.Append(OS, value.PlayerLevel);
         StringSerializer.Append(OS, value.PlayerName);
-        Int32Serializer.Append(OS, (int)value.Power);
-        Int32Serializer.Append(OS, (int)value.ShowReward);
+        Int32Serializer.Append(OS, value.Power);
+        Int32Serializer.Append(OS, value.ShowReward);
     }
 
     /// <summary>
