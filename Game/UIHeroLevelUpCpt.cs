@@ -285,11 +285,11 @@ public class UIHeroLevelUpCpt : BaseSubPanelComp
     											attr = ctrol.GetLevelDiff(_heroInfo.CurLevel + 1);
     								}
 
-    								SetAttribute(_hpGo , (PropertyIndex)PropertyIndex.MaxHP , IsMax);
-    								SetAttribute(_phyAttack , (PropertyIndex)PropertyIndex.PhyAttack , IsMax);
-    								SetAttribute(_magAttack , (PropertyIndex)PropertyIndex.MagAttack , IsMax);
-    								SetAttribute(_phyDefence , (PropertyIndex)PropertyIndex.PhyDefence , IsMax);
-    								SetAttribute(_magDefence , (PropertyIndex)PropertyIndex.MagDefence , IsMax);
+    								SetAttribute(_hpGo , PropertyIndex.MaxHP , IsMax);
+    								SetAttribute(_phyAttack , PropertyIndex.PhyAttack , IsMax);
+    								SetAttribute(_magAttack , PropertyIndex.MagAttack , IsMax);
+    								SetAttribute(_phyDefence , PropertyIndex.PhyDefence , IsMax);
+    								SetAttribute(_magDefence , PropertyIndex.MagDefence , IsMax);
     					}
 
     					void SetAttribute(GameObject go , PropertyIndex type , bool IsMax)

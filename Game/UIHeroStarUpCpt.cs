@@ -152,11 +152,11 @@ public class UIHeroStarUpCpt : BaseSubPanelComp
             attr = ctrol.GetStarDiff(_heroInfo.CurStar + 1);
         }
 
-        SetAttribute(_hpGo , (PropertyIndex)PropertyIndex.MaxHP , IsMax);
-        SetAttribute(_phyAttack , (PropertyIndex)PropertyIndex.PhyAttack , IsMax);
-        SetAttribute(_magAttack , (PropertyIndex)PropertyIndex.MagAttack , IsMax);
-        SetAttribute(_phyDefence , (PropertyIndex)PropertyIndex.PhyDefence , IsMax);
-        SetAttribute(_magDefence , (PropertyIndex)PropertyIndex.MagDefence , IsMax);
+        SetAttribute(_hpGo , PropertyIndex.MaxHP , IsMax);
+        SetAttribute(_phyAttack , PropertyIndex.PhyAttack , IsMax);
+        SetAttribute(_magAttack , PropertyIndex.MagAttack , IsMax);
+        SetAttribute(_phyDefence , PropertyIndex.PhyDefence , IsMax);
+        SetAttribute(_magDefence , PropertyIndex.MagDefence , IsMax);
 
         UILabel lab = GetElement<UILabel>(_rate , "Word");
         lab.text = _GetTextName(15203);
