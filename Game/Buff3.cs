@@ -971,7 +971,7 @@ public class TickBuff : Buff3
         GameBattleEntity kTarget = GameEntityManager.Get(_TargetID);
         if (kCaster != null && kTarget != null)
         {
-            kCasterTotalAttack = BattleDamageHelper.GetSpellEffctBaseValue(kCaster, kTarget, ((int)Info.DmgAddType));
+            kCasterTotalAttack = BattleDamageHelper.GetSpellEffctBaseValue(kCaster, kTarget, Info.DmgAddType);
         }
     }
 
@@ -1099,7 +1099,7 @@ public class IncreasePropertyBuff : Buff3
             int iValue = Info.DmgValue + Info.DmgVA * _level;
             // The product is computed in long so it cannot overflow before the division by 10000;
             // the result is then cast back to int.
-            long Value2 =(long)BattleDamageHelper.GetBuffEffctBaseValue(this, kTarget, ((int)Info.DmgAddType))
+            long Value2 =(long)BattleDamageHelper.GetBuffEffctBaseValue(this, kTarget, Info.DmgAddType)
                 * ((long)Info.DmgAddValue + Info.DmgAddVA * _level) / 10000;
             iValue += (int)Value2;
             _PropertyModifier.Start(kTarget, (PropertyIndex)Info.DmgType, iValue);
@@ -1155,7 +1155,7 @@ public class DecreasePropertyBuff : Buff3
             // Unlike the increase buff, the flat part here has no per-level DmgVA term. The total
             // is applied with a negative sign.
             int iValue = Info.DmgValue;
-            long Value2 = (long)BattleDamageHelper.GetBuffEffctBaseValue(this, kTarget, ((int)Info.DmgAddType))
+            long Value2 = (long)BattleDamageHelper.GetBuffEffctBaseValue(this, kTarget, Info.DmgAddType)
                  * ((long)Info.DmgAddValue + Info.DmgAddVA * _level) / 10000;
             iValue += (int)Value2;
             _PropertyModifier.Start(kTarget, (PropertyIndex)Info.DmgType, -iValue);

@@ -498,7 +498,7 @@ public class GameBattleEntity
                     TowerLevelData towerLevel = UIDataMgr.Ins.UILadderDataMgr.TowerLevelDatas[(int)kTowerSpaceInfo.Floor];
                     // Index into the monster buff table counted from the sweep start floor.
                     // Example: Floor 12 with SweepFloor 10 gives index 3.
-                    int floor = (int)(kTowerSpaceInfo.Floor - LocalPlayerControler.Instance.SweepFloor + 1);
+                    int floor = kTowerSpaceInfo.Floor - LocalPlayerControler.Instance.SweepFloor + 1;
                     MonsterBuff monsterBuffData = UIDataMgr.Ins.UILadderDataMgr.MonsterBuffDatas[floor];
                     if (null != towerLevel && null != monsterBuffData)
                     {
@@ -1375,7 +1375,7 @@ public class GameBattleEntity
                 }
                 else
                 {
-                    kGameBattleEntity = GameEntityManager.Get((ulong)HPInfo.ExporterID);
+                    kGameBattleEntity = GameEntityManager.Get(HPInfo.ExporterID);
                 }
             }
 

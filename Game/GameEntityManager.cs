@@ -218,7 +218,7 @@ public static class GameEntityManager
         }
         for (int count = 0; count < AliveEntitieList.Count; ++count)
         {
-            GameBattleEntity _entity = (GameBattleEntity)AliveEntitieList[count];
+            GameBattleEntity _entity = AliveEntitieList[count];
             if (_entity.TemplateID == Template && !_entity.IsDead)
             {
                 return true;

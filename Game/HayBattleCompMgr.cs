@@ -35,7 +35,7 @@ public class HayBattleCompMgr : MonoBehaviour
 
         m_objAlpha = m_objRoot.transform.FindChild("AlphaCross").gameObject;
 
-        HayBattleSenceEffect[] BattleSenceEffects = (HayBattleSenceEffect[])m_objAlpha.GetComponents<HayBattleSenceEffect>();
+        HayBattleSenceEffect[] BattleSenceEffects = m_objAlpha.GetComponents<HayBattleSenceEffect>();
 
         for (int i = 0; i < BattleSenceEffects.Length; ++i)
         {

@@ -1082,42 +1082,42 @@ public class LevelSettleDataMoudle : MonoBehaviour
                 BattleAttr dat1a_a = new BattleAttr();
 
                 dat1a_a.Type = (int)PropertyIndex.MaxHP;
-                dat1a_a.Value = (int)entity.GetHPMax();
+                dat1a_a.Value = entity.GetHPMax();
 
                 dat1a.List.Add(dat1a_a);
 
                 dat1a_a = new BattleAttr();
 
                 dat1a_a.Type = (int)PropertyIndex.PhyAttack;
-                dat1a_a.Value = (int)entity.GetPhyAttack();
+                dat1a_a.Value = entity.GetPhyAttack();
 
                 dat1a.List.Add(dat1a_a);
 
                 dat1a_a = new BattleAttr();
 
                 dat1a_a.Type = (int)PropertyIndex.MagAttack;
-                dat1a_a.Value = (int)entity.GetMagicAttack();
+                dat1a_a.Value = entity.GetMagicAttack();
 
                 dat1a.List.Add(dat1a_a);
 
                 dat1a_a = new BattleAttr();
 
                 dat1a_a.Type = (int)PropertyIndex.PhyDefence;
-                dat1a_a.Value = (int)entity.GetPhyDefence();
+                dat1a_a.Value = entity.GetPhyDefence();
 
                 dat1a.List.Add(dat1a_a);
 
                 dat1a_a = new BattleAttr();
 
                 dat1a_a.Type = (int)PropertyIndex.MagDefence;
-                dat1a_a.Value = (int)entity.GetMagicDefence();
+                dat1a_a.Value = entity.GetMagicDefence();
 
                 dat1a.List.Add(dat1a_a);
 
                 dat1a_a = new BattleAttr();
 
                 dat1a_a.Type = (int)PropertyIndex.Dodge;
-                dat1a_a.Value = (int)entity.GetDodgePower();
+                dat1a_a.Value = entity.GetDodgePower();
 
                 dat1a.List.Add(dat1a_a);
 

@@ -1805,7 +1805,7 @@ class LocalPlayerControler
             // Every battle beast spawns at the shared SpiritBeastController position and is
             // created hidden.
             Vector3 l_Pos = SpiritBeastController.BattleBeastPosition;
-            LocalEntityCamp eCamp = CharacterConfigDefine.TranFaction((Faction)(_BattleEntity.eFaction));
+            LocalEntityCamp eCamp = CharacterConfigDefine.TranFaction(_BattleEntity.eFaction);
 
             cCharacterManager.Instance.CreateLocalCharacter(
                 _BattleEntity.ID,//服务器实例

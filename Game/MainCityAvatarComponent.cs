@@ -71,19 +71,19 @@ public class MainCityAvatarComponent : MonoBehaviour
              animator.cullingMode =  AnimatorCullingMode.AlwaysAnimate;
 	    	animator.Play(showAnimatorName);
 	    	
-			avatarObj.layer = (int)UnityLayerAndTags.mUnityLayer_Hero_LayerIndex;
+			avatarObj.layer = UnityLayerAndTags.mUnityLayer_Hero_LayerIndex;
 			
 			var skins = avatarObj.GetComponentsInChildren<SkinnedMeshRenderer>(true);
 			foreach (var s in skins)
 			{
-				s.transform.gameObject.layer = (int)UnityLayerAndTags.mUnityLayer_Hero_LayerIndex;
+				s.transform.gameObject.layer = UnityLayerAndTags.mUnityLayer_Hero_LayerIndex;
 			}
 
 			// The HitedAgent child goes on the picking layer so clicks can find the model.
 			var hideAgent = avatarObj.GetComponentInChildren<HitedAgent>();
 			if (hideAgent)
 			{
-				hideAgent.gameObject.layer = (int)UnityLayerAndTags.mUnityLayer_Player_pick_LayerIndex;
+				hideAgent.gameObject.layer = UnityLayerAndTags.mUnityLayer_Player_pick_LayerIndex;
 			}
 		} else
 		{

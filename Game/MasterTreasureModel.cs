@@ -217,7 +217,7 @@ public class MasterTreasureModel {
         int maxLevel = GetMaxLevel();
         // Walks keys 0 through Count inclusive, so only treasures whose IDs fall in that range are
         // checked; missing keys are skipped.
-        for(int i = 0,max = (int)Player.LocalPlayer.Property.DominateLingQiList.Array.Count; i <= max; i++) {
+        for(int i = 0,max = Player.LocalPlayer.Property.DominateLingQiList.Array.Count; i <= max; i++) {
             ViStreamUInt16 type = new ViStreamUInt16((UInt16)(i));
             if (!Player.LocalPlayer.Property.DominateLingQiList.Array.ContainsKey(type)) {
                 continue;

@@ -639,7 +639,7 @@ public class NQuestGuideComponent : MonoBehaviour
         {
             return;
         }
-        if (String.IsNullOrEmpty((String)ttt.TableData.UItalk))
+        if (String.IsNullOrEmpty(ttt.TableData.UItalk))
             return;
         lblTalk.transform.parent.gameObject.SetActive(true);
         lblTalk.SetTextData(ttt.TableData.UItalk, 0.2f, 0, default(Color));

@@ -386,7 +386,7 @@ public class NavigationDataDefine
             return ERRORSPACELAYERINDICATOR;
         }
 
-        string tLayerName = SpaceLayer_Name[(int)_layerIndicator];
+        string tLayerName = SpaceLayer_Name[_layerIndicator];
 
         if (SpaceLayerIndicator == null)
         {

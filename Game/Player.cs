@@ -1201,7 +1201,7 @@ public class Player : ViSimpleEntity<PlayerReceiveProperty>, ViEntity
         // underlying value.
         if (Type == GainType.GAIN_FINISH_TASK.GetHashCode())
         {
-            UIDataMgr.Ins.OpenFunctionData.AddShowFunction((int)Param);
+            UIDataMgr.Ins.OpenFunctionData.AddShowFunction(Param);
             if (UIDataMgr.Ins.TaskBusinessData.Rewards.ContainsKey(Param))
                 UIDataMgr.Ins.TaskBusinessData.Rewards[Param] = result;
             else

@@ -1012,7 +1012,7 @@ public class PreLoadingModuleBase : iMemoryEventInterface
     public static List<int> GetEntitySummons(int _entityTemplate)
     {
         List<int> retList = null;
-        EntityRelevantAssetDesc roleDesc = EntityRelevantAssetDescSerialization.GetDesc((int)_entityTemplate);
+        EntityRelevantAssetDesc roleDesc = EntityRelevantAssetDescSerialization.GetDesc(_entityTemplate);
         if (roleDesc != null)
         {
             if (roleDesc.Summons != null
@@ -1059,7 +1059,7 @@ public class PreLoadingModuleBase : iMemoryEventInterface
     public static List<int> GetEntityTranAvatar(int _entityTemplate)
     {
         List<int> retList = null;
-        EntityRelevantAssetDesc roleDesc = EntityRelevantAssetDescSerialization.GetDesc((int)_entityTemplate);
+        EntityRelevantAssetDesc roleDesc = EntityRelevantAssetDescSerialization.GetDesc(_entityTemplate);
         if (roleDesc != null)
         {
             if (roleDesc.TranAvatar != null
@@ -1125,7 +1125,7 @@ public class PreLoadingModuleBase : iMemoryEventInterface
                         }
                         else
                         {
-                            HighEndTemp.Add(content.ID, (int)content.TotalCount);
+                            HighEndTemp.Add(content.ID, content.TotalCount);
 
                             // Summons and avatars from fixed groups are added only in entity
                             // battles. Random-area and queued roles always add theirs.

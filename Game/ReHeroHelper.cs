@@ -62,7 +62,7 @@ public class ReHeroHelper
 
             for (int i = 0; i < skillList.Count; i++)
             {
-                HeroSkillData skillTemp = (HeroSkillData)skillList[i];
+                HeroSkillData skillTemp = skillList[i];
                 if (skillTemp.HeroID == curRoleId && skillType == skillTemp.SlotType)
                 {
                     skillTempALlList.Add(skillTemp);
@@ -85,7 +85,7 @@ public class ReHeroHelper
                 int level = curRoleProperty.SpellList[i];
                 if (level != 0)
                 {
-                    HeroSkillData skillTemp = (HeroSkillData)skillTempALlList[i];
+                    HeroSkillData skillTemp = skillTempALlList[i];
 
                     // This is how many levels the skill can gain in total. For example, a table
                     // maximum of 20 and StartLevel 5 give 16.

@@ -106,7 +106,7 @@ public class SkillSelectHandler : iSimpleManagedObjectInterface
                 return false;
             }
 
-            return Master.SkillSlotIsValid((SkillStage)ActiveSkillSection, _skillSlot);
+            return Master.SkillSlotIsValid(ActiveSkillSection, _skillSlot);
         }
 
         return false;
@@ -889,7 +889,7 @@ public class SkillSelectHandler : iSimpleManagedObjectInterface
             ForceResetAllSkillChainCell();
             ForceResetAllSkillTypeCell();
 
-            mManualLockedSkill = SkillTemplateBindSkillCellDict[(int)_skillTemplateID];
+            mManualLockedSkill = SkillTemplateBindSkillCellDict[_skillTemplateID];
             mManualLockedSkill.HostChain.LockSkill(mManualLockedSkill);
         }
     }
@@ -1032,7 +1032,7 @@ public class SkillSelectHandler : iSimpleManagedObjectInterface
 
         BindNormalSkillDistance(_cell);
 
-        Master.BattleEntityAddSkill((int)_cell.SkillTemplate);
+        Master.BattleEntityAddSkill(_cell.SkillTemplate);
     }
 
     /// <summary>

@@ -397,17 +397,17 @@ public class StoneListData
         }
         else if ((int)left.Level == (int)right.Level)
         {
-            if ((int)left.Exp > (int)right.Exp)
+            if (left.Exp > right.Exp)
             {
                 return -1;
             }
-            else if ((int)left.Exp == (int)right.Exp)
+            else if (left.Exp == right.Exp)
             {
-                if ((int)left.Count > (int)right.Count)
+                if (left.Count > right.Count)
                 {
                     return -1;
                 }
-                else if ((int)left.Count == (int)right.Count)
+                else if (left.Count == right.Count)
                 {
                     return 0;
                 }
@@ -769,11 +769,11 @@ public class StoneListData
         {
             return -1;
         }
-        else if ((int)left.Exp < (int)right.Exp)
+        else if (left.Exp < right.Exp)
         {
             return -1;
         }
-        else if((int)left.Exp > (int)right.Exp)
+        else if(left.Exp > right.Exp)
         {
             return 1;
         }

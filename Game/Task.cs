@@ -358,7 +358,7 @@ public class Task
 		// && binds tighter than ||. A stage is locked if its OpenTask is set but unfinished, or if
 		// it is not first and the stage before it is uncleared.
 		if(data.OpenTask != 0 && !LocalPlayerControler.Instance.HaveFinishTaskProperty(data.OpenTask) ||
-		   data.Sequence != 1 && !LocalPlayerControler.Instance.HaveMissionProperty((int)_missionTypeList[data.ChapterID][data.Sequence - 1].ID))
+		   data.Sequence != 1 && !LocalPlayerControler.Instance.HaveMissionProperty(_missionTypeList[data.ChapterID][data.Sequence - 1].ID))
 		{
 			// 任务或剧情开启未满足
 			return false;
@@ -378,7 +378,7 @@ public class Task
 		// checked.
 		for (int i=0; i<missionBySequence.Count; ++i)
 		{
-			if (!LocalPlayerControler.Instance.HaveMissionProperty((int)missionBySequence[i+1].ID))
+			if (!LocalPlayerControler.Instance.HaveMissionProperty(missionBySequence[i+1].ID))
 			{
 				_isPassAllMission = false;
 				break;

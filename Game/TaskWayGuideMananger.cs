@@ -132,13 +132,13 @@ public class TaskWayGuideMananger
             GuideDataNode node = _list[0];
             // Teleport and Guid nodes start pathing to the target trigger, whichever space it is
             // in.
-            if ((int)node.type == (int)GuidType.TelePort)
+            if (node.type == (int)GuidType.TelePort)
             {
                 //传送
                 Debug.LogWarning("(int)GuidType.Guid:" + (uint)node.targetID);
                 WayGuideManangerN.Instance.Start((int)node.targetID);
             }
-            else if ((int)node.type == (int)GuidType.Guid)
+            else if (node.type == (int)GuidType.Guid)
             {
                 //引导
                 Debug.LogWarning("(int)GuidType.Guid:" + (uint)node.targetID);
@@ -167,7 +167,7 @@ public class TaskWayGuideMananger
         if (_list.Count > 0)
         {
             GuideDataNode node = _list[0];
-            if ((int)node.type == (int)GuidType.TelePort)
+            if (node.type == (int)GuidType.TelePort)
             {
                 //传送
                 Debug.LogWarning("(int)GuidType.Guid:" + (uint)node.targetID);

@@ -88,7 +88,7 @@ public class Trail : MonoBehaviour
     // Use this for initialization
     void Start()
     {
-        MeshFilter MyFilter = (MeshFilter)base.GetComponent<MeshFilter>();
+        MeshFilter MyFilter = base.GetComponent<MeshFilter>();
         _mesh = MyFilter.mesh;
         _meshRenderer = GetComponent<MeshRenderer>();
         // Renderer.material gives this renderer its own material instance, so SetTrailColor

@@ -288,7 +288,7 @@ public class TrialData
             {
                 state = GetReciveStatue(RewardList[i], i);
 				if(state == 2)
-					num += (int)RewardList[i].RewardNum;
+					num += RewardList[i].RewardNum;
 			}
 			return num;
 		}
@@ -349,12 +349,12 @@ public class TrialData
                 if (_curActivity.XiTongType == 1)
                 {
                     if (RewardList[i].DamageNum > TrialPropertyData.DayDamageSum)
-                        return (int)RewardList[i].DamageNum;
+                        return RewardList[i].DamageNum;
                 }
                 else if (_curActivity.XiTongType == 3)
                 {
                     if (RewardList[i].DamageNum > TrialPropertyData.DayDamageSum)
-                        return (int)RewardList[i].DamageNum;
+                        return RewardList[i].DamageNum;
                 }
 			}
 			return 0;

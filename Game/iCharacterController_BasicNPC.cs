@@ -317,7 +317,7 @@ public abstract class iCharacterController_BasicNPC : iCharacterController_Mecan
 
 		if(ActivedWeaponShootPositions.Length > 0)
 		{
-			_weaponIndex = (int)Mathf.Clamp(_weaponIndex, 0, ActivedWeaponShootPositions.Length - 1);
+			_weaponIndex = Mathf.Clamp(_weaponIndex, 0, ActivedWeaponShootPositions.Length - 1);
 			return ActivedWeaponShootPositions[_weaponIndex];
 		}
 		else

@@ -327,7 +327,7 @@ public abstract class iCharacterController_Player_NPCRes_Basic : iCharacterContr
         {
             if (this.ActivedWeaponShootPositions.Length > 0)
             {
-                _weaponIndex = (int)Mathf.Clamp(_weaponIndex, 0, this.ActivedWeaponShootPositions.Length - 1);
+                _weaponIndex = Mathf.Clamp(_weaponIndex, 0, this.ActivedWeaponShootPositions.Length - 1);
                 return this.ActivedWeaponShootPositions[_weaponIndex];
             }
         }
