@@ -1350,7 +1350,7 @@ public partial class DaLuoJinChiCpt : BaseSubPanelComp
                 case 2:
                     // Types 2 and 4 allow sweep only on difficulties below the best cleared index
                     // in TopParam.
-                    if ((uint)UIDataMgr.Ins.TrialDataNew.TrialPropertyData.TopParam > _curDifIndex)
+                    if (UIDataMgr.Ins.TrialDataNew.TrialPropertyData.TopParam > _curDifIndex)
                     {
                         SaoDaoBtn.SetActive(true);
                         challengeBtn.transform.localPosition = new Vector3(399, challengeBtn.transform.localPosition.y, 0);
@@ -1377,7 +1377,7 @@ public partial class DaLuoJinChiCpt : BaseSubPanelComp
 
                     break;
                 case 4:
-                    if ((uint)UIDataMgr.Ins.TrialDataNew.TrialPropertyData.TopParam > _curDifIndex)
+                    if (UIDataMgr.Ins.TrialDataNew.TrialPropertyData.TopParam > _curDifIndex)
                     {
                         SaoDaoBtn.SetActive(true);
                   
@@ -1405,7 +1405,7 @@ public partial class DaLuoJinChiCpt : BaseSubPanelComp
         {
             if (Player.LocalPlayer.Property.Level.Value >= trial.Playerlevels[i])
             {
-                if ((uint)UIDataMgr.Ins.TrialDataNew.TrialPropertyData.TopParam >= i)
+                if (UIDataMgr.Ins.TrialDataNew.TrialPropertyData.TopParam >= i)
                 {
                     _curDifIndex = i;
                 }
@@ -1423,14 +1423,14 @@ public partial class DaLuoJinChiCpt : BaseSubPanelComp
         {
             case 2:
                 //判断下一难度是否开启
-                if ((uint)UIDataMgr.Ins.TrialDataNew.TrialPropertyData.TopParam >= level || level == 0)
+                if (UIDataMgr.Ins.TrialDataNew.TrialPropertyData.TopParam >= level || level == 0)
                 {
                         isOpenNext = true;
                 }
                 break;
             case 4:
                 //判断下一难度是否开启
-                if ((uint)UIDataMgr.Ins.TrialDataNew.TrialPropertyData.TopParam >= level || level == 0)
+                if (UIDataMgr.Ins.TrialDataNew.TrialPropertyData.TopParam >= level || level == 0)
                 {
                     isOpenNext = true;
                 }
@@ -1638,7 +1638,7 @@ public partial class DaLuoJinChiCpt : BaseSubPanelComp
     private Texture2D GetUiTexture(string name)
     {
         string filename = SysInfosVars.GetPNGFileName(name);
-        Texture2D prefab = (Texture2D)ResourceMoudle.LoadAsset<Texture2D>(filename, ResType.T_UIDynamicTexture);
+        Texture2D prefab = ResourceMoudle.LoadAsset<Texture2D>(filename, ResType.T_UIDynamicTexture);
         return prefab;
     }
     //查看帮助

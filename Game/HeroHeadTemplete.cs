@@ -64,7 +64,7 @@ public class HeroHeadTemplete : HeroItemTemplete
 
     private int _GetElementType()
     {
-        int type = (int)((HeroItemData)_data).ItemTemplate;
+        int type = ((HeroItemData)_data).ItemTemplate;
         HeroStruct data = this._GetHeroStruct(type);
         return data.DefinitionType;
     }

@@ -437,7 +437,7 @@ public class OtherPlayerInfoMainCpt : BaseSubPanelComp
         y = lineTemplete.transform.localPosition.y;
         // Puts one divider between each pair of row lines; for example 5 entries make 3 rows, so 2
         // lines.
-        num = (int)Mathf.CeilToInt(num / 2f) - 1;
+        num = Mathf.CeilToInt(num / 2f) - 1;
         for (int i = 0; i < num; i++)
         {
             GameObject line = GameObject.Instantiate(lineTemplete);

@@ -163,7 +163,7 @@ public class ReSkillUpCpt : HeroSubUiBase, IUINohero {
 
     private void AddEventListener() {
         Player.LocalPlayer.Property.ControlList.UpdateArrayCallbackList.Attach(_ControlListCallback, OnControlListCallback);
-        ((ViEventAsynList<ViReceiveDataNode, object>)(ViEventList<ViReceiveDataNode, object>)((ViReceiveDataNode)Player.LocalPlayer.Property.ResValueList).CallbackList).Attach(_SpellPointCallback, _OnSpellPointCallback);
+        ((ViEventAsynList<ViReceiveDataNode, object>)((ViReceiveDataNode)Player.LocalPlayer.Property.ResValueList).CallbackList).Attach(_SpellPointCallback, _OnSpellPointCallback);
         UIEventListener.Get(BtnAddPoint).onClick = OnBtnAddPointClick;
         UIEventListener.Get(OneKeyUpdate).onClick = OneKeyUpdateOnClick;
     }

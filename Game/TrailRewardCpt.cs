@@ -173,7 +173,7 @@ public class TrailRewardCpt : BaseSubPanelComp
             case 1:
 		        leftPart.SetActive(true);
                 rightPart.SetActive(false);
-                int cur_id = (int)UIDataMgr.Ins.ActivityDataNew.CurActivity.XiTongType;
+                int cur_id = UIDataMgr.Ins.ActivityDataNew.CurActivity.XiTongType;
                 UILabel criticLabel = GetElement<UILabel>(leftPart , "CriticWord");
                 criticLabel.text = _GetTextName(15212);
 

@@ -410,7 +410,7 @@ public class UIArenaMainCpt : BaseSubPanelComp
             goHeadTemp.transform.localPosition = Vector3.zero;
             goHeadTemp.SetActive(true);
 
-            heroStruct = ViSealedDB<HeroStruct>.Data((int)gp.Info.HeroList[i].TemplateId);
+            heroStruct = ViSealedDB<HeroStruct>.Data(gp.Info.HeroList[i].TemplateId);
             goHeadTemp.transform.Find("Element").gameObject.SetActive(true);
             goHeadTemp.transform.Find("Type").gameObject.SetActive(true);
             goHeadTemp.transform.Find("SpriteNull").gameObject.SetActive(false);

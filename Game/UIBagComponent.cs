@@ -266,7 +266,7 @@ public class UIBagComponent : BaseSubPanelComp {
             string stackCount = itemShow.StackCount.ToString();
 
             item = UIItemTempleteFactory.CreateItemTemplete(ci, vect, vect2, go.transform, index1, index2, showDetail, limitTime, source, head, stackCount, item == null ? null : item.gameObject).transform;
-            item.GetComponent<UIItemTempleteData>().Amount = (int)itemProperty.StackCount;
+            item.GetComponent<UIItemTempleteData>().Amount = itemProperty.StackCount;
             item.GetComponent<BoxCollider>().enabled = false;
             item.gameObject.SetActive(true);
             UIEventListener.Get(go).onClick = _ItemBtnOnClick;

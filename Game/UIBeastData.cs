@@ -48,7 +48,7 @@ public class BeastExpItem
             if (Item != null)
             {
                 // Returns 0 when there is no item.
-                itemNum = Player.LocalPlayer.GetItemCount((int)Item.ID);
+                itemNum = Player.LocalPlayer.GetItemCount(Item.ID);
             }
             return itemNum;
         }

@@ -219,7 +219,7 @@ public class UIBeastLevUP : MonoBehaviour {
     {
         SoundManager.Instance.PlayUISound(CommonResourceName.UISoundNameIndicator.UISound_UI_Click, 150, 1);
         // The material id is cast to int for the item table lookup.
-        ItemStruct item = ViSealedDB<ItemStruct>.Data((int)(levelData.NeedPieceID));
+        ItemStruct item = ViSealedDB<ItemStruct>.Data(levelData.NeedPieceID);
         cWndManager.Instance.OutCallActiveResidentWnd(WndModuleDefine.WNDMODULE.WND_ItemSourceWnd);
         AllWndInstance.Instance.ItemSourceWndInstance.Comp.SetItemData(item, AllWndInstance.Instance.BeastController);
     }

@@ -650,7 +650,7 @@ public class UIChouKaComponent : BaseSubPanelComp
 
     private ControlProperty _GetControlProperty(int type)
     {
-        return Player.LocalPlayer.GetControlProperty((ControlType)(ControlType.TYPE_DRAW_CARD + type));
+        return Player.LocalPlayer.GetControlProperty(ControlType.TYPE_DRAW_CARD + type);
     }
 
 	#region 魂石抽卡刷新完成回调,完成后自动刷新
@@ -705,7 +705,7 @@ public class UIChouKaComponent : BaseSubPanelComp
     private bool _IsFree(NormalCard cardData, ControlProperty controlProperty)
     {
         long currentTime = ViTimerInstance.SeverTime;
-        long nextFreeTime = (long)controlProperty.Time;
+        long nextFreeTime = controlProperty.Time;
         // Remaining free draws = configured free count − used count. For example, 5 − 2 = 3.
         int nextFreeCount = cardData.FreeCount - (int)controlProperty.UseCount;
         if (cardData.CostType == (int)ResValueType.RES_VALUE_JINBI)
@@ -1089,7 +1089,7 @@ public class UIChouKaComponent : BaseSubPanelComp
         long currentTime = ViTimerInstance.SeverTime;
         DateTime date = ViTickCount.Date(currentTime);
         // Seconds until the hero pool rotates. Only hours and minutes are shown.
-        long cd = (long)Player.LocalPlayer.Property.HotCardDataNextTime.Value - currentTime;
+        long cd = Player.LocalPlayer.Property.HotCardDataNextTime.Value - currentTime;
         int hours, minutes, seconds;
         ViTickCount.GetTime(cd, out hours, out minutes, out seconds);
 		hunShiTime.text = string.Format(_GetTextName(77163), _SetTimeStr(hours), _SetTimeStr(minutes));

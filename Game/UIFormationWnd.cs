@@ -109,7 +109,7 @@ public class UIFormationWnd : ViewController
     {
         formationType = data.FormationType;
         FormationData = data;
-        levelId = (uint)data.LevelID;
+        levelId = data.LevelID;
         _iBattleQueueID = (int) formationType;
     }
 
@@ -143,7 +143,7 @@ public class UIFormationWnd : ViewController
     {
         FormationData = data;
         formationType = data.FormationType;
-        levelId = (uint)data.LevelID;
+        levelId = data.LevelID;
         this.arenaPlayId = arenaPlayId;
         this.arenaRank = arenaRank;
         _iBattleQueueID = (int) formationType;

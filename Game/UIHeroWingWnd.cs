@@ -30,7 +30,7 @@ public class UIHeroWingWnd : ViewController
         {
             // If the template lookup fails, the method returns before the component is attached or
             // the open callback fires.
-            mHeroStruct = (HeroStruct)ViSealedDB<HeroStruct>.GetData(UIDataMgr.Ins.HeroDataMgr.CurHeroInfo.PlayerProperty.TemplateId);
+            mHeroStruct = ViSealedDB<HeroStruct>.GetData(UIDataMgr.Ins.HeroDataMgr.CurHeroInfo.PlayerProperty.TemplateId);
             
             if (mHeroStruct == null)
             {

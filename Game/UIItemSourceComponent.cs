@@ -318,7 +318,7 @@ public class UIItemSourceComponent : BaseSubPanelComp
 			// A ChallengeTimes of 0 means the level has no try limit; 999 is the sentinel for that
 			// case, and the rest of the row checks for exactly 999 to hide the tries label. With a
 			// limit of 5 and 2 tries used, this gives 3.
-			it.LastChallengeNum = (it.BattleDropData.ChallengeTimes == 0) ? 999 : it.BattleDropData.ChallengeTimes - (int)count;
+			it.LastChallengeNum = (it.BattleDropData.ChallengeTimes == 0) ? 999 : it.BattleDropData.ChallengeTimes - count;
 			List<GameObject> stars = UnityAssisstant.GetChildren(levelObj, "Star");
 			_SetStars(stars, starCount);
 
@@ -455,10 +455,10 @@ public class UIItemSourceComponent : BaseSubPanelComp
 	/// </summary>
 	private int _GetResourceTypeSortIndex(int type)
 	{
-		if (type == (int)ItemSourceType.Type_Level.GetHashCode()) {
+		if (type == ItemSourceType.Type_Level.GetHashCode()) {
 			return 1;
 		}
-		if (type == (int)ItemSourceType.Type_System.GetHashCode()) {
+		if (type == ItemSourceType.Type_System.GetHashCode()) {
 			return 2;
 		}
 		return 3;

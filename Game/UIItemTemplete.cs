@@ -40,7 +40,7 @@ public class UIItemTemplete : UIItemTempleteBase
     void _TryLoadIcon( string fileName ) {
         string path = SysInfosVars.GetPNGFileName(fileName);
 
-        Texture2D tt = (Texture2D)ResourceMoudle.LoadAsset<Texture2D>(path, ResType.T_UIDynamicTexture);
+        Texture2D tt = ResourceMoudle.LoadAsset<Texture2D>(path, ResType.T_UIDynamicTexture);
 
         _iconTexture.mainTexture = tt;
         _iconTexture.mbReleaseResWhenDestroyManualFlag = true;
@@ -142,7 +142,7 @@ public class UIItemTemplete : UIItemTempleteBase
                 _iconSprite.gameObject.SetActive(false);
                 _iconTexture.gameObject.SetActive(true);
 
-                _iconTexture.mainTexture = (Texture2D)ResourceMoudle.LoadAsset<Texture2D>(SysInfosVars.GetPNGFileName(ViSealedDB<ItemStruct>.Data(((ItemDataBase)_data).ItemTemplate).m_Icon), ResType.T_UIDynamicTexture);
+                _iconTexture.mainTexture = ResourceMoudle.LoadAsset<Texture2D>(SysInfosVars.GetPNGFileName(ViSealedDB<ItemStruct>.Data(((ItemDataBase)_data).ItemTemplate).m_Icon), ResType.T_UIDynamicTexture);
                 _iconTexture.mbReleaseResWhenDestroyManualFlag = true;
 
                 if( ((ItemDataBase)_data).grey ) {

@@ -52,7 +52,7 @@ public class UILuckyWheelRankCpt : MonoBehaviour
 
     public void FormLoad()
     {
-        DataMng = (LuckyWheelMng)UIDataMgr.Ins.LuckyWheelMng;
+        DataMng = UIDataMgr.Ins.LuckyWheelMng;
         List.GetComponent<UIPanel>().depth = transform.GetComponent<UIPanel>().depth + 20;
         UIEventListener.Get(goClose).onClick = OnCloseWin;
         UIEventListener.Get(goBackGround).onClick = OnCloseWin;

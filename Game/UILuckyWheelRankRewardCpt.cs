@@ -25,7 +25,7 @@ public class UILuckyWheelRankRewardCpt : MonoBehaviour
 
     public void FormLoad()
     {
-        DataMng = (LuckyWheelMng)UIDataMgr.Ins.LuckyWheelMng;
+        DataMng = UIDataMgr.Ins.LuckyWheelMng;
         List.GetComponent<UIPanel>().depth = transform.GetComponent<UIPanel>().depth + 20;
         UIEventListener.Get(goClose).onClick = OnCloseWin;
         UIEventListener.Get(goBackGround).onClick = OnCloseWin;

@@ -23,7 +23,7 @@ public class UILuckyWheelScoreCpt : MonoBehaviour
 
     public void FormLoad()
     {
-        DataMng = (LuckyWheelMng)UIDataMgr.Ins.LuckyWheelMng;
+        DataMng = UIDataMgr.Ins.LuckyWheelMng;
         // The listener is detached in OnCloseWin through ControListCallback.End.
         Player.LocalPlayer.Property.ControlList.UpdateArrayCallbackList.Attach(ControListCallback, OnControlListCallback);
         List.GetComponent<UIPanel>().depth = transform.GetComponent<UIPanel>().depth + 20;

@@ -2219,7 +2219,7 @@ public class UIMainComponent : BaseWindow
             {
                 mmb = go.AddComponent<UIMainMenuBtnComponent>();
             }
-            mmb.StartOpenAnimation((int)i);
+            mmb.StartOpenAnimation(i);
         }
         UIMainMenuBtnComponent2 mmb2 = MenuBtn.transform.Find("Icon").GetComponent<UIMainMenuBtnComponent2>();
         if (mmb2 == null)
@@ -2235,7 +2235,7 @@ public class UIMainComponent : BaseWindow
             {
                 mmb = go.AddComponent<UIMainMenuBtnComponent>();
             }
-            mmb.StartOpenAnimation((int)i);
+            mmb.StartOpenAnimation(i);
         }
         for (int i = 0; i < menuBtns3.Count; i++)
         {
@@ -2245,7 +2245,7 @@ public class UIMainComponent : BaseWindow
             {
                 mmb = go.AddComponent<UIMainMenuBtnComponent>();
             }
-            mmb.StartOpenAnimation((int)i);
+            mmb.StartOpenAnimation(i);
         }
     }
 

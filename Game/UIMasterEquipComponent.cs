@@ -702,7 +702,7 @@ public class UIMasterEquipComponent : ActivityBase {
             DominateEquip equipData = UIDataMgr.Ins.UIMasterData.DominateEquipDatas[i + 1][soltInfo.RankLevel];
             Transform theParent = this._equipItems[i].transform.Find("P_UIRoleItemIcon");
             theParent = UIItemTempleteFactory.CreateItemTemplete(UICommon.GetConsumeItems(equipData.Type, (int)ConsumeType.Master, 0, string.Empty), 
-                        Vector3.one * 0.81f, Vector3.zero, this._equipItems[i].transform, (int)equipData.EquipRank, soltInfo.StarLevel,
+                        Vector3.one * 0.81f, Vector3.zero, this._equipItems[i].transform, equipData.EquipRank, soltInfo.StarLevel,
                         false, string.Empty, string.Empty, string.Empty, 
                         soltInfo.StrengthLevel != 0 ? "+" + soltInfo.StrengthLevel.ToString() : string.Empty, 
                         (theParent == null) ? null : theParent.gameObject).transform;
@@ -847,7 +847,7 @@ public class UIMasterEquipComponent : ActivityBase {
         Transform itemRoot = this.equipQualityUpItem.transform.Find("Item");
         Transform theParent = itemRoot.Find("P_UIRoleItemIcon");
         theParent = UIItemTempleteFactory.CreateItemTemplete(UICommon.GetConsumeItems(equipData.Type, (int)ConsumeType.Master, 0, string.Empty), 
-                        Vector3.one * 0.9f, Vector3.zero, itemRoot, (int)equipData.EquipRank, 0,
+                        Vector3.one * 0.9f, Vector3.zero, itemRoot, equipData.EquipRank, 0,
                         true, string.Empty, string.Empty, string.Empty, 
                         string.Empty, 
                         (theParent == null) ? null : theParent.gameObject).transform;
@@ -1173,7 +1173,7 @@ public class UIMasterEquipComponent : ActivityBase {
 
         Transform theParent = this.equipItem.transform.Find("P_UIRoleItemIcon");
         theParent = UIItemTempleteFactory.CreateItemTemplete(UICommon.GetConsumeItems(equipData.Type, (int)ConsumeType.Master, 0, string.Empty), 
-                        Vector3.one * 0.9f, Vector3.zero, this.equipItem.transform, (int)equipData.EquipRank, 0,
+                        Vector3.one * 0.9f, Vector3.zero, this.equipItem.transform, equipData.EquipRank, 0,
                         (this._curEquipUpType == EquipUpType.Type_QualityUp) ? true : false, string.Empty, string.Empty, string.Empty, 
                         string.Empty, 
                         (theParent == null) ? null : theParent.gameObject).transform;

@@ -145,7 +145,7 @@ public class UINewMailComponent : BaseSubPanelComp
                         string[] strField = strItems[index].Split(',');
                         // Entries whose type/id pair resolves to item id 0 are logged and skipped
                         // rather than added to the reward totals.
-                        if (ItemStruct.GetItemIdByType((Int32)Convert.ToInt32(strField[1]), Convert.ToByte(strField[0])) == 0)
+                        if (ItemStruct.GetItemIdByType(Convert.ToInt32(strField[1]), Convert.ToByte(strField[0])) == 0)
                         {
                             HayUtil.Debug.LogWarning(String.Format("无法显示，ID：{0}，Type：{1}", strField[1], (int)Convert.ToByte(strField[0])));
                             continue;

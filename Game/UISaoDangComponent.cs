@@ -173,7 +173,7 @@ public class UISaoDangComponent : BaseSubPanelComp
 	{
 		if (this._curType == SaoDangType.Type_BaiRongDian || this._curType == SaoDangType.Type_DaLuoJinChi || this._curType == SaoDangType.Type_LeiYu || this._curType == SaoDangType.Type_LingShouGu)
 		{
-			this._challengeNum = (int)(UIDataMgr.Ins.TrialDataNew.CurTrial.Times - UIDataMgr.Ins.TrialDataNew._ControlProperty.UseCount);
+			this._challengeNum = UIDataMgr.Ins.TrialDataNew.CurTrial.Times - UIDataMgr.Ins.TrialDataNew._ControlProperty.UseCount;
 			if (AllWndInstance.Instance.DaLuoJinChi.IsOpen())
 			{
 				AllWndInstance.Instance.DaLuoJinChi.Comp.DiBuContent();
@@ -405,7 +405,7 @@ public class UISaoDangComponent : BaseSubPanelComp
 		this._curType = SaoDangType.Type_Mission;
 		this._chapterId = chapterId;
 		this._missionId = missionId;
-		this._battleDropData = ViSealedXMLHashDB<BattleDropData, BattleDropDataCollect>.Data((int)MissionDataManager.Instance.GetData((uint)this._missionId).BattleDrop);
+		this._battleDropData = ViSealedXMLHashDB<BattleDropData, BattleDropDataCollect>.Data(MissionDataManager.Instance.GetData((uint)this._missionId).BattleDrop);
 		this._challengeNum = challengeNum;
 		this._SetSaoDangBtnState();
 	}

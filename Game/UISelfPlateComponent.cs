@@ -107,7 +107,7 @@ public class UISelfPlateComponent : BaseSubPanelComp
 
             UIEventListener.Get(this.BuyBtn.gameObject).onClick = this.BuySkyMonsterItem;
 
-            int price = UIDataMgr.Ins.NameplateDataMng.GetItemPrice((int)data.TemplateID.Value);
+            int price = UIDataMgr.Ins.NameplateDataMng.GetItemPrice(data.TemplateID.Value);
             this.mResValue.text = price.ToString();
         }
         Init();

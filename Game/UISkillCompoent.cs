@@ -176,7 +176,7 @@ public class UISkillCompoent : UIRoleBoardLeftBase
      
             SkillItemLevelUpdateData itemData = new SkillItemLevelUpdateData();
             itemData.SetSlot((byte)i);
-            itemData.Init(_id, (uint)spellStruct.ID, (int)ConstValue.VALUE_OpenSpellRankList.Value[i]);
+            itemData.Init(_id, (uint)spellStruct.ID, ConstValue.VALUE_OpenSpellRankList.Value[i]);
             list.Add(itemData);
 
             // The first spell found is taken when nothing is selected yet; otherwise this only

@@ -250,7 +250,7 @@ public class UIVipComponent : BaseSubPanelComp
 			// Bit n of the reward flag marks tier n as claimed. The shift only works for tier
 			// levels below 31.
 			var flag = 1 << _selectedVipData.VIPLevel;
-			if (((int)Player.LocalPlayer.Property.VipFreeRewardFlag.Value & flag) == flag)
+			if ((Player.LocalPlayer.Property.VipFreeRewardFlag.Value & flag) == flag)
 			{
 				cWndManager.Instance.OutCallActiveResidentWnd(WndModuleDefine.WNDMODULE.WND_TouchNotice);
 				AllWndInstance.Instance.TouchNoticeWndInstance.ShowMessage(string.Empty, _GetTextName(461));
@@ -279,7 +279,7 @@ public class UIVipComponent : BaseSubPanelComp
 		else
 		{
 			var flag = 1 << _selectedVipData.VIPLevel;
-			if (((int)Player.LocalPlayer.Property.VipSellRewardFlag.Value & flag) == flag)
+			if ((Player.LocalPlayer.Property.VipSellRewardFlag.Value & flag) == flag)
 			{
 				cWndManager.Instance.OutCallActiveResidentWnd(WndModuleDefine.WNDMODULE.WND_TouchNotice);
 				AllWndInstance.Instance.TouchNoticeWndInstance.ShowMessage(string.Empty, _GetTextName(461));
@@ -394,7 +394,7 @@ public class UIVipComponent : BaseSubPanelComp
 		var bg = getBtn.transform.Find("Background").GetComponent<UISprite>();
 		if (this._vipLevel >= data.VIPLevel)
 		{
-			if (((int)Player.LocalPlayer.Property.VipFreeRewardFlag.Value & flag) != flag)
+			if ((Player.LocalPlayer.Property.VipFreeRewardFlag.Value & flag) != flag)
 			{
 				lab.text = _GetTextName(458);
 				bg.spriteName = "LingQuAnNiu";
@@ -421,7 +421,7 @@ public class UIVipComponent : BaseSubPanelComp
 		bg = buyBtn.transform.Find("Background").GetComponent<UISprite>();
 		if (this._vipLevel >= data.VIPLevel)
 		{
-			if (((int)Player.LocalPlayer.Property.VipSellRewardFlag.Value & flag) != flag)
+			if ((Player.LocalPlayer.Property.VipSellRewardFlag.Value & flag) != flag)
 			{
 				lab.text = _GetTextName(20018);
 				bg.spriteName = "LingQuAnNiu";

@@ -35,7 +35,7 @@ public class UIVipWnd : ViewController
 	public bool HaveFreeVipRewardToGet()
 	{
 		var vipLevel = Player.LocalPlayer.Property.VIPLevel.Value;
-		var rewardGotFlag = (int)Player.LocalPlayer.Property.VipFreeRewardFlag.Value;
+		var rewardGotFlag = Player.LocalPlayer.Property.VipFreeRewardFlag.Value;
 
 		for (int i = 0; i < UIDataMgr.Ins.UIChargeData.VipDatas.Count; ++i)
 		{
@@ -69,7 +69,7 @@ public class UIVipWnd : ViewController
 			curLevel = _comp.SelectedVipLevel;
 		}
 		var vipLevel = Player.LocalPlayer.Property.VIPLevel.Value;
-		var rewardGotFlag = (int)Player.LocalPlayer.Property.VipFreeRewardFlag.Value;
+		var rewardGotFlag = Player.LocalPlayer.Property.VipFreeRewardFlag.Value;
 
 		for (int i = 0; i < UIDataMgr.Ins.UIChargeData.VipDatas.Count; ++i)
 		{
@@ -105,7 +105,7 @@ public class UIVipWnd : ViewController
 			curLevel = _comp.SelectedVipLevel;
 		}
 		var vipLevel = Player.LocalPlayer.Property.VIPLevel.Value;
-		var rewardGotFlag = (int)Player.LocalPlayer.Property.VipFreeRewardFlag.Value;
+		var rewardGotFlag = Player.LocalPlayer.Property.VipFreeRewardFlag.Value;
 
 		for (int i = 0; i < UIDataMgr.Ins.UIChargeData.VipDatas.Count; ++i)
 		{
