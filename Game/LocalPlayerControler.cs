@@ -2604,7 +2604,7 @@ class LocalPlayerControler
                 }
 
                 // 召唤物的HP为主人的属性 * 召唤物配置比例
-                int MaxHP = (int)((float)AttrValue * kSummonInfo.HPScale / (float)PassiveSkillStruct.MAXPERCENT);
+                int MaxHP = (int)((float)AttrValue * kSummonInfo.HPScale / PassiveSkillStruct.MAXPERCENT);
                 // MaxHP is clamped to at least 1 so the summon is not dead the moment it spawns.
                 // The other stats are clamped to 0 instead.
                 kSummonAttribute.MaxHP = Mathf.Clamp(MaxHP, 1, int.MaxValue);  // 防止召唤物一出生就死亡
@@ -2627,7 +2627,7 @@ class LocalPlayerControler
                     AttrValue = Master.GetValue(SummonAbility);
                 }
                 AttrValue = Master.GetValue(SummonAbility);
-                int PhyAttack = (int)((float)AttrValue * kSummonInfo.PhyAttackScale / (float)PassiveSkillStruct.MAXPERCENT);
+                int PhyAttack = (int)((float)AttrValue * kSummonInfo.PhyAttackScale / PassiveSkillStruct.MAXPERCENT);
                 kSummonAttribute.PhyAttack = Mathf.Clamp(PhyAttack, 0, int.MaxValue);
             }
         }
@@ -2648,7 +2648,7 @@ class LocalPlayerControler
                     AttrValue = Master.GetValue(SummonAbility);
                 }
                 AttrValue = Master.GetValue(SummonAbility);
-                int MagAttack = (int)((float)AttrValue * kSummonInfo.MagAttackScale / (float)PassiveSkillStruct.MAXPERCENT);
+                int MagAttack = (int)((float)AttrValue * kSummonInfo.MagAttackScale / PassiveSkillStruct.MAXPERCENT);
                 kSummonAttribute.MagAttack = Mathf.Clamp(MagAttack, 0, int.MaxValue);
             }
         }
@@ -2669,7 +2669,7 @@ class LocalPlayerControler
                     AttrValue = Master.GetValue(SummonAbility);
                 }
                 AttrValue = Master.GetValue(SummonAbility);
-                int PhyDefence = (int)((float)AttrValue * kSummonInfo.PhyDefenceScale / (float)PassiveSkillStruct.MAXPERCENT);
+                int PhyDefence = (int)((float)AttrValue * kSummonInfo.PhyDefenceScale / PassiveSkillStruct.MAXPERCENT);
                 kSummonAttribute.PhyDefence = Mathf.Clamp(PhyDefence, 0, int.MaxValue);
             }
         }
@@ -2690,7 +2690,7 @@ class LocalPlayerControler
                     AttrValue = Master.GetValue(SummonAbility);
                 }
                 AttrValue = Master.GetValue(SummonAbility);
-                int MagDefence = (int)((float)AttrValue * kSummonInfo.MagDefenceScale / (float)PassiveSkillStruct.MAXPERCENT);
+                int MagDefence = (int)((float)AttrValue * kSummonInfo.MagDefenceScale / PassiveSkillStruct.MAXPERCENT);
                 kSummonAttribute.MagDefence = Mathf.Clamp(MagDefence, 0, int.MaxValue);
             }
         }
@@ -2711,7 +2711,7 @@ class LocalPlayerControler
                     AttrValue = Master.GetValue(SummonAbility);
                 }
                 AttrValue = Master.GetValue(SummonAbility);
-                int PhyDefence = (int)((float)AttrValue * kSummonInfo.PhyDefenceDecScale / (float)PassiveSkillStruct.MAXPERCENT);
+                int PhyDefence = (int)((float)AttrValue * kSummonInfo.PhyDefenceDecScale / PassiveSkillStruct.MAXPERCENT);
                 kSummonAttribute.PhyDefenceDec = Mathf.Clamp(PhyDefence, 0, int.MaxValue);
             }
         }
@@ -2732,7 +2732,7 @@ class LocalPlayerControler
                     AttrValue = Master.GetValue(SummonAbility);
                 }
                 AttrValue = Master.GetValue(SummonAbility);
-                int MagDefence = (int)((float)AttrValue * kSummonInfo.MagDefenceDecScale / (float)PassiveSkillStruct.MAXPERCENT);
+                int MagDefence = (int)((float)AttrValue * kSummonInfo.MagDefenceDecScale / PassiveSkillStruct.MAXPERCENT);
                 kSummonAttribute.MagDefenceDec = Mathf.Clamp(MagDefence, 0, int.MaxValue);
             }
         }
@@ -2753,7 +2753,7 @@ class LocalPlayerControler
                     AttrValue = Master.GetValue(SummonAbility);
                 }
                 AttrValue = Master.GetValue(SummonAbility);
-                int hit = (int)((float)AttrValue * kSummonInfo.HitScale / (float)PassiveSkillStruct.MAXPERCENT);
+                int hit = (int)((float)AttrValue * kSummonInfo.HitScale / PassiveSkillStruct.MAXPERCENT);
                 kSummonAttribute.Hit = Mathf.Clamp(hit, 0, int.MaxValue);
             }
         }
@@ -2774,7 +2774,7 @@ class LocalPlayerControler
                     AttrValue = Master.GetValue(SummonAbility);
                 }
                 AttrValue = Master.GetValue(SummonAbility);
-                int Dodge = (int)((float)AttrValue * kSummonInfo.DodgeScale / (float)PassiveSkillStruct.MAXPERCENT);
+                int Dodge = (int)((float)AttrValue * kSummonInfo.DodgeScale / PassiveSkillStruct.MAXPERCENT);
                 kSummonAttribute.Dodge = Mathf.Clamp(Dodge, 0, int.MaxValue);
             }
         }
@@ -2795,7 +2795,7 @@ class LocalPlayerControler
                     AttrValue = Master.GetValue(SummonAbility);
                 }
                 AttrValue = Master.GetValue(SummonAbility);
-                int CritVal = (int)((float)AttrValue * kSummonInfo.CritValScale / (float)PassiveSkillStruct.MAXPERCENT);
+                int CritVal = (int)((float)AttrValue * kSummonInfo.CritValScale / PassiveSkillStruct.MAXPERCENT);
                 kSummonAttribute.CritVal = Mathf.Clamp(CritVal, 0, int.MaxValue);
             }
         }
@@ -2816,7 +2816,7 @@ class LocalPlayerControler
                     AttrValue = Master.GetValue(SummonAbility);
                 }
                 AttrValue = Master.GetValue(SummonAbility);
-                int CritDef = (int)((float)AttrValue * kSummonInfo.CritDefenceScale / (float)PassiveSkillStruct.MAXPERCENT);
+                int CritDef = (int)((float)AttrValue * kSummonInfo.CritDefenceScale / PassiveSkillStruct.MAXPERCENT);
                 kSummonAttribute.CritDefence = Mathf.Clamp(CritDef, 0, int.MaxValue);
             }
         }

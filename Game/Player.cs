@@ -1536,7 +1536,7 @@ public class Player : ViSimpleEntity<PlayerReceiveProperty>, ViEntity
             kAttribute.CritDefence = kObjectInfo.CritDefence;
             kAttribute.LifeTime = kObjectInfo.LifeTime;
 
-            LocalPlayerControler.Instance.SyncCreateSummonMonster(kObjectInfo.MonsterID, kObjectInfo.BelongID, kObjectInfo.Index, new UnityEngine.Vector3((float)kObjectInfo.Position.x, (float)kObjectInfo.Position.y, (float)kObjectInfo.Position.z), kObjectInfo.Direct, kAttribute);
+            LocalPlayerControler.Instance.SyncCreateSummonMonster(kObjectInfo.MonsterID, kObjectInfo.BelongID, kObjectInfo.Index, new UnityEngine.Vector3(kObjectInfo.Position.x, kObjectInfo.Position.y, kObjectInfo.Position.z), kObjectInfo.Direct, kAttribute);
         }
     }
 

@@ -164,8 +164,8 @@ public class SceneSoundController : MonoBehaviour
         transform.localScale = Vector3.one;
 
         // Position is captured once here, so the spot is treated as fixed until it is re-enabled.
-        SceneObjectPos.x = (float)transform.position.x;
-        SceneObjectPos.y = (float)transform.position.z;
+        SceneObjectPos.x = transform.position.x;
+        SceneObjectPos.y = transform.position.z;
 
         // A random start wait keeps many spots enabled together from checking on the same frame.
         StartWaitFrame = UnityEngine.Random.Range(1, 10);

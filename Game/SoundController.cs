@@ -27,7 +27,7 @@ public class SoundController : MonoBehaviour
     // Public SoundVolume GET/SET
     public float SceneSoundVolume
     {
-        get { return (float)mAudio.volume; }
+        get { return mAudio.volume; }
         set
         {
             // Scene volume is scaled by the manager's main volume; below 0.01 a playing source is

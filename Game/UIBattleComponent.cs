@@ -2231,7 +2231,7 @@ public class UIBattleComponent : NBaseWindow
     {
         this._SwitchPetContainer(id, this._selectedID);
         // The switch cooldown starts from the player's switch CD and counts down by 0.1 per tick.
-        this._switchCD = (float)Player.LocalPlayer.GetSwitchPetCDTime();
+        this._switchCD = Player.LocalPlayer.GetSwitchPetCDTime();
     }
 
     public void PetDeath(ulong id)

@@ -525,7 +525,7 @@ public class UIDragPanelOptimise : IgnoreTimeScale
 		}
 		if (this.mDir == UIDragPanelOptimise.Arrangement.Vertical)
 		{
-			this.target.localPosition = this.mInitTopTargetLocalPos + new Vector3(0f, (float)sb.scrollValue * this.mCanMoveMaxLength, 0f);
+			this.target.localPosition = this.mInitTopTargetLocalPos + new Vector3(0f, sb.scrollValue * this.mCanMoveMaxLength, 0f);
 		}
 		else
 		{

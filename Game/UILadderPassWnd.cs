@@ -253,7 +253,7 @@ public class UILadderPassComponent : BaseSubPanelComp
         {
             num.transform.localScale = Vector3.one * 2.5f;
             iTween.ScaleTo(num.gameObject, iTween.Hash("scale", Vector3.one, "time", _speed, "easetype", iTween.EaseType.spring));
-            Invoke("_SetResItem", (float)_speed);
+            Invoke("_SetResItem", _speed);
             for (int i = 0; i < _resItems.Count; i++)
             {
                 if(_overLimits[i])
@@ -393,7 +393,7 @@ public class UILadderPassComponent : BaseSubPanelComp
                 }
                 else
                 {
-                    Invoke("_SetNumScale", (float)_speed);
+                    Invoke("_SetNumScale", _speed);
                 }
             }
         }

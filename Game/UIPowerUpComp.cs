@@ -90,7 +90,7 @@ public class UIPowerUpComp : BaseSubPanelComp
 
         Hashtable args = new Hashtable();
         args["from"] = 0f;
-        args["to"] = (float)score;
+        args["to"] = score;
         args["time"] = 1.0f;
         args["onupdate"] = "OnRollItweenUpdate";
         args["onupdatetarget"] = gameObject;
