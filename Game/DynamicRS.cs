@@ -332,8 +332,8 @@ public class DynamicRS : ActivityBase
     /// <summary>
     /// 排序单冲数据
     /// </summary>
-    /// <param name="obj1"></param>
-    /// <param name="obj2"></param>
+    /// <param name="left"></param>
+    /// <param name="right"></param>
     /// <returns></returns>
     private int SortCommonActivityInfo(CommonActivityInfo left, CommonActivityInfo right)
     {
@@ -491,8 +491,8 @@ public class DynamicRS : ActivityBase
     /// <summary>
     /// 排序充值活动数据
     /// </summary>
-    /// <param name="obj1"></param>
-    /// <param name="obj2"></param>
+    /// <param name="left"></param>
+    /// <param name="right"></param>
     /// <returns></returns>
     private int SortTotalRechargeActivityInfo(CommonActivityInfo left, CommonActivityInfo right)
     {
@@ -650,8 +650,8 @@ public class DynamicRS : ActivityBase
     /// <summary>
     /// 排序兑换数据
     /// </summary>
-    /// <param name="obj1"></param>
-    /// <param name="obj2"></param>
+    /// <param name="left"></param>
+    /// <param name="right"></param>
     /// <returns></returns>
     private int SortExChangeActivityInfo(CommonActivityInfo left, CommonActivityInfo right)
     {
