@@ -307,17 +307,17 @@ public partial class DaLuoJinChiCpt : BaseSubPanelComp
     public void DiBuContent()
     {
         string Content;
-        int num = 0;
+        int nextNeedNum = 0;
         int herName = trial.RecommendHero;//推荐战将
         //大落瑾池
         switch (mCurrentType)
         {
             case 1:
-                num = UIDataMgr.Ins.TrialDataNew.NextNeedNum;
+                nextNeedNum = UIDataMgr.Ins.TrialDataNew.NextNeedNum;
                 // 0 needed means the next chest is already reached and a fixed text is shown.
                 // Otherwise type 1 shows a formatted number, and other types use the 15052
                 // pattern.
-                Content = (num == 0) ? _GetTextName(15199) : (UIDataMgr.Ins.ActivityDataNew.CurActivity.XiTongType == 1) ? UICommon.GetFormateNumStr(num) : string.Format(_GetTextName(15052), num);
+                Content = (nextNeedNum == 0) ? _GetTextName(15199) : (UIDataMgr.Ins.ActivityDataNew.CurActivity.XiTongType == 1) ? UICommon.GetFormateNumStr(nextNeedNum) : string.Format(_GetTextName(15052), nextNeedNum);
                 mDamageCenter.SetActive(true);
                 mHelp.transform.localPosition = new Vector3(39, 0,0);
                 mDamageCenter.transform.FindChild("Damage/Damagetext").GetComponent<UILabel>().text = _GetTextName(15218);
@@ -340,8 +340,8 @@ public partial class DaLuoJinChiCpt : BaseSubPanelComp
 
                 break;
             case 3:
-                num = UIDataMgr.Ins.TrialDataNew.NextNeedNum;
-                Content = (num == 0) ? _GetTextName(15199) : (UIDataMgr.Ins.ActivityDataNew.CurActivity.XiTongType == 1) ? UICommon.GetFormateNumStr(num) : string.Format(_GetTextName(15052), num);
+                nextNeedNum = UIDataMgr.Ins.TrialDataNew.NextNeedNum;
+                Content = (nextNeedNum == 0) ? _GetTextName(15199) : (UIDataMgr.Ins.ActivityDataNew.CurActivity.XiTongType == 1) ? UICommon.GetFormateNumStr(nextNeedNum) : string.Format(_GetTextName(15052), nextNeedNum);
 
 
                 mDamageCenter.SetActive(true);
@@ -517,10 +517,10 @@ public partial class DaLuoJinChiCpt : BaseSubPanelComp
     private int GetCurrentPower()
     {
         string[] mStr = UIDataMgr.Ins.TrialDataNew.CurTrial.RecommendCapacity.Split(',');
-        int num = 0;
-        if (int.TryParse(mStr[_curDifIndex], out num))
+        int power = 0;
+        if (int.TryParse(mStr[_curDifIndex], out power))
         {
-            return num;
+            return power;
         }
         return 0;
     }
@@ -1583,18 +1583,18 @@ public partial class DaLuoJinChiCpt : BaseSubPanelComp
         //无限制奖励
         int RewardId = SpaceDataManager.Instance.GetData(UIDataMgr.Ins.TrialDataNew.CurTrial.LevelIds[_curDifIndex]).BasicDropID;
         List<GameObject> goList = UnityAssisstant.GetChildren(mRewardGc, "Item");
-        int num = 0;
+        int itemCount = 0;
         for (int i = 0; i < ViSealedXMLDB<RewardDatalist>.GetData(0).missionList.Count; i++)
         {
 
             RewardData rd = ViSealedXMLDB<RewardDatalist>.GetData(0).missionList[i];
             if (rd.ID == RewardId)
             {
-                num = rd.Items.Count;
+                itemCount = rd.Items.Count;
                 for (int j = 0; j < goList.Count; j++)
                 {
 
-                    if (j < num)
+                    if (j < itemCount)
                     {
                         goList[j].SetActive(true);
                         switch (mCurrentType)
@@ -1620,9 +1620,9 @@ public partial class DaLuoJinChiCpt : BaseSubPanelComp
                 break;
             }
         }
-        // Moves the row like FillRewardJinChi. If no drop list matches, num stays 0 and the row
+        // Moves the row like FillRewardJinChi. If no drop list matches, itemCount stays 0 and the row
         // shifts 120 px right.
-        mRewardGc.transform.localPosition = new Vector3((3 - num) * 40 + 246, -31.5f, 0);
+        mRewardGc.transform.localPosition = new Vector3((3 - itemCount) * 40 + 246, -31.5f, 0);
 
         // Sweep visibility follows the selected difficulty, so it is recomputed here.
         DealWithSaoDangShow();

@@ -75,8 +75,8 @@ public class ReHeroHelper
 
             // Clamped to HeroSkillMaxNum because SpellList is read by index. More table rows than
             // that would otherwise read past the hero's slots.
-            int num = Mathf.Min(realSkillNum, HeroSkillMaxNum); //求出两个之间的最小值
-            for (int i = 0; i < num; i++)
+            int skillCount = Mathf.Min(realSkillNum, HeroSkillMaxNum); //求出两个之间的最小值
+            for (int i = 0; i < skillCount; i++)
             {
 
                 // SpellList is read by position, so slot i is taken to be the i-th active skill
@@ -458,17 +458,17 @@ public class ReHeroHelper
         if (is_can)
             return true;
         List<ReHero> hero_list = UIDataMgr.Ins.HeroDataMgr.HeroInfoList;
-        int num = 0;
+        int groupNum = 0;
         for (int i = 0; i < hero_list.Count; i++ )
         {
-            num = hero_list[i].GroupNum();
+            groupNum = hero_list[i].GroupNum();
             // A hero with GroupNum 0 always raises the hint. Only a value of 1 goes on to the
             // detailed checks, and other values are skipped.
-            if (num == 0)
+            if (groupNum == 0)
             {
                 return true;
             }
-            else if (num == 1)
+            else if (groupNum == 1)
             {
                 // TemplateId is passed here as the hero id, and the lookups match it against
                 // ReHero.ID.
@@ -585,11 +585,11 @@ public class ReHeroHelper
     /// <returns></returns>
     public static int GetSpecifySkillCanUpLevel(int start_level)
     {
-        int num = GetSkillMaxLevel() - start_level + 1;
+        int canUpLevels = GetSkillMaxLevel() - start_level + 1;
         // Clamped so that a StartLevel above the table maximum gives 0 rather than a negative
         // number.
-        num = Mathf.Max(num, 0);
-        return num;
+        canUpLevels = Mathf.Max(canUpLevels, 0);
+        return canUpLevels;
     }
 
     /// <summary>

@@ -306,8 +306,8 @@ public class UIBattleComponent : NBaseWindow
         }
         // A SoftClip on the parent panel is turned off every frame. The parent must carry a
         // UIPanel, because GetComponent returns null otherwise and the property access throws.
-        UIPanel component = base.gameObject.transform.parent.GetComponent<UIPanel>();
-        if (component.clipping == UIDrawCall.Clipping.SoftClip)
+        UIPanel parentPanel = base.gameObject.transform.parent.GetComponent<UIPanel>();
+        if (parentPanel.clipping == UIDrawCall.Clipping.SoftClip)
         {
             base.gameObject.transform.parent.GetComponent<UIPanel>().clipping = UIDrawCall.Clipping.None;
         }
@@ -1436,15 +1436,15 @@ public class UIBattleComponent : NBaseWindow
             this._funBtn1.transform.Find("lock").gameObject.SetActive(this._isLock);
         }
         ManualAutoPlayModuleManager.AutoPlay = this._isOpen;
-        GameObject gameObject = this._funBtn1.transform.Find("Effect_Star").gameObject;
+        GameObject starEffect = this._funBtn1.transform.Find("Effect_Star").gameObject;
         if (!this._isOpen)
         {
-            gameObject.SetActive(false);
+            starEffect.SetActive(false);
             this._autoFightSign.gameObject.SetActive(false);
         }
         else
         {
-            gameObject.SetActive(true);
+            starEffect.SetActive(true);
             this._autoFightSign.gameObject.SetActive(true);
         }
     }
@@ -1541,17 +1541,17 @@ public class UIBattleComponent : NBaseWindow
             }
             else
             {
-                GameObject gameObject = NGUITools.AddChild(this._skillRoot, this._skillTemplete.gameObject);
+                GameObject skillButton = NGUITools.AddChild(this._skillRoot, this._skillTemplete.gameObject);
                 UISkillCDTemplate uISkillCDTemplate;
                 if (id == LocalPlayerControler.Instance.GetLocalPlayerEntityID())
                 {
                     // The local player's own entity uses the base template. Other heroes use the
                     // pet variant.
-                    uISkillCDTemplate = UISkillCDTemplate.Get(gameObject);
+                    uISkillCDTemplate = UISkillCDTemplate.Get(skillButton);
                 }
                 else
                 {
-                    uISkillCDTemplate = UIPetSkillCDTemplate.Get(gameObject);
+                    uISkillCDTemplate = UIPetSkillCDTemplate.Get(skillButton);
                 }
                 // The object name is derived from the skill ID. For example, ID 1000 gives
                 // "2147482647".
@@ -1734,7 +1734,7 @@ public class UIBattleComponent : NBaseWindow
             slot.transform.localPosition = petTemplate.transform.localPosition + new Vector3(0f, (float)(-98 * i), 0f);
             this._petPosList.Add(slot.transform.localPosition);
             slot.name = "Pet" + i.ToString();
-            UIBattlePetComponent component = slot.GetComponent<UIBattlePetComponent>();
+            UIBattlePetComponent battlePet = slot.GetComponent<UIBattlePetComponent>();
             if (i == 0)
             {
                 slot = rootTemplate;
@@ -1748,20 +1748,20 @@ public class UIBattleComponent : NBaseWindow
             slot.transform.localScale = rootTemplate.transform.localScale;
             slot.transform.localPosition = rootTemplate.transform.localPosition + new Vector3(0f, (float)(-98 * i), 0f);
             this._energySkillPosList.Add(slot.transform.localPosition);
-            component.EnergySkill = UISkillCDTemplate.Get(slot.transform.Find("EnergySkillBtn").gameObject);
-            component.EnergySkill.AddReference();
-            component.EnergySkillOnEffect = slot.transform.Find("Effect_UI_BattleWnd_SpecialSkillButton").gameObject;
-            this._energySkillList.Add(component.EnergySkill);
+            battlePet.EnergySkill = UISkillCDTemplate.Get(slot.transform.Find("EnergySkillBtn").gameObject);
+            battlePet.EnergySkill.AddReference();
+            battlePet.EnergySkillOnEffect = slot.transform.Find("Effect_UI_BattleWnd_SpecialSkillButton").gameObject;
+            this._energySkillList.Add(battlePet.EnergySkill);
             slot.name = "Root" + i.ToString();
             // The click handler sits on the energy root, not on the button. _EnergySkillBtnOnClick
             // maps the root back to its button.
             UIEventListener.Get(slot).onClick = new UIEventListener.VoidDelegate(this._EnergySkillBtnOnClick);
             slot.SetActive(false);
-            component.AddReference();
-            component.SetContainerIndex(i);
-            this._petList.Add(component);
-            component.SetControledID(LocalPlayerControler.Instance.GetLocalPlayerEntityID());
-            component.gameObject.SetActive(false);
+            battlePet.AddReference();
+            battlePet.SetContainerIndex(i);
+            this._petList.Add(battlePet);
+            battlePet.SetControledID(LocalPlayerControler.Instance.GetLocalPlayerEntityID());
+            battlePet.gameObject.SetActive(false);
         }
     }
 
@@ -1819,10 +1819,10 @@ public class UIBattleComponent : NBaseWindow
         this._tipItem.gameObject.SetActive(true);
         tweenAlpha.ResetToBeginning();
         tweenAlpha.PlayForward();
-        UILabel component = this._tipItem.transform.Find("Label").GetComponent<UILabel>();
-        component.text = text;
+        UILabel tipLabel = this._tipItem.transform.Find("Label").GetComponent<UILabel>();
+        tipLabel.text = text;
         // The background is sized to the label plus 40 px of padding.
-        this._tipItem.transform.Find("Sprite").GetComponent<UISprite>().width = component.width + 40;
+        this._tipItem.transform.Find("Sprite").GetComponent<UISprite>().width = tipLabel.width + 40;
         this.Invoke("HideBossTip", time);
     }
 
@@ -1845,9 +1845,9 @@ public class UIBattleComponent : NBaseWindow
         this._tipItem.gameObject.SetActive(true);
         tweenAlpha.ResetToBeginning();
         tweenAlpha.PlayForward();
-        UILabel component = this._tipItem.transform.Find("Label").GetComponent<UILabel>();
-        component.text = text;
-        this._tipItem.transform.Find("Sprite").GetComponent<UISprite>().width = component.width + 40;
+        UILabel tipLabel = this._tipItem.transform.Find("Label").GetComponent<UILabel>();
+        tipLabel.text = text;
+        this._tipItem.transform.Find("Sprite").GetComponent<UISprite>().width = tipLabel.width + 40;
         this.Invoke("HideBossTip", time);
     }
 
@@ -2792,16 +2792,16 @@ public class UIBattleComponent : NBaseWindow
     private void _SetLadderBuffBoard()
     {
         this._switchInfoBoard.transform.parent.gameObject.SetActive(true);
-        GameObject gameObject = this._switchInfoBoard.transform.Find("LadderBuff").gameObject;
-        gameObject.SetActive(true);
+        GameObject ladderBuff = this._switchInfoBoard.transform.Find("LadderBuff").gameObject;
+        ladderBuff.SetActive(true);
         TowerSpaceInfo towerSpaceInfo = LocalPlayerControler.Instance.TowerSpaceInfo;
         // Default tower info means no tower data, so the board stays without values.
         if (towerSpaceInfo.Equals(default(TowerSpaceInfo)))
         {
             return;
         }
-        gameObject.transform.Find("Floor").GetComponent<UILabel>().text = string.Format(this._GetTextName(77031), towerSpaceInfo.Floor);
-        List<GameObject> children = UnityAssisstant.GetChildren(gameObject, "Value");
+        ladderBuff.transform.Find("Floor").GetComponent<UILabel>().text = string.Format(this._GetTextName(77031), towerSpaceInfo.Floor);
+        List<GameObject> children = UnityAssisstant.GetChildren(ladderBuff, "Value");
         for (int i = 0; i < children.Count; i++)
         {
             // Expects BuffPercent to have at least as many entries as there are "Value" labels.

@@ -92,23 +92,23 @@ public class UIBuyComponent : BaseSubPanelComp
                         // Cost table 1 holds stamina prices, one entry per purchase number.
                         if (data.ID == 1/*体力购买花费表ID*/)
                         {
-                            int num = 0;
+                            int nextBuyNum = 0;
                             // The next purchase number is clamped to the table length, so
                             // purchases beyond the last tier cost the last tier. Example: 5 tiers
-                            // and 7 bought gives num 5, not 8.
+                            // and 7 bought gives nextBuyNum 5, not 8.
                             if (_buyCount + 1 > data.NumCostDatas.Count)
                             {
-                                num = data.NumCostDatas.Count;
+                                nextBuyNum = data.NumCostDatas.Count;
                             }
                             else
                             {
-                                num = _buyCount + 1;
+                                nextBuyNum = _buyCount + 1;
                             }
 
-                            // If no entry has Num equal to num, _buyCost keeps its previous value.
+                            // If no entry has Num equal to nextBuyNum, _buyCost keeps its previous value.
                             for (int index = 0; index < data.NumCostDatas.Count; index++)
                             {
-                                if (data.NumCostDatas[index].Num == num)
+                                if (data.NumCostDatas[index].Num == nextBuyNum)
                                 {
                                     _buyCost = data.NumCostDatas[index].Cost;
                                     break;
@@ -157,19 +157,19 @@ public class UIBuyComponent : BaseSubPanelComp
                         CostData data = ViSealedXMLDB<CostDatalist>.GetData(0).list[i];
                         if (data.ID == (isJieBiao ? 3 : 12)/*购买挑战次数花费表ID*/)
                         {
-                            int num = 0;
+                            int nextBuyNum = 0;
                             if (_buyCount + 1 > data.NumCostDatas.Count)
                             {
-                                num = data.NumCostDatas.Count;
+                                nextBuyNum = data.NumCostDatas.Count;
                             }
                             else
                             {
-                                num = _buyCount + 1;
+                                nextBuyNum = _buyCount + 1;
                             }
 
                             for (int index = 0; index < data.NumCostDatas.Count; index++)
                             {
-                                if (data.NumCostDatas[index].Num == num)
+                                if (data.NumCostDatas[index].Num == nextBuyNum)
                                 {
                                     _buyCost = data.NumCostDatas[index].Cost;
                                     break;

@@ -1994,10 +1994,10 @@ public partial class UICommon
         }
         else
         {
-            object obj = System.Enum.Parse(typeof(WndModuleDefine.WNDMODULE), uiwnd);//类型转换
-            if (obj != null)
+            object parsedModule = System.Enum.Parse(typeof(WndModuleDefine.WNDMODULE), uiwnd);//类型转换
+            if (parsedModule != null)
             {
-                switch ((WndModuleDefine.WNDMODULE)(obj))
+                switch ((WndModuleDefine.WNDMODULE)(parsedModule))
                 {
                     case WndModuleDefine.WNDMODULE.WND_Task:
                         break;
@@ -2089,24 +2089,24 @@ public partial class UICommon
                                 return;
                             }
 
-                            // During the preview period obj is rewritten, so the wait screen is
+                            // During the preview period parsedModule is rewritten, so the wait screen is
                             // switched to instead of the main one.
                             if (ViTimerInstance.SeverTime < UIDataMgr.Ins.UIMasterData.ZhuZaiZhengBaOperateActivityBase.StartTime)
                             {
-                                obj = WndModuleDefine.WNDMODULE.WND_MasterSupremacyWait;
+                                parsedModule = WndModuleDefine.WNDMODULE.WND_MasterSupremacyWait;
                             }
                             else
                             {
-                                obj = WndModuleDefine.WNDMODULE.WND_MasterSupremacy;
+                                parsedModule = WndModuleDefine.WNDMODULE.WND_MasterSupremacy;
                             }
                             break;
                         }
                 } // end of switch
 
-                viewController.SwitchToChild((WndModuleDefine.WNDMODULE)(obj));
+                viewController.SwitchToChild((WndModuleDefine.WNDMODULE)(parsedModule));
                 // Runs after SwitchToChild, and it uses RankWndInstance.Comp, which must exist by
                 // then.
-                switch ((WndModuleDefine.WNDMODULE)(obj))
+                switch ((WndModuleDefine.WNDMODULE)(parsedModule))
                 {
                     case WndModuleDefine.WNDMODULE.WND_Rank:
                         AllWndInstance.Instance.RankWndInstance.Comp.SetData(RankType.RANK_LEVEL);

@@ -119,16 +119,16 @@ public class UINameplateStrengthCpt : MonoBehaviour
     BaseInfoData baseItemData = DataMng.GetBaseInfoDataByID(m_CurrentItem.TemplateID.Value);
 
     string itemInfo = UIDataMgr.Ins.NameplateDataMng.ShowItemInfo(currentItemData.Level, true);
-    Transform obj = m_ParentItem.transform.Find("P_UIRoleItemIcon");
+    Transform itemIcon = m_ParentItem.transform.Find("P_UIRoleItemIcon");
 
     // Passing the existing icon object lets the factory reuse it instead of stacking a new icon on
     // every refresh.
-    obj = UIItemTempleteFactory.CreateItemTemplete(
+    itemIcon = UIItemTempleteFactory.CreateItemTemplete(
       UICommon.GetConsumeItems(m_CurrentItem.StrengthID.Value, 110, -1, string.Empty), Vector3.one * 0.7f, Vector3.zero, m_ParentItem.transform,
-      0, 0, false, string.Empty, string.Empty, string.Empty, itemInfo, obj == null ? null : obj.gameObject).transform;
-    obj.gameObject.SetActive(true);
+      0, 0, false, string.Empty, string.Empty, string.Empty, itemInfo, itemIcon == null ? null : itemIcon.gameObject).transform;
+    itemIcon.gameObject.SetActive(true);
     // The display icon is not clickable; only the cost icon opens the buy window.
-    obj.GetComponent<BoxCollider>().enabled = false;
+    itemIcon.GetComponent<BoxCollider>().enabled = false;
 
     if (currentItemData != null)
     {
@@ -153,12 +153,12 @@ public class UINameplateStrengthCpt : MonoBehaviour
       fontColor = this.GetMaterialNum(currentItemData.IntensifyItem) >= currentItemData.ItemNum ? "[87f34b]" : "[ff2424]";
       itemInfo = string.Format("{0}{1}[-]/{2}", fontColor, GetMaterialNum(currentItemData.IntensifyItem),
                                           currentItemData.ItemNum);
-      obj = m_ParentCostItem.transform.Find("P_UIRoleItemIcon");
+      itemIcon = m_ParentCostItem.transform.Find("P_UIRoleItemIcon");
 
-      obj = UIItemTempleteFactory.CreateItemTemplete(
+      itemIcon = UIItemTempleteFactory.CreateItemTemplete(
         UICommon.GetConsumeItems(currentItemData.IntensifyItem, 101, 0, string.Empty), Vector3.one * 0.7f, Vector3.zero, m_ParentCostItem.transform,
-        0, 0, false, string.Empty, string.Empty, string.Empty, itemInfo, obj == null ? null : obj.gameObject).transform;
-      UIEventListener.Get(obj.gameObject).onClick = _ItemInfoOnClick;
+        0, 0, false, string.Empty, string.Empty, string.Empty, itemInfo, itemIcon == null ? null : itemIcon.gameObject).transform;
+      UIEventListener.Get(itemIcon.gameObject).onClick = _ItemInfoOnClick;
 
       UIEventListener.Get(m_ParentProtectItem).onClick = ProtectItemOnClick;
       UIEventListener.Get(m_ParentProtectItem).parameter = currentItemData.SucceedItem;
@@ -245,8 +245,8 @@ public class UINameplateStrengthCpt : MonoBehaviour
 		{
 			SoundManager.Instance.PlayUISound(CommonResourceName.UISoundNames[13], 150, 1f);
 			// The server takes protection as an sbyte: 1 with charm, 0 without.
-			int flag = m_bSelectProtect == true ? 1 : 0;
-			PlayerClientCellInvoker.InscriptionStrength(Player.LocalPlayer, m_CurrentItem.InscriptionID.Value, (sbyte)flag);
+			int protect = m_bSelectProtect == true ? 1 : 0;
+			PlayerClientCellInvoker.InscriptionStrength(Player.LocalPlayer, m_CurrentItem.InscriptionID.Value, (sbyte)protect);
 			// Recorded after sending so the reply can be matched against the level before the
 			// attempt.
 			m_PreStrengthID = m_CurrentItem.StrengthID.Value;
@@ -264,11 +264,11 @@ public class UINameplateStrengthCpt : MonoBehaviour
 
 		//有生命属性加成  有物攻属性加成
 		//	有魔攻属性加成  有物防属性加成   有魔防属性加成
-		int num = 0;
+		int shownCount = 0;
 
 		UILabel lab;
 		UILabel val;
-		if (0 == num)
+		if (0 == shownCount)
 		{
 			lab = prop1;
 			val = prop2;
@@ -281,37 +281,37 @@ public class UINameplateStrengthCpt : MonoBehaviour
 		if (data.MaxHP > 0)
 		{
 			SetLabelText(lab, val, PropertyIndex.MaxHP, data.MaxHP);
-			num++;
+			shownCount++;
 		}
 		if (data.PhyAttack > 0)
 		{
-			lab = 0 == num ? prop1 : prop3;
-			val = 0 == num ? prop2 : prop4;
+			lab = 0 == shownCount ? prop1 : prop3;
+			val = 0 == shownCount ? prop2 : prop4;
 			SetLabelText(lab, val, PropertyIndex.PhyAttack, data.PhyAttack);
-			num++;
+			shownCount++;
 		}
 		if (data.MagAttack > 0)
 		{
-			lab = 0 == num ? prop1 : prop3;
-			val = 0 == num ? prop2 : prop4;
+			lab = 0 == shownCount ? prop1 : prop3;
+			val = 0 == shownCount ? prop2 : prop4;
 			SetLabelText(lab, val, PropertyIndex.MagAttack, data.MagAttack);
-			num++;
+			shownCount++;
 		}
 
 		if (data.PhyDefenceDec > 0)
 		{
-			lab = 0 == num ? prop1 : prop3;
-			val = 0 == num ? prop2 : prop4;
+			lab = 0 == shownCount ? prop1 : prop3;
+			val = 0 == shownCount ? prop2 : prop4;
 			SetLabelText(lab, val, PropertyIndex.PhyDefenceDec, data.PhyDefenceDec);
-			num++;
+			shownCount++;
 		}
 
 		if (data.MagDefenceDec > 0)
 		{
-			lab = 0 == num ? prop1 : prop3;
-			val = 0 == num ? prop2 : prop4;
+			lab = 0 == shownCount ? prop1 : prop3;
+			val = 0 == shownCount ? prop2 : prop4;
 			SetLabelText(lab, val, PropertyIndex.MagDefenceDec, data.MagDefenceDec);
-			num++;
+			shownCount++;
 		}
 	}
 
@@ -465,12 +465,12 @@ public class UINameplateStrengthCpt : MonoBehaviour
 		//洗炼符
 		fontColor = this.GetMaterialNum(currentItemData.IntensifyItem) >= currentItemData.ItemNum ? "[87f34b]" : "[ff2424]";
 		string itemInfo = string.Format("{0}{1}[-]/{2}", fontColor, GetMaterialNum(currentItemData.IntensifyItem), currentItemData.ItemNum);
-		Transform obj = m_ParentCostItem.transform.Find("P_UIRoleItemIcon");
+		Transform costIcon = m_ParentCostItem.transform.Find("P_UIRoleItemIcon");
 
-		obj = UIItemTempleteFactory.CreateItemTemplete(
+		costIcon = UIItemTempleteFactory.CreateItemTemplete(
 			UICommon.GetConsumeItems(currentItemData.IntensifyItem, 101, 0, string.Empty), Vector3.one * 0.7f, Vector3.zero, m_ParentCostItem.transform,
-			0, 0, false, string.Empty, string.Empty, string.Empty, itemInfo, obj == null ? null : obj.gameObject).transform;
-		UIEventListener.Get(obj.gameObject).onClick = _ItemInfoOnClick;
+			0, 0, false, string.Empty, string.Empty, string.Empty, itemInfo, costIcon == null ? null : costIcon.gameObject).transform;
+		UIEventListener.Get(costIcon.gameObject).onClick = _ItemInfoOnClick;
 	}
 	public void _OnPropertyCallback(uint eventID, ViStreamInt32 Key, ReceiveDataInscriptionItemProperty Value)
 	{

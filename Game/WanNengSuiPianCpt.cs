@@ -156,15 +156,15 @@ public class WanNengSuiPianCpt : BaseSubPanelComp
         else
         {
             var _bbveMp = GetGo(_touXiangGo, "WuPin1");
-            int num = Player.LocalPlayer.GetItemCount(_dataList[_curIndex].ItemID);
+            int heldCount = Player.LocalPlayer.GetItemCount(_dataList[_curIndex].ItemID);
             Transform temIcon = _bbveMp.transform.Find("P_UIRoleItemIcon");
-            temIcon = UIItemTempleteFactory.CreateItemTemplete(UICommon.GetConsumeItems(_dataList[_curIndex].ItemID, 101), new Vector3(0.91f, 0.91f, 0.91f), Vector3.zero, _bbveMp.transform, 0, 0, true, string.Empty, string.Empty, string.Empty, num.ToString(), temIcon == null ? null : temIcon.gameObject, false).transform;
+            temIcon = UIItemTempleteFactory.CreateItemTemplete(UICommon.GetConsumeItems(_dataList[_curIndex].ItemID, 101), new Vector3(0.91f, 0.91f, 0.91f), Vector3.zero, _bbveMp.transform, 0, 0, true, string.Empty, string.Empty, string.Empty, heldCount.ToString(), temIcon == null ? null : temIcon.gameObject, false).transform;
             UIEventListener.Get(temIcon.gameObject).onClick = ItemInfoOnClick;
             UITexture tex = UIItemTempleteFactory.GetTexture(temIcon);
             ItemStruct item = GetItemStruct(_dataList[_curIndex].ItemID);
             if (item != null)
             {
-                if (num == 0)
+                if (heldCount == 0)
                 {
                     UIItemTempleteFactory.GetIcon(temIcon.gameObject).atlas = _greyAtlas;
                 }
@@ -227,7 +227,7 @@ public class WanNengSuiPianCpt : BaseSubPanelComp
         }
         _dataList.Clear();
         AllRoundPieceData dataItem = null;
-        int num = 0;
+        int heldCount = 0;
         bool isFirst = true;
         // Ids are probed from 1 to Count, so a table whose ids have gaps or run past Count skips
         // rows.
@@ -238,8 +238,8 @@ public class WanNengSuiPianCpt : BaseSubPanelComp
                 dataItem = ViSealedXMLHashDB<AllRoundPieceData, AllRoundPieceDataCollect>.GetData(i + 1);
                 if (rank <= dataItem.MaxAvaliable)
                 {
-                    num = Player.LocalPlayer.GetItemCount(dataItem.ItemID);                                  //获得数量
-                    if (num != 0)
+                    heldCount = Player.LocalPlayer.GetItemCount(dataItem.ItemID);                                  //获得数量
+                    if (heldCount != 0)
                     {
                         _dataList.Add(dataItem);
                         if (isFirst)                                                      //有其他碎片不引导万能碎片
@@ -273,7 +273,7 @@ public class WanNengSuiPianCpt : BaseSubPanelComp
 
     ItemStruct GetItemStruct(int itemId)
     {
-        int num = ViSealedDB<ItemStruct>.Datas.Count;
+        int itemCount = ViSealedDB<ItemStruct>.Datas.Count;
 
         if (ViSealedDB<ItemStruct>.HasData(itemId))
         {
@@ -294,8 +294,8 @@ public class WanNengSuiPianCpt : BaseSubPanelComp
             // buttons for 0.5 s.
             IsCooling = false;
             Invoke("SetStatue", 0.5f);
-            int num = Player.LocalPlayer.GetItemCount(_dataList[_curIndex].ItemID);
-            if (num == 0)
+            int heldCount = Player.LocalPlayer.GetItemCount(_dataList[_curIndex].ItemID);
+            if (heldCount == 0)
             {
                 UICommon.ShowMessage(15681);
                 return;
@@ -353,14 +353,14 @@ public class WanNengSuiPianCpt : BaseSubPanelComp
             }
             IsCooling = false;
             Invoke("SetStatue", 0.5f);
-            int num = Player.LocalPlayer.GetItemCount(_dataList[_curIndex].ItemID);
-            if (num == 0)
+            int heldCount = Player.LocalPlayer.GetItemCount(_dataList[_curIndex].ItemID);
+            if (heldCount == 0)
             {
                 UICommon.ShowMessage(15681);
                 return;
             }
             // Caps the amount at 10; e.g. holding 7 sends 7.
-            int curNum = num >= 10 ? 10 : num;
+            int curNum = heldCount >= 10 ? 10 : heldCount;
             PlayerClientCellInvoker.ExchangeHeroChip(Player.LocalPlayer, _heroData.Hero.ID, (sbyte)_dataList[_curIndex].ID, (sbyte)curNum);
             _isUpDate = true;
         }

@@ -1041,10 +1041,10 @@ public class cGameChiefDispatcher
 		SoundManager.Instance.StopBG();
 		if (SceneBGMusicController.Owner != null)
 		{
-			SceneBGMusicController component = SceneBGMusicController.Owner.GetComponent<SceneBGMusicController>();
-			if (component != null)
+			SceneBGMusicController bgMusic = SceneBGMusicController.Owner.GetComponent<SceneBGMusicController>();
+			if (bgMusic != null)
 			{
-				component.PlayMusic();
+				bgMusic.PlayMusic();
 			}
 		}
 		if (cCharacterManager.Player != null)
@@ -1069,8 +1069,8 @@ public class cGameChiefDispatcher
 		cLocalSummonBattleEntityManager.Clean();
 		LevelMainLogicModule.LevelStartExecEvent();
 		// Load time is sent in tenths of a second, truncated. For example, 3.47 s gives "34".
-		float num = Time.realtimeSinceStartup - GameChiefDispatcherHelper.StatisticDataForRepeatForLevelStartTime;
-		string text = ((int)(num * 10f)).ToString();
+		float loadSeconds = Time.realtimeSinceStartup - GameChiefDispatcherHelper.StatisticDataForRepeatForLevelStartTime;
+		string text = ((int)(loadSeconds * 10f)).ToString();
 		JsonData jsonData = new JsonData();
 		jsonData["space_id"] = cGameChiefDispatcher.mSpaceDataID.ToString();
 		jsonData["status"] = "2";
