@@ -153,16 +153,16 @@ public class UIChangePlayerIconComp : BaseSubPanelComp
         tran = UIItemTempleteFactory.CreateItemTemplete(UICommon.GetConsumeItems(heroinfo.Hero.ID, 102), Vector3.one * 0.65f, Vector3.zero,
             go.transform, heroinfo.StarUpData.Rank, 0, false, string.Empty, string.Empty, string.Empty, string.Empty, tran == null ? null : tran.gameObject).transform;
         tran.GetComponent<BoxCollider>().enabled = false;
-        GameObject obj = UnityAssisstant.GetChild(go, "SelBg");
+        GameObject selBg = UnityAssisstant.GetChild(go, "SelBg");
         // The highlight needs both the index match and isSelGet, because curSelIndex may still
         // hold a value while the pick lives in the unowned list.
         if (curSelIndex == index && isSelGet)
         {
-            obj.SetActive(true);
+            selBg.SetActive(true);
         }
         else
         {
-            obj.SetActive(false);
+            selBg.SetActive(false);
         }
         UIBindData.AddData(go, heroinfo);
         UIBindData.AddData2(go, index);
@@ -206,14 +206,14 @@ public class UIChangePlayerIconComp : BaseSubPanelComp
         tran = UIItemTempleteFactory.CreateItemTemplete(UICommon.GetConsumeItems(heroinfo.Hero.ID, 102), Vector3.one * 0.65f, Vector3.zero,
             go.transform, heroinfo.StarUpData.Rank, 0, false, string.Empty, string.Empty, string.Empty, string.Empty, tran == null ? null : tran.gameObject).transform;
         tran.GetComponent<BoxCollider>().enabled = false;
-        GameObject obj = UnityAssisstant.GetChild(go, "SelBg");
+        GameObject selBg = UnityAssisstant.GetChild(go, "SelBg");
         if (curSelTwoIndex == index && !isSelGet)
         {
-            obj.SetActive(true);
+            selBg.SetActive(true);
         }
         else
         {
-            obj.SetActive(false);
+            selBg.SetActive(false);
         }
         UIBindData.AddData(go, heroinfo);
         UIBindData.AddData2(go, index);
@@ -257,16 +257,16 @@ public class UIChangePlayerIconComp : BaseSubPanelComp
             .transform;
 
         tran.GetComponent<BoxCollider>().enabled = false;
-        GameObject obj = UnityAssisstant.GetChild(go, "SelBg");
+        GameObject selBg = UnityAssisstant.GetChild(go, "SelBg");
         // No isSelGet check here: curSelIndex indexes newGetList directly, whose entries are owned
         // heroes first, then unowned.
         if (curSelIndex == index)
         {
-            obj.SetActive(true);
+            selBg.SetActive(true);
         }
         else
         {
-            obj.SetActive(false);
+            selBg.SetActive(false);
         }
         UIBindData.AddData(go, heroinfo);
         UIBindData.AddData2(go, index);

@@ -370,18 +370,18 @@ public class UISaoDangComponent : BaseSubPanelComp
 					{
 						rightDown = list[slotIndex].ItemCount.ToString();
 					}
-					GameObject gameObject = UIItemTempleteFactory.CreateItemTemplete(itemInfo, localScale, localPosition, parent, itemlevel, maxDurlevel, false, forgingPrefix, forgingPostfix, string.Empty, rightDown, null, false);
-					gameObject.transform.Find("RightDown").GetComponent<UILabel>().fontSize = 26;
-					gameObject.AddComponent<UIDragScrollView>();
-					UIItemTempleteData itemData = gameObject.GetComponent<UIItemTempleteData>();
+					GameObject itemIcon = UIItemTempleteFactory.CreateItemTemplete(itemInfo, localScale, localPosition, parent, itemlevel, maxDurlevel, false, forgingPrefix, forgingPostfix, string.Empty, rightDown, null, false);
+					itemIcon.transform.Find("RightDown").GetComponent<UILabel>().fontSize = 26;
+					itemIcon.AddComponent<UIDragScrollView>();
+					UIItemTempleteData itemData = itemIcon.GetComponent<UIItemTempleteData>();
 					itemData.Amount = (int)list[slotIndex].ItemCount;
 					if (list[slotIndex].ItemType == 106)
 					{
-						UIEventListener.Get(gameObject).onClick = new UIEventListener.VoidDelegate(this._EquipInfoOnClick);
+						UIEventListener.Get(itemIcon).onClick = new UIEventListener.VoidDelegate(this._EquipInfoOnClick);
 					}
 					else
 					{
-						UIEventListener.Get(gameObject).onClick = new UIEventListener.VoidDelegate(this._ItemInfoOnClick);
+						UIEventListener.Get(itemIcon).onClick = new UIEventListener.VoidDelegate(this._ItemInfoOnClick);
 					}
 					rewardSlots[slotIndex].SetActive(false);
 				}
@@ -787,12 +787,12 @@ public class UISaoDangComponent : BaseSubPanelComp
 				"easetype",
 				iTween.EaseType.spring
 			}));
-			UIItemTempleteData component = this._rewards[this._rewardCount].transform.Find("P_UIRoleItemIcon").GetComponent<UIItemTempleteData>();
+			UIItemTempleteData rewardItem = this._rewards[this._rewardCount].transform.Find("P_UIRoleItemIcon").GetComponent<UIItemTempleteData>();
 			// Progress counts only items matching the id passed to ShowNeed, and only while
 			// ShowNeed has been called.
-			if (this._showNeed && component.Id == this._needId)
+			if (this._showNeed && rewardItem.Id == this._needId)
 			{
-				this._curNum += component.Amount;
+				this._curNum += rewardItem.Amount;
 				this._need.text = string.Format("{0}：{1}/{2}", this._needName, this._curNum, this._needNum);
 			}
 			this._rewardCount++;
@@ -812,8 +812,8 @@ public class UISaoDangComponent : BaseSubPanelComp
 	{
 		SoundManager.Instance.PlayButtonClickSound();
 		cWndManager.Instance.OutCallActiveResidentWnd(WNDMODULE.WND_ItemData);
-		UIItemTempleteData component = go.GetComponent<UIItemTempleteData>();
-		AllWndInstance.Instance.ItemDataWndInstance.SetData(component, go.transform);
+		UIItemTempleteData itemData = go.GetComponent<UIItemTempleteData>();
+		AllWndInstance.Instance.ItemDataWndInstance.SetData(itemData, go.transform);
 	}
 
 	/// <summary>

@@ -760,14 +760,14 @@ public class UITaskComponent : BaseSubPanelComp
     {
         for (int i = 0; i < stars.Count; i++)
         {
-            UISprite component = stars[i].GetComponent<UISprite>();
+            UISprite starSprite = stars[i].GetComponent<UISprite>();
             if (i < star)
             {
-                component.spriteName = "Xing";
+                starSprite.spriteName = "Xing";
             }
             else
             {
-                component.spriteName = "AnXing";
+                starSprite.spriteName = "AnXing";
             }
         }
     }
@@ -872,26 +872,26 @@ public class UITaskComponent : BaseSubPanelComp
 
     public void ClickTelvarelYinDiYiGuan()
     {
-        GameObject gameObject = this.chapterPanel.transform.Find("gc/Chapter_0").gameObject;
-        if (gameObject == null)
+        GameObject firstChapter = this.chapterPanel.transform.Find("gc/Chapter_0").gameObject;
+        if (firstChapter == null)
         {
             return;
         }
-        this._OpenMission(gameObject);
+        this._OpenMission(firstChapter);
     }
 
     private void _OpenMission(GameObject go)
     {
         SoundManager.Instance.PlayBtnScrollOpenSound();
         this._curChapterBtn = go;
-        TaskData component = go.GetComponent<TaskData>();
-        GameObject gameObject = go.transform.Find("Limit").gameObject;
+        TaskData taskData = go.GetComponent<TaskData>();
+        GameObject limitObj = go.transform.Find("Limit").gameObject;
         // An active Limit label marks the chapter as locked; tapping shows its text instead of
         // opening the chapter.
-        if (gameObject.activeInHierarchy)
+        if (limitObj.activeInHierarchy)
         {
             cWndManager.Instance.OutCallActiveResidentWnd(WndModuleDefine.WNDMODULE.WND_TouchNotice);
-            AllWndInstance.Instance.TouchNoticeWndInstance.ShowMessage(string.Empty, gameObject.transform.Find("Label").GetComponent<UILabel>().text);
+            AllWndInstance.Instance.TouchNoticeWndInstance.ShowMessage(string.Empty, limitObj.transform.Find("Label").GetComponent<UILabel>().text);
             return;
         }
         for (int i = 0; i < this.chapterPanel.Gc.controlList.Count; i++)
@@ -904,7 +904,7 @@ public class UITaskComponent : BaseSubPanelComp
                 tween.iTweenComplete();
             }
         }
-        this._OpenMission(component);
+        this._OpenMission(taskData);
     }
 
     private void _OpenMission(TaskData taskData)
@@ -956,11 +956,11 @@ public class UITaskComponent : BaseSubPanelComp
                 // the list only grows.
                 if (j >= this._signBtns.Count)
                 {
-                    GameObject gameObject = UnityEngine.Object.Instantiate<GameObject>(original);
-                    gameObject.transform.parent = original.transform.parent;
-                    gameObject.transform.localRotation = original.transform.localRotation;
-                    gameObject.transform.localScale = Vector3.one * 0.8f;
-                    this._signBtns.Add(gameObject);
+                    GameObject signBtn = UnityEngine.Object.Instantiate<GameObject>(original);
+                    signBtn.transform.parent = original.transform.parent;
+                    signBtn.transform.localRotation = original.transform.localRotation;
+                    signBtn.transform.localScale = Vector3.one * 0.8f;
+                    this._signBtns.Add(signBtn);
                 }
                 this._signBtns[j].SetActive(true);
                 UIEventListener.Get(this._signBtns[j]).onClick = new UIEventListener.VoidDelegate(this._SignBtnOnClick);
@@ -968,18 +968,18 @@ public class UITaskComponent : BaseSubPanelComp
                 // -120, 0 and 120.
                 this._signBtns[j].transform.localPosition = new Vector3(-(float)(count - 1) / 2f * (float)btnSpacing + (float)j * (float)btnSpacing, 0f, 0f);
                 MissionData missionData = dictionary[taskData.ChapterId][j + 1];
-                UISprite component = this._signBtns[j].transform.Find("Background").GetComponent<UISprite>();
+                UISprite background = this._signBtns[j].transform.Find("Background").GetComponent<UISprite>();
                 // The player's mission list for the chapter holds only the reachable stages;
                 // stages beyond it are drawn greyed.
                 if (j < this._curMissionDataList.Count)
                 {
-                    component.spriteName = ((missionData.IsMovie != 1) ? "ZhengChang" : "ZhengChang (2)");
+                    background.spriteName = ((missionData.IsMovie != 1) ? "ZhengChang" : "ZhengChang (2)");
                 }
                 else
                 {
-                    component.spriteName = ((missionData.IsMovie != 1) ? "Hui" : "Hui (2)");
+                    background.spriteName = ((missionData.IsMovie != 1) ? "Hui" : "Hui (2)");
                 }
-                component.MakePixelPerfect();
+                background.MakePixelPerfect();
                 GameObject starsRoot = this._signBtns[j].transform.Find("Stars").gameObject;
                 starsRoot.SetActive(true);
                 List<GameObject> children = UnityAssisstant.GetChildren(starsRoot, "Star");
@@ -1074,18 +1074,18 @@ public class UITaskComponent : BaseSubPanelComp
 
     private void _SetMissionData(MissionData data, GameObject go)
     {
-        TaskRoot component = go.GetComponent<TaskRoot>();
+        TaskRoot taskRoot = go.GetComponent<TaskRoot>();
         BattleDropData battleDropData = ViSealedXMLHashDB<BattleDropData, BattleDropDataCollect>.Data(data.BattleDrop);
-        component.chapterNo.text = string.Format(_GetTextName(76031), ChapterDataManager.Instance.GetData((uint)data.ChapterID).Sequence);
-        component.title.text = UICommon.GetLocalText(data.NameID);
-        component.desc.text = UICommon.GetLocalText(data.NoteID);
-        component.sign.SetActive(data.IsMovie == 1);
-        UICommon.GetTextureByName(component.photo, data.Icon, true, true);
-        component.nameLab.text = (ConstValue.GameIPFlag.Value == 0) ? data.IconName : data.IconName1;
-        component.jinBiValue.text = battleDropData.GoldCoin.ToString();
-        UICommon.SetLabEffectByType(component.jinBiValue, LabType.JinBiGold);
-        component.expValue.text = battleDropData.TeamExp.ToString();
-        UICommon.SetLabEffectByType(component.expValue, LabType.Exp);
+        taskRoot.chapterNo.text = string.Format(_GetTextName(76031), ChapterDataManager.Instance.GetData((uint)data.ChapterID).Sequence);
+        taskRoot.title.text = UICommon.GetLocalText(data.NameID);
+        taskRoot.desc.text = UICommon.GetLocalText(data.NoteID);
+        taskRoot.sign.SetActive(data.IsMovie == 1);
+        UICommon.GetTextureByName(taskRoot.photo, data.Icon, true, true);
+        taskRoot.nameLab.text = (ConstValue.GameIPFlag.Value == 0) ? data.IconName : data.IconName1;
+        taskRoot.jinBiValue.text = battleDropData.GoldCoin.ToString();
+        UICommon.SetLabEffectByType(taskRoot.jinBiValue, LabType.JinBiGold);
+        taskRoot.expValue.text = battleDropData.TeamExp.ToString();
+        UICommon.SetLabEffectByType(taskRoot.expValue, LabType.Exp);
         List<Item> list = new List<Item>();
         RewardData rewardData = ViSealedXMLDB<RewardDatalist>.GetData(0).missionList.Find((RewardData r) =>
         {
@@ -1103,25 +1103,25 @@ public class UITaskComponent : BaseSubPanelComp
                 list = rewardData.Items;
             }
         }
-        for (int i = 0; i < component.itemRewards.Length; i++)
+        for (int i = 0; i < taskRoot.itemRewards.Length; i++)
         {
             if (i < list.Count)
             {
-                component.itemRewards[i].SetActive(true);
-                Transform transform = component.itemRewards[i].transform.Find("P_UIRoleItemIcon");
+                taskRoot.itemRewards[i].SetActive(true);
+                Transform transform = taskRoot.itemRewards[i].transform.Find("P_UIRoleItemIcon");
                 switch (this._curTaskType)
                 {
                     case TaskType.Type_PuTong:
-                        component.itemRewards[i].transform.Find("spMultiple").gameObject.SetActive(Player.LocalPlayer.GetDoubleRewardRate(DoubleRewardType.TYPE_NORMAL) > 1);
+                        taskRoot.itemRewards[i].transform.Find("spMultiple").gameObject.SetActive(Player.LocalPlayer.GetDoubleRewardRate(DoubleRewardType.TYPE_NORMAL) > 1);
                         break;
                     case TaskType.Type_TelvarelYing:
-                        component.itemRewards[i].transform.Find("spMultiple").gameObject.SetActive(Player.LocalPlayer.GetDoubleRewardRate(DoubleRewardType.TYPE_ELITE) > 1);
+                        taskRoot.itemRewards[i].transform.Find("spMultiple").gameObject.SetActive(Player.LocalPlayer.GetDoubleRewardRate(DoubleRewardType.TYPE_ELITE) > 1);
                         break;
                     case TaskType.Type_EMeng:
-                        component.itemRewards[i].transform.Find("spMultiple").gameObject.SetActive(Player.LocalPlayer.GetDoubleRewardRate(DoubleRewardType.TYPE_EMENG) > 1);
+                        taskRoot.itemRewards[i].transform.Find("spMultiple").gameObject.SetActive(Player.LocalPlayer.GetDoubleRewardRate(DoubleRewardType.TYPE_EMENG) > 1);
                         break;
                 }
-                transform = UIItemTempleteFactory.CreateItemTemplete(UICommon.GetConsumeItems(list[i]), Vector3.one * 0.6f, Vector3.zero, component.itemRewards[i].transform, 0, 0, false, string.Empty, string.Empty, string.Empty, string.Empty, (!(transform == null)) ? transform.gameObject : null, false).transform;
+                transform = UIItemTempleteFactory.CreateItemTemplete(UICommon.GetConsumeItems(list[i]), Vector3.one * 0.6f, Vector3.zero, taskRoot.itemRewards[i].transform, 0, 0, false, string.Empty, string.Empty, string.Empty, string.Empty, (!(transform == null)) ? transform.gameObject : null, false).transform;
                 if (list[i].Type == 106)
                 {
                     UIEventListener.Get(transform.gameObject).onClick = new UIEventListener.VoidDelegate(this._EquipInfoOnClick);
@@ -1133,57 +1133,57 @@ public class UITaskComponent : BaseSubPanelComp
             }
             else
             {
-                component.itemRewards[i].SetActive(false);
+                taskRoot.itemRewards[i].SetActive(false);
             }
         }
         SpaceData spaceData = ViSealedXMLHashDB<SpaceData, SpaceDataCollect>.Data(data.SpaceDataID);
         SpaceCheckData data2 = spaceData.CheckData.Data;
-        component.estimateLabels[0].GetComponent<UILabel>().text = UICommon.GetVictoryEstimateInfoRequest(data2.VictoryCondition, data2.VictoryConditionPar1, data2.VictoryConditionPar2);
-        component.estimateLabels[1].GetComponent<UILabel>().text = UICommon.GetEstimateInfoRequest(data2.StarCondition1, data2.StarCondition1Par1, data2.StarCondition1Par2);
-        component.estimateLabels[2].GetComponent<UILabel>().text = UICommon.GetEstimateInfoRequest(data2.StarCondition2, data2.StarCondition2Par1, data2.StarCondition2Par2);
+        taskRoot.estimateLabels[0].GetComponent<UILabel>().text = UICommon.GetVictoryEstimateInfoRequest(data2.VictoryCondition, data2.VictoryConditionPar1, data2.VictoryConditionPar2);
+        taskRoot.estimateLabels[1].GetComponent<UILabel>().text = UICommon.GetEstimateInfoRequest(data2.StarCondition1, data2.StarCondition1Par1, data2.StarCondition1Par2);
+        taskRoot.estimateLabels[2].GetComponent<UILabel>().text = UICommon.GetEstimateInfoRequest(data2.StarCondition2, data2.StarCondition2Par1, data2.StarCondition2Par2);
         int starMask = 0;
         MissionProperty missionProperty;
         int count = 0;
         if (LocalPlayerControler.Instance.TryGetMissionProperty(data.ID, out missionProperty))
         {
             starMask = missionProperty.Star;
-            for (int j = 0; j < component.estimateStars.Length; j++)
+            for (int j = 0; j < taskRoot.estimateStars.Length; j++)
             {
                 int starBit = 1 << j;
                 if ((starMask & starBit) == starBit)
                 {
-                    component.estimateStars[j].GetComponent<UISprite>().spriteName = "JinXing";
+                    taskRoot.estimateStars[j].GetComponent<UISprite>().spriteName = "JinXing";
                 }
                 else
                 {
-                    component.estimateStars[j].GetComponent<UISprite>().spriteName = "HuiXing";
+                    taskRoot.estimateStars[j].GetComponent<UISprite>().spriteName = "HuiXing";
                 }
             }
             count = missionProperty.Count;
         }
         else
         {
-            for (int k = 0; k < component.estimateStars.Length; k++)
+            for (int k = 0; k < taskRoot.estimateStars.Length; k++)
             {
-                component.estimateStars[k].GetComponent<UISprite>().spriteName = "HuiXing";
+                taskRoot.estimateStars[k].GetComponent<UISprite>().spriteName = "HuiXing";
             }
         }
         // Star is a bit mask with one bit per condition; 7 means all three are met, and only then
         // can the stage be swept.
-        component.saoDangBtn.SetActive(starMask == 7);
-        component.saoDangShiBtn.SetActive(starMask == 7);
+        taskRoot.saoDangBtn.SetActive(starMask == 7);
+        taskRoot.saoDangShiBtn.SetActive(starMask == 7);
         if (starMask == 7)
         {
-            UIEventListener.Get(component.saoDangBtn).onClick = new UIEventListener.VoidDelegate(this._SaoDangBtnOnClick);
-            UIEventListener.Get(component.saoDangShiBtn).onClick = new UIEventListener.VoidDelegate(this._SaoDangShiBtnOnClick);
+            UIEventListener.Get(taskRoot.saoDangBtn).onClick = new UIEventListener.VoidDelegate(this._SaoDangBtnOnClick);
+            UIEventListener.Get(taskRoot.saoDangShiBtn).onClick = new UIEventListener.VoidDelegate(this._SaoDangShiBtnOnClick);
             // A stage without a challenge limit offers a ten-times sweep.
-            component.saoDangShiBtn.transform.Find("Label").GetComponent<UILabel>().text = string.Format(_GetTextName(471), (battleDropData.ChallengeTimes == 0) ? 10 : battleDropData.ChallengeTimes);
+            taskRoot.saoDangShiBtn.transform.Find("Label").GetComponent<UILabel>().text = string.Format(_GetTextName(471), (battleDropData.ChallengeTimes == 0) ? 10 : battleDropData.ChallengeTimes);
         }
-        UIEventListener.Get(component.challengeBtn).onClick = new UIEventListener.VoidDelegate(this._ChallengeBtnOnClick);
+        UIEventListener.Get(taskRoot.challengeBtn).onClick = new UIEventListener.VoidDelegate(this._ChallengeBtnOnClick);
         if (data.IsMovie == 1)
         {
-            component.sprite.gameObject.SetActive(false);
-            component.up.text = _GetTextName(77063);
+            taskRoot.sprite.gameObject.SetActive(false);
+            taskRoot.up.text = _GetTextName(77063);
             SpaceHeroData spaceHeroData = ViSealedXMLDB<SpaceHeroDataList>.GetData(0).list.Find((SpaceHeroData t) =>
             {
                 return t.ID == data.SpaceHero;
@@ -1195,66 +1195,66 @@ public class UITaskComponent : BaseSubPanelComp
 			{
 				'|'
 			});
-            component.middleLeft.effectStyle = UILabel.Effect.None;
-            component.middleRight.applyGradient = false;
+            taskRoot.middleLeft.effectStyle = UILabel.Effect.None;
+            taskRoot.middleRight.applyGradient = false;
             for (int l = 0; l < array.Length; l++)
             {
                 if (l == 0)
                 {
-                    component.middleLeft.text = UICommon.SuperDeepBrownStr + array[l] + "[-]";
+                    taskRoot.middleLeft.text = UICommon.SuperDeepBrownStr + array[l] + "[-]";
                 }
                 else if (l == 1)
                 {
-                    component.middleRight.text = array[1];
+                    taskRoot.middleRight.text = array[1];
                 }
             }
             // Each label is laid out right after the one before it by adding its width, since the
             // widths follow the text.
-            component.middleRight.transform.localPosition = new Vector3(component.middleLeft.transform.localPosition.x + (float)component.middleLeft.width, component.middleRight.transform.localPosition.y, 0f);
+            taskRoot.middleRight.transform.localPosition = new Vector3(taskRoot.middleLeft.transform.localPosition.x + (float)taskRoot.middleLeft.width, taskRoot.middleRight.transform.localPosition.y, 0f);
         }
         else
         {
-            component.sprite.gameObject.SetActive(true);
+            taskRoot.sprite.gameObject.SetActive(true);
             int needPower = data.NeedPower;
-            component.up.text = string.Format(_GetTextName(77103), UICommon.GetFightValueStr(needPower, UICommon.ValType.Text));
-            component.middleLeft.effectStyle = UILabel.Effect.Outline8;
-            component.middleLeft.text = UICommon.GreenStr + string.Format(_GetTextName(77102), UICommon.GetFightValueStr(this._selfForce, UICommon.ValType.Text)) + "[-]";
+            taskRoot.up.text = string.Format(_GetTextName(77103), UICommon.GetFightValueStr(needPower, UICommon.ValType.Text));
+            taskRoot.middleLeft.effectStyle = UILabel.Effect.Outline8;
+            taskRoot.middleLeft.text = UICommon.GreenStr + string.Format(_GetTextName(77102), UICommon.GetFightValueStr(this._selfForce, UICommon.ValType.Text)) + "[-]";
             if (this._selfForce >= needPower)
             {
-                component.sprite.spriteName = "LvJiaHao";
-                component.sprite.flip = UIBasicSprite.Flip.Nothing;
-                UICommon.SetLabEffectByType(component.middleRight, LabType.Up);
+                taskRoot.sprite.spriteName = "LvJiaHao";
+                taskRoot.sprite.flip = UIBasicSprite.Flip.Nothing;
+                UICommon.SetLabEffectByType(taskRoot.middleRight, LabType.Up);
             }
             else
             {
-                component.sprite.spriteName = "HongJiaHao";
-                component.sprite.flip = UIBasicSprite.Flip.Vertically;
-                UICommon.SetLabEffectByType(component.middleRight, LabType.Down);
+                taskRoot.sprite.spriteName = "HongJiaHao";
+                taskRoot.sprite.flip = UIBasicSprite.Flip.Vertically;
+                UICommon.SetLabEffectByType(taskRoot.middleRight, LabType.Down);
             }
-            component.sprite.transform.localPosition = new Vector3(component.middleLeft.transform.localPosition.x + (float)component.middleLeft.width + 10f, component.sprite.transform.localPosition.y, 0f);
-            component.middleRight.applyGradient = true;
+            taskRoot.sprite.transform.localPosition = new Vector3(taskRoot.middleLeft.transform.localPosition.x + (float)taskRoot.middleLeft.width + 10f, taskRoot.sprite.transform.localPosition.y, 0f);
+            taskRoot.middleRight.applyGradient = true;
             // Shows the gap between the two power values; arrow sprite and colour show its
             // direction.
-            component.middleRight.text = UICommon.GetFightValueStr(Mathf.Abs(needPower - this._selfForce), UICommon.ValType.Text);
-            component.middleRight.transform.localPosition = new Vector3(component.sprite.transform.localPosition.x + (float)component.sprite.width + 10f, component.middleRight.transform.localPosition.y, 0f);
+            taskRoot.middleRight.text = UICommon.GetFightValueStr(Mathf.Abs(needPower - this._selfForce), UICommon.ValType.Text);
+            taskRoot.middleRight.transform.localPosition = new Vector3(taskRoot.sprite.transform.localPosition.x + (float)taskRoot.sprite.width + 10f, taskRoot.middleRight.transform.localPosition.y, 0f);
         }
-        component.tiLi.text = _GetTextName(472);
-        component.tiLiValue.text = battleDropData.LevelCost.ToString();
-        component.tiLiValue.transform.localPosition = new Vector3(component.tiLi.transform.localPosition.x + (float)component.tiLi.width, component.tiLiValue.transform.localPosition.y, 0f);
+        taskRoot.tiLi.text = _GetTextName(472);
+        taskRoot.tiLiValue.text = battleDropData.LevelCost.ToString();
+        taskRoot.tiLiValue.transform.localPosition = new Vector3(taskRoot.tiLi.transform.localPosition.x + (float)taskRoot.tiLi.width, taskRoot.tiLiValue.transform.localPosition.y, 0f);
         if (battleDropData.ChallengeTimes != 0)
         {
-            component.challengeTimes.gameObject.SetActive(true);
-            component.challengeTimesValue.gameObject.SetActive(true);
-            component.challengeTimes.text = _GetTextName(470);
-            component.challengeTimes.transform.localPosition = new Vector3(component.tiLiValue.transform.localPosition.x + (float)component.tiLiValue.width + 10f, component.challengeTimes.transform.localPosition.y, 0f);
+            taskRoot.challengeTimes.gameObject.SetActive(true);
+            taskRoot.challengeTimesValue.gameObject.SetActive(true);
+            taskRoot.challengeTimes.text = _GetTextName(470);
+            taskRoot.challengeTimes.transform.localPosition = new Vector3(taskRoot.tiLiValue.transform.localPosition.x + (float)taskRoot.tiLiValue.width + 10f, taskRoot.challengeTimes.transform.localPosition.y, 0f);
             // Shown as remaining/total, with remaining = limit minus the times already fought.
-            component.challengeTimesValue.text = battleDropData.ChallengeTimes - count + "/" + battleDropData.ChallengeTimes;
-            component.challengeTimesValue.transform.localPosition = new Vector3(component.challengeTimes.transform.localPosition.x + (float)component.challengeTimes.width, component.challengeTimesValue.transform.localPosition.y, 0f);
+            taskRoot.challengeTimesValue.text = battleDropData.ChallengeTimes - count + "/" + battleDropData.ChallengeTimes;
+            taskRoot.challengeTimesValue.transform.localPosition = new Vector3(taskRoot.challengeTimes.transform.localPosition.x + (float)taskRoot.challengeTimes.width, taskRoot.challengeTimesValue.transform.localPosition.y, 0f);
         }
         else
         {
-            component.challengeTimes.gameObject.SetActive(false);
-            component.challengeTimesValue.gameObject.SetActive(false);
+            taskRoot.challengeTimes.gameObject.SetActive(false);
+            taskRoot.challengeTimesValue.gameObject.SetActive(false);
         }
     }
 
@@ -1300,8 +1300,8 @@ public class UITaskComponent : BaseSubPanelComp
     {
         SoundManager.Instance.PlayButtonClickSound();
         cWndManager.Instance.OutCallActiveResidentWnd(WndModuleDefine.WNDMODULE.WND_ItemData);
-        UIItemTempleteData component = go.GetComponent<UIItemTempleteData>();
-        AllWndInstance.Instance.ItemDataWndInstance.SetData(component, go.transform);
+        UIItemTempleteData itemData = go.GetComponent<UIItemTempleteData>();
+        AllWndInstance.Instance.ItemDataWndInstance.SetData(itemData, go.transform);
     }
 
     public void OpenMissionByIndex(int index)

@@ -912,10 +912,10 @@ public abstract partial class iCharacterControllerBaseInterface : iManagedObject
         if (string.IsNullOrEmpty(_effectName)) return;
         if (mCharacterStickEffectObjectDict.ContainsKey(_effectName))
         {
-            GameObject obj = mCharacterStickEffectObjectDict[_effectName];
-            if (!obj.activeSelf)
+            GameObject effObj = mCharacterStickEffectObjectDict[_effectName];
+            if (!effObj.activeSelf)
             {
-                obj.SetActive(true);
+                effObj.SetActive(true);
             }
         }
     }
@@ -925,10 +925,10 @@ public abstract partial class iCharacterControllerBaseInterface : iManagedObject
         if (string.IsNullOrEmpty(_effectName)) return;
         if (mCharacterStickEffectObjectDict.ContainsKey(_effectName))
         {
-            GameObject obj = mCharacterStickEffectObjectDict[_effectName];
-            if (obj.activeSelf)
+            GameObject effObj = mCharacterStickEffectObjectDict[_effectName];
+            if (effObj.activeSelf)
             {
-                obj.SetActive(false);
+                effObj.SetActive(false);
             }
         }
     }
@@ -953,10 +953,10 @@ public abstract partial class iCharacterControllerBaseInterface : iManagedObject
         if (string.IsNullOrEmpty(_effectName)) return;
         if (mEffectLqObjectDict.ContainsKey(_effectName))
         {
-            GameObject obj = mEffectLqObjectDict[_effectName];
-            if (!obj.activeSelf)
+            GameObject effObj = mEffectLqObjectDict[_effectName];
+            if (!effObj.activeSelf)
             {
-                obj.SetActive(true);
+                effObj.SetActive(true);
             }
         }
     }
@@ -971,10 +971,10 @@ public abstract partial class iCharacterControllerBaseInterface : iManagedObject
         if (string.IsNullOrEmpty(_effectName)) return;
         if (mEffectLqObjectDict.ContainsKey(_effectName))
         {
-            GameObject obj = mEffectLqObjectDict[_effectName];
-            if (obj.activeSelf)
+            GameObject effObj = mEffectLqObjectDict[_effectName];
+            if (effObj.activeSelf)
             {
-                obj.SetActive(false);
+                effObj.SetActive(false);
             }
         }
     }
