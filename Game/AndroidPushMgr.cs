@@ -19,10 +19,10 @@ public class AndroidPushMgr : MonoBehaviour
         if (null == _instance)
         {
             Debug.Log("android push instance");
-            GameObject obj = new GameObject();
-            obj.name = "AndroidPushMgr";
-            _instance = obj.AddComponent<AndroidPushMgr>();
-            GameObject.DontDestroyOnLoad(obj);
+            GameObject holder = new GameObject();
+            holder.name = "AndroidPushMgr";
+            _instance = holder.AddComponent<AndroidPushMgr>();
+            GameObject.DontDestroyOnLoad(holder);
         }
 
         return _instance;

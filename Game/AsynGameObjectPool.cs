@@ -35,19 +35,19 @@ public partial class AsynGameObjectPool : GameObjectPoolInterface
             {
                 newInstance.SetActive(false);
             }
-            GameObjectPoolIndication flag = newInstance.GetComponent<GameObjectPoolIndication>();
-            if (flag == null)
+            GameObjectPoolIndication indication = newInstance.GetComponent<GameObjectPoolIndication>();
+            if (indication == null)
             {
-                flag = newInstance.AddComponent<GameObjectPoolIndication>();
+                indication = newInstance.AddComponent<GameObjectPoolIndication>();
             }
-            flag.OwnedPool = this;
+            indication.OwnedPool = this;
             newInstance.name = mPrefabName;
             newInstance.transform.parent = mAutoGameObjectPoolFree.transform;
             mObjectInstanceList.Add(newInstance);
             // Pushed and popped right away below, which keeps the instance stack and flag stack
             // the same length.
             mAvailableObjectStack.Push(newInstance);
-            mAvailableObjectPoolFlagStack.Push(flag);
+            mAvailableObjectPoolFlagStack.Push(indication);
         }
         _mPoolUserCount++;
         mAvailableObjectPoolFlagStack.Pop().mIsUsing = true;

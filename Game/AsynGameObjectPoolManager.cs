@@ -170,27 +170,27 @@ public partial class AsynGameObjectPoolManager : iMemoryEventInterface
             {
                 continue;
             }
-            GameObjectPoolIndication flag = curDestoryInterface.GetComponent<GameObjectPoolIndication>();
-            if (flag == null)
+            GameObjectPoolIndication indication = curDestoryInterface.GetComponent<GameObjectPoolIndication>();
+            if (indication == null)
             {
                 GameObject.Destroy(curDestoryInterface);
                 continue;
             }
             // Detach comes first so the object is not left under a parent that belongs to the
             // caller.
-            flag.DetachParent();
-            if (flag.OwnedPool == null)
+            indication.DetachParent();
+            if (indication.OwnedPool == null)
             {
                 GameObject.Destroy(curDestoryInterface);
             }
             else
             {
-                flag.OwnedPool.Discard(curDestoryInterface, flag);
+                indication.OwnedPool.Discard(curDestoryInterface, indication);
                 // The idle time is stamped only when the last user returns; AutoShutdownPool
                 // measures from it.
-                if (!flag.OwnedPool.PoolIsUsing)
+                if (!indication.OwnedPool.PoolIsUsing)
                 {
-                    flag.OwnedPool._mLastReturnToPoolManagerTime = Time.realtimeSinceStartup;
+                    indication.OwnedPool._mLastReturnToPoolManagerTime = Time.realtimeSinceStartup;
                 }
             }
         }

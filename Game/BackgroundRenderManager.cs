@@ -64,10 +64,10 @@ public class BackgroundRenderManager : iMemoryEventInterface
         {
             if (_helper == null)
             {
-                GameObject obj = new GameObject();
-                _helper = obj.AddComponent<BackgroundRenderManagerHelper>();
-                UnityLayerAndTags.ProcessLogicGameObjectSetting(obj, typeof(BackgroundRenderManager).Name);
-                obj.transform.parent = cGameChiefDispatcher.Instance.MainRoot.transform;
+                GameObject holder = new GameObject();
+                _helper = holder.AddComponent<BackgroundRenderManagerHelper>();
+                UnityLayerAndTags.ProcessLogicGameObjectSetting(holder, typeof(BackgroundRenderManager).Name);
+                holder.transform.parent = cGameChiefDispatcher.Instance.MainRoot.transform;
             }
 
             return _helper;

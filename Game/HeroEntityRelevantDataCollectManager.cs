@@ -507,20 +507,20 @@ public class HeroEntityRelevantDataCollectManager : MonoBehaviour
             return;
         }
 
-        GameObject obj = new GameObject();
+        GameObject holder = new GameObject();
 
-        UnityLayerAndTags.ProcessLogicGameObjectSetting(obj, "HeroEntityRelevantDataBackendLoad");
+        UnityLayerAndTags.ProcessLogicGameObjectSetting(holder, "HeroEntityRelevantDataBackendLoad");
 
         // Parented under the dispatcher root so it lives and dies with that hierarchy.
-        obj.transform.parent = cGameChiefDispatcher.Instance.MainRoot.transform;
+        holder.transform.parent = cGameChiefDispatcher.Instance.MainRoot.transform;
 
-        SELF = obj.AddComponent<HeroEntityRelevantDataCollectManager>();
+        SELF = holder.AddComponent<HeroEntityRelevantDataCollectManager>();
 
         SELF.enabled = true;
 
-        if (!obj.activeSelf)
+        if (!holder.activeSelf)
         {
-            obj.SetActive(true);
+            holder.SetActive(true);
         }
     }
 

@@ -180,11 +180,11 @@ public class StreamVoiceSoundModule : MonoBehaviour
 			// assumes cGameChiefDispatcher.Instance already exists at that point.
 			if (mSELF == null)
 			{
-				GameObject gameObject = new GameObject();
-				UnityLayerAndTags.ProcessLogicGameObjectSetting(gameObject, "StreamVoiceSoundModule");
-				gameObject.SetActive(true);
-				gameObject.transform.parent = cGameChiefDispatcher.Instance.SystemChiefDispatcher.transform;
-				mSELF = gameObject.AddComponent<StreamVoiceSoundModule>();
+				GameObject holder = new GameObject();
+				UnityLayerAndTags.ProcessLogicGameObjectSetting(holder, "StreamVoiceSoundModule");
+				holder.SetActive(true);
+				holder.transform.parent = cGameChiefDispatcher.Instance.SystemChiefDispatcher.transform;
+				mSELF = holder.AddComponent<StreamVoiceSoundModule>();
 				mSELF.enabled = true;
 			}
 
