@@ -521,7 +521,7 @@ public class PassiveSkill : ViSealedXMLDataKey
 	{
 		// A zero or negative level counts as 0, so the bonus can never drop below the base value
 		// through a negative multiplier. At level 0 a slot adds its base value alone.
-		int num = (iSkillLevel <= 0) ? 0 : iSkillLevel;
+		int level = (iSkillLevel <= 0) ? 0 : iSkillLevel;
 		// A new list is built on every call, so callers may change the result without touching
 		// this record.
 		AttributeList attributeList = new AttributeList();
@@ -535,21 +535,21 @@ public class PassiveSkill : ViSealedXMLDataKey
 			// The sum is done in int before the cast to double, so a very large AddValue times the
 			// level wraps around before it turns into a double. The last argument, 1.0, is passed
 			// the same way for all three slots.
-			attributeList.Add(type, (double)(this.AttributeValue1 + this.AttributeAddValue1 * num), 1.0);
+			attributeList.Add(type, (double)(this.AttributeValue1 + this.AttributeAddValue1 * level), 1.0);
 		}
 		// The second slot follows the same rules as the first, and an entry is added only when its
 		// type and base value are both positive.
 		type = AttributeList.GetType(this.AttributeType2);
 		if ((int)type > 0 && this.AttributeValue2 > 0)
 		{
-			attributeList.Add(type, (double)(this.AttributeValue2 + this.AttributeAddValue2 * num), 1.0);
+			attributeList.Add(type, (double)(this.AttributeValue2 + this.AttributeAddValue2 * level), 1.0);
 		}
 		// The third slot follows the same rules. At most three entries are added, and a row with
 		// no valid slot yields an empty list, not null.
 		type = AttributeList.GetType(this.AttributeType3);
 		if ((int)type > 0 && this.AttributeValue3 > 0)
 		{
-			attributeList.Add(type, (double)(this.AttributeValue3 + this.AttributeAddValue3 * num), 1.0);
+			attributeList.Add(type, (double)(this.AttributeValue3 + this.AttributeAddValue3 * level), 1.0);
 		}
 		return attributeList;
 	}

@@ -63,8 +63,8 @@ public class ExpeditionModel
     public int GetRemainNum()
     {
         // UseCount is the server's count of attempts already used today.
-        int num = Player.LocalPlayer.GetControlProperty(ControlType.TYPE_EXPEDITION).UseCount;
-        int remain = UseNumMax - num;
+        int usedCount = Player.LocalPlayer.GetControlProperty(ControlType.TYPE_EXPEDITION).UseCount;
+        int remain = UseNumMax - usedCount;
         // Clamped so that a limit below the used count shows 0 instead of a negative number, e.g.
         // max 2, used 3 gives 0.
         remain = Math.Max(remain, 0);

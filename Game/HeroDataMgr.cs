@@ -940,12 +940,12 @@ public class HeroExpItem
     {
         get
         {
-            int num = 0;
+            int itemCount = 0;
             if (this.Item != null)
             {
-                num = Player.LocalPlayer.GetItemCount(this.Item.ID);
+                itemCount = Player.LocalPlayer.GetItemCount(this.Item.ID);
             }
-            return num;
+            return itemCount;
         }
     }
 

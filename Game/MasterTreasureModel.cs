@@ -210,7 +210,7 @@ public class MasterTreasureModel {
         }
         int index;
         int mask;
-        int num = 5;
+        int conditionSlots = 5;
         int meet = 0;
         int condition_type;
         DominateLingQiType dtype;
@@ -252,7 +252,7 @@ public class MasterTreasureModel {
                 index = 0;
                 meet = 0;
                 int unlockState = pro.UnlockState.Value;
-                for (int j = 0; j < num; j++) {
+                for (int j = 0; j < conditionSlots; j++) {
                     // Each pass tries the next condition slot; an empty slot leaves meet
                     // unchanged, so the following passes test the same slot again.
                     if (meet == 0) {

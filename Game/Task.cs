@@ -456,7 +456,7 @@ public class Task
 	/// </summary>
 	public int GetFinishedSendHeroMissionCount()
 	{
-		int num = 0;
+		int finishedCount = 0;
 		//红岭副本		
 		MissionData _begin = MissionDataManager.Instance.GetData((uint)ConstValue.SendHongLing.Value[0]);
 		int _beginSequnce = _begin.Sequence;
@@ -490,7 +490,7 @@ public class Task
 							// cleared.
 							if(_missionId == _battleMissionId || LocalPlayerControler.Instance.HaveMissionProperty(_missionId))
 							{
-								num++;
+								finishedCount++;
 							}
 							
 						}
@@ -499,7 +499,7 @@ public class Task
 			}
 		}
 
-		return num;
+		return finishedCount;
 	}
 	
 	/// <summary>

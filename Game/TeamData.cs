@@ -54,11 +54,11 @@ public class TeamData
         // i is checked rather than skipped.
         for (int i = 0; i != TeamInviteInfoList.Count; )
         { 
-            int num;
+            int age;
             // Age is server time minus the invitation time, converted by GetTime into the unit
             // compared against TeamInvitationReserveTime.
-            ViTickCount.GetTime(ViTimerInstance.SeverTime - TeamInviteInfoList[i].Time, out num);
-            if (num > ConstValue.TeamInvitationReserveTime.Value)
+            ViTickCount.GetTime(ViTimerInstance.SeverTime - TeamInviteInfoList[i].Time, out age);
+            if (age > ConstValue.TeamInvitationReserveTime.Value)
             {
                 TeamInviteInfoList.RemoveAt(i);
             }

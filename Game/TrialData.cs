@@ -282,15 +282,15 @@ public class TrialData
 	/// </summary>
 	public int AllRewardNum{
 		get{
-			int num = 0;
+			int rewardNum = 0;
 			int state = 0;
 			for (int i = 0; i < RewardList.Count; i++)
             {
                 state = GetReciveStatue(RewardList[i], i);
 				if(state == 2)
-					num += RewardList[i].RewardNum;
+					rewardNum += RewardList[i].RewardNum;
 			}
-			return num;
+			return rewardNum;
 		}
 	}
 	/// <summary>

@@ -18,12 +18,12 @@ internal class TronTrailSectionList
 		{
 			// Index 0 is the newest section. For example, with a length of 8, _newIdx 2 and index
 			// 3, this gives -2, which wraps to 6.
-			int num = _newIdx - index - 1;
-			if (num < 0)
+			int slot = _newIdx - index - 1;
+			if (slot < 0)
 			{
-				num += _sections.Length;
+				slot += _sections.Length;
 			}
-			return _sections[num];
+			return _sections[slot];
 		}
 	}
 
@@ -65,10 +65,10 @@ internal class TronTrailSectionList
 	/// </summary>
 	public void FadeOut(float time)
 	{
-		int num = _oldIdx;
-		while (num != _newIdx)
+		int idx = _oldIdx;
+		while (idx != _newIdx)
 		{
-			if (_sections[num].time < time)
+			if (_sections[idx].time < time)
 			{
 				_oldIdx++;
 				Normalize(ref _oldIdx);
@@ -77,8 +77,8 @@ internal class TronTrailSectionList
 			{
 				break;
 			}
-			num++;
-			Normalize(ref num);
+			idx++;
+			Normalize(ref idx);
 		}
 	}
 

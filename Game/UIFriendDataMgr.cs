@@ -12,7 +12,7 @@ public class UIFriendDataMgr
     /// </summary>
     public bool HaveFriendTiLiToGet()
     {
-        int num = ViSealedXMLDB<VIPDatalist>.GetData(0).GetDataByLevel((int) Player.LocalPlayer.Property.VIPLevel).FriendGetEnergyNum;
+        int getLimit = ViSealedXMLDB<VIPDatalist>.GetData(0).GetDataByLevel((int) Player.LocalPlayer.Property.VIPLevel).FriendGetEnergyNum;
         int CurNum = 0;
         foreach (var item in Player.LocalPlayer.Property.FriendSelfPropertyList.Array)
         {
@@ -22,7 +22,7 @@ public class UIFriendDataMgr
             }
         }
         // At or over the limit, pending gifts are not counted.
-        if ((num - CurNum) <= 0)
+        if ((getLimit - CurNum) <= 0)
         {
             return false;
         }

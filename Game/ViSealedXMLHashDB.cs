@@ -115,17 +115,17 @@ public static class ViSealedXMLHashDB<DataT, DataCollectT> where DataT : ViSeale
 		// Positions come from LoadContent, so they match the list as loaded.
 		if (_IdIndex.ContainsKey(ID))
 		{
-			int num = _IdIndex[ID];
-			if (num >= 0)
+			int index = _IdIndex[ID];
+			if (index >= 0)
 			{
-				if (num < _contents.Datas.Count)
+				if (index < _contents.Datas.Count)
 				{
-					return _contents.Datas[num];
+					return _contents.Datas[index];
 				}
-				Debug.LogWarning((object)("cannot find data:" + ID + " index:" + num + " itemCount:" + _contents.Datas.Count + " dbType:" + typeof(DataT).Name));
+				Debug.LogWarning((object)("cannot find data:" + ID + " index:" + index + " itemCount:" + _contents.Datas.Count + " dbType:" + typeof(DataT).Name));
 				return _defaultData;
 			}
-			Debug.LogWarning((object)("cannot find data:" + ID + " index:" + num + " itemCount:" + _contents.Datas.Count + " dbType:" + typeof(DataT).Name));
+			Debug.LogWarning((object)("cannot find data:" + ID + " index:" + index + " itemCount:" + _contents.Datas.Count + " dbType:" + typeof(DataT).Name));
 			return _defaultData;
 		}
 		Debug.LogWarning((object)("cannot find data:" + ID + " index:0 itemCount:" + _contents.Datas.Count + " dbType:" + typeof(DataT).Name));
@@ -157,17 +157,17 @@ public static class ViSealedXMLHashDB<DataT, DataCollectT> where DataT : ViSeale
 		}
 		if (_IdIndex.ContainsKey(ID))
 		{
-			int num = _IdIndex[ID];
-			if (num >= 0)
+			int index = _IdIndex[ID];
+			if (index >= 0)
 			{
-				if (num < _contents.Datas.Count)
+				if (index < _contents.Datas.Count)
 				{
-					return _contents.Datas[num];
+					return _contents.Datas[index];
 				}
-				Debug.LogWarning((object)("cannot find data:" + ID + " index:" + num + " itemCount:" + _contents.Datas.Count + " dbType:" + typeof(DataT).Name));
+				Debug.LogWarning((object)("cannot find data:" + ID + " index:" + index + " itemCount:" + _contents.Datas.Count + " dbType:" + typeof(DataT).Name));
 				return _defaultData;
 			}
-			Debug.LogWarning((object)("cannot find data:" + ID + " index:" + num + " itemCount:" + _contents.Datas.Count + " dbType:" + typeof(DataT).Name));
+			Debug.LogWarning((object)("cannot find data:" + ID + " index:" + index + " itemCount:" + _contents.Datas.Count + " dbType:" + typeof(DataT).Name));
 			return _defaultData;
 		}
 		Debug.LogWarning((object)("cannot find data:" + ID + " index:0 itemCount:" + _contents.Datas.Count + " dbType:" + typeof(DataT).Name));
