@@ -158,10 +158,10 @@ public class GodBlessInfoCpt : BaseSubPanelComp
 		}
 
 		UIProgressBar bar = GetElement<UIProgressBar>(_attriGo, "Progress Bar");
-		int num = UIDataMgr.Ins.UIGodBless.GetGodBlessData(level).NeedNum;
+		int needNum = UIDataMgr.Ins.UIGodBless.GetGodBlessData(level).NeedNum;
 		// A NeedNum of zero shows a full bar and current/current text instead of dividing by zero.
-		bar.value = num == 0 ? 1 : (float)Player.LocalPlayer.GoldBlessNum / num;
-		GetElement<UILabel>(bar.gameObject, "lblValues").text = Player.LocalPlayer.GoldBlessNum + "/" + (num == 0 ? Player.LocalPlayer.GoldBlessNum : num);
+		bar.value = needNum == 0 ? 1 : (float)Player.LocalPlayer.GoldBlessNum / needNum;
+		GetElement<UILabel>(bar.gameObject, "lblValues").text = Player.LocalPlayer.GoldBlessNum + "/" + (needNum == 0 ? Player.LocalPlayer.GoldBlessNum : needNum);
 	}
 
 	/// <summary>

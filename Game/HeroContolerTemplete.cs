@@ -86,18 +86,18 @@ public class HeroContolerTemplete : BaseSubPanelComp
             _pet = _GetPlay (monsterData.PrefabName);
         }
 
-        // num mirrors the placement for the right side. For example, UIPOSX 120 and Angle 30 on
+        // sideSign mirrors the placement for the right side. For example, UIPOSX 120 and Angle 30 on
         // the left become -120 and -30 on the right.
-        int num;
+        int sideSign;
         if (talkStruct.Side == 1)
         {
             _pet.transform.parent = _leftAnchor.transform;
-            num = 1;
+            sideSign = 1;
         }
         else
         {
             _pet.transform.parent = _rightAnchor.transform;
-            num = -1;
+            sideSign = -1;
         }
         _pet.gameObject.SetActive (true);
         _animator = _pet.GetComponent<Animator>();
@@ -105,8 +105,8 @@ public class HeroContolerTemplete : BaseSubPanelComp
         // Layout is looked up by HeroTemplete, so each hero or monster template needs a
         // DialogUIData entry.
         var dialogData = ViSealedXMLHashDB<DialogUIData, DialogUIDataCollect>.Data(talkStruct.HeroTemplete);
-        _pet.transform.localPosition = new Vector3(dialogData.UIPOSX * num, dialogData.UIPOSY, dialogData.UIPOSZ);
-        _pet.transform.localRotation = Quaternion.Euler(0, dialogData.Angle * num, 0);
+        _pet.transform.localPosition = new Vector3(dialogData.UIPOSX * sideSign, dialogData.UIPOSY, dialogData.UIPOSZ);
+        _pet.transform.localRotation = Quaternion.Euler(0, dialogData.Angle * sideSign, 0);
         _pet.transform.localScale = Vector3.one * dialogData.Scale;
 
         // The model must share the UI object's layer or the UI camera will not render it.

@@ -128,36 +128,36 @@ public class HeroWingUpLevelComp : HeroWingBaseComp
         mIdList.Clear();
         if (mWingLevelUpData != null)
         {
-            int num = 0;
+            int slotCount = 0;
             // An item ID of 0 marks an unused slot. Filled slots are packed to the front, so
             // ItemID1 = 0 and ItemID2 = 5 puts item 5 in container 0.
             if (mWingLevelUpData.ItemID1 != 0)
             {
-                num++;
+                slotCount++;
                 mIdList.Add(mWingLevelUpData.ItemID1);
                 mNumList.Add(mWingLevelUpData.ItemNum1);
             }
             if (mWingLevelUpData.ItemID2 != 0)
             {
-                num++;
+                slotCount++;
                 mIdList.Add(mWingLevelUpData.ItemID2);
                 mNumList.Add(mWingLevelUpData.ItemNum2);
             }
             if (mWingLevelUpData.ItemID3 != 0)
             {
-                num++;
+                slotCount++;
                 mIdList.Add(mWingLevelUpData.ItemID3);
                 mNumList.Add(mWingLevelUpData.ItemNum3);
             }
 
             int index = 0;
-            for (; index < num; ++index)
+            for (; index < slotCount; ++index)
             {
                 GameObject container = MaterialContainers[index];
                 container.SetActive(true);
                 SetMaterial(container, mIdList[index], mNumList[index], OnMaterialClick);
             }
-            if(num > 0)
+            if(slotCount > 0)
             {
                 MaterialContainersGrid.repositionNow = true;
             }

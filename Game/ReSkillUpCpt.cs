@@ -308,12 +308,12 @@ public class ReSkillUpCpt : HeroSubUiBase, IUINohero {
     }
 
     private void RefreshPoint() {
-        int num = Player.LocalPlayer.SpellPoint;
-        LblSkillPoint.text = num.ToString();
+        int spellPoint = Player.LocalPlayer.SpellPoint;
+        LblSkillPoint.text = spellPoint.ToString();
         int max = ConstValue.SPELLPOINT_MAX.Value;
         // Below the cap, points regenerate, so the countdown is shown; at or above the cap it is
         // hidden.
-        if (num < max) {
+        if (spellPoint < max) {
             mIsBuying = true;
             LblCD.gameObject.SetActive(true);
 
@@ -322,8 +322,8 @@ public class ReSkillUpCpt : HeroSubUiBase, IUINohero {
             LblCD.gameObject.SetActive(false);
             mIsBuying = false;
         }
-        //num 为0的时候,点击button 生效,其余时候不能点击
-        BtnAddPoint.SetActive(num == 0);
+        //spellPoint 为0的时候,点击button 生效,其余时候不能点击
+        BtnAddPoint.SetActive(spellPoint == 0);
     }
 
     #endregion

@@ -394,9 +394,9 @@ public class UIBeastXunHua : MonoBehaviour
     /// </summary>
     void CreateItems()
     {
-        // num counts only the evolve material. With both items present the row shifts to x -70, so
+        // evolveCount counts only the evolve material. With both items present the row shifts to x -70, so
         // the two slots at 0 and 140 centre on 0.
-        int num = 0;
+        int evolveCount = 0;
         if (curStarLevelData.PieceID != 0)
         {
             CreateItem(curStarLevelData.PieceID, curStarLevelData.NeedPieceNum, 0);
@@ -405,10 +405,10 @@ public class UIBeastXunHua : MonoBehaviour
         if (curStarLevelData.EvolveMaterial != 0)
         {
             CreateItem(curStarLevelData.EvolveMaterial, curStarLevelData.EvolveNum, 1);
-            num++;
+            evolveCount++;
         }
 
-        tfItemParent.transform.localPosition = new Vector3(num * -70, -98, 0);
+        tfItemParent.transform.localPosition = new Vector3(evolveCount * -70, -98, 0);
     }
 
     /// <summary>

@@ -412,18 +412,18 @@ public class UISkillCDTemplate : BaseSubPanelComp
 		
 		// Rounds up whole seconds: 2.3 shows "3"; at 1 second or less one decimal is shown, for
 		// example "0.7".
-		int num = (int)process;
+		int shownSeconds = (int)process;
 		
-		if (process > num)
+		if (process > shownSeconds)
 		{
-			num += 1;
+			shownSeconds += 1;
 		}
 		
-		_timeLabel.text = num.ToString();
+		_timeLabel.text = shownSeconds.ToString();
 		
 		if (process > 1)
 		{
-			_timeLabel.text = num.ToString();
+			_timeLabel.text = shownSeconds.ToString();
 		}
 		else
 		{

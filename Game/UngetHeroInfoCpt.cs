@@ -564,20 +564,20 @@ public class UngetHeroInfoCpt : BaseSubPanelComp
     {
         // Maps rank to an effect slot from 0 to 4; ranks 11 and above all use slot 4, and unknown
         // ranks use 0.
-        int num = 0;
+        int effectSlot = 0;
         switch (_heroInfo.CurRank)
         {
-            case 1: num = 0; break;
-            case 2: case 3: case 4: num = 1; break;
-            case 5: case 6: case 7: num = 2; break;
-            case 8: case 9: case 10: num = 3; break;
-            case 11: case 12: case 13: num = 4; break;
-            case 14: case 15: case 16: num = 4; break;
-            case 17: case 18: case 19: num = 4; break;
+            case 1: effectSlot = 0; break;
+            case 2: case 3: case 4: effectSlot = 1; break;
+            case 5: case 6: case 7: effectSlot = 2; break;
+            case 8: case 9: case 10: effectSlot = 3; break;
+            case 11: case 12: case 13: effectSlot = 4; break;
+            case 14: case 15: case 16: effectSlot = 4; break;
+            case 17: case 18: case 19: effectSlot = 4; break;
             default:
-                num = 0; break;
+                effectSlot = 0; break;
         }
-        return num;
+        return effectSlot;
     }
 
     //获取当前标签

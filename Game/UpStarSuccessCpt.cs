@@ -231,19 +231,19 @@ public class UpStarSuccessCpt : BaseSubPanelComp
     {
         // Steps back one star to draw the pre-upgrade icon; star 1 wraps to star 5 of the previous
         // rank, e.g. rank 3 star 1 becomes rank 2 star 5.
-        int num = _heroInfo.StarUpData.StarNum - 1;
+        int prevStar = _heroInfo.StarUpData.StarNum - 1;
         int rankNum = _heroInfo.StarUpData.Rank;
-        if (num == 0)
+        if (prevStar == 0)
         {
             rankNum--;
-            num = 5;
+            prevStar = 5;
         }
         Transform tagItem = PlayerContainerFrom.transform.Find("P_UIRoleItemIcon");
         // Passing the existing icon, if found, lets the factory reuse it instead of adding another
         // on each open.
         tagItem = UIItemTempleteFactory.CreateItemTemplete(
             UICommon.GetConsumeItems(_heroInfo.Hero.ID, 102), Vector3.one * 0.9f,
-            Vector3.zero, PlayerContainerFrom.transform, rankNum, num, false, string.Empty, string.Empty, string.Empty, string.Empty, tagItem == null ? null : tagItem.gameObject).transform;
+            Vector3.zero, PlayerContainerFrom.transform, rankNum, prevStar, false, string.Empty, string.Empty, string.Empty, string.Empty, tagItem == null ? null : tagItem.gameObject).transform;
         tagItem.gameObject.SetActive(true);
         tagItem.localPosition = new Vector3(10f, 0f, 0);
         tagItem.GetComponent<BoxCollider>().enabled = false;
