@@ -779,11 +779,11 @@ public class NQuestGuideComponent : MonoBehaviour
             long newtime = targetTime - lTime;
             int minute, second;
             ViTickCount.GetTime(newtime, out minute, out second);
-            string flag = UICommon.WhiteStr;
+            string timeColor = UICommon.WhiteStr;
             if (_controlProperty.Flag > 0)
-                flag = UICommon.RedStr;
+                timeColor = UICommon.RedStr;
 
-            lblTime.text = String.Format("{0}{1}{2}:{3}[-]", UICommon.GetTextName(77270), flag, _SetTimeStr(minute), _SetTimeStr(second));
+            lblTime.text = String.Format("{0}{1}{2}:{3}[-]", UICommon.GetTextName(77270), timeColor, _SetTimeStr(minute), _SetTimeStr(second));
         }
         else
         {

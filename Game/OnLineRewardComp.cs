@@ -60,17 +60,17 @@ public class OnLineRewardComp : BaseSubPanelComp
         InitRewards();
 
         var endTime = Player.LocalPlayer.GetControlProperty(ControlType.TYPE_TOTAL_TIME).Time;
-        long num = 0; ;
+        long timeLeft = 0; ;
         // An end time of 0 means no countdown is set, so the buttons and labels keep their prefab
         // state.
         if (endTime == 0)
         {
             return;
         }
-        num = endTime - ViTimerInstance.SeverTime;
+        timeLeft = endTime - ViTimerInstance.SeverTime;
 
         // Time already reached: show the claim button instead of the countdown.
-        if (num <= 0)
+        if (timeLeft <= 0)
         {
 
 

@@ -101,8 +101,8 @@ public class OnLineRewardListTemplate : MonoBehaviour
         long time = Player.LocalPlayer.GetControlProperty(ControlType.CONTROL_TYPE_ACCTIMEREWARD).Time;
         // The step is ready once its minutes have passed since the stored start time.
         var endTime = time + ViTickCount.GetCount(0, this.minute, 0);
-        var num = endTime - ViTimerInstance.SeverTime;
-        if (num <= 0)
+        var timeLeft = endTime - ViTimerInstance.SeverTime;
+        if (timeLeft <= 0)
         {
             if (this.isGeted)
             {
@@ -123,7 +123,7 @@ public class OnLineRewardListTemplate : MonoBehaviour
             this.getedImgGo.SetActive(false);
             this.countDownTxt.gameObject.SetActive(true);
             // Both branches use the same format, so hours always show, e.g. 00:05:00.
-            this.countDownTxt.text = ViTickCount.Date(num).ToString(ViTickCount.Date(num).Hour > 0 ? "HH:mm:ss" : "HH:mm:ss");
+            this.countDownTxt.text = ViTickCount.Date(timeLeft).ToString(ViTickCount.Date(timeLeft).Hour > 0 ? "HH:mm:ss" : "HH:mm:ss");
         }
 
     }

@@ -243,15 +243,15 @@ public class UIArenaMainCpt : BaseSubPanelComp
         {
             for (int i = 0; i < ReceiveDataServantList.Count; i++)
             {
-                int num = data.Servants[i].Value;
+                int servantId = data.Servants[i].Value;
                 // Empty slots hold zero or less and add no power.
-                if (num <= 0)
+                if (servantId <= 0)
                 {
                     continue;
                 }
-                HeroProperty herop = (HeroProperty)Player.LocalPlayer.GetHero(num);
+                HeroProperty herop = (HeroProperty)Player.LocalPlayer.GetHero(servantId);
 
-                fightNum += UIDataMgr.Ins.HeroDataMgr.GetMyHeroFightPower(num);
+                fightNum += UIDataMgr.Ins.HeroDataMgr.GetMyHeroFightPower(servantId);
             }
         }
 

@@ -1319,7 +1319,7 @@ public class UIChouKaComponent : BaseSubPanelComp
 
                 int id = (int)_result.RewardList[i].ItemID;
                 int type = _result.RewardList[i].ItemType;
-                int num = (int)_result.RewardList[i].ItemCount;
+                int count = (int)_result.RewardList[i].ItemCount;
 
                 if (_result.RewardList[i].ItemType == (int)ResValueType.RES_VALUE_HERO)                 //英雄特殊处理
                 {
@@ -1375,7 +1375,7 @@ public class UIChouKaComponent : BaseSubPanelComp
                         string.Empty,
                         string.Empty,
                         string.Empty,
-                        num.ToString(),
+                        count.ToString(),
                         null);
                 }
 

@@ -154,7 +154,7 @@ public class UICombineItemComponent : BaseSubPanelComp
     public void SetCurrentAmount()
     {
         // Turns the slider position into a whole count. Example: 0.4 of 5 rounds to 2.
-        int num = Mathf.RoundToInt(UIProgressBar.current.value * _totalCombineAmount);
+        int amount = Mathf.RoundToInt(UIProgressBar.current.value * _totalCombineAmount);
         if (_totalCombineAmount == 0)
         {
             _toAmount = 0;
@@ -162,13 +162,13 @@ public class UICombineItemComponent : BaseSubPanelComp
             slider.value = 0;
 
         }
-        else if (num < 1)
+        else if (amount < 1)
         {
             _MinBtnOnClick(null);
         }
         else
         {
-            _toAmount = num;
+            _toAmount = amount;
         }
         _fromAmount = _data.ChipCount * _toAmount;
         combineAmount.text = string.Format(_GetTextName(70059), _toAmount);//[cfbd8d]可合成[ffef46]{0}[-][cfbd8d]个

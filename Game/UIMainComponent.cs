@@ -3159,11 +3159,11 @@ public class UIMainComponent : BaseWindow
             if (!UIDataMgr.Ins.TeamData.NotInTeam)
             {
                 godTeamSign.SetActive(true);
-                UILabel num = godTeamSign.transform.FindChild("Label").GetComponent<UILabel>();
-                num.text = UIDataMgr.Ins.TeamData.CurTeamDetailInfo.MemberList.Count.ToString();
+                UILabel countLabel = godTeamSign.transform.FindChild("Label").GetComponent<UILabel>();
+                countLabel.text = UIDataMgr.Ins.TeamData.CurTeamDetailInfo.MemberList.Count.ToString();
                 UISprite back = godTeamSign.transform.FindChild("Back").GetComponent<UISprite>();
                 // The badge background is 45 units wider than the member count label.
-                back.width = 45 + num.width; 
+                back.width = 45 + countLabel.width; 
             }
             else
             {
@@ -3422,11 +3422,11 @@ public class UIMainComponent : BaseWindow
                 teamInviteBtn.transform.localScale = Vector3.zero;
                 TweenScale.Begin(teamInviteBtn, 0.5f, Vector3.one);
             }
-            UILabel num = teamInviteBtn.transform.Find("Label").GetComponent<UILabel>();
-            num.text = UIDataMgr.Ins.TeamData.TeamInviteInfoList.Count.ToString();
+            UILabel countLabel = teamInviteBtn.transform.Find("Label").GetComponent<UILabel>();
+            countLabel.text = UIDataMgr.Ins.TeamData.TeamInviteInfoList.Count.ToString();
             UISprite back = teamInviteBtn.transform.Find("Back").GetComponent<UISprite>();
             // The count badge background is 35 units wider than its label.
-            back.width = 35 + num.width;
+            back.width = 35 + countLabel.width;
         }
         else
         {

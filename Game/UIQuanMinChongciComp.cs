@@ -129,11 +129,11 @@ public class UIQuanMinChongciComp : BaseSubPanelComp
         }
         else
         {
-            string num = string.Format("{0:0000}", PlayerAmount);
-            lblNumberOne.text = num[0].ToString();
-            lblNumberTwo.text = num[1].ToString();
-            lblNumberThree.text = num[2].ToString();
-            lblNumberFour.text = num[3].ToString();
+            string digits = string.Format("{0:0000}", PlayerAmount);
+            lblNumberOne.text = digits[0].ToString();
+            lblNumberTwo.text = digits[1].ToString();
+            lblNumberThree.text = digits[2].ToString();
+            lblNumberFour.text = digits[3].ToString();
         }
     }
 

@@ -78,9 +78,9 @@ public class UIScrollNumber : MonoBehaviour
 	{
 		// Linear interpolation by tween progress, e.g. from 10 to 20 at 0.5 shows 15; the value is
 		// truncated to an integer.
-		var num = (_endValue - _lastValue) * value + _lastValue;
+		var curValue = (_endValue - _lastValue) * value + _lastValue;
 
-		_robLab.text = $"{(int)num}";
+		_robLab.text = $"{(int)curValue}";
 	}
 
 	private void _shakeValue(UILabel lab)

@@ -933,8 +933,8 @@ public class UIShowBattleResultComponent : BaseSubPanelComp
         {
             this._ShowReward();
 
-            int num = LocalPlayerControler.Instance.servantsInfoBeforeBattle.Count;
-            for (int i = 0; i < num; i++)
+            int servantCount = LocalPlayerControler.Instance.servantsInfoBeforeBattle.Count;
+            for (int i = 0; i < servantCount; i++)
             {
                 if (!this._characters[i].activeInHierarchy)
                 {
@@ -1374,9 +1374,9 @@ public class UIShowBattleResultComponent : BaseSubPanelComp
     /// </summary>
     private void _ScaleOver(object obj)
     {
-        GameObject gameObject = (GameObject)obj;
+        GameObject rewardObj = (GameObject)obj;
 
-        int index = this._rewardList.IndexOf(gameObject);
+        int index = this._rewardList.IndexOf(rewardObj);
         if (index == this._rewardList.Count - 1)
         {
             this.Invoke("_ShowBattleResultOver", 0.2f);
@@ -1416,7 +1416,7 @@ public class UIShowBattleResultComponent : BaseSubPanelComp
 
             if (show)
             {
-                UILabel label = gameObject.transform.Find("RewardBtn/Label").GetComponent<UILabel>();
+                UILabel label = rewardObj.transform.Find("RewardBtn/Label").GetComponent<UILabel>();
                 label.gameObject.SetActive(true);
                 label.text = UICommon.SuperDeepBrownStr + this._GetTextName(77022) + "[-]";
             }

@@ -163,7 +163,7 @@ public class UISkyMonsterTeamCpt : BaseSubPanelComp
     {
         // Other members only; their order in PlayerList decides which slot each fills.
         var list = DataMng.GroupDetailInfo.PlayerList.FindAll(p => p.PlayerID != (long)Player.LocalPlayerID);
-        var num = list != null ? list.Count : 0;
+        var memberCount = list != null ? list.Count : 0;
         for (int i = 0; i < m_PlayersObj.Length; i++)
         {
             UILabel name = m_PlayersObj[i].transform.FindChild("Background/HeroName").GetComponent<UILabel>();
@@ -172,7 +172,7 @@ public class UISkyMonsterTeamCpt : BaseSubPanelComp
             GameObject nullObj = m_PlayersObj[i].transform.FindChild("Background/Null").gameObject;
             // Filled slots show icon, name and captain mark; the rest show a numbered placeholder,
             // e.g. slot index 1 shows the text plus "2".
-            if (i < num)
+            if (i < memberCount)
             {
                 icon.gameObject.SetActive(true);
                 name.text = list[i].PlayerName;
