@@ -113,8 +113,8 @@ public class DailyMainTaskItemComp : MonoBehaviour
 	{
 		SoundManager.Instance.PlayButtonClickSound();
 		cWndManager.Instance.OutCallActiveResidentWnd(WndModuleDefine.WNDMODULE.WND_ItemData);
-		UIItemTempleteData component = go.GetComponent<UIItemTempleteData>();
-		AllWndInstance.Instance.ItemDataWndInstance.SetData(component, go.transform);
+		UIItemTempleteData itemData = go.GetComponent<UIItemTempleteData>();
+		AllWndInstance.Instance.ItemDataWndInstance.SetData(itemData, go.transform);
 	}
 
 	private void OnEquipInfoOnClick(GameObject go)

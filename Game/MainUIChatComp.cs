@@ -124,8 +124,8 @@ public class MainUIChatComp : BaseSubPanelComp
         {
             ChatInfo info = ChannleList[i];
 
-            GameObject obj = null;
-            if (mChatItemDic.TryGetValue(info.chatId, out obj))
+            GameObject chatItem = null;
+            if (mChatItemDic.TryGetValue(info.chatId, out chatItem))
             {
                 
             }
@@ -146,13 +146,13 @@ public class MainUIChatComp : BaseSubPanelComp
                 // The template is active only while it is being cloned and is switched off again.
                 // The clone is switched on explicitly.
                 template.SetActive(true);
-                obj = NGUITools.AddChild(table.gameObject, template);
-                mChatItemDic.Add(info.chatId, obj);
+                chatItem = NGUITools.AddChild(table.gameObject, template);
+                mChatItemDic.Add(info.chatId, chatItem);
                 template.SetActive(false);
-                obj.SetActive(true);
+                chatItem.SetActive(true);
             }
 
-            UIChatItemComp chatComp = obj.GetComponent<UIChatItemComp>();
+            UIChatItemComp chatComp = chatItem.GetComponent<UIChatItemComp>();
             chatComp.SetContent(info);
         }
 

@@ -760,24 +760,24 @@ public class ReZhuJiCpt : HeroSubUiBase, IUINohero
 	
 	void SetBreathState(int index, bool value)
 	{
-		GameObject obj = BreathEffects[index];
+		GameObject breathEffect = BreathEffects[index];
 		if (value)
 		{
 			// Breath effects for other slots are made on demand by cloning slot 0's, so
 			// BreathEffects[0] must be assigned in the scene.
-			if (obj == null)
+			if (breathEffect == null)
 			{
 				GameObject src = BreathEffects[0] ;
-				obj = NGUITools.AddChild(EffectContainers[index], src);
+				breathEffect = NGUITools.AddChild(EffectContainers[index], src);
 				// The clone is scaled down to 1/320 on every axis after AddChild.
-				obj.transform.localScale = new Vector3(3.125e-3f,3.125e-3f,3.125e-3f);
-				BreathEffects[index] = obj ;
+				breathEffect.transform.localScale = new Vector3(3.125e-3f,3.125e-3f,3.125e-3f);
+				BreathEffects[index] = breathEffect ;
 			}
-			obj.SetActive(true);
+			breathEffect.SetActive(true);
 		}
-		else if (obj != null)
+		else if (breathEffect != null)
 		{
-			obj.SetActive(false);
+			breathEffect.SetActive(false);
 		}
 	}
 	

@@ -894,18 +894,18 @@ public class ReZhuJiDetailComp : MonoBehaviour
             }
         }
 
-        GameObject obj;
+        GameObject flyItemObj;
         if (new_flyItemView == null)
         {
-            obj = NGUITools.AddChild(FlyItemContainer, view.gameObject);
-            new_flyItemView = obj.GetComponent<ZhujiItemTemplateView>();
+            flyItemObj = NGUITools.AddChild(FlyItemContainer, view.gameObject);
+            new_flyItemView = flyItemObj.GetComponent<ZhujiItemTemplateView>();
             mFlyItemList.Add(new_flyItemView);
             new_flyItemView.BtnJianIcon.SetActive(false);
             new_flyItemView.ItemCailiaojihuoEffect.gameObject.SetActive(false);
         }
         else
         {
-            obj = new_flyItemView.gameObject;
+            flyItemObj = new_flyItemView.gameObject;
             // A reused shell gets a fresh copy of the clicked icon, since its previous one was
             // destroyed.
             GameObject itemIconObj = NGUITools.AddChild(new_flyItemView.ItemContainer, view.ItemTrans.gameObject);
@@ -925,21 +925,21 @@ public class ReZhuJiDetailComp : MonoBehaviour
             }
         }
 
-        obj.transform.position = view.gameObject.transform.position;
-        obj.transform.localScale = Vector3.one;
+        flyItemObj.transform.position = view.gameObject.transform.position;
+        flyItemObj.transform.localScale = Vector3.one;
 
         Hashtable ht = new Hashtable();
         ht["position"] = new Vector3(44, -42f, 0);
         ht["time"] = 0.25f;
         ht["easetype"] = iTween.EaseType.linear;
         ht["islocal"] = true;
-        iTween.MoveTo(obj, ht);
+        iTween.MoveTo(flyItemObj, ht);
 
         ht = new Hashtable();
         ht["time"] = 0.35f;
         ht["easetype"] = iTween.EaseType.linear;
         ht["scale"] = Vector3.zero;
-        iTween.ScaleTo(obj, ht);
+        iTween.ScaleTo(flyItemObj, ht);
         GameObject.Destroy(new_flyItemView.ItemTrans.gameObject, 0.35f);
     }
 
@@ -959,9 +959,9 @@ public class ReZhuJiDetailComp : MonoBehaviour
                 return view;
             }
         }
-        GameObject obj = NGUITools.AddChild(ExpUpEffectContainer, ExpUpEffectTemplateView.gameObject);
-        obj.name += "_" + count;
-        view = obj.GetComponent<ZhuJiExpUpEffectTemplateView>();
+        GameObject effectObj = NGUITools.AddChild(ExpUpEffectContainer, ExpUpEffectTemplateView.gameObject);
+        effectObj.name += "_" + count;
+        view = effectObj.GetComponent<ZhuJiExpUpEffectTemplateView>();
         mExpUpObjList.Add(view);
         return view;
     }

@@ -187,13 +187,13 @@ public class StoneItem : MonoBehaviour
     // ************** 展示页面 ***************
     public void InitToneContents()
     {
-        GameObject obj = transform.FindChild("unlock/show").gameObject;
+        GameObject showObj = transform.FindChild("unlock/show").gameObject;
         // On this page a stone shows its count. A click opens its details with the delete option;
         // an empty entry cannot be clicked.
         if (SelfPro.ID != 0)
         {
-            obj.SetActive(true);
-            obj.transform.Find("num").GetComponent<UILabel>().text = SelfPro.Count.ToString();
+            showObj.SetActive(true);
+            showObj.transform.Find("num").GetComponent<UILabel>().text = SelfPro.Count.ToString();
             DominateStoneLevelData data = UIDataMgr.Ins.UIMasterData.GetDominateStoneLevelDatasByTypeAndLevel(SelfPro.Type, SelfPro.Level);
             transform.FindChild("unlock/Icon").GetComponent<UISprite>().spriteName = data.Stone_ICON;
             transform.Find("Bg").GetComponent<UISprite>().spriteName = getSpriteName(data.Color);
@@ -202,7 +202,7 @@ public class StoneItem : MonoBehaviour
         }
         else
         {
-            obj.SetActive(false);
+            showObj.SetActive(false);
             transform.Find("Bg").GetComponent<UISprite>().spriteName = "Hui";
             transform.FindChild("unlock/Icon").gameObject.SetActive(false);
             UIEventListener.Get(gameObject).onClick =null;

@@ -91,7 +91,7 @@ public class TelvarelJieShuoMingCpt : BaseSubPanelComp
     /// </summary>
     void FillContent()
     {
-        GameObject obj;
+        GameObject itemObj;
         UILabel label;
 
         int count = _itemParent.transform.childCount;
@@ -99,18 +99,18 @@ public class TelvarelJieShuoMingCpt : BaseSubPanelComp
         {
             if (i < count)
             {
-                obj = _itemParent.transform.GetChild(i).gameObject;
+                itemObj = _itemParent.transform.GetChild(i).gameObject;
             }
             else
             {
                 if (count == 0) break;
-                obj = Object.Instantiate(_itemParent.transform.GetChild(0).gameObject, _itemParent.transform);
-                obj.transform.localPosition = _itemParent.transform.GetChild(i - 1).localPosition - new Vector3(0f, _gap, 0f);
-                obj.SetActive(true);
+                itemObj = Object.Instantiate(_itemParent.transform.GetChild(0).gameObject, _itemParent.transform);
+                itemObj.transform.localPosition = _itemParent.transform.GetChild(i - 1).localPosition - new Vector3(0f, _gap, 0f);
+                itemObj.SetActive(true);
             }
-            label = this.GetElement<UILabel>(obj, "Tittle");
+            label = this.GetElement<UILabel>(itemObj, "Tittle");
             label.text = _nameClassList[i].Tittle;
-            label = this.GetElement<UILabel>(obj, "Content");
+            label = this.GetElement<UILabel>(itemObj, "Content");
             label.text = _nameClassList[i].Content;
         }
     }

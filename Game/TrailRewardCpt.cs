@@ -124,29 +124,29 @@ public class TrailRewardCpt : BaseSubPanelComp
 			_itemList[i].SetActive(false);
 		}
 		//初始化UI列表
-		GameObject obj;
+		GameObject rowObj;
 		for(int i = 0 ; i < UIDataMgr.Ins.TrialDataNew.RewardList.Count ; i++)
 		{
 			// Pooled rows are reused; new ones are only cloned when the list grows.
 			if(i < _itemList.Count)
 			{
-				obj = _itemList[i];
+				rowObj = _itemList[i];
 			}
 			else
 			{
-				obj = GameObject.Instantiate(_templete) as GameObject;
-				_itemList.Add(obj);
+				rowObj = GameObject.Instantiate(_templete) as GameObject;
+				_itemList.Add(rowObj);
 			}
 			
 			// The row name holds its index; OnClickReciveOne parses it back, so it must stay a
 			// plain integer.
-			obj.name = i + "";
-			obj.transform.parent = _parent.transform;
-			obj.transform.localScale = Vector3.one;
-			obj.transform.localEulerAngles = Vector3.zero;
-			obj.transform.localPosition = new Vector3(0 , _gap * i , 0);
-			obj.SetActive(true);
-			FillItem(obj , i);
+			rowObj.name = i + "";
+			rowObj.transform.parent = _parent.transform;
+			rowObj.transform.localScale = Vector3.one;
+			rowObj.transform.localEulerAngles = Vector3.zero;
+			rowObj.transform.localPosition = new Vector3(0 , _gap * i , 0);
+			rowObj.SetActive(true);
+			FillItem(rowObj , i);
 		}
 		UILabel btnlabel = GetElement<UILabel>(_reciveBtn , "Label");
 		// With nothing claimable, the claim-all button is greyed and its effect hidden.

@@ -54,9 +54,9 @@ public class TransTriggerItem : BaseTriggerItem
 	public void BeginHeroShowEffect()
 	{
 		// The loaded object is used without a null check.
-		GameObject gameObject = ResourceMoudle.LoadGameObject("Effect_ChuanSongTeXiao", ResType.T_SkillEffect);
-		gameObject.SetActive(true);
-		gameObject.transform.localPosition = cCharacterManager.Player.RootPosition;
+		GameObject teleportEffect = ResourceMoudle.LoadGameObject("Effect_ChuanSongTeXiao", ResType.T_SkillEffect);
+		teleportEffect.SetActive(true);
+		teleportEffect.transform.localPosition = cCharacterManager.Player.RootPosition;
 	}
 
 	private void _OnHide()

@@ -1138,19 +1138,19 @@ public class UIFormationComponent : BaseWinPanel
     {
         FormationRoleCellData data = (FormationRoleCellData)dataElement;
 
-        UIFormationRoleCellComponent component = go.GetComponent<UIFormationRoleCellComponent>();
+        UIFormationRoleCellComponent cell = go.GetComponent<UIFormationRoleCellComponent>();
 
         HeroProperty node = new HeroProperty();
 
         if (_TryGetNode(data.TempleteID, ref node))
         {
-            component.initData(node, this);
+            cell.initData(node, this);
         }
-        component.InitHeadObj(node);
+        cell.InitHeadObj(node);
 
 		if(!_formationRoleCellDic.ContainsKey(data.TempleteID))
 		{
-			_formationRoleCellDic[data.TempleteID]=component;
+			_formationRoleCellDic[data.TempleteID]=cell;
 		}
 
     }

@@ -137,15 +137,15 @@ class UIItemTempleteFactory
                         UnityEngine.Component[] list = go.GetComponents(typeof(UnityEngine.MonoBehaviour));
                         for (int i = 0; i < list.Length;i++ )
                         {
-                            UnityEngine.MonoBehaviour component = list[i] as UnityEngine.MonoBehaviour;
-                            if (component is UIItemTempleteData||
-                                component is ItemHeadTemplete||
-                                component is GameObjectPoolIndication)
+                            UnityEngine.MonoBehaviour behaviour = list[i] as UnityEngine.MonoBehaviour;
+                            if (behaviour is UIItemTempleteData||
+                                behaviour is ItemHeadTemplete||
+                                behaviour is GameObjectPoolIndication)
                             {
                                 continue;
                             }
 
-                            UnityEngine.Object.DestroyImmediate(component);
+                            UnityEngine.Object.DestroyImmediate(behaviour);
                         }
 
                 go.transform.Find("Label").gameObject.SetActive(showName);
