@@ -59,13 +59,13 @@ public class ReplacePlateControl : MonoBehaviour {
         mLeftPlateName.text = UICommon.GetNameColorByRank(d1.Rank, SystemType.item) + UICommon.GetTextName(d1.NameID) + "[-]";
         IntensifyData id = UIDataMgr.Ins.NameplateDataMng.GetIntensifyDataByStrengthID((int)leftdata.StrengthID);
         string lvImageName = UIDataMgr.Ins.NameplateDataMng.ShowItemInfo(id.Level, true);
-        Transform obj = mLeftItemShow.Find("P_UIRoleItemIcon");
+        Transform itemIcon = mLeftItemShow.Find("P_UIRoleItemIcon");
         // Passes any existing "P_UIRoleItemIcon" child for reuse, so repeated calls don't stack
         // new icons under mLeftItemShow.
-        obj = UIItemTempleteFactory.CreateItemTemplete(UICommon.GetConsumeItems((int)leftdata.StrengthID, 110),Vector3.one * 0.73f, Vector3.zero, mLeftItemShow, 0, 0, false, string.Empty, string.Empty, string.Empty, lvImageName, (obj != null ? obj.gameObject : null), false).transform;
-        obj.gameObject.SetActive(true);
+        itemIcon = UIItemTempleteFactory.CreateItemTemplete(UICommon.GetConsumeItems((int)leftdata.StrengthID, 110),Vector3.one * 0.73f, Vector3.zero, mLeftItemShow, 0, 0, false, string.Empty, string.Empty, string.Empty, lvImageName, (itemIcon != null ? itemIcon.gameObject : null), false).transform;
+        itemIcon.gameObject.SetActive(true);
         // Turns off the icon's collider so the display icon takes no clicks.
-        obj.GetComponent<BoxCollider>().enabled = false;
+        itemIcon.GetComponent<BoxCollider>().enabled = false;
 
         mLeftUpName.text = UICommon.GetTextName(44);
         mLeftDownName.text = UICommon.GetTextName(45);
@@ -236,10 +236,10 @@ public class ReplacePlateControl : MonoBehaviour {
         mRightPlateName.text = UICommon.GetNameColorByRank(d1.Rank, SystemType.item) + UICommon.GetTextName(d1.NameID) + "[-]";
         IntensifyData id = UIDataMgr.Ins.NameplateDataMng.GetIntensifyDataByStrengthID((int)rightdata.StrengthID);
         string lvImageName = UIDataMgr.Ins.NameplateDataMng.ShowItemInfo(id.Level, true);
-        Transform obj = mRightItemShow.Find("P_UIRoleItemIcon");
-        obj = UIItemTempleteFactory.CreateItemTemplete(UICommon.GetConsumeItems((int)rightdata.StrengthID, 110),Vector3.one * 0.73f, Vector3.zero, mRightItemShow, 0, 0, false, string.Empty, string.Empty, string.Empty, lvImageName, (obj != null ? obj.gameObject : null), false).transform;
-        obj.gameObject.SetActive(true);
-        obj.GetComponent<BoxCollider>().enabled = false;
+        Transform itemIcon = mRightItemShow.Find("P_UIRoleItemIcon");
+        itemIcon = UIItemTempleteFactory.CreateItemTemplete(UICommon.GetConsumeItems((int)rightdata.StrengthID, 110),Vector3.one * 0.73f, Vector3.zero, mRightItemShow, 0, 0, false, string.Empty, string.Empty, string.Empty, lvImageName, (itemIcon != null ? itemIcon.gameObject : null), false).transform;
+        itemIcon.gameObject.SetActive(true);
+        itemIcon.GetComponent<BoxCollider>().enabled = false;
 
         mRightUpName.text = UICommon.GetTextName(44);
         mRightDownName.text = UICommon.GetTextName(45);

@@ -1145,14 +1145,14 @@ public class SkyMonsterModel
     //字符转换为整数
     private int _convertStrToNum(string str)
     {
-        string[] obj = str.Split(':');
-        if (obj.Length == 3)
+        string[] parts = str.Split(':');
+        if (parts.Length == 3)
         {
-            return (int)ViTickCount.GetCount(System.Int32.Parse(obj[0]), System.Int32.Parse(obj[1]), System.Int32.Parse(obj[2]));
+            return (int)ViTickCount.GetCount(System.Int32.Parse(parts[0]), System.Int32.Parse(parts[1]), System.Int32.Parse(parts[2]));
         }
         else
         {
-            return (int)ViTickCount.GetCount(System.Int32.Parse(obj[0]), System.Int32.Parse(obj[1]), 0);
+            return (int)ViTickCount.GetCount(System.Int32.Parse(parts[0]), System.Int32.Parse(parts[1]), 0);
         }
     }
 

@@ -587,13 +587,13 @@ public class UIHeroWingComp : BaseSubPanelComp
         // The effect prefab is loaded once and kept; later calls only replay it.
         if (WingActiveEffectContainer.transform.childCount == 0)
         {
-            GameObject obj = ResourceMoudle.LoadGameObject("Effect_UI_Wing_Activate", ResType.T_DynamicUIPrefab);
-            obj.transform.parent = WingActiveEffectContainer.transform;
-            obj.transform.localScale = Vector3.one;
-            obj.transform.localPosition = Vector3.zero;
-            NGUITools.SetLayer(obj, LayerMask.NameToLayer("NGUILayer"));
-            UICommon.SetPrefabEffectRenderQueue(obj, SelfPanel, 5);
-            obj.SetActive(true);
+            GameObject activateEffect = ResourceMoudle.LoadGameObject("Effect_UI_Wing_Activate", ResType.T_DynamicUIPrefab);
+            activateEffect.transform.parent = WingActiveEffectContainer.transform;
+            activateEffect.transform.localScale = Vector3.one;
+            activateEffect.transform.localPosition = Vector3.zero;
+            NGUITools.SetLayer(activateEffect, LayerMask.NameToLayer("NGUILayer"));
+            UICommon.SetPrefabEffectRenderQueue(activateEffect, SelfPanel, 5);
+            activateEffect.SetActive(true);
         }
 
         // Deactivate then activate so the effect's particles restart from the beginning.

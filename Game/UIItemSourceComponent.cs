@@ -214,13 +214,13 @@ public class UIItemSourceComponent : BaseSubPanelComp
 		item.AddReference();
 		item.transform.Find("Icon").gameObject.SetActive(false);
 		item.transform.Find("Rank").gameObject.SetActive(false);
-		GameObject obj = UIItemTempleteFactory.CreateItemTemplete(UICommon.GetConsumeItems(itemStruct.ID), Vector3.one * 0.81f, Vector3.zero, item.transform);
+		GameObject itemIcon = UIItemTempleteFactory.CreateItemTemplete(UICommon.GetConsumeItems(itemStruct.ID), Vector3.one * 0.81f, Vector3.zero, item.transform);
 		int itemNum = Player.LocalPlayer.GetItemCount(itemStruct.ID);
 		item.transform.Find("CurNum").GetComponent<UILabel>().text = string.Format(_GetTextName(500), itemNum.ToString());
 		UILabel tiliLabel = item.transform.Find("TiLi").GetComponent<UILabel>();
 		PlayerLevelStruct stru = ViSealedDB<PlayerLevelStruct>.Data((int)Player.LocalPlayer.Property.Level);
 		tiliLabel.text = _GetTextName(501) + UICommon.GetFormateNumStr(Player.LocalPlayer.Tili) + "/" + UICommon.GetFormateNumStr(stru.m_iStrengthMax);
-		item.transform.Find("Name").GetComponent<UILabel>().text = obj.transform.Find("Label").GetComponent<UILabel>().text;
+		item.transform.Find("Name").GetComponent<UILabel>().text = itemIcon.transform.Find("Label").GetComponent<UILabel>().text;
 		item.transform.Find("Sprite2").GetComponent<UISprite>().SetDimensions(30 + item.transform.Find("Name").GetComponent<UILabel>().width, 28);
 		
 		// An item with no source config still gets its header filled, but no rows are created.

@@ -735,13 +735,13 @@ public class UILadderReadyComponent : BaseSubPanelComp
         for (int i = 0; i < _buffs.Count; i++)
         {
             bool isBuy = _GetBuyBuffState(i);
-            GameObject obj = _buffs[i].transform.Find("BuyBtn").gameObject;
+            GameObject buyBtn = _buffs[i].transform.Find("BuyBtn").gameObject;
             if(isBuy)
             {
-                UILabel buttonLabel = obj.transform.Find("Label").GetComponent<UILabel>();
+                UILabel buttonLabel = buyBtn.transform.Find("Label").GetComponent<UILabel>();
                 buttonLabel.text = _GetTextName(77028);
                 UICommon.SetLabEffectByType(buttonLabel, LabType.GreyButton);
-                obj.transform.Find("Background").GetComponent<UISprite>().spriteName = "AnNiuHui";
+                buyBtn.transform.Find("Background").GetComponent<UISprite>().spriteName = "AnNiuHui";
             }
         }
     }

@@ -226,16 +226,16 @@ public class UILuckyWheelCpt : BaseSubPanelComp
                 continue;
             }
 
-            Transform obj = ListItems[i].transform.Find("P_UIRoleItemIcon");
+            Transform itemIcon = ListItems[i].transform.Find("P_UIRoleItemIcon");
 
             ConsumeItems itemData = DataMng.DetailData.LuckyWheelList.RewardList[i];
             string count = itemData.ItemCount.ToString();
             // Reuses the existing P_UIRoleItemIcon child when there is one, so repeated refreshes
             // do not stack new icons.
-            obj = UIItemTempleteFactory.CreateItemTemplete(itemData, Vector3.one*0.6f, Vector3.zero, ListItems[i].transform, 0, 0, false, string.Empty, string.Empty, string.Empty, count, obj == null? null : obj.gameObject, false).transform;
+            itemIcon = UIItemTempleteFactory.CreateItemTemplete(itemData, Vector3.one*0.6f, Vector3.zero, ListItems[i].transform, 0, 0, false, string.Empty, string.Empty, string.Empty, count, itemIcon == null? null : itemIcon.gameObject, false).transform;
 
-            obj.gameObject.SetActive(true);
-            UIEventListener.Get(obj.gameObject).onClick = OnClickRewardCallback;
+            itemIcon.gameObject.SetActive(true);
+            UIEventListener.Get(itemIcon.gameObject).onClick = OnClickRewardCallback;
         }
     }
 
@@ -263,18 +263,18 @@ public class UILuckyWheelCpt : BaseSubPanelComp
     //-----------------------------------------------------------------
     private void RefreshItemTickets()
     {
-        Transform obj = ItemInfoRoot.transform.Find("P_UIRoleItemIcon");
+        Transform itemIcon = ItemInfoRoot.transform.Find("P_UIRoleItemIcon");
         var count = DataMng.GetMaterialNum().ToString();
-        obj = UIItemTempleteFactory.CreateItemTemplete(UICommon.GetConsumeItems(9010008, 104, DataMng.GetMaterialNum(), string.Empty), Vector3.one * 0.7f, Vector3.zero, ItemInfoRoot.transform, 0, 0, false, string.Empty, string.Empty, string.Empty, count, obj == null ? null : obj.gameObject, false).transform;
+        itemIcon = UIItemTempleteFactory.CreateItemTemplete(UICommon.GetConsumeItems(9010008, 104, DataMng.GetMaterialNum(), string.Empty), Vector3.one * 0.7f, Vector3.zero, ItemInfoRoot.transform, 0, 0, false, string.Empty, string.Empty, string.Empty, count, itemIcon == null ? null : itemIcon.gameObject, false).transform;
 
-        obj.gameObject.SetActive(true);
-        UIEventListener.Get(obj.gameObject).onClick = OnClickTicketCallback;
-        ItemInfoTitle.text = UIItemTempleteFactory.GetName(obj.gameObject);
+        itemIcon.gameObject.SetActive(true);
+        UIEventListener.Get(itemIcon.gameObject).onClick = OnClickTicketCallback;
+        ItemInfoTitle.text = UIItemTempleteFactory.GetName(itemIcon.gameObject);
 
         // Both spin buttons copy the ticket item's icon, so the cost display matches the item
         // shown in the ticket slot.
-        RollOnceIconItem.spriteName = UIItemTempleteFactory.GetIcon(obj.gameObject).spriteName;
-        RollTenthIconItem.spriteName = UIItemTempleteFactory.GetIcon(obj.gameObject).spriteName;
+        RollOnceIconItem.spriteName = UIItemTempleteFactory.GetIcon(itemIcon.gameObject).spriteName;
+        RollTenthIconItem.spriteName = UIItemTempleteFactory.GetIcon(itemIcon.gameObject).spriteName;
     }
 
     //-----------------------------------------------------------------

@@ -480,9 +480,9 @@ public class UIMasterElementComponent : BaseSubPanelComp
             {
                 var item = reawrd.RewardList[i];
                 // Centres the items 140 apart. For 3 rewards the x positions are -140, 0 and 140.
-                var obj = UIItemTempleteFactory.CreateItemTemplete(item, Vector3.one * 0.8f, Vector3.zero + new Vector3(-70 * (reawrd.RewardList.Count - 1) + i * 140, 40, 0), treasurePanel.transform, 0, 0, true, string.Empty, string.Empty, string.Empty, item.ItemCount.ToString(), i < items.Count ? items[i] : null);
-                obj.SetActive(true);
-                UIEventListener.Get(obj).onClick = _ItemInfoOnClick;
+                var itemObj = UIItemTempleteFactory.CreateItemTemplete(item, Vector3.one * 0.8f, Vector3.zero + new Vector3(-70 * (reawrd.RewardList.Count - 1) + i * 140, 40, 0), treasurePanel.transform, 0, 0, true, string.Empty, string.Empty, string.Empty, item.ItemCount.ToString(), i < items.Count ? items[i] : null);
+                itemObj.SetActive(true);
+                UIEventListener.Get(itemObj).onClick = _ItemInfoOnClick;
             }
         }
     }

@@ -490,8 +490,8 @@ public class UINameplateCpt : ActivityBase
         }
         SetItemState(type, index, NameplateState.Add);
 
-        GameObject obj = GetButtonGameObjectByIndex(type, index);
-        Transform lockSign = obj.transform.Find("LockOpen");
+        GameObject buttonObj = GetButtonGameObjectByIndex(type, index);
+        Transform lockSign = buttonObj.transform.Find("LockOpen");
         if (lockSign != null)
         {
             lockSign.gameObject.SetActive(false);
@@ -503,12 +503,12 @@ public class UINameplateCpt : ActivityBase
     /// </summary>
     void AutoOpenPosition(NameplateType type, int index)
     {
-        GameObject obj = GetButtonGameObjectByIndex(type, index);
-        Transform lockSign = obj.transform.Find("LockOpen");
+        GameObject buttonObj = GetButtonGameObjectByIndex(type, index);
+        Transform lockSign = buttonObj.transform.Find("LockOpen");
         if (lockSign == null)
         {
             GameObject go = GameObject.Instantiate(LockGameObject) as GameObject;
-            go.transform.parent = obj.transform;
+            go.transform.parent = buttonObj.transform;
             go.transform.localEulerAngles = Vector3.zero;
             go.transform.localScale = Vector3.one;
             go.transform.localPosition = Vector3.zero;

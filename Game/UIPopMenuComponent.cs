@@ -127,8 +127,8 @@ public class UIPopMenuComponent : BaseSubPanelComp
 
     private void _AddItem(MenuItemStruct data,UIDelegate.Dele<int> itemDele,int index)
     {
-        GameObject obj = NGUITools.AddChild(_root, _templete);
-        UIPopMenuItem comp = UIPopMenuItem.Get(obj);
+        GameObject itemObj = NGUITools.AddChild(_root, _templete);
+        UIPopMenuItem comp = UIPopMenuItem.Get(itemObj);
         comp.gameObject.SetActive(true);
         comp.AddReference();
         comp.SetData(data);
@@ -136,7 +136,7 @@ public class UIPopMenuComponent : BaseSubPanelComp
         comp.AddEventListener();
         Vector3 deltaVec = _GetDeltaVector(index);
         comp.name = data.Icon;
-        obj.transform.localPosition = deltaVec;
+        itemObj.transform.localPosition = deltaVec;
         _menuItemList.Add(comp);
     }
 
