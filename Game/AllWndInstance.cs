@@ -20,8 +20,8 @@ public class AllWndInstance
 	/// </summary>
 	public AllWndInstance()
 	{
-		WndModuleDefine.WNDMODULE[] array = (WndModuleDefine.WNDMODULE[])Enum.GetValues(typeof(WndModuleDefine.WNDMODULE));
-		foreach (WndModuleDefine.WNDMODULE one in array)
+		WndModuleDefine.WNDMODULE[] modules = (WndModuleDefine.WNDMODULE[])Enum.GetValues(typeof(WndModuleDefine.WNDMODULE));
+		foreach (WndModuleDefine.WNDMODULE one in modules)
 		{
 			// Enum values that share one number give the same key from ToString, so such aliases
 			// collapse into one entry rather than throwing.

@@ -122,16 +122,16 @@ public class ExpeditionModel
     /// </summary>
     public string GetQiPaoText(int hero_id)
     {
-        ExpeditionDialogueData[] array = ViSealedXMLHashDB<ExpeditionData, ExpeditionDataCollect>.Datas[UICommon.FIRST_INDEX].ExpeditionDialogueSection.ExpeditionDialogueDatas;
-        if (array == null)
+        ExpeditionDialogueData[] dialogues = ViSealedXMLHashDB<ExpeditionData, ExpeditionDataCollect>.Datas[UICommon.FIRST_INDEX].ExpeditionDialogueSection.ExpeditionDialogueDatas;
+        if (dialogues == null)
         {
             return null;
         }
 
         ExpeditionDialogueData data = null;
-        for (int i = 0; i < array.Length; i++)
+        for (int i = 0; i < dialogues.Length; i++)
         {
-            data = array[i];
+            data = dialogues[i];
             if (data.HeroID == hero_id)
             {
                 // Talk holds comma-separated text IDs, and one is picked at random. Range's int

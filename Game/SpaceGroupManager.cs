@@ -135,10 +135,10 @@ public class SpaceGroupManager
         }
         else
         {
-            SpaceTrigglesGroup data2 = new SpaceTrigglesGroup();
-            data2.TransPairList.Add(data);
-            data2.SpaceID = spaceID;
-            _dic[spaceID] = data2;
+            SpaceTrigglesGroup group = new SpaceTrigglesGroup();
+            group.TransPairList.Add(data);
+            group.SpaceID = spaceID;
+            _dic[spaceID] = group;
         }
     }
 

@@ -3206,19 +3206,19 @@ public class UIBattleComponent : NBaseWindow
         float x;
         float y;
         // Positions are stored as "x,y" integer strings.
-        string[] array = ConstValue.HeroImageStartPos.Value.Split(new char[]
+        string[] coords = ConstValue.HeroImageStartPos.Value.Split(new char[]
         {
             ','
         });
-        x = (float)Convert.ToInt32(array[0]);
-        y = (float)Convert.ToInt32(array[1]);
+        x = (float)Convert.ToInt32(coords[0]);
+        y = (float)Convert.ToInt32(coords[1]);
         this._energySkillPhoto.transform.localPosition = new Vector3(x + offsetX, y + offsetY, 0f);
-        array = ConstValue.HeroImageEndPos.Value.Split(new char[]
+        coords = ConstValue.HeroImageEndPos.Value.Split(new char[]
         {
             ','
         });
-        x = (float)Convert.ToInt32(array[0]);
-        y = (float)Convert.ToInt32(array[1]);
+        x = (float)Convert.ToInt32(coords[0]);
+        y = (float)Convert.ToInt32(coords[1]);
         iTween.MoveTo(this._energySkillPhoto.gameObject, iTween.Hash(new object[]
         {
             "position",

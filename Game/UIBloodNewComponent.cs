@@ -154,11 +154,11 @@ public class UIBloodNewComponent : BaseSubPanelComp
 
         Player.LocalPlayer.Property.HeroPropertyList.UpdateArrayCallbackList.Attach(_ServantCallback, OnHeroPropertyUpdate);
 
-        Dictionary<ViStreamInt32, ViReceiveDataDictionaryNode<ViStreamInt32, ReceiveDataHeroProperty>> array = Player.LocalPlayer.Property.HeroPropertyList.Array;
+        Dictionary<ViStreamInt32, ViReceiveDataDictionaryNode<ViStreamInt32, ReceiveDataHeroProperty>> heroProperties = Player.LocalPlayer.Property.HeroPropertyList.Array;
         // Stays 0 when the hero is not in the property list, so every bond counts as not
         // activated.
         m_iBloodFlag = 0;
-        foreach (var item in array)
+        foreach (var item in heroProperties)
         {
             if (item.Value.Property.TemplateId == m_iHeroId)
             {

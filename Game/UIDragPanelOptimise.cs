@@ -1544,13 +1544,13 @@ public class UIDragPanelOptimise : IgnoreTimeScale
 	/// </summary>
 	public static int GetIndex(GameObject go)
 	{
-		string[] array = go.name.Split(new char[]
+		string[] parts = go.name.Split(new char[]
 		{
 			'_'
 		});
-		if (array.Length == 2)
+		if (parts.Length == 2)
 		{
-			return Convert.ToInt32(array[1]);
+			return Convert.ToInt32(parts[1]);
 		}
 		return -1;
 	}

@@ -270,10 +270,10 @@ public class UITaskComponent : BaseSubPanelComp
                     }
                     else
                     {
-                        ChapterData data2 = ChapterDataManager.Instance.GetData((uint)data.ChapterID);
-                        if (ChapterDataManager.Instance.ChapterDataBySequence.ContainsKey(data2.Sequence + 1) && nowChapterId >= ChapterDataManager.Instance.ChapterDataBySequence[data2.Sequence + 1].ID)
+                        ChapterData chapter = ChapterDataManager.Instance.GetData((uint)data.ChapterID);
+                        if (ChapterDataManager.Instance.ChapterDataBySequence.ContainsKey(chapter.Sequence + 1) && nowChapterId >= ChapterDataManager.Instance.ChapterDataBySequence[chapter.Sequence + 1].ID)
                         {
-                            missionData = dictionary[ChapterDataManager.Instance.ChapterDataBySequence[data2.Sequence + 1].ID][1];
+                            missionData = dictionary[ChapterDataManager.Instance.ChapterDataBySequence[chapter.Sequence + 1].ID][1];
                         }
                     }
                     if (missionData != null)
@@ -1137,10 +1137,10 @@ public class UITaskComponent : BaseSubPanelComp
             }
         }
         SpaceData spaceData = ViSealedXMLHashDB<SpaceData, SpaceDataCollect>.Data(data.SpaceDataID);
-        SpaceCheckData data2 = spaceData.CheckData.Data;
-        taskRoot.estimateLabels[0].GetComponent<UILabel>().text = UICommon.GetVictoryEstimateInfoRequest(data2.VictoryCondition, data2.VictoryConditionPar1, data2.VictoryConditionPar2);
-        taskRoot.estimateLabels[1].GetComponent<UILabel>().text = UICommon.GetEstimateInfoRequest(data2.StarCondition1, data2.StarCondition1Par1, data2.StarCondition1Par2);
-        taskRoot.estimateLabels[2].GetComponent<UILabel>().text = UICommon.GetEstimateInfoRequest(data2.StarCondition2, data2.StarCondition2Par1, data2.StarCondition2Par2);
+        SpaceCheckData checkData = spaceData.CheckData.Data;
+        taskRoot.estimateLabels[0].GetComponent<UILabel>().text = UICommon.GetVictoryEstimateInfoRequest(checkData.VictoryCondition, checkData.VictoryConditionPar1, checkData.VictoryConditionPar2);
+        taskRoot.estimateLabels[1].GetComponent<UILabel>().text = UICommon.GetEstimateInfoRequest(checkData.StarCondition1, checkData.StarCondition1Par1, checkData.StarCondition1Par2);
+        taskRoot.estimateLabels[2].GetComponent<UILabel>().text = UICommon.GetEstimateInfoRequest(checkData.StarCondition2, checkData.StarCondition2Par1, checkData.StarCondition2Par2);
         int starMask = 0;
         MissionProperty missionProperty;
         int count = 0;
@@ -1188,7 +1188,7 @@ public class UITaskComponent : BaseSubPanelComp
             {
                 return t.ID == data.SpaceHero;
             });
-            string[] array = (ConstValue.GameIPFlag.Value == 0) ? spaceHeroData.Description.Split(new char[]
+            string[] descParts = (ConstValue.GameIPFlag.Value == 0) ? spaceHeroData.Description.Split(new char[]
 			{
 				'|'
 			}) : spaceHeroData.Description1.Split(new char[]
@@ -1197,15 +1197,15 @@ public class UITaskComponent : BaseSubPanelComp
 			});
             taskRoot.middleLeft.effectStyle = UILabel.Effect.None;
             taskRoot.middleRight.applyGradient = false;
-            for (int l = 0; l < array.Length; l++)
+            for (int l = 0; l < descParts.Length; l++)
             {
                 if (l == 0)
                 {
-                    taskRoot.middleLeft.text = UICommon.SuperDeepBrownStr + array[l] + "[-]";
+                    taskRoot.middleLeft.text = UICommon.SuperDeepBrownStr + descParts[l] + "[-]";
                 }
                 else if (l == 1)
                 {
-                    taskRoot.middleRight.text = array[1];
+                    taskRoot.middleRight.text = descParts[1];
                 }
             }
             // Each label is laid out right after the one before it by adding its width, since the
