@@ -172,20 +172,20 @@ public class DailyMainTaskItemComp : MonoBehaviour
 				{
 					inShowNum = false;
 				}
-				Transform transform = this.itemsList[i].transform.Find("P_UIRoleItemIcon");
+				Transform itemIcon = this.itemsList[i].transform.Find("P_UIRoleItemIcon");
 				// The existing "P_UIRoleItemIcon" child, if there is one, is passed in so the
 				// factory can reuse it rather than start from scratch on every refresh, at 0.72
 				// scale.
-				transform = UIItemTempleteFactory.CreateItemTemplete(UICommon.GetConsumeItems(list[i]), Vector3.one * 0.72f, Vector3.zero, this.itemsList[i].transform, 0, 0, false, string.Empty, string.Empty, string.Empty, (!inShowNum) ? string.Empty : list[i].Num.ToString(), (!(transform == null)) ? transform.gameObject : null, false).transform;
-				transform.Find("RightDown").GetComponent<UILabel>().fontSize = 26;
-				transform.gameObject.SetActive(true);
+				itemIcon = UIItemTempleteFactory.CreateItemTemplete(UICommon.GetConsumeItems(list[i]), Vector3.one * 0.72f, Vector3.zero, this.itemsList[i].transform, 0, 0, false, string.Empty, string.Empty, string.Empty, (!inShowNum) ? string.Empty : list[i].Num.ToString(), (!(itemIcon == null)) ? itemIcon.gameObject : null, false).transform;
+				itemIcon.Find("RightDown").GetComponent<UILabel>().fontSize = 26;
+				itemIcon.gameObject.SetActive(true);
 				if (list[i].Type == 106)
 				{
-					UIEventListener.Get(transform.gameObject).onClick = new UIEventListener.VoidDelegate(this.OnEquipInfoOnClick);
+					UIEventListener.Get(itemIcon.gameObject).onClick = new UIEventListener.VoidDelegate(this.OnEquipInfoOnClick);
 				}
 				else
 				{
-					UIEventListener.Get(transform.gameObject).onClick = new UIEventListener.VoidDelegate(this._ItemInfoOnClick);
+					UIEventListener.Get(itemIcon.gameObject).onClick = new UIEventListener.VoidDelegate(this._ItemInfoOnClick);
 				}
 			}
 			else
@@ -205,15 +205,15 @@ public class DailyMainTaskItemComp : MonoBehaviour
 		{
 			inShowNum = false;
 		}
-		Transform transform = parent.Find("P_UIRoleItemIcon");
-		transform = UIItemTempleteFactory.CreateItemTemplete(UICommon.GetConsumeItems(data), Vector3.one * 0.72f, Vector3.zero, parent, 0, 0, false, string.Empty, string.Empty, string.Empty, (!inShowNum) ? string.Empty : data.Num.ToString(), (!(transform == null)) ? transform.gameObject : null, false).transform;
+		Transform itemIcon = parent.Find("P_UIRoleItemIcon");
+		itemIcon = UIItemTempleteFactory.CreateItemTemplete(UICommon.GetConsumeItems(data), Vector3.one * 0.72f, Vector3.zero, parent, 0, 0, false, string.Empty, string.Empty, string.Empty, (!inShowNum) ? string.Empty : data.Num.ToString(), (!(itemIcon == null)) ? itemIcon.gameObject : null, false).transform;
 		if (data.Type == 106)
 		{
-			UIEventListener.Get(transform.gameObject).onClick = new UIEventListener.VoidDelegate(this.OnEquipInfoOnClick);
+			UIEventListener.Get(itemIcon.gameObject).onClick = new UIEventListener.VoidDelegate(this.OnEquipInfoOnClick);
 		}
 		else
 		{
-			UIEventListener.Get(transform.gameObject).onClick = new UIEventListener.VoidDelegate(this._ItemInfoOnClick);
+			UIEventListener.Get(itemIcon.gameObject).onClick = new UIEventListener.VoidDelegate(this._ItemInfoOnClick);
 		}
 	}
 
