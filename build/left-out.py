@@ -60,20 +60,19 @@ def main():
     first = git('rev-list', '--max-parents=0', 'HEAD').split()[-1]
     # A first-commit file renamed since (a piece named by what it holds, a file moved) counts under its
     # present path: the renames are followed commit by commit, oldest first.
-    where = {p: p for p in git('ls-tree', '-r', '--name-only', first).splitlines() if p.endswith('.cs')}
-    now = {p: p for p in where}
+    present = {p for p in git('ls-tree', '-r', '--name-only', first).splitlines() if p.endswith('.cs')}
     for line in git('log', '--reverse', '-M', '--diff-filter=R', '--name-status', '--format=',
                     first + '..HEAD').splitlines():
         if line.startswith('R'):
             _, old, new = line.split('\t')
-            if old in now:
-                now[new] = now.pop(old)
-                where[now[new]] = new
-    first_files = sorted(where.values())
+            if old in present:
+                present.remove(old)
+                present.add(new)
+    first_files = sorted(present)
     # The game's own missing classes (the other files in Game/) may wait, like the first commit's files, on
     # files still left out.
     files = first_files + sorted(p for p in git('ls-files', 'Game').splitlines()
-                                 if p.endswith('.cs') and p not in where.values())
+                                 if p.endswith('.cs') and p not in present)
     out = dict((p, '# ' + r) for p, r in kept.items())
     with tempfile.NamedTemporaryFile('w', suffix='.txt', delete=False) as tmp:
         name = tmp.name
