@@ -88,6 +88,8 @@ public class ZipArchiver : MonoBehaviour
     private static bool IsInsideFolder(string folderPath, string targetPath)
     {
         string basePath = Path.GetFullPath(string.IsNullOrEmpty(folderPath) ? "." : folderPath);
+        if (!basePath.EndsWith(Path.DirectorySeparatorChar.ToString()))
+            basePath += Path.DirectorySeparatorChar;
         string fullPath = Path.GetFullPath(targetPath);
         return fullPath.StartsWith(basePath, StringComparison.Ordinal);
     }
