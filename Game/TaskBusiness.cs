@@ -294,13 +294,12 @@ public class TaskBusiness
 
     private void TriggerBack(string TriggerID)
     {
-        // The guide only starts when TriggerID is non-empty. AddTaskTrigger is still called with
-        // an empty id, and Convert.ToInt32 on an empty string throws FormatException.
+        // The guide starts and the trigger is added only when TriggerID is non-empty.
         if (TriggerID != string.Empty)
         {
             WayGuideManangerN.Instance.Start(Convert.ToInt32(TriggerID));
+            TriggerMnanager.Instance.AddTaskTrigger(Convert.ToInt32(TriggerID));
         }
-        TriggerMnanager.Instance.AddTaskTrigger(Convert.ToInt32(TriggerID));
     }
 
     /// <summary>

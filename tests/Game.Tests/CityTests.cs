@@ -104,4 +104,20 @@ public class CityTests : IDisposable
 			Assert.NotNull(GameObject.Find("TaskTrigger_10101").GetComponent<TaskTrigger>());
 		}
 	}
+
+	/// <summary>
+	/// A Talk task with no trigger (an empty Param1) runs with no guide and no trigger.
+	/// </summary>
+	[Fact]
+	public void TalkTaskWithNoTriggerRuns()
+	{
+		using (new LoginTests.Started())
+		{
+			LoginTests.EnterMainCity("talker");
+			TaskBusiness tasks = UIDataMgr.Ins.TaskBusinessData;
+			TaskTableData talk = new TaskTableData { Key = 100030, Condition = "Talk", Param1 = "" };
+			tasks.DoTask(new TaskDataStruct { TableData = talk });
+			Assert.Same(talk, tasks.CurrentTask);
+		}
+	}
 }
