@@ -178,7 +178,7 @@ public class ZipArchiver : MonoBehaviour
                     }
                     else
                     {
-                        directoryName = string.Empty;
+                        directoryName = dstFolderPath;
                     }
 
                     if (fileName != string.Empty)
@@ -369,7 +369,7 @@ public class ZipArchiver : MonoBehaviour
             return;
         }
 
-        StartCoroutine(__UnSpecialZipFile(Path.GetDirectoryName(dstFileFullPath), _zipEntityFileName, Path.GetFileName(dstFileFullPath), new MemoryStream(srcBytes), new MemoryStream(srcBytes)));
+        StartCoroutine(__UnSpecialZipFile(Path.GetDirectoryName(dstFileFullPath) + "/", _zipEntityFileName, Path.GetFileName(dstFileFullPath), new MemoryStream(srcBytes), new MemoryStream(srcBytes)));
     }
 
 
@@ -403,7 +403,7 @@ public class ZipArchiver : MonoBehaviour
             return;
         }
 
-        StartCoroutine(__UnSpecialZipFile(Path.GetDirectoryName(dstFileFullPath), _zipEntityFileName, Path.GetFileName(dstFileFullPath), File.OpenRead(zipFilePath), File.OpenRead(zipFilePath)));
+        StartCoroutine(__UnSpecialZipFile(Path.GetDirectoryName(dstFileFullPath) + "/", _zipEntityFileName, Path.GetFileName(dstFileFullPath), File.OpenRead(zipFilePath), File.OpenRead(zipFilePath)));
     }
 
     public void UnSpecialZipFile(string dstFolderPath, string _zipEntityFileName, string _targetFile, string zipFilePath)

@@ -82,6 +82,20 @@ namespace Game.Tests
             Assert.Equal("yes", File.ReadAllText(dst + "ok.txt"));
         }
 
+        [Fact]
+        public void ZipArchiverUnzipsOneEntryToTheFileItIsGiven()
+        {
+            string dst = Path.Combine(root, "res", "patch-version.txt");
+            Directory.CreateDirectory(Path.GetDirectoryName(dst));
+            byte[] zip = MakeZip(("version.txt", "1.0.7"));
+
+            ZipArchiver archiver = ZipArchiver.instance;
+            archiver.UnSpecialZipFile(dst, "version.txt", zip);
+            RunUntilDone(archiver);
+
+            Assert.Equal("1.0.7", File.ReadAllText(dst));
+        }
+
         // Test-side subclass that notes iTween's "oncomplete" call on the game's menu button.
         class MenuButton : UIMainMenuBtnComponent
         {
