@@ -9,9 +9,9 @@ public abstract class AIDecisionNode_SkillExecModule_EnemyBase : AIDecisionNode_
     {
         get
         {
-            // Enemy nodes report disposition processing only when the config sets
+            // Enemy nodes report disposition processing only when the config does not set
             // Skip_AIDisposition.
-            if (true == Host.Config.Skip_AIDisposition)
+            if (false == Host.Config.Skip_AIDisposition)
             {
                 return true;
             }
