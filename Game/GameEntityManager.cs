@@ -85,8 +85,7 @@ public static class GameEntityManager
 
         if (_AllLevelGameEntities.ContainsKey(kGameUnit.ID))
         {
-            GameBattleEntity old_kGameUnit = _AllLevelGameEntities[kGameUnit.ID] as GameBattleEntity;
-            old_kGameUnit.CleanEntity();
+            EraseGameEntity(kGameUnit.ID);
         }
 
         if (kGameUnit.IsBuffMonster == false && kGameUnit.IsBattleBeast == false && kGameUnit.IsBattleGuardianEntity == false)

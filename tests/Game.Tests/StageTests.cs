@@ -123,6 +123,21 @@ namespace Game.Tests
             Assert.Equal(100, bandit.HP);
         }
 
+        // The bandit's battle entity added again under its ID (a respawn) takes the first one's place: the first
+        // leaves the lists the battle ticks and the lookup.
+        [Fact]
+        public void AnEntityAddedAgainUnderItsIdReplacesTheFirst()
+        {
+            EnterStage();
+            GameBattleEntity first = GameEntityManager.Get(Bandit);
+            GameBattleEntity again = new GameBattleEntity(Bandit);
+            again.SetInfo(new GameEntityInfo { _ID = Bandit, _TemplateID = 20001 });
+            GameEntityManager.Add(again);
+            Assert.Same(again, GameEntityManager.Get(Bandit));
+            Assert.DoesNotContain(first, GameEntityManager.AliveEntitieList);
+            Assert.DoesNotContain(first, GameEntityManager.AllLevelEntitieList);
+        }
+
         // The person's push on the on-screen joystick (the scene's ETCJoystick, which the input registers as it
         // starts) walks the Knight in their hands up the screen toward the bandit, by its main controller's free
         // move; the release stops it there.
