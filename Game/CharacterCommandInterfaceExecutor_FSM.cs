@@ -244,10 +244,10 @@ public class CharacterCommandInterfaceExecutor_FSM : iCharacterCommandInterfaceE
         if (TargetCharacterID == 0)
         {
             PMHelper.SetFsmParamter(MainControllerModule, FSM_Character_Variable_Name.NPC_FsmVarName_NPC_AttackTarget_CharacterID_string, cCharacterManager.ErrorUniqueCharacterIDStr);
-            // Here the event is sent before the target position is set, so a state that reads the
-            // position on entry sees the older value.
-            PMHelper.SendEvent(MainControllerModule, FSM_Character_Event_Name.NPC_Command_EventName_NPC_Command_Direct_Attack_Event);
+            // The target position is set before the event, so a state that reads the position on
+            // entry sees this command's value.
             PMHelper.SetFsmParamter(MainControllerModule, FSM_Character_Variable_Name.NPC_FsmVarName_NPC_AttackTarget_Position_Vec3, Master.RootPosition);            
+            PMHelper.SendEvent(MainControllerModule, FSM_Character_Event_Name.NPC_Command_EventName_NPC_Command_Direct_Attack_Event);
         }
         else
         {
@@ -255,8 +255,8 @@ public class CharacterCommandInterfaceExecutor_FSM : iCharacterCommandInterfaceE
             if(TargetCharacter == null)
             {
                 PMHelper.SetFsmParamter(MainControllerModule, FSM_Character_Variable_Name.NPC_FsmVarName_NPC_AttackTarget_CharacterID_string, cCharacterManager.ErrorUniqueCharacterIDStr);
-                PMHelper.SendEvent(MainControllerModule, FSM_Character_Event_Name.NPC_Command_EventName_NPC_Command_Direct_Attack_Event);
                 PMHelper.SetFsmParamter(MainControllerModule, FSM_Character_Variable_Name.NPC_FsmVarName_NPC_AttackTarget_Position_Vec3, Master.RootPosition);
+                PMHelper.SendEvent(MainControllerModule, FSM_Character_Event_Name.NPC_Command_EventName_NPC_Command_Direct_Attack_Event);
             }
             else
             {

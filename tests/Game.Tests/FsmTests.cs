@@ -112,5 +112,21 @@ namespace Game.Tests
             EngineHost.RunFrames(3);
             Assert.True(mTarget.HP < hp);
         }
+
+        // A skill command with no target (ID 0) after one at the target: the skill state takes the attacker's own
+        // place as the target position, not the target's the earlier command left.
+        [Fact]
+        public void ACommandWithNoTargetFiresAtTheAttackersPlace()
+        {
+            EnterBattle();
+            mAttacker.CommandInterfaceAgent.Attack_AICommand(10001, SkillControllerContextManager.DistributeSkillUniqueID(), mTarget.ID,
+                Vector3.zero, null, 0, false);
+            EngineHost.RunFrames(3);
+            int unique = SkillControllerContextManager.DistributeSkillUniqueID();
+            mAttacker.CommandInterfaceAgent.Attack_AICommand(10001, unique, 0ul, Vector3.zero, null, 0, false);
+            SkillControllerContext skill = SkillControllerContextManager.GetSkillControllerContext(unique);
+            Assert.Equal(mAttacker.RootPosition, (Vector3)typeof(SkillControllerContext)
+                .GetField("mSkillTargetPosition", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(skill));
+        }
     }
 }
