@@ -3,6 +3,8 @@
 using System;
 using System.Reflection;
 using System.Threading;
+using HutongGames.PlayMaker;
+using HutongGames.PlayMaker.Actions;
 using UnityEngine;
 using Xunit;
 
@@ -127,6 +129,31 @@ namespace Game.Tests
             SkillControllerContext skill = SkillControllerContextManager.GetSkillControllerContext(unique);
             Assert.Equal(mAttacker.RootPosition, (Vector3)typeof(SkillControllerContext)
                 .GetField("mSkillTargetPosition", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(skill));
+        }
+
+        // The buff-group check of a character named by its string ID (VerifyBattleEntityHasBuffGroupByStrID) answers
+        // Yes for a buff of the asked group on it, a group its template's number is not.
+        [Fact]
+        public void TheBuffGroupCheckByStringIdAnswersByTheBuffsGroup()
+        {
+            EnterBattle();
+            BuffCreator.Create(1, 1).Start(new BuffStruct3 { ID = 30001, BuffGroup = 7, LifeTime = 300 }, 1, mTarget, 0);
+            PlayMakerFSM check = new GameObject("check").AddComponent<PlayMakerFSM>();
+            check.Fsm = new Fsm
+            {
+                States = new[]
+                {
+                    new FsmState { Name = "Check", Actions = new FsmStateAction[] { new VerifyBattleEntityHasBuffGroupByStrID {
+                            BattleEntityID = cCharacterManager.GetCharacterStringIDFromUlongID(mTarget.ID), BuffGroup = 7,
+                            VerifyIsYes = new FsmEvent("YES"), VerifyIsNo = new FsmEvent("NO") } },
+                        Transitions = new[] { new FsmTransition { FsmEvent = new FsmEvent("YES"), ToState = "Yes" },
+                            new FsmTransition { FsmEvent = new FsmEvent("NO"), ToState = "No" } } },
+                    new FsmState { Name = "Yes" },
+                    new FsmState { Name = "No" },
+                },
+            };
+            EngineHost.RunFrame();
+            Assert.Equal("Yes", check.ActiveStateName);
         }
     }
 }

@@ -97,7 +97,7 @@ public class VerifyBattleEntityHasBuffGroupByStrID : FsmStateAction
             return;
         }
 
-        if (bt.HasBuffTemplateGroup(BuffGroup.Value))
+        if (bt.HasBuffGroup(BuffGroup.Value))
         {
             if (!FsmEvent.IsNullOrEmpty(VerifyIsYes))
             {
