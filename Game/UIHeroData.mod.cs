@@ -174,7 +174,7 @@ public class UIHeroData
     }
 
     /// <summary>
-    /// OtherDetailProperty is not updated here. That matters for EnemyTeamFightNum, which reads it.
+    /// OtherDetailProperty is not updated here; EnemyTeamFightNum reads the lineup from the heroes.
     /// </summary>
     public void SetBattleHeroInfo(BattleHeroInfo info)
     {
@@ -215,7 +215,7 @@ public class UIHeroData
                 return 0;
             }
 
-            Dictionary<long, AttributeList> dic = AttributeControler.Instance.BattleHeroAttrs(_otherDetailProperty.HeroInfo);
+            Dictionary<long, AttributeList> dic = AttributeControler.Instance.BattleHeroAttrs(_otherPlayerHeroList[0].OtherProperty.HeroInfo);
             for (int i = 0; i < _otherPlayerHeroList.Count; i++)
             {
                 id = _otherPlayerHeroList[i].ID;

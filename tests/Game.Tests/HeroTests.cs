@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Threading;
+using TLProtocol.Data;
 using UnityEngine;
 using Xunit;
 
@@ -118,6 +119,19 @@ public class HeroTests : IDisposable
 		Assert.Contains(heroes, hero => hero.Hero.ID == 1002 && !hero.IsOwn);
 		Assert.DoesNotContain(heroes, hero => hero.Hero.ID == 10000101);
 		Assert.Empty(_exceptions);
+	}
+
+	[Fact]
+	public void EnemyTeamFightNumOfALineupSumsItsHeroesPower()
+	{
+		// An opponent's lineup with its attributes cached: the Knight (hero ID 7) at power 120.
+		var info = new BattleHeroInfo
+		{
+			HeroList = new List<HeroProperty> { new HeroProperty { ID = 7, TemplateId = 1001, Level = 3 } },
+			HeroAttr = new List<BattleAttrList> { new BattleAttrList { List = new List<BattleAttr> { new BattleAttr { Type = (sbyte)PropertyIndex.FightPower, Value = 120 } } } },
+		};
+		UIDataMgr.Ins.HeroData.SetBattleHeroInfo(info);
+		Assert.Equal(120, UIDataMgr.Ins.HeroData.EnemyTeamFightNum);
 	}
 
 	[Fact]
