@@ -333,7 +333,7 @@ public class UIMateInfo : MonoBehaviour
     void _QualityUp(GameObject go)
     {
         SoundManager.Instance.PlayButtonClickSound();
-        if (_info.Quality >= 0)
+        if (_info.Quality >= (int)CharacterConfigDefine.ServantQuality.QUALITY_MAX)
         {
             cWndManager.Instance.OutCallActiveResidentWnd(WndModuleDefine.WNDMODULE.WND_TouchNotice);
             AllWndInstance.Instance.TouchNoticeWndInstance.ShowMessage(string.Empty, "已经是最高品质，无法提升");
