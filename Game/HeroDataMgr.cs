@@ -856,8 +856,8 @@ public class ReMyHero : ReHero
 }
 
 /// <summary>
-/// An opponent's hero, built from the battle data. It is never counted as owned by the local
-/// player.
+/// An opponent's hero, built from the battle data. It counts as owned, so its level, star, rank
+/// and ID are the opponent's.
 /// </summary>
 public class ReOtherHero : ReHero
 {
@@ -868,6 +868,7 @@ public class ReOtherHero : ReHero
     public ReOtherHero(HeroStruct hs, HeroProperty hp, BattleHeroInfo heroInfo)
         : base(hs, hp)
     {
+        m_bIsOwn = true;
         m_bIsMySelf = false;
         m_otherHeroInfo = heroInfo;
     }

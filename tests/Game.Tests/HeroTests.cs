@@ -135,6 +135,16 @@ public class HeroTests : IDisposable
 	}
 
 	[Fact]
+	public void OpponentsHeroFromALineupReadsItsOwnLevelAndID()
+	{
+		var info = new BattleHeroInfo { HeroList = new List<HeroProperty> { new HeroProperty { ID = 7, TemplateId = 1001, Level = 3 } } };
+		UIDataMgr.Ins.HeroDataMgr.SetBattleHeroInfo(info);
+		ReHero knight = UIDataMgr.Ins.HeroDataMgr.OtherPlayerHeroList[0];
+		Assert.Equal(3, knight.CurLevel);
+		Assert.Equal(7L, knight.ID);
+	}
+
+	[Fact]
 	public void BagSortsTheItemsIntoTheirTabsByViewType()
 	{
 		UIMainWnd main = EnterMainCity(_started);
