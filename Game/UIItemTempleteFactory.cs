@@ -89,16 +89,19 @@ class UIItemTempleteFactory
             {
                 if (amount >= 0)
                 {
-                    // nameplateinData is dereferenced right after this lookup, so a missing record
-                    // here throws before the null check below is reached.
+                    // With no intensify record for the id and level, the icon keeps the resolved id
+                    // and rank and shows no corner text.
                     nameplateinData = UIDataMgr.Ins.NameplateDataMng.GetIntensifyDataByBaseInfoID(id, amount % 100);
-                    baseInfoData = UIDataMgr.Ins.NameplateDataMng.GetBaseInfoDataByTypeAndRank(nameplateinData.Type, nameplateinData.Rank);
-                    if (nameplateinData != null && baseInfoData != null)
+                    if (nameplateinData != null)
                     {
-                        id = nameplateinData.ID;
+                        baseInfoData = UIDataMgr.Ins.NameplateDataMng.GetBaseInfoDataByTypeAndRank(nameplateinData.Type, nameplateinData.Rank);
+                        if (nameplateinData != null && baseInfoData != null)
+                        {
+                            id = nameplateinData.ID;
+                        }
+                        rightDownStr = UIDataMgr.Ins.NameplateDataMng.ShowItemInfo(nameplateinData.Level, true);
+                        rank = nameplateinData.Rank;
                     }
-                    rightDownStr = UIDataMgr.Ins.NameplateDataMng.ShowItemInfo(nameplateinData.Level, true);
-                    rank = nameplateinData.Rank;
                 }
                 else if (amount == -2)
                 {

@@ -311,4 +311,17 @@ public class HeroTests : IDisposable
 		LoginTests.Until(() => _started.Server.Log.Contains("Player.DominateLingQiLevelUp(1, 1)"));
 		Assert.Empty(_exceptions);
 	}
+
+	// An inscription's icon at a level its table lacks (inscription 1 has levels 0 and 1): the icon is
+	// still built, on the inscription's own rank.
+	[Fact]
+	public void InscriptionIconAtALevelWithoutAnIntensifyRecordIsStillBuilt()
+	{
+		UIMainWnd main = EnterMainCity(_started);
+		object icon = typeof(UIMainWnd).Assembly.GetType("UIItemTempleteFactory").GetMethod("CreateItemTemplete").Invoke(null, new object[] {
+			UICommon.GetConsumeItems(1, (int)ResValueType.RES_VALUE_MASTER_PLATE, 2), Vector3.one, Vector3.zero, _Wnd(main, "Anchors"),
+			0, 0, false, "", "", "", "", null, false, null, UICommon.PlaySoundType.Click });
+		Assert.Equal(1, ((GameObject)icon).GetComponent<UIItemTempleteData>().Rank);
+		Assert.Empty(_exceptions);
+	}
 }
