@@ -58,8 +58,7 @@ public class SevenDayPanelRS : ActivityBase
         // breaks for the label.
         lblTitle.text = activityData.Note.Replace("\\n", "\n");
         List<FestivalInfoStruct> datas = GetData();
-        // The map must be cleared before Begin so each reused row is stored again with the step it
-        // now shows.
+        // The map is cleared before Begin, so only rows the new list refreshes are in it.
         _dataDic.Clear();
         svView.Begin<FestivalInfoStruct>(datas, _OnRefreshCallback, 4);
     }
@@ -105,12 +104,9 @@ public class SevenDayPanelRS : ActivityBase
             signReceive.SetActive(true);
         }
 
-        // Rows are reused while scrolling, so an object already in the map keeps its first step
-        // here. Stale steps are avoided only because InitWinData clears the map before every
-        // rebuild.
-        if(!_dataDic.ContainsKey(go)){
-            _dataDic[go] = infoStruct.StepData.Step;
-        }
+        // Rows are reused while scrolling, so the step stored for this object is replaced by the
+        // one it now shows.
+        _dataDic[go] = infoStruct.StepData.Step;
     }
 
     private void InitRewards(int rewardid, UIGrid parent)
