@@ -149,14 +149,12 @@ public class UIMailDataComponent : BaseSubPanelComp
         Content.GetComponent<BoxCollider>().size = new Vector3(Content.width, Content.height, 1);
         Content.GetComponent<BoxCollider>().center = new Vector3(Content.width / 2, -Content.height / 2, 0);
 
+        _rewardItems.Clear();
         if (mail.RewardStr != string.Empty)
         {
             // RewardStr is "type,id,count" entries joined by ';'; a malformed entry throws from
             // Convert.
             string[] itemStr = mail.RewardStr.Split(';');
-            // The list is cleared only on this branch, so items from an earlier mail stay when the
-            // new mail has no rewards.
-            _rewardItems.Clear();
             for (int i = 0; i < itemStr.Length; i++)
             {
                 string[] itemFields = itemStr[i].Split(',');

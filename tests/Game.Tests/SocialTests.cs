@@ -201,4 +201,20 @@ public class SocialTests : IDisposable
 		Assert.Equal("On", label.text);
 		Assert.Equal(1f, SoundManager.UIVolume);
 	}
+
+	/// <summary>
+	/// The mail window given a mail with an item, then a mail without: the second takes none of the
+	/// first's items, so its reward label is hidden as for any mail without rewards.
+	/// </summary>
+	[Fact]
+	public void AMailWithoutRewardsAfterOneWithRewardsTakesNoneOfItsItems()
+	{
+		_NewPlayer("reader");
+		cWndManager.Instance.OutCallActiveResidentWnd(WndModuleDefine.WNDMODULE.WND_MailData);
+		UIMailDataWnd mail = AllWndInstance.Instance.MailDataWndInstance;
+		mail.SetMailData(new TLProtocol.Data.MailProperty { MailIndex = 2, MailID = 1, Context = "Welcome", RewardStr = "101,20001,2" });
+		EngineHost.RunFrame();
+		mail.SetMailData(new TLProtocol.Data.MailProperty { MailIndex = 1, MailID = 1, Context = "Welcome", RewardStr = string.Empty });
+		Assert.False(mail.WndRootGameobject.transform.Find("Anchors/AnchorCenter/MailData/RewardLabel").gameObject.activeSelf);
+	}
 }
