@@ -54,12 +54,12 @@ public class UILessMoreButtonGroup : MonoBehaviour
     {
         if (UIDataMgr.Ins.TaskBusinessData.GetCurrentTask()[0].TableData.ID < ConstValue.LessMoreTask.Value)
         {
-            m_bLessMore = false;
+            m_bLessMore = true;
             _OnBtnClick(m_pMain);
         }
         else if (UIDataMgr.Ins.TaskBusinessData.GetCurrentTask()[0].TableData.ID == ConstValue.LessMoreTask.Value)
         {
-            m_bLessMore = true;
+            m_bLessMore = false;
             _OnBtnClick(m_pMain);
         }
     }
