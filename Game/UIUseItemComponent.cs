@@ -60,11 +60,6 @@ public class UIUseItemComponent : BaseSubPanelComp
         multipleCountTxt = transform.Find("AnchorCenter/ItemSourcePanel/Right/MultipleCountTxt").GetComponent<UILabel>();
 
         _sellBtn = transform.Find("AnchorCenter/ItemSourcePanel/Right/BuyBtn").gameObject;
-
-        if (ViSealedDB<ItemStruct>.Data(_id).m_Type.Value == Convert.ToInt32(ItemType.ZHEN_ITEM))
-        {
-            transform.Find("AnchorCenter/AmountSet/UseSlider").GetComponent<BoxCollider>().enabled = false;
-        }
     }
 
     public override void AddEventListener()
@@ -89,6 +84,10 @@ public class UIUseItemComponent : BaseSubPanelComp
     public void SetData(int id, int amount)
     {
         _id = id;
+        if (ViSealedDB<ItemStruct>.Data(_id).m_Type.Value == Convert.ToInt32(ItemType.ZHEN_ITEM))
+        {
+            transform.Find("AnchorCenter/AmountSet/UseSlider").GetComponent<BoxCollider>().enabled = false;
+        }
         _itemName.text = UICommon.GetTextName(ViSealedDB<ItemStruct>.Data(id).NameLocalID);
         int itemCount = Player.LocalPlayer.GetItemCount(id);
         _itemAmount.text = string.Format(_GetTextName(439), itemCount);
