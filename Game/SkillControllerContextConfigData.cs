@@ -1681,13 +1681,13 @@ public class SkillControllerContextConfigData
                 }
             case TargetFilterType.FILTERTYPE_FRIENDLOSEHPMAXPERCENTEXSELF:///技能目标需要治疗的有失血数值或者百分比的目标,排除自身
                 {
-                    _LockedTarget = GameWorldInstanceGlobal.GetFriendByLostHP2(masterID);
+                    _LockedTarget = GameWorldInstanceGlobal.GetFriendByLostHPPercent2(masterID);
                     _LockedTarget = (_LockedTarget != 0) ? ((_LockedTarget == masterID) ? 0 : _LockedTarget) : _LockedTarget;
                     break;
                 }
             case TargetFilterType.FILTERTYPE_FRIENDLOSEHPMAXVALUEEXSELF:
                 {
-                    _LockedTarget = GameWorldInstanceGlobal.GetFriendByLostHPPercent2(masterID);
+                    _LockedTarget = GameWorldInstanceGlobal.GetFriendByLostHP2(masterID);
                     _LockedTarget = (_LockedTarget != 0) ? ((_LockedTarget == masterID) ? 0 : _LockedTarget) : _LockedTarget;
                 }
                 break;

@@ -22,14 +22,20 @@ namespace Game.Tests
 
         public void Dispose()
         {
-            // Leaving the stage: the characters go back to their pools and the entities with them.
+            // Leaving the stage: the characters go back to their pools and the entities with them;
+            // the pools let their objects go while they live, so the next case's spawn makes new ones.
             foreach (iCharacterControllerBaseInterface character in mSpawned)
             {
                 character.UnbindCharacter();
                 cCharacterManager.Instance.DiscardCharacterInstance(character);
             }
             if (mSpawned.Count > 0)
+            {
                 GameEntityManager.ClearAllLevelBattleEntity();
+                PoolManager.Instance.KillAllUnusedPool();
+                GameObjectPoolManager.Instance.ProcessAllDiscardGameObject();
+                GameObjectPoolManager.Instance.ClearAllPool();
+            }
             SetDispatcherState(cGameChiefDispatcher.MainState.NOTREADY);
             GameApplication.Instance = null;
             NguiTests.ForgetGameUi();
@@ -96,6 +102,27 @@ namespace Game.Tests
             Assert.Equal(monster.ID, hero.LastSkillExportTarget);
             Assert.Equal(monster.ID, taunted.NearestEnemy);
             Assert.Equal(taunter.ID, taunted.LastSkillExportTarget);
+        }
+
+        // The friend-heal filters that leave the caster out: the percent filter picks the friend
+        // missing the largest share of its HP, the value filter the one missing the most HP.
+        [Fact]
+        public void ExcludeSelfLostHPFiltersPickByPercentAndByValue()
+        {
+            StartBattleSystems();
+            iCharacterControllerBaseInterface caster = SpawnNpc(501, 2001, 0f, true);
+            iCharacterControllerBaseInterface halfLost = SpawnNpc(502, 2001, 1f, true);
+            iCharacterControllerBaseInterface bigLost = SpawnNpc(503, 2001, 2f, true);
+            GameEntityManager.Get(halfLost.ID).SetHP(50);
+            GameEntityManager.Get(bigLost.ID).OnSetHpMax(900);
+            GameEntityManager.Get(bigLost.ID).SetHP(900);
+            ulong target = 0;
+            bool self = false, multi = false;
+
+            SkillControllerContextConfigData.TargetFilter(caster, SkillControllerContextConfigData.TargetFilterType.FILTERTYPE_FRIENDLOSEHPMAXPERCENTEXSELF, 0, 0f, ref target, ref self, ref multi);
+            Assert.Equal(halfLost.ID, target);
+            SkillControllerContextConfigData.TargetFilter(caster, SkillControllerContextConfigData.TargetFilterType.FILTERTYPE_FRIENDLOSEHPMAXVALUEEXSELF, 0, 0f, ref target, ref self, ref multi);
+            Assert.Equal(bigLost.ID, target);
         }
 
         static void RunFramesUntil(Func<bool> done)
