@@ -70,17 +70,19 @@ public class HayBattleCompMgr : MonoBehaviour
             Init();
         }
 
-        // An unknown name leaves the current effect unset.
-        if (!m_MapBattlesenceEffect.TryGetValue(strEffectName, out m_pCurBattleSenceEffect))
+        // An unknown name leaves the current effect as it is.
+        HayBattleSenceEffect pNewBattleSenceEffect;
+        if (!m_MapBattlesenceEffect.TryGetValue(strEffectName, out pNewBattleSenceEffect))
             return;
 
-        if (null == m_pCurBattleSenceEffect)
+        if (null == pNewBattleSenceEffect)
             return;
 
 
-        // Hides the overlay before reactivating it, so the new effect starts fresh from its first
-        // frame.
+        // Stops the previous effect and hides the overlay before reactivating it, so the new
+        // effect starts fresh from its first frame.
         CloseCurSenceEffect();
+        m_pCurBattleSenceEffect = pNewBattleSenceEffect;
 
         if (!m_objAlpha.activeInHierarchy)
         {

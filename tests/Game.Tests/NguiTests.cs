@@ -273,5 +273,28 @@ namespace Game.Tests
             Assert.Equal(0f, sprite.alpha);
             Assert.False(effect.enabled);
         }
+
+        // The battle overlay's manager: showing a second effect while the first plays stops the
+        // first and plays the second.
+        [Fact]
+        public void SecondBattleSenceEffectStopsTheFirst()
+        {
+            GameObject root = new GameObject("BattleComp");
+            GameObject alpha = new GameObject("AlphaCross");
+            alpha.transform.parent = root.transform;
+            alpha.AddComponent<UISprite>();
+            HayBattleSenceEffect first = alpha.AddComponent<HayBattleSenceEffect>();
+            HayBattleSenceEffect second = alpha.AddComponent<HayBattleSenceEffect>();
+            second.m_strEffectName = "SenceEffect2";
+            HayBattleCompMgr mgr = root.AddComponent<HayBattleCompMgr>();
+            EngineHost.RunFrame();
+
+            mgr.ShowSenceEffectByName("SenceEffect1");
+            EngineHost.RunFor(0.1f);
+            mgr.ShowSenceEffectByName("SenceEffect2");
+
+            Assert.False(first.enabled);
+            Assert.True(second.enabled);
+        }
     }
 }
