@@ -267,10 +267,6 @@ public class UISkillCompoent : UIRoleBoardLeftBase
 
     private void _ShowSkillInfo(uint skillId,bool isOpen,int skillLevel)
     {
-        // The item list is rebuilt before the early return, so row highlights follow a new click
-        // even when skillId is 0.
-        _BindItems();
-
         if(skillId == 0)
         {
             return;
@@ -279,6 +275,10 @@ public class UISkillCompoent : UIRoleBoardLeftBase
         _curSkillId = skillId;
         _curSkillIsOpen = isOpen;
         _curSkillLevel = skillLevel;
+
+        // The item list is rebuilt once the clicked skill is current, so row highlights follow a
+        // new click.
+        _BindItems();
 
         SpellStruct3 spellStruct = ViSealedDB<SpellStruct3>.Data(skillId);
         string effectString = string.Format("[e0d39d]{0}[-]", ViSealedDB<SkillLocalStruct>.Data(int.Parse(spellStruct.LocalID)).Name);
