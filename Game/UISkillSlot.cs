@@ -51,7 +51,7 @@ public class UISkillSlot : MonoBehaviour
     private void SetData(SpellStruct3 data)
     {
         int serLv = LocalPlayerControler.Instance.GetLocalServantLevel();
-        int serLearnLv = 10;
+        int serLearnLv = AttributeControler.Instance.GetSkillLevel(LocalPlayerControler.Instance.LocalPlayer.GetMainHero(), data.ID);
         var isOpened = LocalPlayerControler.Instance.GetLocalServantLevel() >= _levelLimit;
 
         _skillIcon.atlas = (isOpened) ? NormalAtlas : GreyAtlas;
