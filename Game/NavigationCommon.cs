@@ -193,19 +193,31 @@ public class NavigationCommon  {
         // base is tested.
         float _Distance = Vector3.Distance(_From, _To);
         Vector3 _Result = _Base;
+        // From the start (true) each clear sample replaces the result until the first blocked or
+        // groundless one after it; from the end (false) the first clear sample is taken.
+        bool _Found = false;
         const float _StepLenght = 0.5f;          //危险检测物之间的检测间距
         for (float _CurStepLenght = 0f; _CurStepLenght <= _Distance; _CurStepLenght += _StepLenght) {
             Vector3 p = _Base + _Dir * _CurStepLenght;
             if (IsBlock(p.x, p.z)) {
+                if (_Found) {
+                    break;
+                }
                 continue;
             }
             float height = GetGroundHeight(p.x, p.z);
             if (height == ERRORGROUNDHEIGHT) {
+                if (_Found) {
+                    break;
+                }
                 continue;
             }
             p.y = height;
             _Result = p;
-            break;
+            _Found = true;
+            if (!_BaseFromPos) {
+                break;
+            }
         }
         return _Result;
     }

@@ -168,6 +168,34 @@ namespace Game.Tests
             Assert.Equal(stopped, knight.RootPosition);
         }
 
+        // A row of ten walkable 0.3 cells along X with the sixth (x 1.5 to 1.8) blocked: the farthest reachable
+        // point from the start toward the far end is the last clear 0.5 sample before the block, x 1.1.
+        [Fact]
+        public void ThePathsValidGroundStopsAtTheLastClearSampleBeforeABlock()
+        {
+            UnityLayerAndTags.InitLayerMask();
+            int[] grid = new int[10];
+            for (int i = 0; i < grid.Length; ++i)
+                grid[i] = i == 5 ? 0 : NavigationDataDefine.NavLayer;
+            NavigationCommon.AStarData = grid;
+            NavigationCommon.AStarDataLenghtX = 10;
+            NavigationCommon.AStarDataLenghtZ = 1;
+            NavigationCommon.UpperLeft = new Vector3(0f, 0f, 0.3f);
+            NavigationCommon.UpperRight = new Vector3(3f, 0f, 0.3f);
+            try
+            {
+                Vector3 found = NavigationCommon.TryGetValidGroundPositionByPath(new Vector3(0.1f, 0f, 0.1f), new Vector3(2.6f, 0f, 0.1f));
+                Assert.Equal(1.1f, found.x, 3);
+                Assert.Equal(0.1f, found.z, 3);
+            }
+            finally
+            {
+                NavigationCommon.AStarData = null;
+                NavigationCommon.AStarDataLenghtX = NavigationCommon.AStarDataLenghtZ = 0;
+                NavigationCommon.UpperLeft = NavigationCommon.UpperRight = Vector3.zero;
+            }
+        }
+
         // With the level's FSM events (its condition check started, every enemy born, the auto-victory settle), the
         // check settles nothing while the bandit lives, settles the level as won once it is dead, and the settle
         // sends the win to the server (FinishBattle, until it answers).
