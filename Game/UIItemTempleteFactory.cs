@@ -95,7 +95,7 @@ class UIItemTempleteFactory
                     if (nameplateinData != null)
                     {
                         baseInfoData = UIDataMgr.Ins.NameplateDataMng.GetBaseInfoDataByTypeAndRank(nameplateinData.Type, nameplateinData.Rank);
-                        if (nameplateinData != null && baseInfoData != null)
+                        if (baseInfoData != null)
                         {
                             id = nameplateinData.ID;
                         }
