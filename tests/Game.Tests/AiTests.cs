@@ -30,12 +30,7 @@ namespace Game.Tests
                 cCharacterManager.Instance.DiscardCharacterInstance(character);
             }
             if (mSpawned.Count > 0)
-            {
-                GameEntityManager.ClearAllLevelBattleEntity();
-                PoolManager.Instance.KillAllUnusedPool();
-                GameObjectPoolManager.Instance.ProcessAllDiscardGameObject();
-                GameObjectPoolManager.Instance.ClearAllPool();
-            }
+                LoginTests.LeaveBattle();
             SetDispatcherState(cGameChiefDispatcher.MainState.NOTREADY);
             GameApplication.Instance = null;
             NguiTests.ForgetGameUi();
