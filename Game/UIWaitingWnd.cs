@@ -77,12 +77,12 @@ public class UIWaitingWnd : ViewController
 
     /// <summary>
     /// The delegate is stored after ShowMessage runs, because ShowMessage itself resets _closeDele
-    /// to null; this overload assigns it first and the call clears it.
+    /// to null.
     /// </summary>
     public void ShowMessage(string title, string content, UIDelegate.Dele CloseDele)
     {
-        _closeDele = CloseDele;
         ShowMessage(title, content);
+        _closeDele = CloseDele;
         _comp.SetDelegate(CloseDele);
     }
 
