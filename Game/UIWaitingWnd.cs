@@ -88,8 +88,8 @@ public class UIWaitingWnd : ViewController
 
     public void ShowMessage(string title, string content, UIDelegate.Dele CloseDele,string color)
     {
-        _closeDele = CloseDele;
         ShowMessageWithColor(title, content,color);
+        _closeDele = CloseDele;
         _comp.SetDelegate(CloseDele);
     }
 
