@@ -84,12 +84,12 @@ public class UIFlowListBase2 : MonoBehaviour
 	{
 		// Snaps every object to its end position before OnEnd runs.
 		_FlowIn(1f);
+		// 方便回滚
+		Stop();
 		if(OnEnd != null)
 		{
 			OnEnd();
 		}
-		// 方便回滚
-		Stop();
 	}
 	
 	public virtual void Stop()

@@ -1,5 +1,6 @@
 // Tests of the NGUI stand-in, driven through the game's own UI classes in the engine's frame loop.
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
 using UnityEngine;
@@ -272,6 +273,36 @@ namespace Game.Tests
             Assert.Equal(1, finished);
             Assert.Equal(0f, sprite.alpha);
             Assert.False(effect.enabled);
+        }
+
+        // The stat popups' shared flow (UIFlowListBase2): an OnEnd that starts a flow back on the
+        // same object, as a roll back does, has that flow played to its end.
+        [Fact]
+        public void FlowStartedFromOnEndPlaysToItsEnd()
+        {
+            GameObject root = new GameObject("gc");
+            GameObject row = new GameObject("0");
+            row.transform.parent = root.transform;
+            List<GameObject> rows = new List<GameObject> { row };
+            List<Vector3> low = new List<Vector3> { Vector3.zero };
+            List<Vector3> high = new List<Vector3> { new Vector3(0f, 100f, 0f) };
+            UIFlowListBase2 flow = UIFlowListBase2.Get(root);
+            int ends = 0;
+            flow.OnEnd = () =>
+            {
+                if (++ends == 1)
+                    flow.StartFlow(rows, high, low, 0.5f, 0f, iTween.EaseType.linear);
+            };
+
+            flow.StartFlow(rows, low, high, 0.5f, 0f, iTween.EaseType.easeInCirc);
+            EngineHost.RunFor(0.6f);
+            Assert.Equal(1, ends);
+            EngineHost.RunFor(0.25f);
+            Assert.InRange(row.transform.localPosition.y, 10f, 90f);
+
+            EngineHost.RunFor(0.35f);
+            Assert.Equal(2, ends);
+            Assert.Equal(0f, row.transform.localPosition.y, 3);
         }
 
         // The battle overlay's manager: showing a second effect while the first plays stops the
