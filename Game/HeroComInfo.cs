@@ -430,9 +430,7 @@ public class HeroComInfo
         if (right._isOwn)
         {
             level2 = 300 * 10000;
-            // Both owned scores use the same left-versus-right power test, so two owned heroes get
-            // the same score and fall to the final return of 1.
-            level2 -= left.FightNum > right.FightNum ? 0 : 1000 * 5;
+            level2 -= right.FightNum > left.FightNum ? 0 : 1000 * 5;
         }
         else
         {

@@ -312,6 +312,20 @@ public class HeroTests : IDisposable
 		Assert.Empty(_exceptions);
 	}
 
+	// Two owned heroes of different power (player.txt's Knight and Warrior): the full list's comparer
+	// ranks them one way round, whichever it is asked first.
+	[Fact]
+	public void FullListComparerRanksTwoOwnedHeroesOfDifferentPowerOneWayRound()
+	{
+		EnterMainCity(_started);
+		List<HeroComInfo> owned = UIDataMgr.Ins.HeroData.HadHeroList;
+		HeroComInfo knight = owned.Find(hero => hero.Hero.ID == 1001);
+		HeroComInfo warrior = owned.Find(hero => hero.Hero.ID == 10000005);
+		Assert.NotEqual(knight.FightNum, warrior.FightNum);
+		Assert.Equal(-HeroComInfo.CompareForAll(knight, warrior), HeroComInfo.CompareForAll(warrior, knight));
+		Assert.Empty(_exceptions);
+	}
+
 	// An inscription's icon at a level its table lacks (inscription 1 has levels 0 and 1): the icon is
 	// still built, on the inscription's own rank.
 	[Fact]
