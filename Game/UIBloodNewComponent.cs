@@ -17,8 +17,8 @@ public class UIBloodNewComponent : BaseSubPanelComp
     public GameObject m_pBgClose;
 
     /// <summary>
-    /// Highest row index already initialised; OnRefresh skips indices at or below it so recycled
-    /// rows are not set up twice.
+    /// Highest row index already listed in m_pList; OnRefresh lists a row only for an index above
+    /// it, and sets up every row it is given.
     /// </summary>
     private int m_iAddFlag = -1;
 
@@ -245,14 +245,14 @@ public class UIBloodNewComponent : BaseSubPanelComp
 
     private void OnRefresh(UIDragPanelOptimise dragPanel, int index, GameObject go, object dataElement)
     {
+        UIBloodItem item = go.GetComponent<UIBloodItem>();
         if (index > m_iAddFlag)
         {
-            UIBloodItem item = go.GetComponent<UIBloodItem>();
             m_pList.Add(item);
-            NewFateData fateData = sortedFateDataList[index];
-            item.Initial(fateData, m_iHeroId, fateData._FateState == EFateState.EFS_Actived);
             m_iAddFlag = index;
         }
+        NewFateData fateData = sortedFateDataList[index];
+        item.Initial(fateData, m_iHeroId, fateData._FateState == EFateState.EFS_Actived);
     }
 
     public void OnBtnClose(GameObject go)

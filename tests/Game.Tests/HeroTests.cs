@@ -278,6 +278,25 @@ public class HeroTests : IDisposable
 	}
 
 	[Fact]
+	public void FateRowTheListRecyclesForAnotherBondShowsThatBond()
+	{
+		ReHeroMainWnd main = _OpenHeroMain("2310001");
+		UICamera.Click(_Wnd(main, "Anchors/Tabs/JueSe/_jueSeLab").gameObject);
+		UICamera.Click(_Wnd(main, "Anchors/Right/_newHeroInfoCpt/m_pFateBtn").gameObject);
+		UIBloodNewWnd fates = AllWndInstance.Instance.BloodNewWndIns;
+		LoginTests.Until(() => fates.IsOpen() && fates.Comp != null && fates.Comp.m_pList.Count == 2);
+		// Scrolled back up, the list hands the second row's object the first bond, as it does on
+		// each row that comes back into view.
+		UIBloodItem second = fates.Comp.m_pList[1];
+		NewFateData first = fates.Comp.m_pList[0]._FateData;
+		Assert.NotEqual(first.ID, second._FateData.ID);
+		UIDragPanelOptimise panel = fates.Comp.m_pDragPanel;
+		panel.onRefresh(panel, 0, second.gameObject, first);
+		Assert.Equal(first.ID, second._FateData.ID);
+		Assert.Empty(_exceptions);
+	}
+
+	[Fact]
 	public void RoleTabOfTheNextHeroWithoutFatesShowsNoneOfTheKnightsFates()
 	{
 		ReHeroMainWnd main = _OpenHeroMain("2310001");
