@@ -369,7 +369,7 @@ public class UIMateInfo : MonoBehaviour
             return;
         }
 
-        if (_info.Level >= 0)
+        if (LocalPlayerControler.Instance.IsArriveMaxLevel(_info))
         {
             cWndManager.Instance.OutCallActiveResidentWnd(WndModuleDefine.WNDMODULE.WND_TouchNotice);
             AllWndInstance.Instance.TouchNoticeWndInstance.ShowMessage(string.Empty, "伙伴等级已达当前品质上限");
