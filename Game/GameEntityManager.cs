@@ -132,6 +132,11 @@ public static class GameEntityManager
     /// <param name="uiGameUnitID"></param>
     public static void Remove(UInt64 uiGameUnitID)
     {
+        if (uiGameUnitID == LastQueryAliveGroupBattleEntityID)
+        {
+            LastQueryAliveGroupBattleEntityID = 0;
+            LastQueryAliveGroupBattleEntity = null;
+        }
         _AliveGameEntities.Remove(uiGameUnitID);
         RemoveAt(uiGameUnitID);
     }

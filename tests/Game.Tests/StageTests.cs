@@ -123,6 +123,21 @@ namespace Game.Tests
             Assert.Equal(100, bandit.HP);
         }
 
+        // The bandit looked up among the living, then killed by the Knight's casts (the damage removes a dead NPC
+        // from the living at once), is no longer found among the living.
+        [Fact]
+        public void AMonsterKilledAfterItsAliveLookupIsNoLongerFoundAlive()
+        {
+            EnterStage();
+            GameBattleEntity bandit = GameEntityManager.Get(Bandit);
+            Assert.Same(bandit, GameEntityManager.QueryAliveEntity(Bandit));
+            for (int i = 0; i < 3; ++i)
+                Cast();
+            LoginTests.Until(() => bandit.IsDead);
+            Assert.DoesNotContain(bandit, GameEntityManager.AliveEntitieList);
+            Assert.Null(GameEntityManager.QueryAliveEntity(Bandit));
+        }
+
         // The bandit's battle entity added again under its ID (a respawn) takes the first one's place: the first
         // leaves the lists the battle ticks and the lookup.
         [Fact]
