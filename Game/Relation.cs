@@ -10,7 +10,7 @@ public class ViRoundArea : ViArea
     public      ViRoundArea         () { }
 
     /// <summary>
-    /// _range keeps the plain radius, while the squared value is used for tests.
+    /// _range keeps the plain radius for the range-widened test, the squared value the plain one.
     /// </summary>
     public      void                Init    (float radius)  { _radius2 = radius * radius; _range = radius; }
     /// <summary>
@@ -19,10 +19,10 @@ public class ViRoundArea : ViArea
     /// </summary>
     public override bool            InArea  (ViVector3 pos) { return ViMath2D.Length2(_center.x, _center.y, pos.x, pos.y) < _radius2; }
     /// <summary>
-    /// The limit is r² + range², not (r + range)². With r = 3 and range = 1 the limit is 10, a
-    /// distance of about 3.16, not 4.
+    /// The radius grows by range, so the limit is (r + range)². With r = 3 and range = 1 the limit
+    /// is 16, a distance of 4.
     /// </summary>
-    public override bool            InArea  (ViVector3 pos, float range) { return ViMath2D.Length2(_center.x, _center.y, pos.x, pos.y) < _radius2 + range * range; }
+    public override bool            InArea  (ViVector3 pos, float range) { return ViMath2D.Length2(_center.x, _center.y, pos.x, pos.y) < (_range + range) * (_range + range); }
 };
 
 //用于空间划分的矩形

@@ -159,6 +159,19 @@ public class ViCoreTests
         Assert.Empty(route);
     }
 
+    // A round area of radius 3 at the origin, widened by a range of 1, holds points out to 4, as the
+    // rectangle's width grows by the range.
+    [Fact]
+    public void RoundAreaWidenedByARangeHoldsPointsOutToRadiusPlusRange()
+    {
+        var area = new ViRoundArea();
+        area.Init(3f);
+        Assert.False(area.InArea(new ViVector3(3.5f, 0f, 0f)));
+        Assert.True(area.InArea(new ViVector3(3.5f, 0f, 0f), 1f));
+        Assert.True(area.InArea(new ViVector3(0f, 3.9f, 0f), 1f));
+        Assert.False(area.InArea(new ViVector3(4.1f, 0f, 0f), 1f));
+    }
+
     [Fact]
     public void SealedXmlTableLoadsThroughItsDataCallback()
     {
