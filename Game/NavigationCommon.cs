@@ -258,9 +258,9 @@ public class NavigationCommon  {
             }
         }
 
-        // This tracks the largest squared distance seen so far. Among hits within _maxDis, the one
-        // kept is the farthest from _original, and on ties the first one found.
-        float suitMaxDistance = float.MinValue;
+        // This tracks the smallest squared distance seen so far. Among hits within _maxDis, the one
+        // kept is the nearest to _original, and on ties the first one found.
+        float suitMinDistance = float.MaxValue;
         float maxDistanceSquared = _maxDis * _maxDis;
         Vector3 retval = ERRORNEARESTNAVGROUNDPOSITION;
         for (int i = 0, count = hitInfoArray.Length; i < count; ++i) {
@@ -272,10 +272,10 @@ public class NavigationCommon  {
             if (distance > maxDistanceSquared) {
                 continue;
             }
-            if (distance <= suitMaxDistance) {
+            if (distance >= suitMinDistance) {
                 continue;
             } else {
-                suitMaxDistance = distance;
+                suitMinDistance = distance;
                 retval = p;
             }
         }

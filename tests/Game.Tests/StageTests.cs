@@ -211,6 +211,28 @@ namespace Game.Tests
             }
         }
 
+        // A ball on the navigation layer beside the open ground: the sphere cast down at the origin meets the ground
+        // under it and the ball's near side, about 0.67 off; the nav ground nearest the origin is the ground's point.
+        [Fact]
+        public void TheNearestNavGroundIsTheCastsHitNearestTheOrigin()
+        {
+            UnityLayerAndTags.InitLayerMask();
+            GameObject ball = new GameObject("NavBall");
+            ball.layer = UnityLayerAndTags.mUnityLayer_Nav_LayerIndex;
+            ball.transform.position = new Vector3(1f, 0f, 0f);
+            ball.AddComponent<SphereCollider>().radius = 0.5f;
+            try
+            {
+                Vector3 found = NavigationCommon.GetNearestNavGroundPosition(Vector3.zero, 1f, Vector3.zero, 5f);
+                Assert.Equal(0f, found.x, 3);
+                Assert.Equal(0f, found.z, 3);
+            }
+            finally
+            {
+                UnityEngine.Object.DestroyImmediate(ball);
+            }
+        }
+
         // With the level's FSM events (its condition check started, every enemy born, the auto-victory settle), the
         // check settles nothing while the bandit lives, settles the level as won once it is dead, and the settle
         // sends the win to the server (FinishBattle, until it answers).
