@@ -79,18 +79,20 @@ public class ViSealedPoolDoubleLink3<T> {
   /// <summary>
   /// 在before节点后插入一个节点
   /// </summary>
-  public static void PushAfter(ViSealedPoolDoubleLinkNode3<T> before, T value) {
+  public void PushAfter(ViSealedPoolDoubleLinkNode3<T> before, T value) {
     ViSealedPoolDoubleLinkNode3<T> node = ViSealedPoolDoubleLink3<T>.CreateLinkNode();
     node.Data = value;
+    _count++;
     _PushAfter( before, node );
   }
   
   /// <summary>
   /// 在after节点前插入一个节点
   /// </summary>
-  public static void PushBefore(ViSealedPoolDoubleLinkNode3<T> after, T value) {
+  public void PushBefore(ViSealedPoolDoubleLinkNode3<T> after, T value) {
     ViSealedPoolDoubleLinkNode3<T> node = ViSealedPoolDoubleLink3<T>.CreateLinkNode();
     node.Data = value;
+    _count++;
     _PushBefore( after, node );
   }
   

@@ -159,6 +159,30 @@ public class ViCoreTests
         Assert.Empty(route);
     }
 
+    // Values put after and before a node of the pooled list count as those pushed at its ends do, and
+    // removing them brings the count back down.
+    [Fact]
+    public void PooledListCountsValuesPutBesideANode()
+    {
+        var list = new ViSealedPoolDoubleLink3<int>();
+        list.PushBack(1);
+        list.PushBack(4);
+        list.PushAfter(list.GetHead(), 2);
+        list.PushBefore(list.GetTail(), 3);
+        Assert.Equal(4u, list.Count);
+        var values = new List<int>();
+        for (var node = list.GetHead(); !list.IsEnd(node); ViSealedPoolDoubleLink3<int>.Next(ref node))
+            values.Add(node.Data);
+        Assert.Equal(new[] { 1, 2, 3, 4 }, values);
+
+        var second = list.GetHead();
+        ViSealedPoolDoubleLink3<int>.Next(ref second);
+        list.Remove(second);
+        list.PopBack();
+        Assert.Equal(2u, list.Count);
+        Assert.Equal(3, list.GetBack(0));
+    }
+
     // A round area of radius 3 at the origin, widened by a range of 1, holds points out to 4, as the
     // rectangle's width grows by the range.
     [Fact]
