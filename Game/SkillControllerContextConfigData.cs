@@ -217,7 +217,7 @@ public class SkillControllerContextConfigData
                 case TargetFilterType.FILTERTYPE_ENEMYRANDOMEXCLUDEBUFFGROUP:
                 case TargetFilterType.FILTERTYPE_ENEMYMAXDISTANCEEXCLUDEBUFFGROUP:
                 case TargetFilterType.FILTERTYPE_ENEMYMINDISTANCEEXCLUDEBUFFGROUP:
-                    return GameWorld.Instance.ContainBuffGroup(_masterID, _targetID, _TargetFilterAffix);
+                    return !GameWorld.Instance.ContainBuffGroup(_masterID, _targetID, _TargetFilterAffix);
                 case TargetFilterType.FILTERTYPE_ENEMYMAXMAGICSKILLEXPORTVALUE:
                     return GameWorld.Instance.IsHighestMagicAttack(_masterID, _targetID);
                 case TargetFilterType.FILTERTYPE_ENEMYMAXDISTANCEINRANGE:
@@ -412,7 +412,7 @@ public class SkillControllerContextConfigData
                 case TargetFilterType.FILTERTYPE_ENEMYRANDOMEXCLUDEBUFFGROUP:
                 case TargetFilterType.FILTERTYPE_ENEMYMAXDISTANCEEXCLUDEBUFFGROUP:
                 case TargetFilterType.FILTERTYPE_ENEMYMINDISTANCEEXCLUDEBUFFGROUP:
-                    return GameWorld.Instance.ContainBuffGroup(_masterID,_targetID,_TargetFilterAffix);
+                    return !GameWorld.Instance.ContainBuffGroup(_masterID,_targetID,_TargetFilterAffix);
                 default:
                     return false;
             }

@@ -120,6 +120,24 @@ namespace Game.Tests
             Assert.Equal(bigLost.ID, target);
         }
 
+        // The enemy filter that leaves out a buff group picks the nearest enemy without the group
+        // (a nearer one carries it), and the target check the AI makes of a kept target takes it.
+        [Fact]
+        public void ExcludeBuffGroupFilterPicksATargetItsCheckTakes()
+        {
+            StartBattleSystems();
+            iCharacterControllerBaseInterface caster = SpawnNpc(501, 2001, 0f, true);
+            iCharacterControllerBaseInterface marked = SpawnNpc(502, 2002, 1f, false);
+            iCharacterControllerBaseInterface plain = SpawnNpc(503, 2002, 2f, false);
+            BuffCreator.Create(1, 1).Start(new BuffStruct3 { ID = 30001, BuffGroup = 7, LifeTime = 300 }, 1, GameEntityManager.Get(marked.ID), 0);
+            ulong target = 0;
+            bool self = false, multi = false;
+
+            SkillControllerContextConfigData.TargetFilter(caster, SkillControllerContextConfigData.TargetFilterType.FILTERTYPE_ENEMYMINDISTANCEEXCLUDEBUFFGROUP, 7, 0f, ref target, ref self, ref multi);
+            Assert.Equal(plain.ID, target);
+            Assert.True(SkillControllerContextConfigData.MatchSkillTargetCondition(caster.ID, target, SkillControllerContextConfigData.TargetFilterType.FILTERTYPE_ENEMYMINDISTANCEEXCLUDEBUFFGROUP, 7, true));
+        }
+
         static void RunFramesUntil(Func<bool> done)
         {
             for (int i = 0; i < 60 && !done(); i++)
