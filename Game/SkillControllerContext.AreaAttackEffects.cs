@@ -63,10 +63,11 @@ public partial class SkillControllerContext : iManagedObjectInterface
 
         if (RoundAttackTargetList != null && RoundAttackTargetList.Count > 0)
         {
-            // Damage is not applied right away. It is dispatched through the timer, which reads
-            // the same shared list later, so another area attack made before it fires replaces
-            // these targets.
-            TimeDispatcher.Timer(SendAllTargetMessageHandler, null, 1u);
+            // Damage is not applied right away. It is dispatched through the timer, which is handed
+            // this attack's own list, so another area attack made before it fires gathers into a
+            // new list and leaves these targets alone.
+            TimeDispatcher.Timer(SendAllTargetMessageHandler, new TimerEventObject { eventValue = RoundAttackTargetList }, 1u);
+            RoundAttackTargetList = null;
         }
     }
 
@@ -115,10 +116,11 @@ public partial class SkillControllerContext : iManagedObjectInterface
 
         if (RoundAttackTargetList != null && RoundAttackTargetList.Count > 0)
         {
-            // Damage is not applied right away. It is dispatched through the timer, which reads
-            // the same shared list later, so another area attack made before it fires replaces
-            // these targets.
-            TimeDispatcher.Timer(SendAllTargetMessageHandler, null, 1u);
+            // Damage is not applied right away. It is dispatched through the timer, which is handed
+            // this attack's own list, so another area attack made before it fires gathers into a
+            // new list and leaves these targets alone.
+            TimeDispatcher.Timer(SendAllTargetMessageHandler, new TimerEventObject { eventValue = RoundAttackTargetList }, 1u);
+            RoundAttackTargetList = null;
         }
     }
     
@@ -127,32 +129,38 @@ public partial class SkillControllerContext : iManagedObjectInterface
     #region private logic
     /// <summary>
     /// Runs later through the timer, so each target is checked again: it may have died, become
-    /// invalid or lost its collider since it was gathered. The list is only read here. It is
-    /// recycled at the next area attack.
+    /// invalid or lost its collider since it was gathered. A round or rectangle attack hands its
+    /// own list to its timer, and that list's entries go back to the pool here once read; the
+    /// other area attacks pass none, and RoundAttackTargetList is recycled at the next attack.
     /// </summary>
     private void SendAllTargetMessageHandler(float time, TimerEventObject _timerEvent)
     {
-        if (mSkillIsRunning == false)
+        List<EnemyTargetData> _targetList = _timerEvent == null ? RoundAttackTargetList : (List<EnemyTargetData>)_timerEvent.eventValue;
+        if (_targetList == null)
             return;
-
-        if (RoundAttackTargetList == null)
-            return;
-        if (RoundAttackTargetList.Count > 0)
+        if (mSkillIsRunning && _targetList.Count > 0)
         {
-            for (int index = 0; index < RoundAttackTargetList.Count;++index )
+            for (int index = 0; index < _targetList.Count;++index )
             {
                 //再次验证技能的安全性
-                if (RoundAttackTargetList[index].TargetValid == false)
+                if (_targetList[index].TargetValid == false)
                     continue;
                 // The attacker-versus-target rule is checked again at send time, with the target's
                 // current state.
-                if (cCharacterManager.SkillValidCharacter(mAttackerRef, RoundAttackTargetList[index].ID
+                if (cCharacterManager.SkillValidCharacter(mAttackerRef, _targetList[index].ID
                    ,true) == false )
                     continue;
-                if (RoundAttackTargetList[index].Agent.mColliderRef == null)
+                if (_targetList[index].Agent.mColliderRef == null)
                     continue;
                 
-                AttackTargetEvent(RoundAttackTargetList[index].Agent.mColliderRef, 0);
+                AttackTargetEvent(_targetList[index].Agent.mColliderRef, 0);
+            }
+        }
+        if (_timerEvent != null)
+        {
+            for (int index = 0; index < _targetList.Count; ++index)
+            {
+                SimpleObjectPoolManager.Instance.Discard<EnemyTargetData>(_targetList[index]);
             }
         }
     }

@@ -93,6 +93,34 @@ namespace Game.Tests
             Assert.False(skill.Running);
         }
 
+        // Two round attacks of the running skill in one frame, on a stage 20 long (as its navigation root publishes
+        // it), the first around the target and the second around a second fighter of its camp, both before the first
+        // one's queued hits are sent: each hits its own target.
+        [Fact]
+        public void TwoRoundAttacksInOneFrameEachHitTheirOwnTarget()
+        {
+            EnterBattle();
+            BearNpc(3ul, new Vector3(0f, 0f, -4f), false);
+            GameBattleEntity second = GameEntityManager.Get(3ul);
+            int hp = mTarget.HP, secondHp = second.HP;
+            SkillControllerContext skill = SkillControllerContextManager.Instance.CreateSkillControllerContext(10001, SkillControllerContextManager.DistributeSkillUniqueID());
+            skill.LoadSkillControllerContextToCharacter(mAttacker);
+            skill.Start(true, false);
+            NavigationCommon.LenghtX = NavigationCommon.LenghtZ = 20f;
+            try
+            {
+                skill.AttackAllTargetInRound(new Vector2(0f, 2f), 1f, false);
+                skill.AttackAllTargetInRound(new Vector2(0f, -4f), 1f, false);
+                EngineHost.RunFrames(3);
+                Assert.True(mTarget.HP < hp);
+                Assert.True(second.HP < secondHp);
+            }
+            finally
+            {
+                NavigationCommon.LenghtX = NavigationCommon.LenghtZ = 0f;
+            }
+        }
+
         // A skill command to a character goes to its main controller FSM, whose skill state readies and fires the
         // skill with the variables the command set.
         [Fact]
