@@ -355,8 +355,7 @@ public class ChatDataMgr
 
         /// <summary>
         /// Inserts at index 0, so index 0 is the newest. When the list holds MaxRecordLines
-        /// entries, the last element is removed, and the delete callbacks receive the id of
-        /// mChatInfos[0].
+        /// entries, the last (oldest) element is removed, and the delete callbacks receive its id.
         /// </summary>
         private void PushMsg(ChatInfo info, EChatChannel channel)
         {
@@ -365,7 +364,7 @@ public class ChatDataMgr
             {
                 foreach (var callBack in mDelChatCallBack)
                 {
-                    callBack(mChatInfos[0].chatId);
+                    callBack(mChatInfos[mChatInfos.Count - 1].chatId);
                 }
                 mChatInfos.RemoveAt(mChatInfos.Count - 1);
             }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Threading;
 using UnityEngine;
 using Xunit;
@@ -128,6 +129,39 @@ public class SocialTests : IDisposable
 		Assert.Contains("Player.ReqChat(0, 6, team up)", _started.Server.Log);
 		Assert.Equal("team up", data.GetChatInfosByChannel(EChatChannel.eWorld)[0].content);
 		Assert.Equal(1, window.Find("mainObj/sv6/table").childCount);
+	}
+
+	/// <summary>
+	/// The chat window open on the world channel, holding a full channel of another player's lines
+	/// (MaxRecordLines, 50): one line more drops the oldest line, and the window removes that line's
+	/// row, keeping the newer ones.
+	/// </summary>
+	[Fact]
+	public void ALineOverAFullChannelRemovesTheOldestRowFromTheChatWindow()
+	{
+		_NewPlayer("crowded");
+		UICamera.Click(AllWndInstance.Instance.SmallChatWndIns.WndRootGameobject.transform.Find("AnchorBottomLeft/ChatContainer/bgObj").gameObject);
+		UIChatMainWnd chat = AllWndInstance.Instance.ChatMainWndIns;
+		LoginTests.Until(() => chat.IsOpen());
+		Transform world = chat.WndRootGameobject.transform.Find("Anchor-BottomLeft/mainObj/sv1/table");
+		var sender = new TLProtocol.Data.GlobalPlayerBriefProperty { PlayerID = 9001, Name = "LinFeng", Level = 1 };
+		var lines = new List<ChatProperty>();
+		for (int i = 0; i < 50; ++i)
+			lines.Add(new ChatProperty { Channel = 1, Sender = sender, Content = "line " + i, GuildName = string.Empty });
+		Player.LocalPlayer.OnChat(lines);
+		EngineHost.RunFrame();
+		Assert.Equal(50, world.childCount);
+
+		Player.LocalPlayer.OnChat(new List<ChatProperty> { new ChatProperty { Channel = 1, Sender = sender, Content = "line 50", GuildName = string.Empty } });
+		EngineHost.RunFrame();
+		var shown = new List<string>();
+		foreach (Transform row in world)
+			shown.Add(row.Find("faceLabel").GetComponent<FaceLabel>().text);
+		Assert.Equal(50, shown.Count);
+		Assert.DoesNotContain("line 0", shown);
+		Assert.Contains("line 1", shown);
+		Assert.Contains("line 49", shown);
+		Assert.Contains("line 50", shown);
 	}
 
 	/// <summary>
