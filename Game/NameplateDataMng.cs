@@ -770,9 +770,9 @@ public class NameplateDataMng
     }
 
     /// <summary>
-    /// Each attribute with a positive amount is keyed by its PropertyIndex and paired with a color
-    /// parsed from data.Color. An entry whose color does not parse is left out. Two attributes that
-    /// map to the same index make Add throw.
+    /// Each attribute with a positive amount is keyed by its PropertyIndex and paired with its own
+    /// color, the first, second or third of data.Color. An entry whose color does not parse is left
+    /// out. Two attributes that map to the same index make Add throw.
     /// </summary>
     public void GetDiconaryCreteData(CreateData data, out Dictionary<int, int[]> str)
     {
@@ -793,7 +793,7 @@ public class NameplateDataMng
         {
             attr = UICommon.GetPropertyIndexByAttriName(data.PropertyType2);
             int cr = 0;
-            if (int.TryParse(colors[0], out cr))
+            if (int.TryParse(colors[1], out cr))
             {
                 str.Add((int)attr, new int[] { data.PropertyNum2, cr });
             }
@@ -803,7 +803,7 @@ public class NameplateDataMng
         {
             attr = UICommon.GetPropertyIndexByAttriName(data.PropertyType3);
             int cr = 0;
-            if (int.TryParse(colors[0], out cr))
+            if (int.TryParse(colors[2], out cr))
             {
                 str.Add((int)attr, new int[] { data.PropertyNum3, cr });
             }

@@ -1,6 +1,7 @@
 // Tests of the game's core classes as the game's code joins them: an entity message printed by
-// EntityMessageReader from its packed EMarshalType codes, and the battle-entity state masks counted
-// by MaskCounter64 the way GameBattleEntity and the buffs use them.
+// EntityMessageReader from its packed EMarshalType codes, a nameplate's create row read by
+// NameplateDataMng, and the battle-entity state masks counted by MaskCounter64 the way
+// GameBattleEntity and the buffs use them.
 using System.Collections.Generic;
 using Xunit;
 
@@ -25,6 +26,26 @@ namespace Game.Tests
             Assert.Equal(2, printed.Count);
             Assert.Equal("-7", printed[0]);
             Assert.Contains("hello", printed[1]);
+        }
+
+        [Fact]
+        public void ACreateRowGivesEachAttributeItsOwnColor()
+        {
+            // An activated nameplate's create row, as the item window (UIItemDataWnd) lists it: three
+            // attributes and a color each.
+            CreateData row = new CreateData
+            {
+                ID = 12, Color = "2,3,4",
+                PropertyType1 = "MaxHP", PropertyNum1 = 20,
+                PropertyType2 = "PhyAttack", PropertyNum2 = 5,
+                PropertyType3 = "MagAttack", PropertyNum3 = 6,
+            };
+            Dictionary<int, int[]> attributes;
+            new NameplateDataMng().GetDiconaryCreteData(row, out attributes);
+
+            Assert.Equal(new[] { 20, 2 }, attributes[(int)PropertyIndex.MaxHP]);
+            Assert.Equal(new[] { 5, 3 }, attributes[(int)PropertyIndex.PhyAttack]);
+            Assert.Equal(new[] { 6, 4 }, attributes[(int)PropertyIndex.MagAttack]);
         }
 
         [Fact]
