@@ -283,8 +283,6 @@ public class ZipArchiver : MonoBehaviour
                                 }
                                 else
                                 {
-                                    mbIsUnZipping = false;
-                                    mbIsSuccess = true;
                                     mUnzipProgress = 1;
                                     yield return null;
                                     break;
@@ -299,6 +297,9 @@ public class ZipArchiver : MonoBehaviour
                         }
                     }
                 }
+                mbIsUnZipping = false;
+                mbIsSuccess = true;
+                yield return null;
             }
         }
         finally

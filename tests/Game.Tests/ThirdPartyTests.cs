@@ -68,6 +68,27 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void ZipArchiverReportsSuccessOnlyOnceEveryEntryIsOut()
+        {
+            string dst = Path.Combine(root, "res") + "/";
+            Directory.CreateDirectory(dst);
+            string big = new string('x', 20000);
+            byte[] zip = MakeZip(("version.txt", "1.0.7"), ("ui/login.bundle", big));
+
+            // Polled as the package download polls it (WWWDownLoadMng.UnZipFile): a frame at a time
+            // while it unzips, then its result.
+            ZipArchiver archiver = ZipArchiver.instance;
+            archiver.UnZipFile(dst, zip);
+            for (int i = 0; i < 200 && archiver.isUnZipping; i++)
+                EngineHost.RunFrame();
+
+            Assert.True(archiver.isSuccess);
+            Assert.Equal("1.0.7", File.ReadAllText(dst + "version.txt"));
+            Assert.True(File.Exists(dst + "ui/login.bundle"));
+            Assert.Equal(big, File.ReadAllText(dst + "ui/login.bundle"));
+        }
+
+        [Fact]
         public void ZipArchiverSkipsAnEntryThatWouldLandOutsideTheFolder()
         {
             string dst = Path.Combine(root, "res") + "/";
