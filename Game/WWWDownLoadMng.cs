@@ -131,7 +131,7 @@ public class WWWDownLoadMng : MonoBehaviour
 
         if (w.isDone && string.IsNullOrEmpty(w.error) && !isTimeOut)
         {
-            if (w.bytes != null && w.bytes.Length > 0)
+            if (w.bytes != null && w.bytes.Length > 0 && w.bytes.Length >= downLoadList[DownLoadIndex].Size)
             {
                 if (!Directory.Exists(filePath))
                 {
