@@ -130,6 +130,7 @@ public class ExpeditionGateEventData
     [XmlAttribute("Vip7Percent")] public int Vip7Percent;
     [XmlAttribute("Vip8Percent")] public int Vip8Percent;
     [XmlAttribute("Vip9Percent")] public int Vip9Percent;
+    [XmlAttribute("Vip10Percent")] public int Vip10Percent;
     [XmlAttribute("Vip11Percent")] public int Vip11Percent;
     [XmlAttribute("Vip12Percent")] public int Vip12Percent;
     [XmlAttribute("Vip13Percent")] public int Vip13Percent;
