@@ -129,15 +129,12 @@ public partial class SkillControllerContext : iManagedObjectInterface
     #region private logic
     /// <summary>
     /// Runs later through the timer, so each target is checked again: it may have died, become
-    /// invalid or lost its collider since it was gathered. A round or rectangle attack hands its
-    /// own list to its timer, and that list's entries go back to the pool here once read; the
-    /// other area attacks pass none, and RoundAttackTargetList is recycled at the next attack.
+    /// invalid or lost its collider since it was gathered. Each area attack hands its own list to
+    /// its timer, and that list's entries go back to the pool here once read.
     /// </summary>
     private void SendAllTargetMessageHandler(float time, TimerEventObject _timerEvent)
     {
-        List<EnemyTargetData> _targetList = _timerEvent == null ? RoundAttackTargetList : (List<EnemyTargetData>)_timerEvent.eventValue;
-        if (_targetList == null)
-            return;
+        List<EnemyTargetData> _targetList = (List<EnemyTargetData>)_timerEvent.eventValue;
         if (mSkillIsRunning && _targetList.Count > 0)
         {
             for (int index = 0; index < _targetList.Count;++index )
@@ -156,12 +153,9 @@ public partial class SkillControllerContext : iManagedObjectInterface
                 AttackTargetEvent(_targetList[index].Agent.mColliderRef, 0);
             }
         }
-        if (_timerEvent != null)
+        for (int index = 0; index < _targetList.Count; ++index)
         {
-            for (int index = 0; index < _targetList.Count; ++index)
-            {
-                SimpleObjectPoolManager.Instance.Discard<EnemyTargetData>(_targetList[index]);
-            }
+            SimpleObjectPoolManager.Instance.Discard<EnemyTargetData>(_targetList[index]);
         }
     }
 

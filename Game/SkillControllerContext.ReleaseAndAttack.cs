@@ -970,8 +970,9 @@ public partial class SkillControllerContext
                 if (RoundAttackTargetList[i].TargetValid)
                 {
                     // One deferred send is queued if at least one target survived the cone filter.
-                    // The send covers the whole list.
-                    TimeDispatcher.Timer(this.SendAllTargetMessageHandler, null, 1u);
+                    // The send covers the whole list, which is handed to the timer as this attack's own.
+                    TimeDispatcher.Timer(this.SendAllTargetMessageHandler, new TimerEventObject { eventValue = RoundAttackTargetList }, 1u);
+                    RoundAttackTargetList = null;
                     return;
                 }
             }
@@ -1204,7 +1205,8 @@ public partial class SkillControllerContext
 
         if ((RoundAttackTargetList != null) && (RoundAttackTargetList.Count > 0))
         {
-            TimeDispatcher.Timer(this.SendAllTargetMessageHandler, null, 1u);
+            TimeDispatcher.Timer(this.SendAllTargetMessageHandler, new TimerEventObject { eventValue = RoundAttackTargetList }, 1u);
+            RoundAttackTargetList = null;
         }
 
     }
