@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
 using System.Text;
 using System.Threading;
 using ICSharpCode.SharpZipLib.Zip;
@@ -184,10 +185,11 @@ namespace Game.Tests
             return port;
         }
 
-        // The package table (one package of one file list) booted for ViSealedXMLDB, its folder emptied.
-        static void BootPackageTable()
+        // The package table (one package of one file list, of the given size) booted for ViSealedXMLDB, its folder
+        // emptied.
+        static void BootPackageTable(int size = 10)
         {
-            string table = "<Root><ExtensionPackageData ID=\"1\" URL=\"\" FileName=\"Pack1.zip\" Size=\"10\">"
+            string table = "<Root><ExtensionPackageData ID=\"1\" URL=\"\" FileName=\"Pack1.zip\" Size=\"" + size + "\">"
                          + "<FileList ID=\"1\" FileListName=\"List1.xml\"/></ExtensionPackageData></Root>";
             ViSealedXMLDB<ExtensionPackagesDatas>.BootDB("ExtensionPackages", name =>
                 new BlobStream { Datas = Encoding.UTF8.GetBytes(table) });
@@ -210,7 +212,7 @@ namespace Game.Tests
         }
 
         // The stand-in server's HTTP part on a free port, serving www/ under the test's data root.
-        static GameServer.HttpPart ServePackages(out string address, out string www)
+        static GameServer.HttpPart ServePackages(out string address, out string www, int size = 10)
         {
             int port = FreePort();
             www = Path.Combine(EngineHost.DataRoot, "www");
@@ -218,7 +220,7 @@ namespace Game.Tests
             var http = new GameServer.HttpPart(www, port);
             http.Start();
             address = "http://127.0.0.1:" + port + "/ext/";
-            BootPackageTable();
+            BootPackageTable(size);
             return http;
         }
 
@@ -313,6 +315,34 @@ namespace Game.Tests
             finally
             {
                 http.Stop();
+            }
+        }
+
+        [Fact]
+        public void APackageShorterThanItsTableSizeIsReportedAndNotKept()
+        {
+            // The table names a package of 100000 bytes; the server serves the short package under its name.
+            GameServer.HttpPart http = ServePackages(out string address, out string www, 100000);
+            try
+            {
+                File.WriteAllBytes(Path.Combine(www, "ext", "Pack1"), PackageZip());
+                VersionChecker.instance.mExpandPackageAddress = address;
+                var reported = new List<DownLoadMng.HttpDownLoadStatus>();
+                WWWDownLoadMng.HttpDownLoadCreate(DownLoadMng.DownLoadType.Login, 1, reported.Add);
+                WWWDownLoadMng mng = WWWDownLoadMng.SELF;
+
+                RunUntil(() => reported.Count > 0);
+                Assert.Equal(new[] { DownLoadMng.HttpDownLoadStatus.Exception }, reported);
+                Assert.Equal(DownLoadMng.ExceptionStatus.Size, mng.exStatus);
+                Assert.Empty(Directory.GetFiles(ResourceModuleAux.ExtensionAssetBundleFullPath));
+                Assert.True(WWWDownLoadMng.CheckHttpDownLoad(1));      // so a retry downloads it again
+            }
+            finally
+            {
+                http.Stop();
+                // The manager hung its object on the dispatcher's root, which made the dispatcher: let go
+                // of it with the engine's objects, so that the next start makes its own (as StartTests does).
+                typeof(cGameChiefDispatcher).GetField("_mInstance", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
             }
         }
 

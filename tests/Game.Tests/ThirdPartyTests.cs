@@ -1,14 +1,9 @@
 // Tests of the outside libraries as the game uses them: the SharpZipLib package behind the game's
-// ZipArchiver and the package download (WWWDownLoadMng) that hands it its packages, and the iTween
-// stand-in behind the game's tweened components, in the engine frame loop.
+// ZipArchiver, and the iTween stand-in behind the game's tweened components, in the engine frame loop.
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Net;
-using System.Net.Sockets;
-using System.Reflection;
 using System.Text;
-using System.Threading;
 using ICSharpCode.SharpZipLib.Zip;
 using UnityEngine;
 using Xunit;
@@ -120,52 +115,6 @@ namespace Game.Tests
             RunUntilDone(archiver);
 
             Assert.Equal("1.0.7", File.ReadAllText(dst));
-        }
-
-        [Fact]
-        public void APackageShorterThanItsTableSizeIsReportedAndNotKept()
-        {
-            // The package table names one package of 100000 bytes; the stand-in server's HTTP part
-            // serves a shorter file under its name ('#' starts the URL's fragment: /ext/Pack1).
-            string table = "<Root><ExtensionPackageData ID=\"1\" URL=\"\" FileName=\"Pack1.zip\" Size=\"100000\">"
-                         + "<FileList ID=\"1\" FileListName=\"List1.xml\"/></ExtensionPackageData></Root>";
-            ViSealedXMLDB<ExtensionPackagesDatas>.BootDB("ExtensionPackages", name =>
-                new BlobStream { Datas = Encoding.UTF8.GetBytes(table) });
-            Directory.Delete(ResourceModuleAux.ExtensionAssetBundleFullPath, true);
-            Directory.CreateDirectory(ResourceModuleAux.ExtensionAssetBundleFullPath);
-            string www = Path.Combine(EngineHost.DataRoot, "www");
-            Directory.CreateDirectory(Path.Combine(www, "ext"));
-            File.WriteAllBytes(Path.Combine(www, "ext", "Pack1"), MakeZip(("List1" + ResourceDefine.ExtensionPackageAffixWord() + ".xml", "<FileList/>")));
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            var http = new GameServer.HttpPart(www, port);
-            http.Start();
-            try
-            {
-                VersionChecker.instance.mExpandPackageAddress = "http://127.0.0.1:" + port + "/ext/";
-                var reported = new List<DownLoadMng.HttpDownLoadStatus>();
-                WWWDownLoadMng.HttpDownLoadCreate(DownLoadMng.DownLoadType.Login, 1, reported.Add);
-                WWWDownLoadMng mng = WWWDownLoadMng.SELF;
-                for (int i = 0; i < 300 && reported.Count == 0; i++)
-                {
-                    EngineHost.RunFrame();
-                    Thread.Sleep(10);
-                }
-
-                Assert.Equal(new[] { DownLoadMng.HttpDownLoadStatus.Exception }, reported);
-                Assert.Equal(DownLoadMng.ExceptionStatus.Size, mng.exStatus);
-                Assert.Empty(Directory.GetFiles(ResourceModuleAux.ExtensionAssetBundleFullPath));
-                Assert.True(WWWDownLoadMng.CheckHttpDownLoad(1));      // so a retry downloads it again
-            }
-            finally
-            {
-                http.Stop();
-                // The manager hung its object on the dispatcher's root, which made the dispatcher: let go
-                // of it with the engine's objects, so that the next start makes its own (as StartTests does).
-                typeof(cGameChiefDispatcher).GetField("_mInstance", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
-            }
         }
 
         // Test-side subclass that notes iTween's "oncomplete" call on the game's menu button.
