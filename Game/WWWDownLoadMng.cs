@@ -145,11 +145,6 @@ public class WWWDownLoadMng : MonoBehaviour
                     // 有下一个下载
                     progress = 0;
                 }
-
-                if (w.bytes.Length < downLoadList[DownLoadIndex - 1].Size)
-                {
-                    HayUtil.Debug.LogError("WWW:下载bytes的SIZE比源文件小");
-                }
             }
             else
             {
