@@ -101,6 +101,17 @@ public class HeroTests : IDisposable
 		return main;
 	}
 
+	// The Knight's fate window, opened from his role tab, with its two rows listed.
+	UIBloodNewWnd _OpenKnightsFates()
+	{
+		ReHeroMainWnd main = _OpenHeroMain("2310001");
+		UICamera.Click(_Wnd(main, "Anchors/Tabs/JueSe/_jueSeLab").gameObject);
+		UICamera.Click(_Wnd(main, "Anchors/Right/_newHeroInfoCpt/m_pFateBtn").gameObject);
+		UIBloodNewWnd fates = AllWndInstance.Instance.BloodNewWndIns;
+		LoginTests.Until(() => fates.IsOpen() && fates.Comp != null && fates.Comp.m_pList.Count == 2);
+		return fates;
+	}
+
 	[Fact]
 	public void HeroListShowsTheOwnedHeroesAndTheUnownedOnesWithChips()
 	{
@@ -261,11 +272,7 @@ public class HeroTests : IDisposable
 	{
 		// Main (the network's pump) lives on past the main city's scene load, as in the program.
 		UnityEngine.Object.DontDestroyOnLoad(GameObject.Find("Main"));
-		ReHeroMainWnd main = _OpenHeroMain("2310001");
-		UICamera.Click(_Wnd(main, "Anchors/Tabs/JueSe/_jueSeLab").gameObject);
-		UICamera.Click(_Wnd(main, "Anchors/Right/_newHeroInfoCpt/m_pFateBtn").gameObject);
-		UIBloodNewWnd fates = AllWndInstance.Instance.BloodNewWndIns;
-		LoginTests.Until(() => fates.IsOpen() && fates.Comp != null && fates.Comp.m_pList.Count == 2);
+		UIBloodNewWnd fates = _OpenKnightsFates();
 		// The Knight's fate with the Warrior (both in player.txt) lists first and can be activated.
 		UIBloodItem owned = fates.Comp.m_pList[0];
 		Assert.Equal(1, owned._FateData.ID);
@@ -280,11 +287,7 @@ public class HeroTests : IDisposable
 	[Fact]
 	public void FateRowTheListRecyclesForAnotherBondShowsThatBond()
 	{
-		ReHeroMainWnd main = _OpenHeroMain("2310001");
-		UICamera.Click(_Wnd(main, "Anchors/Tabs/JueSe/_jueSeLab").gameObject);
-		UICamera.Click(_Wnd(main, "Anchors/Right/_newHeroInfoCpt/m_pFateBtn").gameObject);
-		UIBloodNewWnd fates = AllWndInstance.Instance.BloodNewWndIns;
-		LoginTests.Until(() => fates.IsOpen() && fates.Comp != null && fates.Comp.m_pList.Count == 2);
+		UIBloodNewWnd fates = _OpenKnightsFates();
 		// Scrolled back up, the list hands the second row's object the first bond, as it does on
 		// each row that comes back into view.
 		UIBloodItem second = fates.Comp.m_pList[1];
